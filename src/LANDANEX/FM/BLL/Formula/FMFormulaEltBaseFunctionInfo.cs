@@ -15,6 +15,7 @@ using LANDANEX.FM.BLL.BookReport;
 using LANDANEX.FM.BLL.Account;
 using LANDANEX.FM.Model.Account;
 using LANDANEX.FM.UI.Common;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 
 namespace LANDANEX.FM.BLL.Formula

@@ -1,7 +1,6 @@
 using System;
 using FarPoint.CalcEngine;
 
-using UtilityLib.General;
 using LANDANEX.FM.Common;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.Model;

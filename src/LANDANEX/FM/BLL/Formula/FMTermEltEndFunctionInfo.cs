@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using LANDANEX.Framework.ApplicationContext;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 
 

@@ -2,6 +2,7 @@ using System;
 using LANDANEX.FM.DAL;
 using System.Data;
 using LANDANEX.Framework;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.BLL.Formula
 {

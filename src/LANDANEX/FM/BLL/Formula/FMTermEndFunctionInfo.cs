@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using LANDANEX.Framework;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.BLL.Formula
 {

@@ -2,6 +2,7 @@ using System;
 using LANDANEX.Framework;
 using LANDANEX.FM.DAO;
 using System.Data;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.BLL.Formula
 {

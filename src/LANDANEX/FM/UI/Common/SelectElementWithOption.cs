@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using LANDANEX.FM.UI;
 using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.UI.UtilsDB;
-using PT.Common;
-using LANDANEX.FMFC;
 using System.Xml.Serialization;
 
 namespace LANDANEX.FM.UI.Common

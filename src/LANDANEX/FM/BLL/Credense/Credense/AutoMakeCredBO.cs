@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using LANDANEX.SOA.PersistenceDAO;
-using LANDANEX.Logging;
 using System.Data.Common;
 using LANDANEX.FM.BLL.SubjElement;
 using LANDANEX.FM.Model.SubjElement;
@@ -22,6 +20,7 @@ using System.Data;
 using LANDANEX.FM.Model.Common;
 using LANDANEX.FM.Model.Credense.Credense;
 using LANDANEX.FM.Model.Credit;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.BLL.Credense.Credense
 {

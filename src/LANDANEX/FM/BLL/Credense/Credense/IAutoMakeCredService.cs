@@ -1,7 +1,6 @@
 using LANDANEX.FM.Model;
 using LANDANEX.FM.DAL.Credense.Credense;
 using LANDANEX.FM.BLL;
-using LANDANEX.Common;
 using LANDANEX.FM.Model.Common;
 
 namespace LANDANEX.FM.BLL.Credense.Credense

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.UI.Components;
-using LANDANEX.FMIS.BizLib.Contracts;
-using LANDANEX.FMIS.BizLib.Core;
 using LANDANEX.FM.UI.BookReport.Components;
 using Raltetec.Tools.Controls.DateTimeEx;
-using LANDANEX.DataAccess;
 using FastReport;
 namespace LANDANEX.FM.UI.BookReport.Forms
 {

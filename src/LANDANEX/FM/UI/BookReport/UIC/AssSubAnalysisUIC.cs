@@ -19,6 +19,7 @@ using System.Collections.Generic;
 using LANDANEX.Framework;
 using LANDANEX.Framework.Data;
 using LANDANEX.Framework.Windows.Forms;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.BookReport.UIC
 {

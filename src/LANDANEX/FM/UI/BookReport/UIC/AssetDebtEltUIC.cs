@@ -11,6 +11,7 @@ using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.Framework;
 using LANDANEX.FM.UI.ReportPrint;
 using LANDANEX.DC;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.BookReport.UIC
 {

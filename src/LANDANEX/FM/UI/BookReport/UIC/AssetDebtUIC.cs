@@ -9,6 +9,7 @@ using LANDANEX.FM.UI.BookReport.Forms;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.ReportPrint;
 using LANDANEX.Framework;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 
 namespace LANDANEX.FM.UI.BookReport.UIC

@@ -7,6 +7,7 @@ using LANDANEX.FM.Model.BookReport;
 using LANDANEX.Framework;
 using LANDANEX.FM.PlatTools.Control;
 using LANDANEX.DC;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.BookReport.UIC
 {

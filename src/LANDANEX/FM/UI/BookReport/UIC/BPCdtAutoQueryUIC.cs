@@ -7,7 +7,6 @@ using Raltetec.Tools.UtilityLib.Util;
 using Raltetec.Tools.UtilityLib.Config;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using Raltetec.Tools.Controls.DateTimeEx;
-using LANDANEX.Application.Generic;
 using LANDANEX.Framework;
 using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.UI.BasicUIC;
@@ -16,6 +15,7 @@ using LANDANEX.FM.BLL.BookReport;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.UI.BasicDialog;
 using LANDANEX.FM.UI.BookReport.Forms;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.BookReport.UIC
 {

@@ -29,6 +29,7 @@ using LANDANEX.FM.Model.AthElement;
 using LANDANEX.FM.UI.Common.Forms;
 using LANDANEX.FM.BLL.JDCost.Collect;
 using FastReport;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 
 

@@ -8,8 +8,6 @@ using LANDANEX.FM.Model.Common;
 using LANDANEX.FM.BLL.Common;
 using LANDANEX.FM.BLL;
 using System.IO;
-using LANDANEX.Excel.Util;
-using LANDANEX.Excel.ExcelModel;
 using LANDANEX.FM.BLL.FMModel;
 using FarPoint.Win.Spread;
 using LANDANEX.Framework.AppCode.Common;

@@ -4,7 +4,6 @@ using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.FM.UI.BookReport.BookReportUtility;
 using LANDANEX.FM.UI.BookReport.AcctBook.Forms;
 using System.Collections.Generic;
-using LANDANEX.UI.FM.Utility;
 using LANDANEX.FM.Model.SubjElement;
 
 namespace LANDANEX.FM.UI.BookReport.UIC

@@ -13,7 +13,6 @@ using Infragistics.Win.UltraWinDock;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using Raltetec.Tools.UtilityLib;
 using Raltetec.DataAccess.Common;
-using LANDANEX.Common.UIComponents;
 using LANDANEX.FM.BLL.Services.AcctBook;
 using LANDANEX.FM.BLL.Common;
 using LANDANEX.FM.UI.Credense.Credense.UIC;
@@ -23,6 +22,7 @@ using LANDANEX.FM.UI.BookReport.AcctBook.Forms;
 using LANDANEX.FM.UI.BookReport.Forms;
 using LANDANEX.DC;
 using LANDANEX.Framework;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 #endregion
 
 namespace LANDANEX.FM.UI.BookReport.UIC

@@ -32,6 +32,7 @@ using FarPoint.Win.Spread;
 using Infragistics.Win;
 using LANDANEX.FM.BLL.Fund;
 using LANDANEX.FM.BLL.SysAdmin.SysAdmin;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 
 

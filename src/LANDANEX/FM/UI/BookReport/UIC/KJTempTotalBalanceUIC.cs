@@ -11,7 +11,6 @@ using LANDANEX.DC;
 using LANDANEX.Framework.UIComponent;
 using LANDANEX.Framework.UIComponent.Form;
 using LANDANEX.Framework.ApplicationContext;
-using LANDANEX.Permission;
 using LANDANEX.Framework;
 using LANDANEX.FM.UI.BookReport.IService;
 using LANDANEX.FM.UI.BookReport.Model;
@@ -24,6 +23,7 @@ using LANDANEX.FM.Model.Report;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.Service.Business.Report;
 using LANDANEX.FM.Service.Business.SubjElement;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.BookReport.UIC
 {

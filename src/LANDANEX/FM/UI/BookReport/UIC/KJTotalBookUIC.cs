@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LANDANEX.FM.UI.BookReportQuery.Forms;
 using LANDANEX.Framework;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.BookReport.UIC
 {

@@ -18,7 +18,6 @@ using LANDANEX.FM.Model.View;
 using LANDANEX.FM.Model.Workflow;
 using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.UI.BasicUIC;
-using nrOracle.DataAccess.Client;
 using LANDANEX.FM.PlatTools.Control;
 using LANDANEX.FM.UI.SubjElement;
 using Raltetec.Tools.Controls.DateTimeEx;
@@ -28,6 +27,7 @@ using LANDANEX.FM.UI.ReportPrint;
 using LANDANEX.FM.Services;
 using FastReport;
 using System.IO;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 namespace LANDANEX.FM.UI.BookReport.UIC
 {
     class SEBookBaseUIC : QueryReportBaseUIC

@@ -15,7 +15,6 @@ using LANDANEX.FM.Model.View;
 using LANDANEX.FM.Model.Workflow;
 using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.UI.BasicUIC;
-using nrOracle.DataAccess.Client;
 using LANDANEX.FM.PlatTools.Control;
 using LANDANEX.FM.UI.SubjElement;
 using Raltetec.Tools.Controls.DateTimeEx;

@@ -17,6 +17,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.Framework;
 using LANDANEX.FM.Model.SubjElement;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.BookReport.UIC
 {

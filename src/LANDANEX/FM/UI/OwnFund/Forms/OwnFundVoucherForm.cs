@@ -4,7 +4,6 @@ using LANDANEX.FM.BLL;
 using LANDANEX.FM.MODEL;
 using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.UI.PF;
-using UtilityLib;
 
 namespace LANDANEX.FM.UI.OwnFund.Forms
 {

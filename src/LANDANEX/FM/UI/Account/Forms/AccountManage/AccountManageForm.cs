@@ -5,11 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Security.AccessControl;
-using LANDANEX.FMS.CommonLibrary.Helps;
-using LANDANEX.FMS.Database;
-using LANDANEX.FMS.configuration;
-using LANDANEX.FMS.Language;
-using LANDANEX.FMS.CommonLibrary;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 

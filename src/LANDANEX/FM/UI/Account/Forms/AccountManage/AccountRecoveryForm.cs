@@ -3,7 +3,6 @@ using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.UI.Base;
 using LANDANEX.FM.UI.Base.ServiceRef;
 using LANDANEX.FM.UI.Account.UIC.AccountManage;
-using LANDANEX.Common.ExceptionHandling;
 
 namespace LANDANEX.FM.UI.Account.Forms.AccountManage
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using LANDANEX.FM.Model.Account;
-using LANDANEX.Common.CommonBLL;
 
 namespace LANDANEX.FM.UI.Account.Forms.AccountManage
 {

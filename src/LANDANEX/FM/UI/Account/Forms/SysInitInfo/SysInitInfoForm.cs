@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using LANDANEX.FM.BizProcess;
-using DDTek.Oracle;
 using LANDANEX.FM.UI.BasicForm;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;

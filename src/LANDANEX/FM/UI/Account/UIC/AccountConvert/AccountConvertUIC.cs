@@ -6,6 +6,7 @@ using LANDANEX.FM.Model.Account;
 using LANDANEX.FM.UI.Account.Forms.AccountConvert;
 using LANDANEX.FM.Model.CAUser;
 using System.Text.RegularExpressions;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 namespace LANDANEX.FM.UI.Account.UIC.AccountConvert
 {
     /// <summary>

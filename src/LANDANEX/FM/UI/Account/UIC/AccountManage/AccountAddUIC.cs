@@ -6,6 +6,7 @@ using LANDANEX.FM.Model.Account;
 using System.Data;
 using LANDANEX.DC;
 using LANDANEX.Framework;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Account.UIC.AccountManage
 {

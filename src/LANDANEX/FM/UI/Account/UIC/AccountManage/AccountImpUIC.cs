@@ -4,7 +4,6 @@ using System.Data;
 using LANDANEX.FM.Model;
 using LANDANEX.FM.Model.Account;
 using LANDANEX.FM.UI.Account.Forms.AccountManage;
-using LANDANEX.EnumData;
 using LANDANEX.DC;
 using LANDANEX.FM.DAL.Account;
 using LANDANEX.Framework.ApplicationContext;

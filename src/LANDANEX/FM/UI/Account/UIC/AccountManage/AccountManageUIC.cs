@@ -25,6 +25,7 @@ using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.BLL.SubjElement;
 
 using LANDANEX.FM.UI.Account.Forms.AccountManage;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Account.UIC.AccountManage
 {

@@ -5,20 +5,15 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinDataSource;
 
-using WeldaNo.Pub;
-using WeldaNo.Htc.Client;
-using WeldaNo.Utility.Service;
 using System.Collections.Generic;
 using LANDANEX.FM.UI.Account.Forms.AccountManage;
 using LANDANEX.FM.DAL;
 using LANDANEX.FM.DAL.Account;
 using LANDANEX.FM.Model.Account;
 using LANDANEX.DC;
-using Winista.Text.HtmlParser.Filters;
 using System.IO;
 using LANDANEX.FM.Model.BudgetExecute;
 
-using Runtime = Winista.Text.HtmlParser.Lex.Runtime;
 using LANDANEX.FM.DAL.BudgetExecute;
 
 namespace LANDANEX.FM.UI.Account.UIC.AccountManage

@@ -7,6 +7,7 @@ using LANDANEX.FM.BLL.Account;
 using LANDANEX.FM.Model.Account;
 using System.Collections.Generic;
 using Infragistics.Win.UltraWinToolbars;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Account.UIC.CreateAndCloseAccount
 {

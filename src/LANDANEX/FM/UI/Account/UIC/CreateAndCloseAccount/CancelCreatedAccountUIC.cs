@@ -6,6 +6,7 @@ using LANDANEX.FM.Model.CAUser;
 using LANDANEX.FM.BLL.Account;
 using LANDANEX.FM.UI.Account.Forms.CreateAndCloseAccount;
 using LANDANEX.FM.BLL;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Account.UIC.CreateAndCloseAccount
 {

@@ -10,6 +10,7 @@ using LANDANEX.Framework;
 using Raltetec.Tools.UtilityLib;
 using Raltetec.Tools.Common.Loger;
 using System.Windows.Forms;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Account.UIC.SysInitInfo
 {

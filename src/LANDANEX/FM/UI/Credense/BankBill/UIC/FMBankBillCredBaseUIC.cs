@@ -4,15 +4,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using LANDANEX.SysFrameWork.BaseClass;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 
-using LANDANEX.SysFrameWork.Communication;
-using LANDANEX.SysFrameWork.Controls;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.Credense.BankBill.Forms;
 using LANDANEX.FM.Model.BankBill;

@@ -12,6 +12,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
     using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
     using Infragistics.Win.UltraWinEditors;
     using System;
+    using ApplicationContext = LANDANEX.Framework.ApplicationContext;
     using System.Collections.Generic;
     using System.Windows.Forms;
 

@@ -21,6 +21,7 @@ using LANDANEX.FM.Model.CAUser;
 using System.Reflection;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Credense.BankRepImp.UIC
 {

@@ -8,6 +8,7 @@ using LANDANEX.Framework.Resources;
 using LANDANEX.Framework.Shell;
 using LANDANEX.FM.Model.Credense.CredMould;
 using LANDANEX.FM.UI.BasicForm;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Credense.CredMould.Forms
 {

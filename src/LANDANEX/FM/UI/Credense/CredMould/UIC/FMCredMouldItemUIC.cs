@@ -11,6 +11,7 @@ using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.UI.Credense.Credense.Forms;
 using LANDANEX.Framework;
 using LANDANEX.FM.Model.Credense.Credense;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Credense.CredMould.UIC
 {

@@ -12,6 +12,7 @@ using LANDANEX.FM.BLL.SubjElement;
 using LANDANEX.FM.UI.Logaccos;
 using Raltetec.Tools.Controls;
 using LANDANEX.Framework;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Credense.CredMould.UIC
 {

@@ -6,7 +6,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 
 using LANDANEX.Framework;
-using LANDANEX.Utilities;
 
 using LANDANEX.FM.Common.DateValidator;
 

@@ -18,6 +18,7 @@ using LANDANEX.FM.UI.Prints.Printings.Forms;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.UI.SubjElement.Element.Forms;
 using LANDANEX.FM.Model.Credense;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Credense.CredQuery.UIC
 {

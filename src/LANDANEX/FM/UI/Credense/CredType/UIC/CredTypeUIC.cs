@@ -8,6 +8,7 @@ using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using LANDANEX.FM.UI.Credense.CredType.Forms;
 using LANDANEX.Framework.ApplicationContext;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 
 namespace LANDANEX.FM.UI.Credense.CredType.UIC

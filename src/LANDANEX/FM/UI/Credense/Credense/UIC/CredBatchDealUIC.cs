@@ -9,6 +9,7 @@ using LANDANEX.FM.BLL.Main.CmInfo;
 using LANDANEX.FM.Model.Credense.CredType;
 using LANDANEX.FM.Model.Credense.Credense;
 using LANDANEX.FM.Model.CAUser;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Credense.Credense.UIC
 {

@@ -7,6 +7,7 @@ using LANDANEX.FM.BLL;
 using LANDANEX.FM.Model.Credense.CredType;
 using LANDANEX.FM.Model.Credense.Credense;
 using LANDANEX.Framework;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Credense.Credense.UIC
 {

@@ -14,10 +14,10 @@ using LANDANEX.FM.Model.Credense.CredType;
 using LANDANEX.FM.Model.Credense.CredSort;
 using LANDANEX.FM.Model.VoucherManage.Document;
 using LANDANEX.FM.Common;
-using UtilityLib.General;
 using LANDANEX.FM.UI.Credense.Common;
 using System.Resources;
 using LANDANEX.FM.UI.BasicUIC;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Credense.Credense.UIC
 {

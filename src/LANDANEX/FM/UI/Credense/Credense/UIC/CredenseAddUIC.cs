@@ -1,6 +1,4 @@
-using gov.mof.util;
 using LANDANEX.FM.UI.Credense.Credense.Forms;
-using UtilityLib;
 
 namespace LANDANEX.FM.UI.Credense.Credense.UIC
 {

@@ -17,6 +17,7 @@ using LANDANEX.Framework;
 using LANDANEX.FM.Service.Credense.CredMould;
 using LANDANEX.FM.Model.Credense.CredMould;
 using LANDANEX.FM.UI.Credense.CredMould.Forms;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Credense.Credense.UIC
 {

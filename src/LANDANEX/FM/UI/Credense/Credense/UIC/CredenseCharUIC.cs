@@ -1,7 +1,6 @@
 using System;
 
 
-using LANDANEX.Utilities;
 
 using LANDANEX.FM.DataAccess;
 using LANDANEX.FM.Model.Credense.Credense;

@@ -16,7 +16,6 @@ using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using System.Windows.Forms;
 using System.IO;
 using LANDANEX.Framework;
-using LANDANEX.EntlibEx.Log;
 using LANDANEX.FM.Model.FMOperateLogModel;
 namespace LANDANEX.FM.UI.Credense.Credense.UIC
 {

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using FarPoint.Win.Spread;
-using GF.FM.Entity;
 using LANDANEX.FM.UI.Credense.PayImp.UIC;
 using Infragistics.Win.UltraWinTree;
-using GF.Framework;
-using LANDANEX.LocalLib;
 using FarPoint.Win;
 namespace LANDANEX.FM.UI.Credense.PayImp.Forms
 {

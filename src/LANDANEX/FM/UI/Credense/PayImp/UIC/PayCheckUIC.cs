@@ -23,7 +23,6 @@ using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.Model.Credense.Credense;
 using LANDANEX.FM.Model.Credense.ImpRule;
 using LANDANEX.FM.Model.Credense.CredReport;
-using LANDANEX.Browser.BrowserComponent;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 using UtilityApplicationContext = Raltetec.Tools.UtilityLib.ApplicationContext;
 

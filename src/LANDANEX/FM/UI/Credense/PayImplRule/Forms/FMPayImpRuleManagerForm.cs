@@ -5,12 +5,9 @@ namespace LANDANEX.FM.UI.Credense.PayImplRule.Forms
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using LANDANEX.SMP.Common.Domain;
     using LANDANEX.FM.UI.Credense.PayImplRule.UIC;
-    using LANDANEX.SMP.Common.GFUI;
     using LANDANEX.FM.UI.BasicForm;
     using FarPoint.Win.Spread.CellType;
-    using LANDANEX.SMP.Common.UIC.Service;
     using LANDANEX.FM.UI.Constants;
     /// <summary>
     /// Payment-data import rule screen: the rule list is in pnlLeft, the rule header fields are in

@@ -19,6 +19,7 @@ using LANDANEX.FM.Model.LongAsset;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.UI.System;
 using LANDANEX.Framework;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Credense.TransCredense.UIC
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using LANDANEX.FM.UI.SubjElement.SubjectManage.Forms;
 using LANDANEX.FM.Model.SubjElement;
 using Infragistics.Win.Misc;
-using FM.TableStyle;
 using LANDANEX.FM.Service.SubjElement;
 using LANDANEX.FM.LogicHandler.SubjElement;
 using Infragistics.Win.UltraWinTree;
@@ -18,7 +17,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using LANDANEX.FM.ENUM;
 using FarPoint.Excel;
-using LANDANEX.MessageWarn;
 using LANDANEX.FM.UI.GeneralLedger.AcctTestCheck.Forms;
 
 namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
 using System.Drawing;
 using FarPoint.Win.Spread.Model;
-using LANDANEX.Log;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.UI.SubjElement.SubjectManage.Forms;

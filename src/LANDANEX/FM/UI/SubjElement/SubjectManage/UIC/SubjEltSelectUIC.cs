@@ -9,7 +9,6 @@ using Infragistics.Win.UltraWinTree;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.SubjElement.SubjectManage.Forms;
 using LANDANEX.FM.Model.SubjElement;
-using PTI_MVP.Utility;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 
 

@@ -1,7 +1,6 @@
 namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
 {
     using LANDANEX.DC;
-    using LANDANEX.Exceptions;
     using LANDANEX.FM.BLL;
     using LANDANEX.FM.Model.SubjElement;
     using LANDANEX.FM.UI.BasicUIC;

@@ -11,6 +11,7 @@ using LANDANEX.FM.BLL.SubjElement;
 using LANDANEX.FM.UI.SubjElement.SubjectManage.Forms;
 using LANDANEX.FM.UI.BasicUIC;
 using Infragistics.Win.UltraWinEditors;
+using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
 {

@@ -1,0 +1,9 @@
+namespace LANDANEX.FM.BLL.Account
+{
+    /// <summary>
+    /// 会计期间
+    /// </summary>
+    public interface IFMAccountTermService : IFMManageService
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using LANDANEX.FM.Model.CAUser;
+
+namespace LANDANEX.FM.BLL.CAUser
+{
+    /// <summary>
+    /// 用户（t_causer）
+    /// </summary>
+    public class UserBO : FMBaseBO, IUserService
+    {
+        public CAUserModel FindUser(int userId)
+        {
+            List<CAUserModel> list = BaseDAO.SelectList<CAUserModel>("select userid, usercode as code, username as name from " + BaseDAO.Schema + "t_causer where userid=@p0", userId);
+            return list.Count == 0 ? null : list[0];
+        }
+    }
+}

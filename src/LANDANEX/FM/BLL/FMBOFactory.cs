@@ -1,0 +1,84 @@
+using LANDANEX.FM.BLL.Account;
+using LANDANEX.FM.BLL.BaseInfo;
+using LANDANEX.FM.BLL.OperateLog;
+using LANDANEX.FM.BLL.SubjElement;
+using LANDANEX.FM.BLL.CAUser;
+
+namespace LANDANEX.FM.BLL
+{
+    /// <summary>
+    /// 业务服务工厂
+    /// </summary>
+    public static class FMBOFactory
+    {
+        public static IUserService GetUserService()
+        {
+            return new UserBO();
+        }
+
+        public static IFMAcctAbstService GetFMAcctAbstService()
+        {
+            return new FMAcctAbstBO();
+        }
+
+        public static IFMOperateLogService GetFMOperateLogService()
+        {
+            return new FMOperateLogBO();
+        }
+
+        public static IFMAccountService GetFMAccountService()
+        {
+            return new FMAccountBO();
+        }
+
+        public static IFMSysInitInfoService GetFMSysInitInfoService()
+        {
+            return new FMSysInitInfoBO();
+        }
+
+        public static IFMAccountTermService GetFMAccountTermService()
+        {
+            return new FMAccountTermBO();
+        }
+
+        public static IFMAccountConvertService GetFMAccountConvertService()
+        {
+            return new FMAccountConvertBO();
+        }
+
+        public static IFMAccountExpAndImpService GetFMAccountExpAndImpService()
+        {
+            return new FMAccountExpAndImpBO();
+        }
+
+        public static IFMSysElementService GetFMSysElementService()
+        {
+            return new FMSysElementBO();
+        }
+
+        public static IFMElementService GetFMElementService()
+        {
+            return new FMElementBO();
+        }
+
+        public static IFMSubjectService GetFMSubjectService()
+        {
+            return new FMSubjectBO();
+        }
+
+        public static IFMSubjeltService GetFMSubjeltService()
+        {
+            return new FMSubjeltBO();
+        }
+
+        public static IFMSubjectBlcService GetFMSubjectBlcService()
+        {
+            return new FMSubjectBlcBO();
+        }
+
+        public static IFMSubjectTypeService GetFMSubjectTypeService()
+        {
+            return new FMSubjectTypeBO();
+        }
+    }
+}

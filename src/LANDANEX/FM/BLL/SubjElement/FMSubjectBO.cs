@@ -1,0 +1,9 @@
+namespace LANDANEX.FM.BLL.SubjElement
+{
+    /// <summary>
+    /// 会计科目
+    /// </summary>
+    public class FMSubjectBO : FMBaseBO, IFMSubjectService
+    {
+    }
+}

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using System.Data;
+using LANDANEX.DC;
+using LANDANEX.DC.Model.Element;
+using LANDANEX.FM.Model.SubjElement;
+
+namespace LANDANEX.FM.BLL.SubjElement
+{
+    /// <summary>
+    /// 要素服务：要素及其值集。用户或菜单为 -1 时不按权限过滤，账套为 -1 时取全部账套的值。
+    /// </summary>
+    public interface IFMElementService : IFMManageService
+    {
+        DicElement GetSingleElement(string elementCode);
+
+        List<ElementItem> GetElementItemsByCode(string elementCode, int userId, int menuId);
+
+        List<ElementItem> GetElementItemsByCode(string elementCode, int userId, int menuId, int acctId);
+
+        List<ElementItem> GetElementItemsByLevel(string elementCode, int levelNo, int userId, int menuId);
+
+        List<ElementItem> GetElementItemsByLevel(string elementCode, int levelNo, int userId, int menuId, int acctId);
+
+        ElementItem GetSingleElementItem(string elementCode, int itemId);
+
+        ElementItem GetSingleElementItem(string elementCode, string itemCode);
+
+        ElementItem GetSingleElementItem(string elementCode, string itemCode, int acctId);
+
+        FMElementModel FindFMElement(int acctId, string fieldCode);
+
+        List<ElementItem> GetFMTextItemsByFieldcode(string fieldCode, int acctId);
+
+        DataTable FindDataBySQL(string sql);
+    }
+}

@@ -1,0 +1,9 @@
+namespace LANDANEX.FM.BLL.SubjElement
+{
+    /// <summary>
+    /// 科目余额
+    /// </summary>
+    public interface IFMSubjectBlcService : IFMManageService
+    {
+    }
+}

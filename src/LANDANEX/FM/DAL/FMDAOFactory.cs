@@ -1,0 +1,13 @@
+namespace LANDANEX.FM.DAL
+{
+    /// <summary>
+    /// 数据访问工厂
+    /// </summary>
+    public static class FMDAOFactory
+    {
+        public static IFMBaseDAO GetFMBaseDAO()
+        {
+            return new FMBaseDAO();
+        }
+    }
+}

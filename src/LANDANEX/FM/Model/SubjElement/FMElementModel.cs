@@ -1,0 +1,21 @@
+using System;
+
+namespace LANDANEX.FM.Model.SubjElement
+{
+    /// <summary>
+    /// 账套要素（t_fmelement）
+    /// </summary>
+    [Serializable]
+    public class FMElementModel
+    {
+        public int ACCTID { get; set; }
+        public string ACCTELTCODE { get; set; }
+        public string ACCTELTNAME { get; set; }
+        public string REFFIELDCODE { get; set; }
+        public string REFFIELDNAME { get; set; }
+        public string SOURCETABLE { get; set; }
+        public int ELTCODETYPE { get; set; }
+        public int ELTLEVEL { get; set; }
+        public int FIELDELTTYPE { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace LANDANEX.FM.Model.SubjElement
+{
+    /// <summary>
+    /// 系统要素（t_fmsyselement）
+    /// </summary>
+    [Serializable]
+    public class FMSysElementModel
+    {
+        public string ELTFIELDCODE { get; set; }
+        public string ELTFIELDNAME { get; set; }
+        public string SOURCEELEMENT { get; set; }
+        public string SOURCETABLE { get; set; }
+        public int ELTCODETYPE { get; set; }
+        public int ELTLEVEL { get; set; }
+    }
+}

@@ -1,0 +1,75 @@
+-- Schema of the accounting program (PostgreSQL). Later screens add their tables here.
+
+-- Oracle's nvl, used by the program's own SQL
+create or replace function nvl(anycompatible, anycompatible) returns anycompatible
+    as 'select coalesce($1, $2)' language sql immutable;
+
+-- 用户
+create table if not exists t_causer (
+    userid int primary key,
+    usercode varchar(30) not null,
+    username varchar(60)
+);
+
+-- 账套
+create table if not exists t_fmsysacct (
+    acctid int primary key,
+    acctcode varchar(30) not null,
+    acctname varchar(100),
+    unitcode varchar(30),
+    unitname varchar(100),
+    begindate varchar(10),
+    moneyunit int default 1
+);
+
+-- 摘要
+create table if not exists t_fmacctabst (
+    abstid serial primary key,
+    acctid int not null,
+    abstcode varchar(30) not null,
+    abstname varchar(100),
+    elementcode varchar(30),
+    isuseabst int default 0,
+    absthead varchar(400),
+    abstinmonth int default 0,
+    abstinday int default 0,
+    absttail varchar(400)
+);
+
+-- 操作日志
+create table if not exists t_fmoperatelog (
+    logid serial primary key,
+    acctid int not null,
+    menuid int not null,
+    userid int,
+    operatedate varchar(19),
+    operatelog varchar(400)
+);
+
+-- 系统要素
+create table if not exists t_fmsyselement (
+    eltfieldcode varchar(30) primary key,
+    eltfieldname varchar(60),
+    sourceelement varchar(30),
+    sourcetable varchar(30),
+    eltcodetype int default 1,
+    eltlevel int default 0
+);
+
+-- 账套要素
+create table if not exists t_fmelement (
+    acctid int not null,
+    accteltcode varchar(30) not null,
+    accteltname varchar(60),
+    reffieldcode varchar(30),
+    reffieldname varchar(60),
+    sourcetable varchar(30),
+    eltcodetype int default 1,
+    eltlevel int default 0,
+    fieldelttype int default 0,
+    primary key (acctid, accteltcode)
+);
+
+-- 要素值：平台要素字典的值（科目等账务要素随其界面加入）
+create or replace view v_fmelementitem as
+    select elementcode, acctid, itemid, itemcode, itemname, superitemcode, isleaf, levelno from t_dicelementitem;
