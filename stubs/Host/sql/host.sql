@@ -1,0 +1,97 @@
+-- Stand-in for the host platform's tables: the data centre's dictionaries and the menu, with a small seed.
+-- Run once per database: psql -v ON_ERROR_STOP=1 -f host.sql (safe to run again).
+
+-- Tables the data centre knows: element item tables and business tables.
+create table if not exists t_dictable (
+    tableid     int primary key,
+    tablecode   varchar(60) not null,   -- physical table name
+    keycolumn   varchar(60),            -- id column
+    codecolumn  varchar(60),
+    namecolumn  varchar(60),
+    scopecolumn varchar(60)             -- bill column grouping the rows of one voucher
+);
+
+create table if not exists t_dictablecolumn (
+    columnid      int primary key,
+    tableid       int not null references t_dictable,
+    columncode    varchar(60) not null,
+    columnname    varchar(100),
+    sourceelement varchar(40),          -- element whose items the column holds
+    uselevel      int not null default 0,   -- 0 = leaf items, n = items of level n
+    codeformat    varchar(20),          -- '####' = the column holds item names, not ids
+    datatype      varchar(1) not null default 'N'   -- 'N' number, 'S' string
+);
+
+-- Elements; the items of one live in the table of its tableid: the key/code/name columns that
+-- t_dictable names, plus superitemcode ('' at the top), isleaf (0/1) and levelno (from 1).
+create table if not exists t_dicelement (
+    elementcode varchar(40) primary key,
+    elementname varchar(100) not null,
+    codetype    int not null default 1, -- 1 coded (flat), 2 levelled (tree)
+    tableid     int not null references t_dictable
+);
+
+create table if not exists t_dicbaseunit (
+    itemid int primary key, itemcode varchar(40) not null, itemname varchar(100) not null,
+    superitemcode varchar(40) not null default '', isleaf int not null default 1, levelno int not null default 1
+);
+create table if not exists t_dicfuncsubject (
+    itemid int primary key, itemcode varchar(40) not null, itemname varchar(100) not null,
+    superitemcode varchar(40) not null default '', isleaf int not null default 1, levelno int not null default 1
+);
+create table if not exists t_dicapptype (
+    itemid int primary key, itemcode varchar(40) not null, itemname varchar(100) not null,
+    superitemcode varchar(40) not null default '', isleaf int not null default 1, levelno int not null default 1
+);
+
+-- The host's menu: one row per screen of the plug-in.
+create table if not exists t_pubmenu (
+    menuid    int primary key,
+    caption   varchar(100) not null,
+    formclass varchar(200) not null,    -- full name of the form class
+    uicclass  varchar(200),             -- full name of its controller class (the form's Para4)
+    para1     varchar(200),             -- optional Para1 / Para2 of the form
+    para2     varchar(200),
+    ismdi     int not null default 1,   -- 1 = MDI child of the main window
+    orderno   int not null default 0
+);
+
+insert into t_dictable (tableid, tablecode, keycolumn, codecolumn, namecolumn) values
+    (1, 't_dicbaseunit', 'itemid', 'itemcode', 'itemname'),
+    (2, 't_dicfuncsubject', 'itemid', 'itemcode', 'itemname'),
+    (3, 't_dicapptype', 'itemid', 'itemcode', 'itemname'),
+    (4, 't_fmsubject', 'subjid', 'subjcode', 'subjname'),
+    (5, 't_fmcreditem', null, null, null)
+on conflict do nothing;
+
+insert into t_dicelement (elementcode, elementname, codetype, tableid) values
+    ('UNITINFO', '预算单位', 2, 1),
+    ('FUNCSUBJECT', '功能科目', 2, 2),
+    ('APPTYPE', '业务类型', 1, 3),
+    ('ACCTSUBJECT', '会计科目', 2, 4)
+on conflict do nothing;
+
+insert into t_dictablecolumn (columnid, tableid, columncode, columnname, sourceelement, uselevel, datatype) values
+    (1, 5, 'BDGAGENCY', '预算单位', 'UNITINFO', 0, 'N'),
+    (2, 5, 'EXPFUNC', '功能科目', 'FUNCSUBJECT', 0, 'N')
+on conflict do nothing;
+
+insert into t_dicbaseunit values
+    (1, '001', '财政局', '', 0, 1),
+    (2, '001001', '财政局本级', '001', 1, 2),
+    (3, '002', '教育局', '', 1, 1)
+on conflict do nothing;
+
+insert into t_dicfuncsubject values
+    (1, '201', '一般公共服务支出', '', 0, 1),
+    (2, '20101', '人大事务', '201', 1, 2)
+on conflict do nothing;
+
+insert into t_dicapptype values
+    (1, '03', '直接支付', '', 1, 1),
+    (2, '04', '授权支付', '', 1, 1)
+on conflict do nothing;
+
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (1, '摘要', 'LANDANEX.FM.UI.BaseInfomaiton.AcctAbstForm', 'LANDANEX.FM.UI.BaseInfomaiton.UIC.FMAcctAbstUIC', 1, 1)
+on conflict do nothing;
