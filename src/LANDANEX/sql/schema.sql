@@ -70,6 +70,3 @@ create table if not exists t_fmelement (
     primary key (acctid, accteltcode)
 );
 
--- 要素值：平台要素字典的值（科目等账务要素随其界面加入）
-create or replace view v_fmelementitem as
-    select elementcode, acctid, itemid, itemcode, itemname, superitemcode, isleaf, levelno from t_dicelementitem;

@@ -11,7 +11,7 @@ namespace LANDANEX.FM.Model.Common
         public int AcctID { get; set; }
         public string AcctName { get; set; }
         public string AcctBeginDate { get; set; }
-        public string BudgetYear { get; set; }
+        public int BudgetYear { get; set; }
         public string DistrictCode { get; set; }
         public string UserCode { get; set; }
         public int UserID { get; set; }
