@@ -1,6 +1,5 @@
 // Stand-in for the Infragistics WinForms tree: only the members this program calls, built on TreeView.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -44,7 +43,7 @@ namespace Infragistics.Win.UltraWinTree
         public NodeStyle NodeStyle { get; set; }
     }
 
-    public class SelectedNodesCollection : IEnumerable
+    public class SelectedNodesCollection
     {
         private readonly List<UltraTreeNode> nodes = new List<UltraTreeNode>();
 
@@ -55,11 +54,10 @@ namespace Infragistics.Win.UltraWinTree
 
         public int Count => nodes.Count;
         public UltraTreeNode this[int index] => nodes[index];
-        public IEnumerator GetEnumerator() => nodes.GetEnumerator();
     }
 
     /// <summary>Child nodes of a tree or node; keys are looked up exactly.</summary>
-    public class TreeNodesCollection : IEnumerable
+    public class TreeNodesCollection
     {
         private readonly TreeNodeCollection items;
         private readonly Func<UltraTree> tree;
@@ -96,7 +94,6 @@ namespace Infragistics.Win.UltraWinTree
         public bool Exists(string key) => this[key] != null;
         public void Remove(UltraTreeNode node) => Quietly(() => items.Remove(node));
         public void Clear() => Quietly(() => items.Clear());
-        public IEnumerator GetEnumerator() => items.GetEnumerator();
 
         private void Quietly(Action action)
         {
