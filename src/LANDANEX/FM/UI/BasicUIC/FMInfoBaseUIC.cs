@@ -1,12 +1,8 @@
 using System.Windows.Forms;
 
-using Raltetec.Windows.Forms;
-using Raltetec.Windows.Forms.WinFormApp;
 
 using LANDANEX.Framework;
 using LANDANEX.Framework.ApplicationContext;
-using LANDANEX.Framework.ApplicationContext.BusinessContext;
-using LANDANEX.Framework.Utils.DalProviderManage;
 
 using LANDANEX.FM.Model;
 using LANDANEX.FM.Model.Account;

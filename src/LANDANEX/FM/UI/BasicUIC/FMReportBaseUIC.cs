@@ -9,7 +9,6 @@ using LANDANEX.FM.BLL.SubjElement;
 using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.UI.Common;
 using LANDANEX.Framework.ApplicationContext;
-using LANDANEX.Framework.EntLib.ExceptionHandling;
 namespace LANDANEX.FM.UI.BasicUIC
 {
     /// <summary>

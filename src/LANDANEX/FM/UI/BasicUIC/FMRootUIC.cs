@@ -10,7 +10,6 @@ using LANDANEX.FM.UI.BasicForm;
 using System.Reflection;
 using Raltetec.Tools.UtilityLib.Log;
 using LANDANEX.FM.Model.Common;
-using LANDANEX.Framework.Exceptions;
 using Raltetec.Tools.UtilityLib.UI.MessageBox;
 using LANDANEX.FM.BLL.OperateLog;
 using LANDANEX.FM.UI.OperateLog.Forms;

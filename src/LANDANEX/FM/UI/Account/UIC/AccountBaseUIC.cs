@@ -5,13 +5,6 @@ using Raltetec.Tools.Controls;
 using Raltetec.Tools.Controls.DateTimeEx;
 
 using LANDANEX.Framework.ApplicationContext;
-using LANDANEX.Framework.ApplicationContext.BusinessContext;
-using LANDANEX.Framework.ApplicationContext.CoreElement;
-using LANDANEX.Framework.DBAccess;
-using LANDANEX.Framework.Exceptions;
-using LANDANEX.Framework.Utils.DalProviderManage.Pridevik;
-using LANDANEX.Framework.Utils;
-using LANDANEX.Framework.Utils.StringUtils;
 using LANDANEX.FM.Model;
 using LANDANEX.FM.Model.BaseInfo;
 using LANDANEX.FM.Model.Common;

@@ -8,7 +8,6 @@ using FarPoint.Win.Spread;
 using LANDANEX.FM.Model.Payment.DWPayOut;
 using LANDANEX.FM.BLL.Payment;
 using FarPoint.Win.Spread.CellType;
-using LANDANEX.Framework.BLL;
 using LANDANEX.FM.Model.Bugetbalance.AssKindItem;
 using LANDANEX.FM.BLL.Bugetbalance;
 using LANDANEX.FM.Model.Bugetbalance.CoResult;

@@ -17,8 +17,6 @@ using LANDANEX.FM.UI.ReportPrint;
 using System.IO;
 using System.Collections.Generic;
 using LANDANEX.Framework;
-using LANDANEX.Framework.Data;
-using LANDANEX.Framework.Windows.Forms;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.BookReport.UIC

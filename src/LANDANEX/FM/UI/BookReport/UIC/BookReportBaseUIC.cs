@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using Raltetec.Tools.UtilityLib.UI.Tree;
 using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.Model.SubjElement;
-using LANDANEX.Framework.ExceptionService;
 using LANDANEX.FM.BLL.Credense.Credense;
 using LANDANEX.FM.UI.ReportPrint;
 using System.IO;

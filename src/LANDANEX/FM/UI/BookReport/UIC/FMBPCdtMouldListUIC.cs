@@ -6,7 +6,6 @@ using LANDANEX.FM.BLL.ConfigItem;
 using LANDANEX.FM.Model.BookReport;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.BookReport.Forms;
-using LANDANEX.Framework.BaseUIC;
 
 namespace LANDANEX.FM.UI.BookReport.UIC
 {

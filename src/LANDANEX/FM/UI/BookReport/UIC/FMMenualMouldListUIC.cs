@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LANDANEX.FM.UI.BasicUIC;
-using LANDANEX.Framework.BusinessForms;
 using System.Windows.Forms;
 using LANDANEX.FM.Model;
 using LANDANEX.FM.Model.Common;
@@ -10,7 +9,6 @@ using LANDANEX.FM.BLL;
 using System.IO;
 using LANDANEX.FM.BLL.FMModel;
 using FarPoint.Win.Spread;
-using LANDANEX.Framework.AppCode.Common;
 
 namespace LANDANEX.FM.UI.BookReport.UIC
 {

@@ -4,7 +4,6 @@ using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.FM.UI.BookReport.AcctBook.Forms;
 using LANDANEX.Framework.ApplicationContext;
 using LANDANEX.FM.Model.PersistableElement;
-using LANDANEX.Framework.Presentation;
 using LANDANEX.FM.Model.SubjElement;
 using System.Windows.Forms;
 using LANDANEX.FM.Application.Util;

@@ -25,7 +25,6 @@ using LANDANEX.FM.BLL.CredenceOB;
 using LANDANEX.FM.BLL.Credense.Balance;
 using Infragistics.Win.UltraWinTree;
 using LANDANEX.FM.Model.SubjElement;
-using LANDANEX.Framework.ExceptionService;
 using LANDANEX.FM.UI.BookReport.UIC.StaticMethod;
 using Infragistics.Win.UltraWinTabControl;
 using FarPoint.Win.Spread;

@@ -8,8 +8,6 @@ using Infragistics.Win.UltraWinDock;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using Raltetec.Tools.Controls.DateTimeEx;
 using LANDANEX.DC;
-using LANDANEX.Framework.UIComponent;
-using LANDANEX.Framework.UIComponent.Form;
 using LANDANEX.Framework.ApplicationContext;
 using LANDANEX.Framework;
 using LANDANEX.FM.UI.BookReport.IService;

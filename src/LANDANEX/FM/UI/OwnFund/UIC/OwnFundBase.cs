@@ -1,6 +1,5 @@
 using System;
 using LANDANEX.DC;
-using LANDANEX.Framework.Service.Common;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.BLL.OwnFund;
 using LANDANEX.FM.Model;

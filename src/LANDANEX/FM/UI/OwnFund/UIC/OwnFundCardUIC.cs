@@ -6,7 +6,6 @@ using LANDANEX.FM.Model.OwnFund;
 using LANDANEX.FM.UI.OwnFund.Forms;
 using LANDANEX.FM.UI.BasicUIC;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
-using LANDANEX.Framework.UI.UIHelper;
 using LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.OwnFund.UIC

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using LANDANEX.DC;
 using System.IO;
 using LANDANEX.Framework;
-using LANDANEX.Framework.ExceptionHandling;
 using LANDANEX.FM.Model.SubjElement;
 
 namespace LANDANEX.FM.UI.OwnFund.UIC

@@ -8,7 +8,6 @@ using LANDANEX.FM.UI.BasicForm;
 using Raltetec.Tools.Controls.DateTimeEx;
 using LANDANEX.Framework;
 using LANDANEX.FM.BLLProxy;
-using LANDANEX.Framework.Util;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.BLL.Service;

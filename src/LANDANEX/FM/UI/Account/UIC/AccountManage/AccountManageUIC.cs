@@ -6,14 +6,8 @@ using FarPoint.Win.Spread;
 
 using Raltetec.Tools;
 using Raltetec.Tools.Controls.DateTimeEx;
-using Raltetec.Windows.Forms;
-using Raltetec.Windows.Forms.WinFormApp;
 
 using LANDANEX.Framework.ApplicationContext;
-using LANDANEX.Framework.ApplicationContext.BusinessContext;
-using LANDANEX.Framework.ApplicationContext.CoreElement;
-using LANDANEX.Framework.DBAccess;
-using LANDANEX.Framework.Utils.DalProviderManage.Pridevik;
 
 using LANDANEX.FM.Model.Account;
 using LANDANEX.FM.Model.BaseInfo;

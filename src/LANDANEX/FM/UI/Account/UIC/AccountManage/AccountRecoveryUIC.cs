@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
-using Infragistics.Win.UltraWinDataSource;
 
 using System.Collections.Generic;
 using LANDANEX.FM.UI.Account.Forms.AccountManage;

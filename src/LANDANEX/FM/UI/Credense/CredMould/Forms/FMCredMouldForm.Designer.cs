@@ -1,11 +1,5 @@
 using System.Collections.Generic;
 using LANDANEX.Framework;
-using LANDANEX.Framework.BusinessMetaData;
-using LANDANEX.Framework.ClientServices;
-using LANDANEX.Framework.Common.Funcs;
-using LANDANEX.Framework.Controls;
-using LANDANEX.Framework.Resources;
-using LANDANEX.Framework.Shell;
 using LANDANEX.FM.Model.Credense.CredMould;
 using LANDANEX.FM.UI.BasicForm;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;

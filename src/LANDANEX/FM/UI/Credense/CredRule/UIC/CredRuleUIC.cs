@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LANDANEX.FM.UI.BasicUIC;
-using LANDANEX.Framework.ErrorHandling;
 using LANDANEX.FM.BLL.Credense.CredRule;
 using LANDANEX.FM.BLL.Credense;
 using LANDANEX.FM.Model.Credense.CredRule;

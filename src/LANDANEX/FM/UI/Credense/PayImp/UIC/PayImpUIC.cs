@@ -17,7 +17,6 @@ using FarPoint.Win;
 using LANDANEX.DC;
 using LANDANEX.DC.Model.Table;
 using LANDANEX.DC.Model.Element;
-using LANDANEX.DC.BLL;
 using LANDANEX.PT;
 using LANDANEX.PT.Model;
 using LANDANEX.PT.BLL;

@@ -6,7 +6,6 @@ using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using Raltetec.Tools.UtilityLib.BCL.Serialization;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.Framework.ApplicationContext;
-using LANDANEX.Framework.Constants;
 using LANDANEX.DC;
 using LANDANEX.FM.VMManager.BLL;
 using LANDANEX.FM.VMManager.Model;

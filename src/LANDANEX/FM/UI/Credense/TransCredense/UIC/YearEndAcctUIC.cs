@@ -6,14 +6,11 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using Infragistics.Win.UltraWinToolbars;
-using LANDANEX.Framework.MessageHandler;
 using LANDANEX.FM.UI.Credense.TransCredense.Forms;
-using LANDANEX.Framework.PlatformUtility;
 using LANDANEX.FM.Business.Credense.Service;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.Model.Credense;
 using LANDANEX.FM.Model.BookReport;
-using LANDANEX.Framework.DBEntity;
 using LANDANEX.DC;
 
 namespace LANDANEX.FM.UI.Credense.TransCredense.UIC

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinGrid;
 
 using LANDANEX.Framework;
 using LANDANEX.DC;

@@ -8,7 +8,6 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
     using LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.ArgsDefine;
     using LANDANEX.FM.Utility.Common;
     using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
-    using Infragistics.Shared;
     using Infragistics.Win.UltraWinTree;
     using System;
     using System.Collections.Generic;

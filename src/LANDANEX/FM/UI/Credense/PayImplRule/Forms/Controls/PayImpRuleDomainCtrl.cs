@@ -1,7 +1,6 @@
 using LANDANEX.DC;
 using LANDANEX.DC.Model.Element;
 using LANDANEX.DC.Model.Table;
-using LANDANEX.DC.Services.Element;
 using LANDANEX.DC.UI.Controls;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.BLL.Rule;
