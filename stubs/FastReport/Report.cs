@@ -60,7 +60,7 @@ namespace FastReport
             bands.Clear();
             sources.Clear();
             parameters.Clear();
-            foreach (XElement band in root.Elements("ReportTitleBand"))
+            foreach (XElement band in root.Descendants("ReportTitleBand"))
             {
                 foreach (XElement text in band.Descendants("TextObject"))
                 {
