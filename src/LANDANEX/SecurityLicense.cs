@@ -3,8 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Data;
 using LANDANEX.FM.MODEL;
-using Raltetec.Tools.UtilityLib.BasicUtility;
-using Raltetec.Tools.UtilityLib.DataAccess;
 using Raltetec.Tools.UtilityLib.Security.Cryptography;
 
 namespace LANDANEX

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Raltetec.Tools.Controls.TreeView;
 using LANDANEX.FM.Model.SubjElement;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;

@@ -2,7 +2,6 @@ using System;
 using Raltetec.Tools.Controls.DateTimeEx;
 using LANDANEX.FM.Model;
 using LANDANEX.FM.UI.ReportPrint;
-using Raltetec.Tools.UtilityLib.UI.UIService;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.Framework.ApplicationContext;
 using LANDANEX.FM.UI.OwnFund.Forms;

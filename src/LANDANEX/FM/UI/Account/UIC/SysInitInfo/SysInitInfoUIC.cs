@@ -8,7 +8,6 @@ using LANDANEX.FM.UI.Account.Forms.SysInitInfo;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.Framework;
 using Raltetec.Tools.UtilityLib;
-using Raltetec.Tools.Common.Loger;
 using System.Windows.Forms;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 

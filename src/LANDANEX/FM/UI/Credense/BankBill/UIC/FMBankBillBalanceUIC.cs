@@ -9,7 +9,6 @@ using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 
 using FastReport;
 using FastReport.Data;
-using FastReport.Export.Pdf;
 using System.IO;
 using LANDANEX.FM.UI.Credense.AccountRegister.Forms;
 using LANDANEX.FM.UI.ReportPrint;

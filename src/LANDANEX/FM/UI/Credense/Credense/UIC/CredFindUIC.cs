@@ -8,7 +8,6 @@ using LANDANEX.FM.Model.Credense.Credense;
 using LANDANEX.FM.Model.Credense.CredType;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.Credense.Credense.Forms;
-using Raltetec.Tools.UtilityLib.UI.UIService;
 using System.Text.RegularExpressions;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Raltetec.Tools.UtilityLib.DB.DataAccess.Objects;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
-using Raltetec.Tools.UtilityLib.BCL.Serialization;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.Framework.ApplicationContext;
 using LANDANEX.DC;
@@ -11,7 +9,6 @@ using LANDANEX.FM.VMManager.BLL;
 using LANDANEX.FM.VMManager.Model;
 using LANDANEX.FM.VoucherAssistant.BLL;
 using LANDANEX.FM.VoucherAssistant.Model;
-using Raltetec.Tools.UtilityLib.UI.Controls.Forms.GenericDialogs;
 using LANDANEX.FM.UI.Credense.PayImplRule.Forms;
 
 

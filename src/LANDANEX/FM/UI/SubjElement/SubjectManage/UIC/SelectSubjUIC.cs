@@ -5,7 +5,6 @@ using LANDANEX.FM.UI.BasicUIC;
 using Infragistics.Win.UltraWinTree;
 using LANDANEX.DC;
 using LANDANEX.FM.Model.SubjElement;
-using Raltetec.Tools.UtilityLib.String;
 using LANDANEX.FM.UI.SubjElement.SubjectManage.Forms;
 using Infragistics.Win;
 
