@@ -2,7 +2,6 @@
 using System;
 using System.Drawing;
 using System.Globalization;
-using System.Linq;
 
 namespace FarPoint.Win.Spread.CellType
 {
@@ -88,7 +87,6 @@ namespace FarPoint.Win.Spread.CellType
         public string[] ItemData { get; set; }
         public EditorValue EditorValue { get; set; }
         public ButtonAlign ButtonAlign { get; set; }
-        public bool Editable { get; set; }
         // Shown text of a stored value (the stored value is text, index or item data).
         internal override string Format(object v)
         {
@@ -148,11 +146,5 @@ namespace FarPoint.Win.Spread.CellType
                 return EditorValue == DateTimeEditorValue.String ? (object)d.ToString(Pattern) : d;
             return null;
         }
-    }
-
-    public class ButtonCellType : BaseCellType
-    {
-        public string Text { get; set; }
-        internal override string Format(object v) => v?.ToString() ?? Text ?? "";
     }
 }

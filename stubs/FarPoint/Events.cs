@@ -51,22 +51,15 @@ namespace FarPoint.Win.Spread
     public enum CellVerticalAlignment { General, Top, Center, Bottom }
     public enum IncludeHeaders { None, BothCustomOnly, ColumnHeadersCustomOnly }
 
-    // The view a spread shows its sheet in; event arguments carry it.
-    public class SpreadView
-    {
-        public SpreadView() { }
-        internal SpreadView(FpSpread owner) { Owner = owner; }
-        internal FpSpread Owner;
-        public SheetView Sheet => Owner?.ActiveSheet;
-    }
+    // The view a spread shows its sheet in; the event arguments callers build take one.
+    public class SpreadView { }
 
     public class CellClickEventArgs : EventArgs
     {
         public CellClickEventArgs(SpreadView view, int row, int column, int x, int y, MouseButtons button, bool columnHeader, bool rowHeader)
         {
-            View = view; Row = row; Column = column; X = x; Y = y; Button = button; ColumnHeader = columnHeader; RowHeader = rowHeader;
+            Row = row; Column = column; X = x; Y = y; Button = button; ColumnHeader = columnHeader; RowHeader = rowHeader;
         }
-        public SpreadView View { get; }
         public int Row { get; }
         public int Column { get; }
         public int X { get; }
@@ -80,88 +73,51 @@ namespace FarPoint.Win.Spread
 
     public class SelectionChangedEventArgs : EventArgs
     {
-        public SelectionChangedEventArgs(SpreadView view, CellRange range) { View = view; Range = range; }
-        public SpreadView View { get; }
+        public SelectionChangedEventArgs(SpreadView view, CellRange range) { Range = range; }
         public CellRange Range { get; }
     }
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 
-    public class EnterCellEventArgs : EventArgs
+    // Row and column of the cell an event is about.
+    public class CellEventArgs : EventArgs
     {
-        public EnterCellEventArgs(SpreadView view, int row, int column) { View = view; Row = row; Column = column; }
-        public SpreadView View { get; }
+        internal CellEventArgs(int row, int column) { Row = row; Column = column; }
         public int Row { get; }
         public int Column { get; }
     }
+
+    public class EnterCellEventArgs : CellEventArgs { internal EnterCellEventArgs(int row, int column) : base(row, column) { } }
     public delegate void EnterCellEventHandler(object sender, EnterCellEventArgs e);
 
-    public class LeaveCellEventArgs : CancelEventArgs
+    public class LeaveCellEventArgs : CellEventArgs
     {
-        public LeaveCellEventArgs(SpreadView view, int row, int column, int newRow, int newColumn)
-        {
-            View = view; Row = row; Column = column; NewRow = newRow; NewColumn = newColumn;
-        }
-        public SpreadView View { get; }
-        public int Row { get; }
-        public int Column { get; }
-        public int NewRow { get; }
-        public int NewColumn { get; }
+        internal LeaveCellEventArgs(int row, int column) : base(row, column) { }
+        public bool Cancel { get; set; }
     }
     public delegate void LeaveCellEventHandler(object sender, LeaveCellEventArgs e);
 
-    public class ChangeEventArgs : EventArgs
-    {
-        public ChangeEventArgs(SpreadView view, int row, int column) { View = view; Row = row; Column = column; }
-        public SpreadView View { get; }
-        public int Row { get; }
-        public int Column { get; }
-    }
+    public class ChangeEventArgs : CellEventArgs { internal ChangeEventArgs(int row, int column) : base(row, column) { } }
     public delegate void ChangeEventHandler(object sender, ChangeEventArgs e);
 
-    public class EditorNotifyEventArgs : EventArgs
-    {
-        public EditorNotifyEventArgs(SpreadView view, Control editingControl, int row, int column)
-        {
-            View = view; EditingControl = editingControl; Row = row; Column = column;
-        }
-        public SpreadView View { get; }
-        public Control EditingControl { get; }
-        public int Row { get; }
-        public int Column { get; }
-    }
+    public class EditorNotifyEventArgs : CellEventArgs { internal EditorNotifyEventArgs(int row, int column) : base(row, column) { } }
     public delegate void EditorNotifyEventHandler(object sender, EditorNotifyEventArgs e);
 
     public class EditModeStartingEventArgs : CancelEventArgs { }
     public delegate void EditModeStartingEventHandler(object sender, EditModeStartingEventArgs e);
 
-    public class TopChangeEventArgs : EventArgs
-    {
-        public TopChangeEventArgs(int oldTop, int newTop) { OldTop = oldTop; NewTop = newTop; }
-        public int OldTop { get; }
-        public int NewTop { get; }
-    }
+    public class TopChangeEventArgs : EventArgs { }
     public delegate void TopChangeEventHandler(object sender, TopChangeEventArgs e);
 
-    public class LeftChangeEventArgs : EventArgs
-    {
-        public LeftChangeEventArgs(int oldLeft, int newLeft) { OldLeft = oldLeft; NewLeft = newLeft; }
-        public int OldLeft { get; }
-        public int NewLeft { get; }
-    }
+    public class LeftChangeEventArgs : EventArgs { }
     public delegate void LeftChangeEventHandler(object sender, LeftChangeEventArgs e);
 
-    public class RowHeightChangedEventArgs : EventArgs
-    {
-        public RowHeightChangedEventArgs(int row) { Row = row; }
-        public int Row { get; }
-    }
+    public class RowHeightChangedEventArgs : EventArgs { }
     public delegate void RowHeightChangedEventHandler(object sender, RowHeightChangedEventArgs e);
 
     public class DialogKeyEventArgs : EventArgs
     {
-        public DialogKeyEventArgs(Keys keyData) { KeyData = keyData; }
-        public Keys KeyData { get; }
-        public Keys KeyCode => KeyData & Keys.KeyCode;
+        internal DialogKeyEventArgs(Keys keyData) { KeyCode = keyData & Keys.KeyCode; }
+        public Keys KeyCode { get; }
         public bool Handled { get; set; }
     }
     public delegate void DialogKeyEventHandler(object sender, DialogKeyEventArgs e);

@@ -159,7 +159,7 @@ namespace FarPoint.Excel
             spread.Sheets.Clear();
             for (int k = 0; k < wb.NumberOfSheets; k++)
             {
-                var s = new SheetView(wb.GetSheetName(k));
+                var s = new SheetView { SheetName = wb.GetSheetName(k) };
                 Read(wb.GetSheetAt(k), s);
                 spread.Sheets.Add(s);
             }

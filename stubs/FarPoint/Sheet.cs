@@ -15,7 +15,7 @@ namespace FarPoint.Win.Spread
     internal class CellData
     {
         public object Value, Tag, Result, ParseInfo;
-        public string Formula, Note, ParseFormat;
+        public string Formula, ParseFormat;
         public NoteStyle NoteStyle;
         public BaseCellType CellType;
         public bool? Locked;
@@ -80,7 +80,7 @@ namespace FarPoint.Win.Spread
         public BaseCellType TypeOf(int r, int c)
         {
             if (!In(r, c)) return null;
-            return Get(r, c, false)?.CellType ?? R[r].CellType ?? C[c].CellType;
+            return Get(r, c, false)?.CellType ?? (IsData ? C[c].CellType : null);
         }
         public string Text(int r, int c)
         {
@@ -106,30 +106,23 @@ namespace FarPoint.Win.Spread
     public class Cell
     {
         private readonly Area a;
-        private readonly int r, c, r2, c2;
-        internal Cell(Area area, int row, int col, int row2, int col2) { a = area; r = row; c = col; r2 = row2; c2 = col2; }
+        private readonly int r, c;
+        internal Cell(Area area, int row, int col) { a = area; r = row; c = col; }
         private CellData D => a.Get(r, c, false) ?? new CellData();
         private void Set(Action<CellData> f)
         {
-            for (int i = r; i <= r2; i++)
-                for (int j = c; j <= c2; j++)
-                    if (a.In(i, j)) f(a.Get(i, j, true));
+            if (!a.In(r, c)) return;
+            f(a.Get(r, c, true));
             a.Sheet.Changed();
         }
-        private void Each(Action<int, int> f)
-        {
-            for (int i = r; i <= r2; i++)
-                for (int j = c; j <= c2; j++) f(i, j);
-        }
-        public object Value { get => a.Value(r, c); set => Each((i, j) => a.SetValue(i, j, value)); }
-        public string Text { get => a.Text(r, c); set => Each((i, j) => a.SetText(i, j, value)); }
+        public object Value { get => a.Value(r, c); set => a.SetValue(r, c, value); }
+        public string Text { get => a.Text(r, c); set => a.SetText(r, c, value); }
         public object Tag { get => D.Tag; set => Set(d => d.Tag = value); }
         public string Formula
         {
             get => D.Formula;
             set { Set(d => { d.Formula = string.IsNullOrEmpty(value) ? null : value.TrimStart('='); d.HasResult = false; }); a.Sheet.Dirty = true; }
         }
-        public string Note { get => D.Note; set => Set(d => d.Note = value); }
         public NoteStyle NoteStyle { get => D.NoteStyle; set => Set(d => d.NoteStyle = value); }
         public object ParseFormatInfo { get => D.ParseInfo; set => Set(d => d.ParseInfo = value); }
         public string ParseFormatString { get => D.ParseFormat; set => Set(d => d.ParseFormat = value); }
@@ -143,16 +136,16 @@ namespace FarPoint.Win.Spread
         public int RowSpan { get => D.RowSpan; set => Set(d => d.RowSpan = Math.Max(1, value)); }
         public CellHorizontalAlignment HorizontalAlignment
         {
-            get => D.HAlign ?? (a.In(r, c) ? a.C[c].HorizontalAlignment : CellHorizontalAlignment.General);
+            get => D.HAlign ?? (a.In(r, c) && a.IsData ? a.C[c].HorizontalAlignment : CellHorizontalAlignment.General);
             set => Set(d => d.HAlign = value);
         }
         public CellVerticalAlignment VerticalAlignment
         {
-            get => D.VAlign ?? (a.In(r, c) ? a.R[r].VerticalAlignment : CellVerticalAlignment.General);
+            get => D.VAlign ?? (a.In(r, c) && a.IsData ? a.R[r].VerticalAlignment : CellVerticalAlignment.General);
             set => Set(d => d.VAlign = value);
         }
-        public int Row => r;
-        public int Column => c;
+        public Row Row => a.In(r, c) ? a.R[r] : null;
+        public Column Column => a.In(r, c) ? a.C[c] : null;
     }
 
     public class Cells
@@ -160,8 +153,7 @@ namespace FarPoint.Win.Spread
         private readonly Area a;
         internal Cells(Area area) { a = area; }
         public Cell this[int row, int column] => Get(row, column);
-        public Cell this[int row, int column, int row2, int column2] => new Cell(a, row, column, row2, column2);
-        public Cell Get(int row, int column) => new Cell(a, row, column, row, column);
+        public Cell Get(int row, int column) => new Cell(a, row, column);
     }
 
     public class Row
@@ -186,7 +178,6 @@ namespace FarPoint.Win.Spread
         public Color BackColor { get; set; }
         public bool Resizable { get; set; } = true;
         public VisualStyles VisualStyles { get; set; }
-        public BaseCellType CellType { get; set; }
         public CellVerticalAlignment VerticalAlignment
         {
             get => valign ?? Def?.VerticalAlignment ?? CellVerticalAlignment.General;
@@ -214,7 +205,6 @@ namespace FarPoint.Win.Spread
         public bool Visible { get => visible; set { visible = value; Sheet?.Changed(); } }
         public bool Locked { get => locked ?? false; set { locked = value; } }
         public object Tag { get; set; }
-        public Color BackColor { get; set; }
         public Font Font { get; set; }
         public bool Resizable { get; set; } = true;
         public bool TabStop { get; set; } = true;
@@ -293,9 +283,9 @@ namespace FarPoint.Win.Spread
     public class SortInfo
     {
         public SortInfo(int index, bool ascending, IComparer comparer) { Index = index; Ascending = ascending; Comparer = comparer; }
-        public int Index { get; }
-        public bool Ascending { get; }
-        public IComparer Comparer { get; }
+        internal readonly int Index;
+        internal readonly bool Ascending;
+        internal readonly IComparer Comparer;
     }
 
     public class StyleInfo
@@ -314,7 +304,6 @@ namespace FarPoint.Win.Spread
         public Columns Columns { get; }
         public HeaderAutoText AutoText { get; set; } = HeaderAutoText.Numbers;
         public StyleInfo DefaultStyle { get; } = new StyleInfo();
-        public bool Visible { get; set; } = true;
         public int RowCount { get => Rows.Count; set => Resize(Rows, value); }
         public int ColumnCount { get => Columns.Count; set => Resize(Columns, value); }
         private static void Resize(Rows r, int n)
@@ -331,10 +320,8 @@ namespace FarPoint.Win.Spread
     {
         public SheetSkin(string name, params object[] settings)
         {
-            Name = name;
             if (settings.Length > 3 && settings[3] is Color c) GridLineColor = c;
         }
-        public string Name { get; }
         internal Color GridLineColor = Color.LightGray;
     }
 
@@ -386,7 +373,6 @@ namespace FarPoint.Win.Spread
             ColumnFooter = new SheetHeader(new Area(this, footRows, cols, false), new Rows(this, footRows), Columns);
             Reset();
         }
-        public SheetView(string name) : this() { SheetName = name; }
 
         public FpSpread Parent { get; internal set; }
         public string SheetName { get; set; } = "Sheet1";
@@ -485,7 +471,7 @@ namespace FarPoint.Win.Spread
 
         public void SetValue(int row, int column, object value) => Data.SetValue(row, column, value);
 
-        public void AddSpanCell(int row, int column, int rowCount, int columnCount)
+        internal void AddSpanCell(int row, int column, int rowCount, int columnCount)
         {
             CellData d = Data.Get(row, column, true);
             d.RowSpan = rowCount; d.ColumnSpan = columnCount;
@@ -575,7 +561,9 @@ namespace FarPoint.Win.Spread
             v is double || v is int || v is decimal || v is float || v is long || v is short || v is byte;
 
         // Width that shows the longest text of the column (header included).
-        public float GetPreferredColumnWidth(int column)
+        public float GetPreferredColumnWidth(int column) => PreferredWidth(column, int.MaxValue);
+
+        private float PreferredWidth(int column, int maxRows)
         {
             using (var bmp = new Bitmap(1, 1))
             using (Graphics g = Graphics.FromImage(bmp))
@@ -583,7 +571,7 @@ namespace FarPoint.Win.Spread
                 Font f = Parent?.Font ?? SystemFonts.DefaultFont;
                 float w = 0;
                 for (int i = 0; i < hdrRows.Count; i++) w = Math.Max(w, g.MeasureString(ColumnHeader.A.Text(i, column), f).Width);
-                for (int i = 0; i < rows.Count; i++) w = Math.Max(w, g.MeasureString(Data.Text(i, column), f).Width);
+                for (int i = 0; i < rows.Count && i < maxRows; i++) w = Math.Max(w, g.MeasureString(Data.Text(i, column), f).Width);
                 return w + 6;
             }
         }
@@ -594,7 +582,6 @@ namespace FarPoint.Win.Spread
         public int ActiveColumnIndex { get => activeCol; set => SetActiveCell(activeRow, value); }
         public Cell ActiveCell => rows.Count == 0 || cols.Count == 0 ? null : Cells[activeRow, activeCol];
         public Row ActiveRow => activeRow >= 0 && activeRow < rows.Count ? rows[activeRow] : null;
-        public Column ActiveColumn => activeCol >= 0 && activeCol < cols.Count ? cols[activeCol] : null;
         public void SetActiveCell(int row, int column)
         {
             activeRow = row; activeCol = column;
@@ -613,7 +600,6 @@ namespace FarPoint.Win.Spread
         }
         public void ClearSelection() { Selections.Clear(); Changed(); }
         public int SelectionCount => Selections.Count;
-        public CellRange GetSelection(int index) => Selections[index];
 
         // ---- data binding ----
         public object DataSource
@@ -630,8 +616,6 @@ namespace FarPoint.Win.Spread
                 {
                     cols[j].BoundIndex = j;
                     if (DataAutoHeadings) cols[j].Label = t.Columns[j].Caption;
-                    if (DataAutoCellTypes && IsNumber(Activator(t.Columns[j].DataType)))
-                        cols[j].CellType = new NumberCellType();
                 }
                 rows.Clear();
                 foreach (object o in src)
@@ -643,14 +627,13 @@ namespace FarPoint.Win.Spread
                     rows.Add(r);
                 }
                 if (DataAutoSizeColumns)
-                    for (int j = 0; j < cols.Count; j++) cols[j].Width = Math.Max(40, GetPreferredColumnWidth(j));
+                    for (int j = 0; j < cols.Count; j++) cols[j].Width = Math.Max(40, PreferredWidth(j, 200));
                 activeRow = 0;
                 Selections.Clear();
                 Dirty = true;
                 Changed();
             }
         }
-        private static object Activator(Type t) => t.IsValueType ? System.Activator.CreateInstance(t) : null;
 
         internal void ApplyModel(DefaultSheetDataModel m)
         {
@@ -747,7 +730,6 @@ namespace FarPoint.Win.Spread
 
         // ---- Excel ----
         public bool OpenExcel(string fileName, int sheetIndex) => FarPoint.Excel.ExcelIO.OpenSheet(this, fileName, sheetIndex);
-        public bool SaveExcel(string fileName, FarPoint.Excel.ExcelSaveFlags flags) => FarPoint.Excel.ExcelIO.Save(new[] { this }, fileName, flags);
     }
 
     public class SheetModels

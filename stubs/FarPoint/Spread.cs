@@ -45,7 +45,7 @@ namespace FarPoint.Win.Spread
         private Control editor;
         private int editRow, editCol;
         private SheetView editSheet;
-        private bool busy;
+        private bool busy, comboOpen;
         private int anchorRow = -1, anchorCol = -1, resizeCol = -1, resizeRow = -1, resizeStart;
         private const int TabH = 20;
 
@@ -108,7 +108,6 @@ namespace FarPoint.Win.Spread
             get => ActiveSheet?.DataSource;
             set { if (ActiveSheet != null) ActiveSheet.DataSource = value; }
         }
-        private SpreadView View => new SpreadView(this);
 
         internal void SheetsChanged()
         {
@@ -182,8 +181,8 @@ namespace FarPoint.Win.Spread
         private bool Tabs => Sheets.Count > 1 || TabStripPolicy == TabStripPolicy.Always;
         private Rectangle DataRect(SheetView s)
         {
-            int x = s.RowHeader.Visible ? Sum(s.RowHeader.Columns.L, c => (int)c.Width, c => c.Visible) : 0;
-            int y = s.ColumnHeader.Visible ? Sum(s.ColumnHeader.Rows.L, r => (int)r.Height, r => r.Visible) : 0;
+            int x = Sum(s.RowHeader.Columns.L, c => (int)c.Width, c => c.Visible);
+            int y = Sum(s.ColumnHeader.Rows.L, r => (int)r.Height, r => r.Visible);
             int w = ClientSize.Width - (vs.Visible ? vs.Width : 0), h = ClientSize.Height - (hs.Visible ? hs.Height : 0) - (Tabs ? TabH : 0);
             return new Rectangle(x, y, Math.Max(0, w - x), Math.Max(0, h - y));
         }
@@ -229,13 +228,13 @@ namespace FarPoint.Win.Spread
             {
                 int old = s.TopRow;
                 s.TopRow = top;
-                TopChange?.Invoke(this, new TopChangeEventArgs(old, top));
+                TopChange?.Invoke(this, new TopChangeEventArgs());
             }
             if (left >= 0 && left != s.LeftColumn)
             {
                 int old = s.LeftColumn;
                 s.LeftColumn = left;
-                LeftChange?.Invoke(this, new LeftChangeEventArgs(old, left));
+                LeftChange?.Invoke(this, new LeftChangeEventArgs());
             }
             PlaceEditor();
             Invalidate();
@@ -273,16 +272,10 @@ namespace FarPoint.Win.Spread
                 Color grid = s.ActiveSkin?.GridLineColor ?? s.HorizontalGridLine?.Color ?? Color.LightGray;
                 g.SetClip(d);
                 DrawArea(g, s, s.Data, rows, cols, grid, false);
-                if (s.ColumnHeader.Visible)
-                {
-                    g.SetClip(new Rectangle(d.X, 0, d.Width, d.Y));
-                    DrawArea(g, s, s.ColumnHeader.A, Visible(s.ColumnHeader.Rows.L, 0, 0, d.Y, r => (int)r.Height, r => r.Visible), cols, Color.Gray, true);
-                }
-                if (s.RowHeader.Visible)
-                {
-                    g.SetClip(new Rectangle(0, d.Y, d.X, d.Height));
-                    DrawArea(g, s, s.RowHeader.A, rows, Visible(s.RowHeader.Columns.L, 0, 0, d.X, c => (int)c.Width, c => c.Visible), Color.Gray, true);
-                }
+                g.SetClip(new Rectangle(d.X, 0, d.Width, d.Y));
+                DrawArea(g, s, s.ColumnHeader.A, Visible(s.ColumnHeader.Rows.L, 0, 0, d.Y, r => (int)r.Height, r => r.Visible), cols, Color.Gray, true);
+                g.SetClip(new Rectangle(0, d.Y, d.X, d.Height));
+                DrawArea(g, s, s.RowHeader.A, rows, Visible(s.RowHeader.Columns.L, 0, 0, d.X, c => (int)c.Width, c => c.Visible), Color.Gray, true);
                 g.ResetClip();
                 if (d.X > 0 && d.Y > 0)
                 {
@@ -361,7 +354,6 @@ namespace FarPoint.Win.Spread
                     else
                     {
                         if (back.IsEmpty) back = a.R[r].BackColor;
-                        if (back.IsEmpty) back = a.C[c].BackColor;
                         if (back.IsEmpty && s.AlternatingRows.L.Count > 0) back = s.AlternatingRows.L[r % s.AlternatingRows.L.Count].BackColor;
                         if (back.IsEmpty) back = SystemColors.Window;
                         bool sel = rowMode && r == s.ActiveRowIndex || InSelection(s, r, c);
@@ -381,7 +373,7 @@ namespace FarPoint.Win.Spread
                     }
                     else if (text != "")
                     {
-                        CellHorizontalAlignment h = d?.HAlign ?? a.C[c].HorizontalAlignment;
+                        CellHorizontalAlignment h = d?.HAlign ?? (header ? CellHorizontalAlignment.General : a.C[c].HorizontalAlignment);
                         CellVerticalAlignment v = d?.VAlign ?? (a.R[r].VerticalAlignment != CellVerticalAlignment.General ? a.R[r].VerticalAlignment : a.C[c].VerticalAlignment);
                         if (h == CellHorizontalAlignment.General)
                             h = header ? CellHorizontalAlignment.Center : SheetView.IsNumber(a.Value(r, c)) || t is NumberCellType ? CellHorizontalAlignment.Right : CellHorizontalAlignment.Left;
@@ -480,7 +472,7 @@ namespace FarPoint.Win.Spread
                 if (s.RowCount > 0 && s.OperationMode != OperationMode.RowMode && s.OperationMode != OperationMode.SingleSelect)
                     Select(s, new CellRange(-1, col, -1, 1));
             }
-            var args = new CellClickEventArgs(View, row, col, e.X, e.Y, e.Button, kind == 2 || kind == 4, kind == 3 || kind == 4);
+            var args = new CellClickEventArgs(null, row, col, e.X, e.Y, e.Button, kind == 2 || kind == 4, kind == 3 || kind == 4);
             CellClick?.Invoke(this, args);
             if (kind == 1 && e.Button == MouseButtons.Left && !args.Cancel && Editable(s, row, col))
             {
@@ -488,7 +480,7 @@ namespace FarPoint.Win.Spread
                 if (t is CheckBoxCellType)
                 {
                     s.Data.SetValue(row, col, !CheckBoxCellType.IsChecked(s.Data.Value(row, col)));
-                    ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(View, this, row, col));
+                    ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(row, col));
                     Changed(s, row, col);
                 }
                 else if (t is ComboBoxCellType || EditModePermanent) BeginEdit(null);
@@ -527,7 +519,7 @@ namespace FarPoint.Win.Spread
         protected override void OnMouseUp(MouseEventArgs e)
         {
             if (resizeCol >= 0) { ColumnWidthChanged?.Invoke(this, new System.Windows.Forms.ColumnWidthChangedEventArgs(resizeCol)); resizeCol = -1; PlaceEditor(); }
-            if (resizeRow >= 0) { RowHeightChanged?.Invoke(this, new RowHeightChangedEventArgs(resizeRow)); resizeRow = -1; PlaceEditor(); }
+            if (resizeRow >= 0) { RowHeightChanged?.Invoke(this, new RowHeightChangedEventArgs()); resizeRow = -1; PlaceEditor(); }
             anchorRow = -1;
             base.OnMouseUp(e);
         }
@@ -538,7 +530,7 @@ namespace FarPoint.Win.Spread
             SheetView s = ActiveSheet;
             int kind = Hit(e.Location, out int row, out int col);
             if (s == null || kind == 0 || kind == 5) return;
-            var args = new CellClickEventArgs(View, row, col, e.X, e.Y, e.Button, kind == 2 || kind == 4, kind == 3 || kind == 4);
+            var args = new CellClickEventArgs(null, row, col, e.X, e.Y, e.Button, kind == 2 || kind == 4, kind == 3 || kind == 4);
             CellDoubleClick?.Invoke(this, args);
             if (kind == 1 && !args.Cancel && editor == null && row == s.ActiveRowIndex && col == s.ActiveColumnIndex
                 && !(s.Data.TypeOf(row, col) is CheckBoxCellType))
@@ -570,7 +562,7 @@ namespace FarPoint.Win.Spread
             s.Selections.Clear();
             s.Selections.Add(range);
             Invalidate();
-            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(View, range));
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(null, range));
         }
 
         // Makes (row, col) the active cell as the user does: LeaveCell (cancelable), then EnterCell.
@@ -580,14 +572,14 @@ namespace FarPoint.Win.Spread
             int or = s.ActiveRowIndex, oc = s.ActiveColumnIndex;
             if (row == or && col == oc) return true;
             EndEdit(true);
-            var leave = new LeaveCellEventArgs(View, or, oc, row, col);
+            var leave = new LeaveCellEventArgs(or, oc);
             LeaveCell?.Invoke(this, leave);
             if (leave.Cancel) return false;
             busy = true;
             s.SetActiveCell(row, col);
             busy = false;
             Reveal(s);
-            EnterCell?.Invoke(this, new EnterCellEventArgs(View, s.ActiveRowIndex, s.ActiveColumnIndex));
+            EnterCell?.Invoke(this, new EnterCellEventArgs(s.ActiveRowIndex, s.ActiveColumnIndex));
             if (EditModePermanent && editor == null) BeginEdit(null);
             return true;
         }
@@ -626,6 +618,7 @@ namespace FarPoint.Win.Spread
             SheetView s = ActiveSheet;
             Keys k = keyData & Keys.KeyCode;
             if (s == null || k != Keys.Enter && k != Keys.Tab && k != Keys.Escape) return base.ProcessDialogKey(keyData);
+            if (editor is ComboBox open && open.DroppedDown) { open.DroppedDown = false; return true; }
             if (k == Keys.Escape && editor != null) { EndEdit(false); return true; }
             if (editor != null) EndEdit(true);
             int r = s.ActiveRowIndex, c = s.ActiveColumnIndex;
@@ -662,7 +655,7 @@ namespace FarPoint.Win.Spread
                     {
                         int r = s.ActiveRowIndex, c = s.ActiveColumnIndex;
                         s.Data.SetValue(r, c, !CheckBoxCellType.IsChecked(s.Data.Value(r, c)));
-                        ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(View, this, r, c));
+                        ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(r, c));
                         Changed(s, r, c);
                         e.Handled = true;
                     }
@@ -712,11 +705,12 @@ namespace FarPoint.Win.Spread
             editSheet = s; editRow = r; editCol = c;
             if (t is ComboBoxCellType cb)
             {
-                var box = new ComboBox { DropDownStyle = cb.Editable ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList };
+                var box = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
                 box.Items.AddRange(cb.Items);
                 box.SelectedIndex = cb.IndexOf(s.Data.Value(r, c)) < box.Items.Count ? cb.IndexOf(s.Data.Value(r, c)) : -1;
-                box.SelectionChangeCommitted += (o, e) => EditChange?.Invoke(this, new EditorNotifyEventArgs(View, box, editRow, editCol));
-                box.DropDownClosed += (o, e) => ComboCloseUp?.Invoke(this, new EditorNotifyEventArgs(View, box, editRow, editCol));
+                box.SelectionChangeCommitted += (o, e) => EditChange?.Invoke(this, new EditorNotifyEventArgs(editRow, editCol));
+                box.DropDown += (o, e) => comboOpen = true;
+                box.DropDownClosed += (o, e) => CloseUp(box);
                 editor = box;
             }
             else
@@ -724,7 +718,7 @@ namespace FarPoint.Win.Spread
                 var tb = new TextBox { BorderStyle = BorderStyle.None, Text = typed ?? (t is NumberCellType && s.Data.Value(r, c) != null ? Convert.ToString(s.Data.Value(r, c)) : s.Data.Text(r, c)) };
                 if (s.Data.Get(r, c, false)?.Formula != null && typed == null) tb.Text = "=" + s.Data.Get(r, c, false).Formula;
                 if (t is TextCellType tt && tt.MaxLength > 0) tb.MaxLength = tt.MaxLength;
-                tb.TextChanged += (o, e) => EditChange?.Invoke(this, new EditorNotifyEventArgs(View, tb, editRow, editCol));
+                tb.TextChanged += (o, e) => EditChange?.Invoke(this, new EditorNotifyEventArgs(editRow, editCol));
                 tb.KeyDown += (o, e) =>
                 {
                     if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) { e.Handled = true; Step(ActiveSheet, e.KeyCode == Keys.Up ? -1 : 1, 0); }
@@ -744,6 +738,13 @@ namespace FarPoint.Win.Spread
             Invalidate();
         }
 
+        private void CloseUp(Control box)
+        {
+            if (!comboOpen) return;
+            comboOpen = false;
+            ComboCloseUp?.Invoke(this, new EditorNotifyEventArgs(editRow, editCol));
+        }
+
         private void PlaceEditor()
         {
             if (editor == null) return;
@@ -757,6 +758,7 @@ namespace FarPoint.Win.Spread
         private void EndEdit(bool commit)
         {
             if (editor == null) return;
+            CloseUp(editor);
             Control ed = editor;
             editor = null;
             SheetView s = editSheet;
@@ -768,7 +770,6 @@ namespace FarPoint.Win.Spread
                 if (ed is ComboBox box && s.Data.TypeOf(r, c) is ComboBoxCellType cb)
                 {
                     if (box.SelectedIndex >= 0) s.Data.SetValue(r, c, cb.ValueAt(box.SelectedIndex));
-                    else if (box.DropDownStyle == ComboBoxStyle.DropDown) s.Data.SetText(r, c, box.Text);
                 }
                 else if (ed.Text.StartsWith("=") && ed.Text.Length > 1)
                 {
@@ -790,7 +791,7 @@ namespace FarPoint.Win.Spread
 
         private void Changed(SheetView s, int r, int c)
         {
-            Change?.Invoke(this, new ChangeEventArgs(View, r, c));
+            Change?.Invoke(this, new ChangeEventArgs(r, c));
             s.RaiseCellChanged(r, c);
             Invalidate();
         }
