@@ -5,7 +5,6 @@ using LANDANEX.Framework.AssemblyInitialization;
 
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.BLL.Account;
-using LANDANEX.FM.BLL.AccountCode;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM

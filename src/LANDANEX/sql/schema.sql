@@ -53,7 +53,9 @@ create table if not exists t_fmsyselement (
     sourceelement varchar(30),
     sourcetable varchar(30),
     eltcodetype int default 1,
-    eltlevel int default 0
+    eltlevel int default 0,
+    eltdatatype int default 0,
+    eltaccttype int default 0
 );
 
 -- 账套要素
@@ -66,6 +68,8 @@ create table if not exists t_fmelement (
     sourcetable varchar(30),
     eltcodetype int default 1,
     eltlevel int default 0,
+    eltdatatype int default 0,
+    eltaccttype int default 0,
     fieldelttype int default 0,
     primary key (acctid, accteltcode)
 );

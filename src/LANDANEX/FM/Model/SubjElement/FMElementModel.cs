@@ -16,6 +16,8 @@ namespace LANDANEX.FM.Model.SubjElement
         public string SOURCETABLE { get; set; }
         public int ELTCODETYPE { get; set; }
         public int ELTLEVEL { get; set; }
+        public int ELTDATATYPE { get; set; }
+        public Raltetec.Tools.UtilityLib.DatabaseUtility.AcctType ELTACCTTYPE { get; set; }
         public int FIELDELTTYPE { get; set; }
     }
 }

@@ -8,8 +8,6 @@ using LANDANEX.FM.Model;
 using LANDANEX.FM.Model.Account;
 using LANDANEX.FM.Model.BaseInfo;
 using LANDANEX.FM.Model.Common;
-using LANDANEX.FM.Model.Document;
-using LANDANEX.FM.Model.DocPackage;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.Model.CAUser;
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using LANDANEX.FM.UI;
 using LANDANEX.FM.UI.BasicForm;
-using LANDANEX.FM.UI.UtilsDB;
 using System.Xml.Serialization;
 
 namespace LANDANEX.FM.UI.Common
