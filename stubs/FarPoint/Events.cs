@@ -1,5 +1,6 @@
 // Stand-in for the FarPoint Spread grid: only the members this program calls (enums, events, model types).
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -21,13 +22,33 @@ namespace FarPoint.Win.Spread.Model
         public int ColumnCount { get; }
     }
 
-    public interface ISheetDataModel { }
+    public interface ISheetDataModel
+    {
+        void SetValue(int row, int column, object value);
+    }
 
+    // Cell data of a sheet; once given to SheetView.Models.Data it writes through to that sheet.
     public class DefaultSheetDataModel : ISheetDataModel
     {
+        private readonly Dictionary<long, object> pending = new Dictionary<long, object>();
+        private SheetView sheet;
         public DefaultSheetDataModel(int rowCount, int columnCount) { RowCount = rowCount; ColumnCount = columnCount; }
-        public int RowCount { get; }
-        public int ColumnCount { get; }
+        internal int RowCount { get; }
+        internal int ColumnCount { get; }
+        internal SheetView Sheet
+        {
+            set
+            {
+                sheet = value;
+                foreach (var kv in pending) sheet.SetValue((int)(kv.Key >> 32), (int)(uint)kv.Key, kv.Value);
+                pending.Clear();
+            }
+        }
+        public void SetValue(int row, int column, object value)
+        {
+            if (sheet != null) sheet.SetValue(row, column, value);
+            else pending[((long)row << 32) | (uint)column] = value;
+        }
     }
 }
 

@@ -149,7 +149,8 @@ namespace FarPoint.Excel
                 foreach (int i in rowsOut) if (i >= r && i < r + d.RowSpan) rs++;
                 foreach (int j in colsOut) if (j >= c && j < c + d.ColumnSpan) cs++;
                 if (a.IsData == false) rs = d.RowSpan;
-                if (rs > 1 || cs > 1) xs.AddMergedRegion(new CellRangeAddress(xrow, xrow + rs - 1, xcol, xcol + cs - 1));
+                try { if (rs > 1 || cs > 1) xs.AddMergedRegion(new CellRangeAddress(xrow, xrow + rs - 1, xcol, xcol + cs - 1)); }
+                catch (Exception) { }   // overlapping spans: keep the first
             }
         }
 

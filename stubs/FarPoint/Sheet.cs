@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
@@ -348,7 +349,7 @@ namespace FarPoint.Win.Spread
     }
     public delegate void SheetViewEventHandler(object sender, SheetViewEventArgs e);
 
-    public class SheetView
+    public class SheetView : ISupportInitialize
     {
         private readonly List<Row> rows = new List<Row>(), hdrRows = new List<Row>(), footRows = new List<Row>();
         private readonly List<Column> cols = new List<Column>(), hdrCols = new List<Column>();
@@ -404,6 +405,8 @@ namespace FarPoint.Win.Spread
         public SheetHeader RowHeader { get; }
         public SheetHeader ColumnFooter { get; }
         public SheetModels Models => new SheetModels(this);
+        public void BeginInit() { }
+        public void EndInit() => Changed();
 
         public event SheetViewEventHandler CellChanged;
         public event SheetViewEventHandler RowChanged;
@@ -607,6 +610,7 @@ namespace FarPoint.Win.Spread
             get => dataSource;
             set
             {
+                Unbind();
                 dataSource = value;
                 DataTable t = value as DataTable ?? (value as DataView)?.Table ?? ((value as DataSet)?.Tables.Count > 0 ? ((DataSet)value).Tables[0] : null);
                 if (t == null) { Changed(); return; }
@@ -635,12 +639,24 @@ namespace FarPoint.Win.Spread
             }
         }
 
+        // Drops bound rows and unbinds the columns.
+        private void Unbind()
+        {
+            if (dataSource != null) rows.Clear();
+            dataSource = null;
+            foreach (Column c in cols) c.BoundIndex = -1;
+        }
+
+        // A new data model: no data, the model's size; column settings stay.
         internal void ApplyModel(DefaultSheetDataModel m)
         {
-            rows.Clear(); cols.Clear();
-            dataSource = null;
+            Unbind();
+            rows.Clear();
             ColumnCount = m.ColumnCount;
             RowCount = m.RowCount;
+            activeRow = 0;
+            Selections.Clear();
+            m.Sheet = this;
         }
 
         public SheetView Clone()

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -37,7 +38,7 @@ namespace FarPoint.Win.Spread
 
     // The grid control: paints the active sheet with its headers, and lets the user select,
     // click and edit cells, raising the events below.
-    public class FpSpread : Control
+    public class FpSpread : Control, ISupportInitialize
     {
         private readonly HScrollBar hs = new HScrollBar();
         private readonly VScrollBar vs = new VScrollBar();
@@ -109,9 +110,12 @@ namespace FarPoint.Win.Spread
             set { if (ActiveSheet != null) ActiveSheet.DataSource = value; }
         }
 
+        public void BeginInit() { }
+        public void EndInit() => Invalidate();
+
         internal void SheetsChanged()
         {
-            if (activeIndex >= Sheets.Count) activeIndex = Math.Max(0, Sheets.Count - 1);
+            if (activeIndex >= Sheets.Count || activeIndex < 0) activeIndex = Math.Max(0, Sheets.Count - 1);
             EndEdit(false);
             Invalidate();
         }
