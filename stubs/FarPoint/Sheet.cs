@@ -430,7 +430,8 @@ namespace FarPoint.Win.Spread
             }
         }
 
-        // Puts the sheet back to its initial state: one header row, one header column, no data.
+        // Puts the sheet back to its initial state: one header row and column, an empty
+        // 500 x 26 grid (designers leave the size unset when it is that).
         public void Reset()
         {
             rows.Clear(); cols.Clear(); hdrRows.Clear(); hdrCols.Clear(); footRows.Clear();
@@ -438,6 +439,8 @@ namespace FarPoint.Win.Spread
             dataSource = null;
             ColumnHeader.Rows.Add(0, 1);
             RowHeader.Columns.Add(0, 1);
+            ColumnCount = 26;
+            RowCount = 500;
             activeRow = activeCol = 0;
             Changed();
         }

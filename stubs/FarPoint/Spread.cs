@@ -53,7 +53,7 @@ namespace FarPoint.Win.Spread
         public FpSpread()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw
-                | ControlStyles.UserPaint | ControlStyles.Selectable, true);
+                | ControlStyles.UserPaint | ControlStyles.Selectable | ControlStyles.SupportsTransparentBackColor, true);
             TabStop = true;
             Sheets = new SheetViewCollection(this);
             hs.Scroll += (s, e) => ScrollTo(-1, hs.Value);
@@ -352,7 +352,7 @@ namespace FarPoint.Win.Spread
                             if (last && auto != HeaderAutoText.Blank)
                                 text = auto == HeaderAutoText.Letters && a == s.ColumnHeader.A ? Evaluator.ColName(c) : ((a == s.ColumnHeader.A ? c : r) + 1).ToString();
                         }
-                        g.FillRectangle(back.IsEmpty ? SystemBrushes.Control : new SolidBrush(back), rc);
+                        Fill(g, back.IsEmpty ? SystemColors.Control : back, rc);
                         g.DrawRectangle(gp, rc.X, rc.Y, rc.Width - 1, rc.Height - 1);
                     }
                     else
@@ -361,7 +361,7 @@ namespace FarPoint.Win.Spread
                         if (back.IsEmpty && s.AlternatingRows.L.Count > 0) back = s.AlternatingRows.L[r % s.AlternatingRows.L.Count].BackColor;
                         if (back.IsEmpty) back = SystemColors.Window;
                         bool sel = rowMode && r == s.ActiveRowIndex || InSelection(s, r, c);
-                        g.FillRectangle(new SolidBrush(sel ? Blend(back, SystemColors.Highlight) : back), rc);
+                        Fill(g, sel ? Blend(back, SystemColors.Highlight) : back, rc);
                         g.DrawLine(gp, rc.Right - 1, rc.Y, rc.Right - 1, rc.Bottom - 1);
                         g.DrawLine(gp, rc.X, rc.Bottom - 1, rc.Right - 1, rc.Bottom - 1);
                     }
@@ -390,8 +390,13 @@ namespace FarPoint.Win.Spread
                         }
                     }
                     if (!header && r == s.ActiveRowIndex && c == s.ActiveColumnIndex && Focused | editor != null)
-                        g.DrawRectangle(new Pen(Color.Black, 2), rc.X + 1, rc.Y + 1, rc.Width - 3, rc.Height - 3);
+                        using (var p = new Pen(Color.Black, 2)) g.DrawRectangle(p, rc.X + 1, rc.Y + 1, rc.Width - 3, rc.Height - 3);
                 }
+        }
+
+        private static void Fill(Graphics g, Color c, Rectangle rc)
+        {
+            using (var b = new SolidBrush(c)) g.FillRectangle(b, rc);
         }
 
         private static Color Blend(Color a, Color b) => Color.FromArgb((a.R * 2 + b.R) / 3, (a.G * 2 + b.G) / 3, (a.B * 2 + b.B) / 3);
