@@ -5,9 +5,9 @@ using System.Globalization;
 
 namespace FarPoint.Win.Spread.CellType
 {
-    public enum DateTimeFormat { ShortDate, LongDate, UserDefined }
-    public enum DateTimeEditorValue { DateTime, String }
-    public enum EditorValue { String, Index, ItemData }
+    public enum DateTimeFormat { ShortDate, UserDefined }
+    public enum DateTimeEditorValue { DateTime }
+    public enum EditorValue { String, ItemData }
     public enum LeadingZero { Yes, No }
 
     // Base of the cell types: turns a stored value into shown text and typed text into a value.
@@ -87,7 +87,7 @@ namespace FarPoint.Win.Spread.CellType
         public string[] ItemData { get; set; }
         public EditorValue EditorValue { get; set; }
         public ButtonAlign ButtonAlign { get; set; }
-        // Shown text of a stored value (the stored value is text, index or item data).
+        // Shown text of a stored value (the stored value is the item text or its item data).
         internal override string Format(object v)
         {
             if (v == null) return "";
@@ -97,22 +97,13 @@ namespace FarPoint.Win.Spread.CellType
         internal int IndexOf(object v)
         {
             if (v == null) return -1;
-            switch (EditorValue)
-            {
-                case EditorValue.Index: return v is int n ? n : int.TryParse(v.ToString(), out n) ? n : -1;
-                case EditorValue.ItemData: return ItemData == null ? -1 : Array.IndexOf(ItemData, v.ToString());
-                default: return Array.IndexOf(Items, v.ToString());
-            }
+            return EditorValue == EditorValue.ItemData ? (ItemData == null ? -1 : Array.IndexOf(ItemData, v.ToString())) : Array.IndexOf(Items, v.ToString());
         }
         internal object ValueAt(int i)
         {
             if (i < 0 || i >= Items.Length) return null;
-            switch (EditorValue)
-            {
-                case EditorValue.Index: return i;
-                case EditorValue.ItemData: return ItemData != null && i < ItemData.Length ? ItemData[i] : null;
-                default: return Items[i];
-            }
+            if (EditorValue != EditorValue.ItemData) return Items[i];
+            return ItemData != null && i < ItemData.Length ? ItemData[i] : null;
         }
         internal override object Parse(string s)
         {
@@ -132,7 +123,7 @@ namespace FarPoint.Win.Spread.CellType
         public DateTime DateDefault { get; set; }
         public DateTime TimeDefault { get; set; }
         internal string Pattern =>
-            DateTimeFormat == DateTimeFormat.UserDefined ? UserDefinedFormat : DateTimeFormat == DateTimeFormat.LongDate ? "D" : "d";
+            DateTimeFormat == DateTimeFormat.UserDefined ? UserDefinedFormat : "d";
         internal override string Format(object v)
         {
             if (v == null) return "";
@@ -143,7 +134,7 @@ namespace FarPoint.Win.Spread.CellType
         {
             if (string.IsNullOrWhiteSpace(s)) return null;
             if (DateTime.TryParseExact(s, Pattern, CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime d) || DateTime.TryParse(s, out d))
-                return EditorValue == DateTimeEditorValue.String ? (object)d.ToString(Pattern) : d;
+                return d;
             return null;
         }
     }

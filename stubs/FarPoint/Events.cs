@@ -7,8 +7,8 @@ using System.Windows.Forms;
 namespace FarPoint.Win.Spread.Model
 {
     public enum ReferenceStyle { A1, R1C1 }
-    public enum SelectionUnit { Cell, Row, Column }
-    public enum SelectionPolicy { Single, Range, MultiRange }
+    public enum SelectionUnit { Cell, Row }
+    public enum SelectionPolicy { Range, Single }
 
     public class CellRange
     {
@@ -56,21 +56,21 @@ namespace FarPoint.Win.Spread
 {
     using FarPoint.Win.Spread.Model;
 
-    public enum OperationMode { Normal, ReadOnly, RowMode, SingleSelect, MultiSelect, ExtendedSelect }
-    public enum ScrollBarPolicy { AsNeeded, Always, Never }
-    public enum GridLines { None, Horizontal, Vertical, Both }
-    public enum GridLineType { None, Flat }
+    public enum OperationMode { Normal, ReadOnly, RowMode, SingleSelect }
+    public enum ScrollBarPolicy { AsNeeded, Never }
+    public enum GridLines { Both }
+    public enum GridLineType { Flat }
     public enum HeaderAutoText { Blank, Numbers, Letters }
-    [Flags] public enum SelectionBlockOptions { None = 0, Cells = 1, Rows = 2, Columns = 4, Sheet = 8 }
-    public enum HorizontalPosition { Left, Center, Right, Nearest }
-    public enum VerticalPosition { Top, Center, Bottom, Nearest }
-    public enum TabStripPolicy { AsNeeded, Always, Never }
+    [Flags] public enum SelectionBlockOptions { Rows = 2, Columns = 4, Sheet = 8 }
+    public enum HorizontalPosition { Left, Nearest }
+    public enum VerticalPosition { Top, Center }
+    public enum TabStripPolicy { AsNeeded, Always }
     public enum NoteStyle { Hidden, PopupNote }
     public enum CursorType { Normal }
-    public enum SplitBoxPolicy { AsNeeded, Always, Never }
+    public enum SplitBoxPolicy { AsNeeded, Never }
     public enum CellHorizontalAlignment { General, Left, Center, Right }
     public enum CellVerticalAlignment { General, Top, Center, Bottom }
-    public enum IncludeHeaders { None, BothCustomOnly, ColumnHeadersCustomOnly }
+    public enum IncludeHeaders { BothCustomOnly, ColumnHeadersCustomOnly }
 
     // The view a spread shows its sheet in; the event arguments callers build take one.
     public class SpreadView { }

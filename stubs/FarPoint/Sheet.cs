@@ -70,7 +70,7 @@ namespace FarPoint.Win.Spread
                 && col.BoundIndex < row.Bound.Table.Columns.Count)
             {
                 try { row.Bound[col.BoundIndex] = v ?? DBNull.Value; }
-                catch (Exception) { row.Bound[col.BoundIndex] = DBNull.Value; }
+                catch (Exception) { try { row.Bound[col.BoundIndex] = DBNull.Value; } catch (Exception) { } }
             }
             CellData d = Get(r, c, true);
             d.Value = v;

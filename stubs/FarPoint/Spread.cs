@@ -47,7 +47,7 @@ namespace FarPoint.Win.Spread
         private int editRow, editCol;
         private SheetView editSheet;
         private bool busy, comboOpen;
-        private int anchorRow = -1, anchorCol = -1, resizeCol = -1, resizeRow = -1, resizeStart;
+        private int anchorRow = -1, anchorCol = -1, dragRow, dragCol, resizeCol = -1, resizeRow = -1, resizeStart;
         private const int TabH = 20;
 
         public FpSpread()
@@ -209,8 +209,8 @@ namespace FarPoint.Win.Spread
             int tab = Tabs ? TabH : 0;
             bool needV = Sum(s.Rows.L, r => (int)r.Height, r => r.Visible) > d.Height || s.TopRow > 0;
             bool needH = Sum(s.Columns.L, c => (int)c.Width, c => c.Visible) > d.Width || s.LeftColumn > 0;
-            vs.Visible = VerticalScrollBarPolicy == ScrollBarPolicy.Always || VerticalScrollBarPolicy == ScrollBarPolicy.AsNeeded && needV;
-            hs.Visible = HorizontalScrollBarPolicy == ScrollBarPolicy.Always || HorizontalScrollBarPolicy == ScrollBarPolicy.AsNeeded && needH;
+            vs.Visible = VerticalScrollBarPolicy == ScrollBarPolicy.AsNeeded && needV;
+            hs.Visible = HorizontalScrollBarPolicy == ScrollBarPolicy.AsNeeded && needH;
             int sw = SystemInformation.VerticalScrollBarWidth, sh = SystemInformation.HorizontalScrollBarHeight;
             vs.SetBounds(ClientSize.Width - sw, 0, sw, Math.Max(0, ClientSize.Height - tab - (hs.Visible ? sh : 0)));
             hs.SetBounds(0, ClientSize.Height - tab - sh, Math.Max(0, ClientSize.Width - (vs.Visible ? sw : 0)), sh);
@@ -453,7 +453,6 @@ namespace FarPoint.Win.Spread
             int kind = Hit(e.Location, out int row, out int col);
             if (kind == 5) { ActiveSheetIndex = col; return; }
             if (s == null || kind == 0) return;
-            Rectangle d = DataRect(s);
             if (kind == 2 && e.Button == MouseButtons.Left)
             {
                 Rectangle rc = GetCellRectangle(0, 0, 0, col);
@@ -472,7 +471,7 @@ namespace FarPoint.Win.Spread
             {
                 int c = kind == 3 ? Math.Max(0, s.ActiveColumnIndex) : col;
                 if (!MoveTo(s, row, c)) return;
-                anchorRow = row; anchorCol = c;
+                anchorRow = dragRow = row; anchorCol = dragCol = c;
                 Select(s, kind == 3 ? new CellRange(row, -1, 1, -1) : SelRange(s, row, c, row, c));
             }
             else if (kind == 2)
@@ -514,9 +513,12 @@ namespace FarPoint.Win.Spread
                 return;
             }
             int kind = Hit(e.Location, out int row, out int col);
-            if (e.Button == MouseButtons.Left && anchorRow >= 0 && kind == 1 && s.SelectionPolicy != SelectionPolicy.Single
-                && s.OperationMode == OperationMode.Normal && (row != s.ActiveRowIndex || col != s.ActiveColumnIndex || s.SelectionCount == 0))
+            if (e.Button == MouseButtons.Left && anchorRow >= 0 && kind == 1 && (row != dragRow || col != dragCol)
+                && s.SelectionPolicy != SelectionPolicy.Single && s.OperationMode == OperationMode.Normal)
+            {
+                dragRow = row; dragCol = col;
                 Select(s, SelRange(s, anchorRow, anchorCol, row, col));
+            }
             Cursor = kind == 2 && IsBorder(e.X, col) ? Cursors.VSplit : Cursors.Default;
         }
         private bool IsBorder(int x, int col)
@@ -560,8 +562,7 @@ namespace FarPoint.Win.Spread
         private static CellRange SelRange(SheetView s, int r1, int c1, int r2, int c2)
         {
             int r = Math.Min(r1, r2), rc = Math.Abs(r1 - r2) + 1;
-            if (s.SelectionUnit == SelectionUnit.Row || s.OperationMode == OperationMode.RowMode || s.OperationMode == OperationMode.SingleSelect
-                || s.OperationMode == OperationMode.MultiSelect || s.OperationMode == OperationMode.ExtendedSelect)
+            if (s.SelectionUnit == SelectionUnit.Row || s.OperationMode == OperationMode.RowMode || s.OperationMode == OperationMode.SingleSelect)
                 return new CellRange(r, -1, rc, -1);
             return new CellRange(r, Math.Min(c1, c2), rc, Math.Abs(c1 - c2) + 1);
         }
@@ -682,7 +683,8 @@ namespace FarPoint.Win.Spread
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
-            if (!e.Handled && editor == null && !char.IsControl(e.KeyChar) && e.KeyChar != ' ' | !(ActiveSheet?.ActiveCell?.CellType is CheckBoxCellType))
+            bool check = ActiveSheet?.ActiveCell?.CellType is CheckBoxCellType;
+            if (!e.Handled && editor == null && !char.IsControl(e.KeyChar) && !(check && e.KeyChar == ' '))
             {
                 BeginEdit(e.KeyChar.ToString());
                 e.Handled = true;
@@ -730,7 +732,10 @@ namespace FarPoint.Win.Spread
                 tb.TextChanged += (o, e) => EditChange?.Invoke(this, new EditorNotifyEventArgs(editRow, editCol));
                 tb.KeyDown += (o, e) =>
                 {
-                    if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) { e.Handled = true; Step(ActiveSheet, e.KeyCode == Keys.Up ? -1 : 1, 0); }
+                    if (e.KeyCode != Keys.Up && e.KeyCode != Keys.Down) return;
+                    e.Handled = true;
+                    int dr = e.KeyCode == Keys.Up ? -1 : 1;
+                    BeginInvoke((Action)(() => Step(ActiveSheet, dr, 0)));
                 };
                 editor = tb;
             }
