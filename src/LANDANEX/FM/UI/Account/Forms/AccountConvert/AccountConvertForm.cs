@@ -7,7 +7,6 @@ using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.Charting;
 
 
 using LANDANEX.FM.UI.BasicForm;
