@@ -237,6 +237,7 @@ namespace FM
             // Only the Project level may mark an item as binding time.
             if (nameNode=="Project") af2.BTcheckBox.Enabled = true;
  
+            int itemsBefore = selectableAiItems.aiItems.Count;
             // Storing ShowDialog's result back into DialogResult lets both checks below read the
             // same outcome.
             af2.DialogResult = af2.ShowDialog();
@@ -257,11 +258,14 @@ namespace FM
 
                 }
             } 
-            // AiForm2 is given the item list and the tree, so on Cancel an item it already added
-            // under the typed name is taken out of the list here.
-            if (af2.DialogResult == DialogResult.Cancel)
-                if (selectableAiItems.GetAi(af2.selectableAiName.Text) != null)
-                    selectableAiItems.RemoveAi(af2.selectableAiName.Text);
+            // AiForm2 is given the item list and the tree, so on Cancel the item it created (the
+            // last one, under the locked name) and the node it added for it are taken out again;
+            // an item that existed before is kept.
+            if (af2.DialogResult == DialogResult.Cancel && selectableAiItems.aiItems.Count > itemsBefore)
+            {
+                selectableAiItems.RemoveAi(af2.selectableAiName.Text);
+                treeView1.SelectedNode.LastNode.Remove();
+            }
         }
 
         private void addNewTextualAiItemToolStripMenuItem_Click(object sender, EventArgs e)

@@ -84,6 +84,7 @@ namespace FM
             enableContextMenuItem(diagramContextMenu, "addFeature", true);
             enableContextMenuItem(diagramContextMenu, "properties", true);
             enableContextMenuItem(diagramContextMenu, "removeToolStripMenuItem", true);
+            enableContextMenuItem(diagramContextMenu, "changeAIDefaultValueToolStripMenuItem", true);
 
             // reset context menu, disable instance option and copying diagram option
             enableContextMenuItem(diagramContextMenu, "createCopyToolStripMenuItem", false);
@@ -118,7 +119,6 @@ namespace FM
             if (treeNode.GetType() == typeof(DFeature))
             {
                 ContextMenuStrip = diagramContextMenu;
-                enableContextMenuItem(diagramContextMenu, "changeAIDefaultValueToolStripMenuItem", true);
                 enableContextMenuItem(diagramContextMenu, "validateInstanceToolStripMenuItem", false);
                 enableContextMenuItem(diagramContextMenu, "validateCardinalityDependencies", false);
             }
@@ -321,11 +321,9 @@ namespace FM
                     // this can't be modified only through treeview1
                     if (dFeature.Diagram.IsInstance)
                         dFeature.Selected = propertiesForm.featureSelected.Checked;
+                    else
+                        dFeature.SetID(propertiesForm.name.Text);
                 }
-                if (dFeature.Diagram.IsInstance)
-                    dFeature.Selected = propertiesForm.featureSelected.Checked;
-                else
-                    dFeature.SetID(propertiesForm.name.Text);
 
                 treeView1.SelectedNode.Text = dFeature.Id;
                 textBox1.Text = dFeature.DumpPublic();
@@ -383,9 +381,13 @@ namespace FM
 
             if (dFeatureTag.ReadOnly || dFeatureTag.Unavailable)
             {
-                // read-only or unavailable
-                doNotHandleAfterCheck = true;
-                e.Node.Checked = dFeatureTag.Selected;
+                // read-only or unavailable; only a real change may set the flag, as Mono raises no
+                // AfterCheck for an unchanged value and the flag would swallow the next check
+                if (e.Node.Checked != dFeatureTag.Selected)
+                {
+                    doNotHandleAfterCheck = true;
+                    e.Node.Checked = dFeatureTag.Selected;
+                }
                 return;
             }
 
@@ -463,7 +465,7 @@ namespace FM
             {
                 if (pi.Key == bindingTime.Key)
                 {
-                    possibleValues = pi.PossibleValues;
+                    possibleValues = new ArrayList(pi.PossibleValues); // a copy: RemoveRange below must not cut the project's values
                     break;
                 }
             }
@@ -575,6 +577,10 @@ namespace FM
                 {
                     project = (Project)soapFormatter.Deserialize(fileString);
                 }
+                // the AI editor must work on the value stores the opened project's items refer to
+                aPVProject = project.BindingTime.GetAllPossibleValues();
+                aPVDiagram = project.NodeAiTemplates.DiagramAiItems.GetAi(project.BindingTime.Key).GetAllPossibleValues();
+                aPVFeature = project.NodeAiTemplates.FeatureAiItems.GetAi(project.BindingTime.Key).GetAllPossibleValues();
                 saveFileDialog1.FileName = openFileDialog1.FileName;
                 project.ShowTreeControl(treeView1);
 

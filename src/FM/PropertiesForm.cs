@@ -313,7 +313,7 @@ namespace FM
             }
             // The uniqueness check is skipped when the name is unchanged, so renaming a node to
             // its own name is not reported as a duplicate.
-            if(isFeature && name.Enabled)
+            if(isFeature && !name.ReadOnly)
 			{
                 if(currentNode==null || (currentNode!=null && currentNode.Name!=name.Text))
 				{

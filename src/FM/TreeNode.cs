@@ -229,14 +229,14 @@ namespace FM
             ArrayList route = GetNodeRouteToRoot();
 
             // Reversal puts the root first; for root R, child A and this node B the path is
-            // "R.A.B".
+            // "R\nA\nB". Not "." as group names like "G: [1..1]" contain dots.
             route.Reverse();
 
             string pathString = "";
 
             foreach (TreeNode node in route)
             {
-                pathString += node.Name; pathString += ".";
+                pathString += node.Name; pathString += "\n";
             }
 
             pathString += this.Name;
@@ -310,8 +310,7 @@ namespace FM
             control.CheckBoxes = true;
             control.EndUpdate();
 
-            // The path is matched by visible text segment by segment; a name containing "." cannot
-            // be found again.
+            // The path is matched by visible text segment by segment.
             System.Windows.Forms.TreeNode selectNode = GetSelectNodeInTreeView(control, topString);
 
             control.SelectedNode = selectNode;
@@ -325,7 +324,7 @@ namespace FM
         /// <returns></returns>
         public System.Windows.Forms.TreeNode GetSelectNodeInTreeView(TreeView control, string pathSelectedNode)
         {
-            string[] stringSeparators = new string[] { "." };
+            string[] stringSeparators = new string[] { "\n" };
 
             string[] pathArr = pathSelectedNode.Split(stringSeparators, StringSplitOptions.None);
 
