@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Soap;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -149,6 +151,16 @@ namespace FM.Tests
         public static string[] Texts(WinNode node) { return node.Nodes.Cast<WinNode>().Select(n => n.Text).ToArray(); }
 
         public static T Open<T>() where T : Form { return Application.OpenForms.OfType<T>().Single(); }
+
+        public static string TempFile()
+        {
+            return Path.Combine(Path.GetTempPath(), "fm-" + Guid.NewGuid().ToString("N") + ".soap");
+        }
+
+        public static void Write(Project project, string file)
+        {
+            using (Stream s = File.Create(file)) new SoapFormatter().Serialize(s, project);
+        }
 
         public SaveFileDialog SaveDialog { get { return (SaveFileDialog)Field(Form, "saveFileDialog1"); } }
 

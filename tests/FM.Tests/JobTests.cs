@@ -12,16 +12,6 @@ namespace FM.Tests
     /// <summary>One test per job of the main window, run as a user would.</summary>
     public class JobTests
     {
-        static string TempFile()
-        {
-            return Path.Combine(Path.GetTempPath(), "fm-" + Guid.NewGuid().ToString("N") + ".soap");
-        }
-
-        static void Write(Project project, string file)
-        {
-            using (Stream s = File.Create(file)) new SoapFormatter().Serialize(s, project);
-        }
-
         [Fact]
         public void New_DropsTheModelAndTheTemplates() => Run(ed =>
         {

@@ -41,7 +41,16 @@ namespace FM.forms
 
 			diagram.Constraints.AddConstraint(text);
 			ArrayList all = diagram.Constraints.GetAllConstraints();
-			string result = ((Expression)all[all.Count - 1]).ParseExpression(diagram);
+			string result;
+			try
+			{
+				result = ((Expression)all[all.Count - 1]).ParseExpression(diagram);
+			}
+			catch (ArgumentException)
+			{
+				// the evaluator reads past the end of an operator without an operand, e.g. "F1 &&"
+				result = "3 Error: an operator lacks its operand";
+			}
 			if (result.Trim().StartsWith("3"))
 			{
 				diagram.Constraints.RemoveConstraint(text);

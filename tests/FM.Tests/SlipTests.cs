@@ -1,0 +1,119 @@
+using System.Linq;
+using System.Windows.Forms;
+using FM.forms;
+using Xunit;
+using static FM.Tests.Editor;
+
+namespace FM.Tests
+{
+    /// <summary>Each test fails without the mend of one slip.</summary>
+    public class SlipTests
+    {
+        [Fact]
+        public void PropertiesCancel_AppliesNeitherTheNameNorTheSelection() => Run(ed =>
+        {
+            ed.Car();
+            ed.Select("Car", "Radio");
+            ed.Then(f => { Control<TextBox>(f, "name").Text = "Stereo"; Press(f, "Cancel"); }).Click("properties");
+            Assert.Equal("Radio", ((DNode)ed.Node("Car", "Radio").Tag).Id);
+            ed.Select("Car");
+            ed.MakeInstance("sourceTime", "MyCar");
+            ed.Select("Car", "MyCar", "Radio");
+            ed.Then(f => { Control<CheckBox>(f, "featureSelected").Checked = true; Press(f, "Cancel"); }).Click("properties");
+            Assert.False(((DFeature)ed.Tree.SelectedNode.Tag).Selected);
+        });
+
+        [Fact]
+        public void InstanceOfAnInstance_OffersTheLaterTimesAndKeepsTheProjectsValues() => Run(ed =>
+        {
+            ed.BindingTimes(new[] { "a", "b", "c" });
+            ed.Project.AddDiagram("Plain");
+            ed.Redraw();
+            ed.Select("Plain");
+            ed.MakeInstance("b", "I1");
+            ed.Select("Plain", "I1");
+            ed.Then(f =>
+            {
+                InstationTimeSetter its = (InstationTimeSetter)f;
+                Assert.Equal(new[] { "b", "c" }, its.instTime.Items.Cast<string>());
+                its.name.Text = "I2";
+                Press(f, "OK");
+            });
+            ed.Click("makeinstanceToolStripMenuItem");
+            Assert.Equal("b", ((Diagram)ed.Node("Plain", "I1", "I2").Tag).InstantiationTime);
+            Assert.Equal(new[] { "a", "b", "c" }, ed.Project.BindingTime.GetAllPossibleValues().GetReferenceToKey("Phase").PossibleValues.Cast<string>());
+        });
+
+        [Fact]
+        public void BelowAGroup_ANewSlotIsShownAndTheSelectionSurvivesARedraw() => Run(ed =>
+        {
+            ed.Car();
+            ed.Select("Car");
+            ed.MakeInstance("sourceTime", "MyCar");
+            ed.Node("Car", "MyCar", "Engine", "G: [1..1]", "Diesel").Checked = true;   // Diesel 0..2
+            Assert.Equal(new[] { "Petrol", "Diesel", "Diesel" }, Texts(ed.Node("Car", "MyCar", "Engine", "G: [1..1]")));
+            ed.Select("Car", "MyCar", "Engine", "G: [1..1]", "Petrol");
+            ed.Redraw();
+            Assert.Same(ed.Node("Car", "MyCar", "Engine", "G: [1..1]", "Petrol"), ed.Tree.SelectedNode);
+        });
+
+        [Fact]
+        public void ALockedName_IsNotCheckedForUniqueness() => Run(ed =>
+        {
+            ed.Car();
+            ed.Select("Car");
+            ed.MakeInstance("sourceTime", "MyCar");
+            PropertiesForm form = new PropertiesForm((DFeature)ed.Node("Car", "MyCar", "Radio").Tag, "Radio", 0, 1, true);
+            Assert.True(form.name.ReadOnly);
+            form.name.Text = "Engine";   // a sibling's name; the name is not applied in an instance
+            Assert.True(form.ValidateInput());
+        });
+
+        [Fact]
+        public void EditAdditionalInformationItems_IsEnabledAgainOnADiagramAfterAGroup() => Run(ed =>
+        {
+            ed.Car();
+            ed.Select("Car", "Engine", "G: [1..1]");
+            Assert.False(ed.Item("changeAIDefaultValueToolStripMenuItem").Enabled);
+            ed.Select("Car");
+            Assert.True(ed.Item("changeAIDefaultValueToolStripMenuItem").Enabled);
+        });
+
+        [Fact]
+        public void AiTemplatesCancel_TakesOutTheNewItemWithItsNodeButKeepsAnOldOne() => Run(ed =>
+        {
+            ed.BindingTimes(new[] { "a" }, ai =>
+            {
+                TreeView tree = AiTree(ai);
+                foreach (string name in new[] { "Colour", "Phase" })
+                {
+                    tree.SelectedNode = tree.Nodes["Project"];
+                    ed.Then(f2 => FillAiForm2(f2, name, new[] { "x" }, "Cancel"));
+                    Menu(ai, "addNewSelectableAiItemToolStripMenuItem");
+                }
+                Assert.Equal(new[] { "Phase" }, Texts(tree.Nodes["Project"]));
+            });
+            Assert.Null(ed.Project.NodeAiTemplates.ProjectAiItems.GetAi("Colour"));
+            Assert.Equal("Phase", ed.Project.BindingTime.Key);
+        });
+
+        [Fact]
+        public void Open_GivesTheAiEditorTheOpenedProjectsValues() => Run(ed =>
+        {
+            ed.BindingTimes(new[] { "design", "build" });
+            string file = TempFile();
+            Write(ed.Project, file);
+            ed.Click("newToolStripMenuItem");   // back to the default templates
+            ed.SaveDialog.FileName = file;
+            ed.ThenClick("Open").Click("loadToolStripMenuItem");
+            ed.Select();
+            ed.Then(f =>
+            {
+                Control<ListBox>(f, "AiItemslistBox").SelectedIndex = 0;
+                Assert.Equal(new[] { "design", "build" }, Control<ListBox>(f, "PVlistBox").Items.Cast<string>());
+                Press(f, "OK");
+            });
+            ed.Click("aditionalInformationToolStripMenuItem");
+        });
+    }
+}
