@@ -465,7 +465,8 @@ namespace FM
             {
                 if (pi.Key == bindingTime.Key)
                 {
-                    possibleValues = new ArrayList(pi.PossibleValues); // a copy: RemoveRange below must not cut the project's values
+                    // a copy, as RemoveRange below must not cut the project's binding-time values
+                    possibleValues = new ArrayList(pi.PossibleValues);
                     break;
                 }
             }

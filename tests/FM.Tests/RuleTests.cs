@@ -37,17 +37,22 @@ namespace FM.Tests
         public void Checking_RevertsWhatMayNotChangeAndStillTakesTheNextCheck() => Run(ed =>
         {
             ed.BindingTimes(new[] { "a", "b" });
-            ed.Car().GetNode("Radio").AiItems.GetAi("Phase").SetAi("b");
-            ed.Node("Car", "Radio").Checked = true;   // a concept has no selection
-            Assert.False(ed.Node("Car", "Radio").Checked);
-            ed.Select("Car");
+            Diagram bike = ed.Project.AddDiagram("Bike");
+            bike.AddNode("feature", "Frame");
+            DFeature bell = (DFeature)bike.AddNode("feature", "Bell");
+            bell.Cardinality.SetCardinality(0, 1);
+            bell.AiItems.GetAi("Phase").SetAi("b");
+            ed.Redraw();
+            ed.Node("Bike", "Bell").Checked = true;   // a concept has no selection
+            Assert.False(ed.Node("Bike", "Bell").Checked);
+            ed.Select("Bike");
             ed.MakeInstance("a", "I1");
-            ed.Select("Car", "I1");
-            ed.MakeInstance("b", "I2");               // Engine, selected at a, is read-only at b
-            ed.Node("Car", "I1", "I2", "Engine").Checked = false;
-            Assert.True(ed.Node("Car", "I1", "I2", "Engine").Checked);
-            ed.Node("Car", "I1", "I2", "Radio").Checked = true;
-            Assert.True(((DFeature)ed.Node("Car", "I1", "I2", "Radio").Tag).Selected);
+            ed.Select("Bike", "I1");
+            ed.MakeInstance("b", "I2");               // Frame, selected at a, is read-only at b
+            ed.Node("Bike", "I1", "I2", "Frame").Checked = false;
+            Assert.True(ed.Node("Bike", "I1", "I2", "Frame").Checked);
+            ed.Node("Bike", "I1", "I2", "Bell").Checked = true;
+            Assert.True(((DFeature)ed.Node("Bike", "I1", "I2", "Bell").Tag).Selected);
         });
 
         [Fact]

@@ -69,7 +69,7 @@ namespace FM.forms
 			this.label2.AutoSize = true;
 			this.label2.Location = new System.Drawing.Point(12, 41);
 			this.label2.Name = "label2";
-			this.label2.Text = "Instantiation time:";
+			this.label2.Text = "Binding time:";
 			// 
 			// instTime
 			// 
