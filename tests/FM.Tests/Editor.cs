@@ -25,6 +25,7 @@ namespace FM.Tests
         readonly HashSet<Form> answered = new HashSet<Form>();
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 };
         public readonly List<string> Shown = new List<string>();   // titles of the answered dialogs
+        readonly List<string> files = new List<string>();
         string unexpected;
 
         /// <summary>Runs body on a fresh STA thread with an open editor; a hang fails after 30 s.</summary>
@@ -41,7 +42,7 @@ namespace FM.Tests
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
             if (!t.Join(TimeSpan.FromSeconds(30)))
-                throw new TimeoutException("editor hung; dialogs: " + string.Join(" | ", editor.Shown));
+                throw new TimeoutException("editor hung; dialogs: " + (editor == null ? "" : string.Join(" | ", editor.Shown)));
             if (error != null) throw new Exception(error.Message, error);
         }
 
@@ -152,9 +153,11 @@ namespace FM.Tests
 
         public static T Open<T>() where T : Form { return Application.OpenForms.OfType<T>().Single(); }
 
-        public static string TempFile()
+        /// <summary>A file name in the temp folder, deleted with the editor.</summary>
+        public string TempFile()
         {
-            return Path.Combine(Path.GetTempPath(), "fm-" + Guid.NewGuid().ToString("N") + ".soap");
+            files.Add(Path.Combine(Path.GetTempPath(), "fm-" + Guid.NewGuid().ToString("N") + ".soap"));
+            return files.Last();
         }
 
         public static void Write(Project project, string file)
@@ -219,7 +222,7 @@ namespace FM.Tests
             {
                 AiTree(ai).SelectedNode = AiTree(ai).Nodes["Project"];
                 Then(f2 => FillAiForm2(f2, "Phase", values, "Submit", true));
-                ((ToolStripMenuItem)Field(ai, "addNewSelectableAiItemToolStripMenuItem")).PerformClick();
+                Menu(ai, "addNewSelectableAiItemToolStripMenuItem");
                 if (more != null) more((AiForm1)ai);
                 ai.Close();
             });
@@ -245,6 +248,7 @@ namespace FM.Tests
             timer.Dispose();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
             Form.Dispose();
+            files.ForEach(File.Delete);
         }
     }
 }

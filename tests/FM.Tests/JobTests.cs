@@ -27,7 +27,7 @@ namespace FM.Tests
         public void Save_WritesTheProjectToTheChosenSoapFile() => Run(ed =>
         {
             ed.Demo();
-            string file = TempFile();
+            string file = ed.TempFile();
             ed.SaveDialog.FileName = file;
             ed.ThenClick("Save").Click("saveToolStripMenuItem");
             using (Stream s = File.OpenRead(file))
@@ -38,7 +38,7 @@ namespace FM.Tests
         public void Open_ShowsTheProjectOfTheChosenFile() => Run(ed =>
         {
             ed.Car();
-            string file = TempFile();
+            string file = ed.TempFile();
             Write(ed.Project, file);
             ed.Click("newToolStripMenuItem");
             ed.SaveDialog.FileName = file;   // Open starts from the last file name

@@ -101,7 +101,7 @@ namespace FM.Tests
         public void Open_GivesTheAiEditorTheOpenedProjectsValues() => Run(ed =>
         {
             ed.BindingTimes(new[] { "design", "build" });
-            string file = TempFile();
+            string file = ed.TempFile();
             Write(ed.Project, file);
             ed.Click("newToolStripMenuItem");   // back to the default templates
             ed.SaveDialog.FileName = file;
