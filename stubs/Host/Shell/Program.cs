@@ -101,7 +101,7 @@ namespace LANDANEX.Shell
         /// when it is missing, takes the environment; arguments override. Writes the file back when
         /// it was missing or overridden. Returns the connection string (LogoSid is the database).
         /// </summary>
-        private static string Logon(Dictionary<string, string> opts)
+        internal static string Logon(Dictionary<string, string> opts)
         {
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LogonInfo.xml");
             SecurityLicense license = new SecurityLicense();
@@ -150,7 +150,7 @@ namespace LANDANEX.Shell
         }
 
         /// <summary>Signs in without a password: the user and account set named, or the first ones.</summary>
-        private static void SignIn(NpgsqlConnection conn, Dictionary<string, string> opts)
+        internal static void SignIn(NpgsqlConnection conn, Dictionary<string, string> opts)
         {
             string userCode, acctId, date;
             opts.TryGetValue("usercode", out userCode);
@@ -211,7 +211,7 @@ namespace LANDANEX.Shell
         }
 
         /// <summary>Runs every IAssemblyInitialization of the plug-in.</summary>
-        private static void InitializePlugIn()
+        internal static void InitializePlugIn()
         {
             foreach (Type t in PlugIn.GetTypes())
             {

@@ -13,7 +13,7 @@ namespace LANDANEX.FM.BLL.BaseInfo
 
         public List<FMAcctAbstModel> FindByAcctId(int acctId)
         {
-            return BaseDAO.SelectList<FMAcctAbstModel>("select " + Columns + " from " + BaseDAO.Schema + "t_fmacctabst where acctid=@p0 order by abstcode", acctId);
+            return BaseDAO.SelectList<FMAcctAbstModel>("select " + Columns + " from " + BaseDAO.Schema + "t_fmacctabst where acctid=@p0 order by abstid", acctId);
         }
 
         public FMAcctAbstModel FindByAbstID(int abstId)

@@ -381,6 +381,11 @@ namespace LANDANEX.FM.UI.BaseInfomaiton.UIC
                 {
                     this.EditState = EditStates.View;
                     this.SetTextBoxAndButtonState();
+                    // Add leaves no active row (index -1); the last row is shown then, as after a reload.
+                    if (this.mFMAcctAbstForm.fpBankSubject.ActiveSheet.ActiveRowIndex < 0)
+                    {
+                        this.mFMAcctAbstForm.fpBankSubject.ActiveSheet.ActiveRowIndex = this.mFMAcctAbstForm.fpBankSubject.ActiveSheet.RowCount - 1;
+                    }
                     this.disCurrentRowData(this.mFMAcctAbstForm.fpBankSubject.ActiveSheet.ActiveRowIndex);
                 }
                 else

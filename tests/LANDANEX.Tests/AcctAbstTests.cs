@@ -1,0 +1,105 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using LANDANEX.FM.UI.BaseInfomaiton;
+using LANDANEX.FM.UI.BasicUIC;
+using Xunit;
+
+namespace LANDANEX.Tests
+{
+    /// <summary>摘要 (menu 1): AcctAbstForm with FMAcctAbstUIC on the database.</summary>
+    public class AcctAbstTests
+    {
+        static readonly string Code = "T" + Environment.TickCount % 100000;
+
+        static object NameOf(string code)
+        {
+            return Host.Scalar("select abstname from t_fmacctabst where abstcode=@p0", code);
+        }
+
+        [Fact]
+        public void AddModifyAndDeleteASummary()
+        {
+            Host.Run(h =>
+            {
+                var f = h.Open<AcctAbstForm>(1);
+                Host.Tool(f, "新建");
+                f.txtABSTCODE.Text = Code;
+                f.txtABSTNAME.Text = "收到拨款";
+                h.ThenClick("OK");
+                Host.Tool(f, "保存");
+                Assert.Equal("收到拨款", NameOf(Code));
+                Assert.Equal(Code, f.txtABSTCODE.Text);
+
+                Host.Tool(f, "修改");
+                f.txtABSTNAME.Text = "支付货款";
+                h.ThenClick("OK");
+                Host.Tool(f, "保存");
+                Assert.Equal("支付货款", NameOf(Code));
+
+                h.ThenClick("Yes").ThenClick("OK");
+                Host.Tool(f, "删除");
+                Assert.Null(NameOf(Code));
+            });
+        }
+
+        [Fact]
+        public void SaveRefusesAMissingNameAndADuplicateCodeAndCancelRestoresTheRow()
+        {
+            Host.Run(h =>
+            {
+                var f = h.Open<AcctAbstForm>(1);
+                Host.Tool(f, "新建");
+                f.txtABSTCODE.Text = Code + "D";
+                f.txtABSTNAME.Text = "一";
+                h.ThenClick("OK");
+                Host.Tool(f, "保存");
+
+                string warning = null;
+                Host.Tool(f, "修改");
+                f.txtABSTNAME.Text = "";
+                h.Then(d => { warning = Host.Message(d); Host.Press(d, "OK"); });
+                Host.Tool(f, "保存");
+                Assert.Contains("请输入摘要名称", warning);
+                f.txtABSTNAME.Text = "二";
+                Host.Tool(f, "取消");
+                Assert.Equal(EditStates.View, f.FMRootUIC.EditState);
+                Assert.Equal("一", f.txtABSTNAME.Text);
+
+                Host.Tool(f, "新建");
+                f.txtABSTCODE.Text = Code + "D";
+                f.txtABSTNAME.Text = "二";
+                h.Then(d => { warning = Host.Message(d); Host.Press(d, "OK"); });
+                Host.Tool(f, "保存");
+                Assert.Contains("已存在", warning);
+                Assert.Equal(1L, Convert.ToInt64(Host.Scalar("select count(*) from t_fmacctabst where abstcode=@p0", Code + "D")));
+
+                h.ThenClick("No");
+                Host.Tool(f, "关闭");
+                Assert.True(f.IsDisposed);
+            });
+        }
+
+        [Fact]
+        public void FormulaHeadTakesAPickedColumnAndIsCleared()
+        {
+            Host.Run(h =>
+            {
+                var f = h.Open<AcctAbstForm>(1);
+                Host.Tool(f, "新建");
+                f.comISUSEABST.SelectedIndex = 0;
+                h.Then(d =>
+                {
+                    ListView list = Host.All<ListView>(d).Single();
+                    list.Items.Cast<ListViewItem>().First(i => i.Text.Contains("摘要") || i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text == "摘要")).Selected = true;
+                    Host.Press(d, "确定");
+                });
+                f.btnAdd.PerformClick();
+                Assert.Equal("{DIGEST}", f.txtABSTVALUE.Text);
+                f.btnClear.PerformClick();
+                Assert.Equal("", f.txtABSTVALUE.Text);
+                Host.Tool(f, "取消");
+            });
+        }
+    }
+}
