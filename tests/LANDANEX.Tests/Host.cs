@@ -36,7 +36,7 @@ namespace LANDANEX.Tests
             });
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
-            t.Join();
+            if (!t.Join(60000)) throw new TimeoutException("the screen hung: a dialog was left unanswered");
             if (error != null) throw new Exception(error.Message, error);
         }
 
