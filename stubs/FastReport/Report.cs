@@ -190,18 +190,6 @@ namespace FastReport
             }
         }
 
-        public void Show()
-        {
-            Prepare();
-            ShowPrepared();
-        }
-
-        public void Print()
-        {
-            Prepare();
-            PrintPrepared();
-        }
-
         /// <summary>Prints the prepared pages on the default printer.</summary>
         public void PrintPrepared()
         {
