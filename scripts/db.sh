@@ -4,12 +4,12 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 export PGHOST=${PGHOST:-127.0.0.1} PGPORT=${PGPORT:-55432} PGUSER=${PGUSER:-postgres} PGDATABASE=${PGDATABASE:-landanex}
-export PGPASSWORD=${PGPASSWORD:-postgres}
+export PGPASSWORD=${PGPASSWORD:-postgres} PGOPTIONS="-c client_min_messages=warning"
 ver=$(ls /usr/lib/postgresql | sort -n | tail -1)
 if ! pg_lsclusters -h | awk '{print $2}' | grep -qx fm; then
     pg_createcluster "$ver" fm -p "$PGPORT" -- --auth=trust >/dev/null
 fi
-pg_ctlcluster "$ver" fm start 2>/dev/null || true
+pg_ctlcluster "$ver" fm start >/dev/null 2>&1 || true
 for i in $(seq 30); do pg_isready -q && break; sleep 1; done
 psql -q -d postgres -tc "select 1 from pg_database where datname='$PGDATABASE'" | grep -q 1 \
     || psql -q -d postgres -c "create database $PGDATABASE"

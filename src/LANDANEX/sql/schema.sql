@@ -19,7 +19,8 @@ create table if not exists t_fmsysacct (
     unitcode varchar(30),
     unitname varchar(100),
     begindate varchar(10),
-    moneyunit int default 1
+    moneyunit int default 1,
+    subjectlevel varchar(9) default '4222'
 );
 
 -- 摘要
@@ -74,3 +75,23 @@ create table if not exists t_fmelement (
     primary key (acctid, accteltcode)
 );
 
+
+-- 科目类型
+create table if not exists t_fmsubjecttype (
+    subjtypeid int primary key,
+    subjtypecode varchar(10) not null,
+    subjtypename varchar(30),
+    subjdc varchar(2)
+);
+
+-- 会计科目
+create table if not exists t_fmsubject (
+    subjid serial primary key,
+    acctid int not null,
+    subjcode varchar(30) not null,
+    subjname varchar(100),
+    superitemcode varchar(30) default '',
+    isleaf int default 1,
+    levelno int default 1,
+    subjtypeid int
+);

@@ -6,3 +6,6 @@ insert into t_fmsyselement (eltfieldcode, eltfieldname, sourceelement, sourcetab
     ('BDGAGENCY', '预算单位', 'UNITINFO', 't_dicbaseunit', 2, 0),
     ('EXPFUNC', '功能科目', 'FUNCSUBJECT', 't_dicfuncsubject', 2, 0)
     on conflict do nothing;
+insert into t_fmsubjecttype (subjtypeid, subjtypecode, subjtypename, subjdc) values
+    (1, '1', '资产', '借'), (2, '2', '负债', '贷'), (3, '3', '净资产', '贷'), (4, '4', '收入', '贷'), (5, '5', '支出', '借')
+    on conflict do nothing;

@@ -93,5 +93,6 @@ insert into t_dicapptype values
 on conflict do nothing;
 
 insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
-    (1, '摘要', 'LANDANEX.FM.UI.BaseInfomaiton.AcctAbstForm', 'LANDANEX.FM.UI.BaseInfomaiton.UIC.FMAcctAbstUIC', 1, 1)
+    (1, '摘要', 'LANDANEX.FM.UI.BaseInfomaiton.AcctAbstForm', 'LANDANEX.FM.UI.BaseInfomaiton.UIC.FMAcctAbstUIC', 1, 1),
+    (2, '初始设置', 'LANDANEX.FM.UI.Account.Forms.SysInitInfo.SysInitInfoForm', 'LANDANEX.FM.UI.Account.UIC.SysInitInfo.SysInitInfoUIC', 0, 2)
 on conflict do nothing;

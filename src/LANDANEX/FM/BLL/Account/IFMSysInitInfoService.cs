@@ -5,5 +5,11 @@ namespace LANDANEX.FM.BLL.Account
     /// </summary>
     public interface IFMSysInitInfoService : IFMManageService
     {
+        /// <summary>
+        /// 科目级长，每级一位数字，如“4222”
+        /// </summary>
+        string FindSubjectLevel(int acctId);
+
+        bool UpdateSubjectLevel(int acctId, string subjectLevel, ref string errMsg);
     }
 }

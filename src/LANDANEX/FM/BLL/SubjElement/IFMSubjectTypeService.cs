@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using LANDANEX.FM.Model.SubjElement;
+
 namespace LANDANEX.FM.BLL.SubjElement
 {
     /// <summary>
@@ -5,5 +8,6 @@ namespace LANDANEX.FM.BLL.SubjElement
     /// </summary>
     public interface IFMSubjectTypeService : IFMManageService
     {
+        List<FMSubjectTypeModel> FindAllFMSubjectType();
     }
 }

@@ -1,12 +1,10 @@
 using System.Windows.Forms;
-using LANDANEX.FM.BizProcess;
 using LANDANEX.FM.UI.BasicForm;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using FarPoint.Win.Spread;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
-using LANDANEX.FM.BizProcess.Account;
 using LANDANEX.FM.UI.Common;
 
 namespace LANDANEX.FM.UI.Account.Forms.SysInitInfo

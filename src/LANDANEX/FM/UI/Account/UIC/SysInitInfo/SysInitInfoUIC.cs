@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using FarPoint.Win.Spread;
 using LANDANEX.FM.Model.SubjElement;
-using LANDANEX.FM.Service.Account;
-using LANDANEX.FM.Service.SubjElement;
 using LANDANEX.FM.UI.Account.Forms.SysInitInfo;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.Framework;
