@@ -78,6 +78,7 @@ namespace LANDANEX.Tests
                 Host.Tool(f, "关闭");
                 Assert.True(f.IsDisposed);
             });
+            Host.Scalar("delete from t_fmacctabst where abstcode=@p0", Code + "D");
         }
 
         [Fact]

@@ -45,6 +45,7 @@ namespace LANDANEX.Shell
         {
             Text = "LANDANEX - " + BusinessParameters.AcctName;
             IsMdiContainer = true;
+            Size = new System.Drawing.Size(1024, 720);
             WindowState = FormWindowState.Maximized;
 
             MenuStrip bar = new MenuStrip();
