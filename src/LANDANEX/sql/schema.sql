@@ -95,3 +95,27 @@ create table if not exists t_fmsubject (
     levelno int default 1,
     subjtypeid int
 );
+
+-- 科目与辅助核算 (SubjElement screens)
+alter table t_fmsyselement add column if not exists fieldelttype int default 1;  -- 0 文本项
+alter table t_fmsyselement add column if not exists isused int default 1;        -- 0 不显示
+alter table t_fmelement add column if not exists accteltid serial;
+
+-- 科目的辅助核算项
+create table if not exists t_fmsubjelt (
+    subjid int not null,
+    accteltid int not null,
+    primary key (subjid, accteltid)
+);
+
+-- 科目余额
+create table if not exists t_fmsubjectblc (
+    subjid int primary key,
+    acctid int not null,
+    yeardc varchar(2) default '借',
+    yearblc numeric(18, 2) default 0,
+    jietotal numeric(18, 2) default 0,
+    daitotal numeric(18, 2) default 0,
+    initdc varchar(2) default '借',
+    initvalue numeric(18, 2) default 0
+);

@@ -61,14 +61,16 @@ insert into t_dictable (tableid, tablecode, keycolumn, codecolumn, namecolumn) v
     (2, 't_dicfuncsubject', 'itemid', 'itemcode', 'itemname'),
     (3, 't_dicapptype', 'itemid', 'itemcode', 'itemname'),
     (4, 't_fmsubject', 'subjid', 'subjcode', 'subjname'),
-    (5, 't_fmcreditem', null, null, null)
+    (5, 't_fmcreditem', null, null, null),
+    (6, 't_fmsubjecttype', 'subjtypeid', 'subjtypecode', 'subjtypename')
 on conflict do nothing;
 
 insert into t_dicelement (elementcode, elementname, codetype, tableid) values
     ('UNITINFO', '预算单位', 2, 1),
     ('FUNCSUBJECT', '功能科目', 2, 2),
     ('APPTYPE', '业务类型', 1, 3),
-    ('ACCTSUBJECT', '会计科目', 2, 4)
+    ('ACCTSUBJECT', '会计科目', 2, 4),
+    ('ACCTSUBJTYPE', '科目类型', 1, 6)
 on conflict do nothing;
 
 insert into t_dictablecolumn (columnid, tableid, columncode, columnname, sourceelement, uselevel, datatype) values
@@ -94,5 +96,6 @@ on conflict do nothing;
 
 insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
     (1, '摘要', 'LANDANEX.FM.UI.BaseInfomaiton.AcctAbstForm', 'LANDANEX.FM.UI.BaseInfomaiton.UIC.FMAcctAbstUIC', 1, 1),
-    (2, '初始设置', 'LANDANEX.FM.UI.Account.Forms.SysInitInfo.SysInitInfoForm', 'LANDANEX.FM.UI.Account.UIC.SysInitInfo.SysInitInfoUIC', 0, 2)
+    (2, '初始设置', 'LANDANEX.FM.UI.Account.Forms.SysInitInfo.SysInitInfoForm', 'LANDANEX.FM.UI.Account.UIC.SysInitInfo.SysInitInfoUIC', 0, 2),
+    (20, '辅助核算', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMElementForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.SubElementUIC', 0, 20)
 on conflict do nothing;

@@ -80,5 +80,15 @@ namespace LANDANEX.FM.BLL
         {
             return new FMSubjectTypeBO();
         }
+
+        public static IFMSubjectCheckService GetFMSubjectCheckService()
+        {
+            return new FMSubjectCheckBO();
+        }
+
+        public static IFMAccountCreateAndCloseService GetFMAccountCreateAndCloseService()
+        {
+            return new FMAccountCreateAndCloseBO();
+        }
     }
 }

@@ -13,6 +13,11 @@ namespace LANDANEX.FM.BLL.Account
             return Convert.ToString(BaseDAO.ExecuteScalar("select subjectlevel from " + BaseDAO.Schema + "t_fmsysacct where acctid=@p0", acctId));
         }
 
+        public System.Collections.Generic.List<int> FindSubjectLevelList(int acctId)
+        {
+            return new System.Collections.Generic.List<char>(FindSubjectLevel(acctId)).ConvertAll(c => c - '0');
+        }
+
         public bool UpdateSubjectLevel(int acctId, string subjectLevel, ref string errMsg)
         {
             if (!Regex.IsMatch(subjectLevel ?? "", "^[1-9]{1,9}$"))

@@ -10,6 +10,11 @@ namespace LANDANEX.FM.BLL.Account
         /// </summary>
         string FindSubjectLevel(int acctId);
 
+        /// <summary>
+        /// 每级一项：该级的编码位数
+        /// </summary>
+        System.Collections.Generic.List<int> FindSubjectLevelList(int acctId);
+
         bool UpdateSubjectLevel(int acctId, string subjectLevel, ref string errMsg);
     }
 }

@@ -70,5 +70,59 @@ namespace LANDANEX.FM.BLL.SubjElement
         {
             return BaseDAO.SelectDataBySQL(sql);
         }
+
+        public List<FMElementModel> FindAllFMElement(int acctId)
+        {
+            return BaseDAO.SelectList<FMElementModel>("select e.*, (select count(*) from " + BaseDAO.Schema + "t_fmsubjelt s where s.accteltid=e.accteltid) isused from "
+                + BaseDAO.Schema + "t_fmelement e where e.acctid=@p0 order by e.reffieldcode", acctId);
+        }
+
+        public bool CreateFMElement(int acctId, List<FMElementModel> elements, ref string errMsg)
+        {
+            List<string> keep = elements.ConvertAll(e => e.REFFIELDCODE);
+            foreach (FMElementModel e in FindAllFMElement(acctId))
+            {
+                if (e.ISUSED == 0 && !keep.Contains(e.REFFIELDCODE))
+                {
+                    BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmelement where accteltid=@p0", e.ACCTELTID);
+                }
+            }
+            return AddFMElement(acctId, elements, ref errMsg);
+        }
+
+        public bool AddFMElement(int acctId, List<FMElementModel> elements, ref string errMsg)
+        {
+            foreach (FMElementModel e in elements)
+            {
+                if (FindFMElement(acctId, e.REFFIELDCODE) == null)
+                {
+                    BaseDAO.ExecuteSQL("insert into " + BaseDAO.Schema + "t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname, sourcetable, eltcodetype, eltlevel, eltdatatype, eltaccttype, fieldelttype)"
+                        + " select @p0, coalesce(@p1, ''), coalesce(@p2, eltfieldname), eltfieldcode, coalesce(@p3, eltfieldname), sourcetable, eltcodetype, eltlevel, eltdatatype, eltaccttype, fieldelttype from "
+                        + BaseDAO.Schema + "t_fmsyselement where eltfieldcode=@p4", acctId, e.ACCTELTCODE, e.ACCTELTNAME, e.REFFIELDNAME, e.REFFIELDCODE);
+                }
+            }
+            return true;
+        }
+
+        public bool DeleteFMElement(int acctId, List<FMElementModel> elements, ref string errMsg)
+        {
+            foreach (FMElementModel e in elements)
+            {
+                BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmelement e where acctid=@p0 and reffieldcode=@p1 and not exists (select 1 from "
+                    + BaseDAO.Schema + "t_fmsubjelt s where s.accteltid=e.accteltid)", acctId, e.REFFIELDCODE);
+            }
+            return true;
+        }
+
+        public bool UpdateFMElement(FMElementModel model, ref string errMsg)
+        {
+            if (string.IsNullOrEmpty(model.ACCTELTNAME))
+            {
+                errMsg = "名称不能为空！";
+                return false;
+            }
+            return BaseDAO.ExecuteSQL("update " + BaseDAO.Schema + "t_fmelement set accteltname=@p1, reffieldname=@p2 where accteltid=@p0",
+                model.ACCTELTID, model.ACCTELTNAME, model.REFFIELDNAME) > 0;
+        }
     }
 }

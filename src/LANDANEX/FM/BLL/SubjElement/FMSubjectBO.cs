@@ -1,20 +1,196 @@
 using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using LANDANEX.FM.Model.SubjElement;
 
 namespace LANDANEX.FM.BLL.SubjElement
 {
     /// <summary>
-    /// 会计科目（t_fmsubject）
+    /// 会计科目（t_fmsubject），辅助核算项在 t_fmsubjelt，余额在 t_fmsubjectblc
     /// </summary>
     public class FMSubjectBO : FMBaseBO, IFMSubjectService
     {
+        private string Table
+        {
+            get { return BaseDAO.Schema + "t_fmsubject"; }
+        }
+
+        /// <summary>
+        /// 科目自身及其所有下级
+        /// </summary>
+        private string SubtreeSql
+        {
+            get { return "select c.subjid from " + Table + " c join " + Table + " s on s.acctid=c.acctid and c.subjcode like s.subjcode || '%' where s.subjid=@p0"; }
+        }
+
         public int FindFmSubjectCount(int acctId)
         {
-            return Convert.ToInt32(BaseDAO.ExecuteScalar("select count(*) from " + BaseDAO.Schema + "t_fmsubject where acctid=@p0", acctId));
+            return Convert.ToInt32(BaseDAO.ExecuteScalar("select count(*) from " + Table + " where acctid=@p0", acctId));
         }
 
         public int FindFmMaxSubjectLevel(int acctId)
         {
-            return Convert.ToInt32(BaseDAO.ExecuteScalar("select coalesce(max(levelno), 0) from " + BaseDAO.Schema + "t_fmsubject where acctid=@p0", acctId));
+            return Convert.ToInt32(BaseDAO.ExecuteScalar("select coalesce(max(levelno), 0) from " + Table + " where acctid=@p0", acctId));
+        }
+
+        public List<FMSubjectModel> FindAllFMSubject(string where)
+        {
+            return BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " " + where + " order by subjcode");
+        }
+
+        public FMSubjectModel FindFMSubject(int subjId)
+        {
+            List<FMSubjectModel> list = BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where subjid=@p0", subjId);
+            return list.Count == 0 ? null : list[0];
+        }
+
+        public List<FMSubjectModel> FindChildFMSubject(int subjId)
+        {
+            return BaseDAO.SelectList<FMSubjectModel>("select c.* from " + Table + " c join " + Table
+                + " p on p.acctid=c.acctid and c.superitemcode=p.subjcode where p.subjid=@p0 order by c.subjcode", subjId);
+        }
+
+        public List<FMSubjectModel> FindFMSubjectByElement(int acctEltId)
+        {
+            return BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where subjid in (select subjid from "
+                + BaseDAO.Schema + "t_fmsubjelt where accteltid=@p0) order by subjcode", acctEltId);
+        }
+
+        public bool CreateFMSubject(FMSubjectModel model, List<FMSubjeltModel> elements, out string errMsg)
+        {
+            errMsg = "";
+            if (!Validate(model, ref errMsg))
+            {
+                return false;
+            }
+            if (!string.IsNullOrEmpty(model.SUPERITEMCODE))
+            {
+                if (!model.SUBJCODE.StartsWith(model.SUPERITEMCODE))
+                {
+                    errMsg = string.Format("科目编码应以上级科目编码[{0}]开头！", model.SUPERITEMCODE);
+                    return false;
+                }
+                if (Convert.ToInt32(BaseDAO.ExecuteScalar("select count(*) from " + Table + " where acctid=@p0 and subjcode=@p1", model.ACCTID, model.SUPERITEMCODE)) == 0)
+                {
+                    errMsg = string.Format("上级科目[{0}]不存在！", model.SUPERITEMCODE);
+                    return false;
+                }
+            }
+            if (Convert.ToInt32(BaseDAO.ExecuteScalar("select count(*) from " + Table + " where acctid=@p0 and subjcode=@p1", model.ACCTID, model.SUBJCODE)) > 0)
+            {
+                errMsg = string.Format("科目编码[{0}]已存在！", model.SUBJCODE);
+                return false;
+            }
+            model.SUBJID = Convert.ToInt32(BaseDAO.ExecuteScalar("insert into " + Table
+                + " (acctid, subjcode, subjname, superitemcode, isleaf, levelno, subjtypeid) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6) returning subjid",
+                model.ACCTID, model.SUBJCODE, model.SUBJNAME, model.SUPERITEMCODE ?? "", model.ISLEAF, model.LEVELNO, model.SUBJTYPEID));
+            SaveElements(model.SUBJID, elements);
+            if (!string.IsNullOrEmpty(model.SUPERITEMCODE))
+            {
+                BaseDAO.ExecuteSQL("update " + Table + " set isleaf=0 where acctid=@p0 and subjcode=@p1", model.ACCTID, model.SUPERITEMCODE);
+            }
+            return true;
+        }
+
+        public bool UpdateFMSubject(FMSubjectModel model, List<FMSubjeltModel> elements, ref string errMsg)
+        {
+            if (!UpdateFMSubject(model, ref errMsg))
+            {
+                return false;
+            }
+            SaveElements(model.SUBJID, elements);
+            return true;
+        }
+
+        public bool UpdateFMSubject(FMSubjectModel model, ref string errMsg)
+        {
+            if (!Validate(model, ref errMsg))
+            {
+                return false;
+            }
+            if (BaseDAO.ExecuteSQL("update " + Table + " set subjname=@p1, isleaf=@p2, subjtypeid=@p3 where subjid=@p0",
+                model.SUBJID, model.SUBJNAME, model.ISLEAF, model.SUBJTYPEID) == 0)
+            {
+                errMsg = "科目不存在！";
+                return false;
+            }
+            return true;
+        }
+
+        public bool UpdateChildsFMSubjelt(int subjId, List<FMSubjeltModel> elements, ref string errMsg)
+        {
+            foreach (FMSubjectModel child in BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where subjid in (" + SubtreeSql + ") and subjid<>@p0", subjId))
+            {
+                SaveElements(child.SUBJID, elements);
+            }
+            return true;
+        }
+
+        public bool ValidateFMSubjectHaveBlc(int subjId, ref string errMsg)
+        {
+            int n = Convert.ToInt32(BaseDAO.ExecuteScalar("select count(*) from " + BaseDAO.Schema + "t_fmsubjectblc where subjid in (" + SubtreeSql
+                + ") and (coalesce(initvalue, 0)<>0 or coalesce(yearblc, 0)<>0 or coalesce(jietotal, 0)<>0 or coalesce(daitotal, 0)<>0)", subjId));
+            if (n > 0)
+            {
+                errMsg = "科目或其下级科目已有余额！";
+                return false;
+            }
+            return true;
+        }
+
+        public bool DeleteFMSubject(int subjId, ref string errMsg)
+        {
+            FMSubjectModel model = FindFMSubject(subjId);
+            if (model == null)
+            {
+                errMsg = "科目不存在！";
+                return false;
+            }
+            foreach (string t in new[] { "t_fmsubjelt", "t_fmsubjectblc", "t_fmsubject" })
+            {
+                BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + t + " where subjid in (" + SubtreeSql + ")", subjId);
+            }
+            BaseDAO.ExecuteSQL("update " + Table + " p set isleaf=1 where acctid=@p0 and subjcode=@p1 and not exists (select 1 from "
+                + Table + " c where c.acctid=p.acctid and c.superitemcode=p.subjcode)", model.ACCTID, model.SUPERITEMCODE);
+            return true;
+        }
+
+        /// <summary>
+        /// 名称必填；编码为数字，长度等于级次定义前 LEVELNO 级之和
+        /// </summary>
+        private bool Validate(FMSubjectModel model, ref string errMsg)
+        {
+            if (string.IsNullOrEmpty(model.SUBJNAME) || model.SUBJNAME.Trim() == "")
+            {
+                errMsg = "请输入科目名称！";
+                return false;
+            }
+            string levels = FMBOFactory.GetFMSysInitInfoService().FindSubjectLevel(model.ACCTID) ?? "";
+            if (model.LEVELNO < 1 || model.LEVELNO > levels.Length)
+            {
+                errMsg = "科目级次超出系统定义的范围！";
+                return false;
+            }
+            int length = 0;
+            for (int i = 0; i < model.LEVELNO; i++)
+            {
+                length += levels[i] - '0';
+            }
+            if (model.SUBJCODE == null || !Regex.IsMatch(model.SUBJCODE, "^[0-9]+$") || model.SUBJCODE.Length != length)
+            {
+                errMsg = string.Format("{0}级科目编码应为{1}位数字！", model.LEVELNO, length);
+                return false;
+            }
+            return true;
+        }
+
+        private void SaveElements(int subjId, List<FMSubjeltModel> elements)
+        {
+            BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmsubjelt where subjid=@p0", subjId);
+            foreach (FMSubjeltModel e in elements ?? new List<FMSubjeltModel>())
+            {
+                BaseDAO.ExecuteSQL("insert into " + BaseDAO.Schema + "t_fmsubjelt (subjid, accteltid) values (@p0, @p1)", subjId, e.ACCTELTID);
+            }
         }
     }
 }

@@ -32,5 +32,30 @@ namespace LANDANEX.FM.BLL.SubjElement
         List<ElementItem> GetFMTextItemsByFieldcode(string fieldCode, int acctId);
 
         DataTable FindDataBySQL(string sql);
+
+        /// <summary>
+        /// 账套要素，ISUSED 为引用它的科目数
+        /// </summary>
+        List<FMElementModel> FindAllFMElement(int acctId);
+
+        /// <summary>
+        /// 账套要素设为 elements 加上已被科目引用的要素
+        /// </summary>
+        bool CreateFMElement(int acctId, List<FMElementModel> elements, ref string errMsg);
+
+        /// <summary>
+        /// 启用要素（已启用的跳过）
+        /// </summary>
+        bool AddFMElement(int acctId, List<FMElementModel> elements, ref string errMsg);
+
+        /// <summary>
+        /// 取消启用要素（被科目引用的保留）
+        /// </summary>
+        bool DeleteFMElement(int acctId, List<FMElementModel> elements, ref string errMsg);
+
+        /// <summary>
+        /// 更名
+        /// </summary>
+        bool UpdateFMElement(FMElementModel model, ref string errMsg);
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using LANDANEX.FM.Model.SubjElement;
+
 namespace LANDANEX.FM.BLL.SubjElement
 {
     /// <summary>
@@ -11,5 +14,52 @@ namespace LANDANEX.FM.BLL.SubjElement
         /// 账套科目的最大级次，没有科目时为 0
         /// </summary>
         int FindFmMaxSubjectLevel(int acctId);
+
+        /// <summary>
+        /// 按调用方给出的 where 子句（含 where）取科目，按编码排序
+        /// </summary>
+        List<FMSubjectModel> FindAllFMSubject(string where);
+
+        FMSubjectModel FindFMSubject(int subjId);
+
+        /// <summary>
+        /// 直接下级科目
+        /// </summary>
+        List<FMSubjectModel> FindChildFMSubject(int subjId);
+
+        /// <summary>
+        /// 使用某账套要素的科目
+        /// </summary>
+        List<FMSubjectModel> FindFMSubjectByElement(int acctEltId);
+
+        /// <summary>
+        /// 新增科目及其辅助核算项：编码为数字、长度符合级次定义、以上级编码开头且不重复；上级变为非末级。成功后 model.SUBJID 为新ID。
+        /// </summary>
+        bool CreateFMSubject(FMSubjectModel model, List<FMSubjeltModel> elements, out string errMsg);
+
+        /// <summary>
+        /// 修改科目并重设其辅助核算项
+        /// </summary>
+        bool UpdateFMSubject(FMSubjectModel model, List<FMSubjeltModel> elements, ref string errMsg);
+
+        /// <summary>
+        /// 只修改科目，不动辅助核算项
+        /// </summary>
+        bool UpdateFMSubject(FMSubjectModel model, ref string errMsg);
+
+        /// <summary>
+        /// 所有下级科目的辅助核算项设为 elements
+        /// </summary>
+        bool UpdateChildsFMSubjelt(int subjId, List<FMSubjeltModel> elements, ref string errMsg);
+
+        /// <summary>
+        /// false：科目或其下级已有余额
+        /// </summary>
+        bool ValidateFMSubjectHaveBlc(int subjId, ref string errMsg);
+
+        /// <summary>
+        /// 删除科目及其下级；上级没有其他下级时变回末级
+        /// </summary>
+        bool DeleteFMSubject(int subjId, ref string errMsg);
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using LANDANEX.FM.Model.SubjElement;
+
 namespace LANDANEX.FM.BLL.SubjElement
 {
     /// <summary>
@@ -5,5 +8,9 @@ namespace LANDANEX.FM.BLL.SubjElement
     /// </summary>
     public interface IFMSubjeltService : IFMManageService
     {
+        /// <summary>
+        /// 科目的辅助核算项，带要素编码与名称
+        /// </summary>
+        List<FMSubjeltModel> FindAllFMSubjelt(int subjId);
     }
 }

@@ -8,6 +8,7 @@ namespace LANDANEX.FM.Model.SubjElement
     [Serializable]
     public class FMElementModel
     {
+        public int ACCTELTID { get; set; }
         public int ACCTID { get; set; }
         public string ACCTELTCODE { get; set; }
         public string ACCTELTNAME { get; set; }
@@ -19,5 +20,10 @@ namespace LANDANEX.FM.Model.SubjElement
         public int ELTDATATYPE { get; set; }
         public Raltetec.Tools.UtilityLib.DatabaseUtility.AcctType ELTACCTTYPE { get; set; }
         public int FIELDELTTYPE { get; set; }
+
+        /// <summary>
+        /// 引用该要素的科目数（查询时统计）
+        /// </summary>
+        public int ISUSED { get; set; }
     }
 }

@@ -16,5 +16,15 @@ namespace LANDANEX.FM.Model.SubjElement
         public int ELTLEVEL { get; set; }
         public int ELTDATATYPE { get; set; }
         public Raltetec.Tools.UtilityLib.DatabaseUtility.AcctType ELTACCTTYPE { get; set; }
+
+        /// <summary>
+        /// 0 文本项，其他为要素项
+        /// </summary>
+        public int FIELDELTTYPE { get; set; }
+
+        /// <summary>
+        /// 0 不显示
+        /// </summary>
+        public int ISUSED { get; set; }
     }
 }

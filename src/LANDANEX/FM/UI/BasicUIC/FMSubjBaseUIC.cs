@@ -5,10 +5,9 @@ using FarPoint.Win.Spread;
 using LANDANEX.FM.UI.Common;
 
 using LANDANEX.FM.Model;
-using LANDANEX.FM.Model.Result;
 
 using LANDANEX.FM.Model.Common;
-using LANDANEX.FM.UI.CurrentStat.Forms;
+using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.VMManager;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.FM.BLL.SubjElement;

@@ -8,12 +8,11 @@ using System.Windows.Forms;
 using LANDANEX.FM;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.Model.Account;
-using LANDANEX.FM.ServiceContract;
-using LANDANEX.FM.RptSrvContract;
 using Infragistics.Win.UltraWinToolbars;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
 using LANDANEX.Framework;
+using LANDANEX.Framework.ApplicationContext;
 using LANDANEX.DC;
 namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
 {

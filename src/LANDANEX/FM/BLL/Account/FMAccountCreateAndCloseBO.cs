@@ -1,0 +1,9 @@
+namespace LANDANEX.FM.BLL.Account
+{
+    /// <summary>
+    /// 建账与结账
+    /// </summary>
+    public class FMAccountCreateAndCloseBO : FMBaseBO, IFMAccountCreateAndCloseService
+    {
+    }
+}
