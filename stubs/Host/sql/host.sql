@@ -97,5 +97,6 @@ on conflict do nothing;
 insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
     (1, '摘要', 'LANDANEX.FM.UI.BaseInfomaiton.AcctAbstForm', 'LANDANEX.FM.UI.BaseInfomaiton.UIC.FMAcctAbstUIC', 1, 1),
     (2, '初始设置', 'LANDANEX.FM.UI.Account.Forms.SysInitInfo.SysInitInfoForm', 'LANDANEX.FM.UI.Account.UIC.SysInitInfo.SysInitInfoUIC', 0, 2),
-    (20, '辅助核算', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMElementForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.SubElementUIC', 0, 20)
+    (20, '辅助核算', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMElementForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.SubElementUIC', 0, 20),
+    (21, '会计科目', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMSubjectManageForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.SubjectManageUIC', 1, 21)
 on conflict do nothing;

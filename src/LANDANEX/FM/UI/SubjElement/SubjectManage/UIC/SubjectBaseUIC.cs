@@ -9,7 +9,6 @@ using LANDANEX.DC;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.SubjElement.SubjectManage.Forms;
-using LANDANEX.FM.BLL.Subject;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC

@@ -5,8 +5,6 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
     using LANDANEX.FM.Model.SubjElement;
     using LANDANEX.FM.UI.BasicUIC;
     using LANDANEX.FM.UI.SubjElement.SubjectManage.Forms;
-    using LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.ArgsDefine;
-    using LANDANEX.FM.Utility.Common;
     using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
     using Infragistics.Win.UltraWinTree;
     using System;
@@ -417,9 +415,9 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                         }
 
                         // The number of defined levels bounds the depth. For example, with 4
-                        // levels a parent at LEVELNO 3 gives 4 <= 4, so no child can be added.
+                        // levels a parent at LEVELNO 4 gives 4 < 5, so no child can be added.
                         int lvCnt = FMBOFactory.GetFMSysInitInfoService().FindSubjectLevelList(this.AcctID).Count;
-                        if (lvCnt <= (parentSubj.LEVELNO + 1))
+                        if (lvCnt < (parentSubj.LEVELNO + 1))
                         {
                             string msg = string.Format("提示：已经达到最大科目级次，不能添加下级科目信息！");
                             ShowExclamationMsg(msg);
