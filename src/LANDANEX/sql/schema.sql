@@ -119,3 +119,30 @@ create table if not exists t_fmsubjectblc (
     initdc varchar(2) default '借',
     initvalue numeric(18, 2) default 0
 );
+
+-- 自定义核算项的值；每个自定义核算项一个视图，登记在数据中心（host.sql）
+create table if not exists t_fmenumitem (
+    itemid serial primary key,
+    acctid int not null,
+    elementcode varchar(30) not null,
+    itemcode varchar(40) not null,
+    itemname varchar(100),
+    shortname varchar(100),
+    wholename varchar(200),
+    superitemcode varchar(40) default '',
+    isleaf int default 1,
+    levelno int default 1,
+    uselevel int default 1,
+    remark varchar(200)
+);
+create or replace view v_fme01 as select * from t_fmenumitem where elementcode = 'FM_E01';
+
+-- 辅助核算期初余额：每个核算项字段一列（值ID）
+create table if not exists t_fmsubjeltinitblc (
+    subjid int not null,
+    blcdc varchar(2) default '借',
+    blcvalue numeric(18, 2) default 0,
+    bdgagency int,
+    expfunc int,
+    fm_e01 int
+);

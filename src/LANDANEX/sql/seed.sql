@@ -9,3 +9,7 @@ insert into t_fmsyselement (eltfieldcode, eltfieldname, sourceelement, sourcetab
 insert into t_fmsubjecttype (subjtypeid, subjtypecode, subjtypename, subjdc) values
     (1, '1', '资产', '借'), (2, '2', '负债', '贷'), (3, '3', '净资产', '贷'), (4, '4', '收入', '贷'), (5, '5', '支出', '借')
     on conflict do nothing;
+-- 科目与辅助核算 (SubjElement screens): a custom element of the account set
+insert into t_fmsyselement (eltfieldcode, eltfieldname, sourceelement, sourcetable, eltcodetype, eltlevel, eltaccttype, fieldelttype, isused) values
+    ('FM_E01', '自定义项1', 'FM_E01', 't_fmenumitem', 1, 0, 1, 1, 1)
+    on conflict do nothing;

@@ -62,7 +62,8 @@ insert into t_dictable (tableid, tablecode, keycolumn, codecolumn, namecolumn) v
     (3, 't_dicapptype', 'itemid', 'itemcode', 'itemname'),
     (4, 't_fmsubject', 'subjid', 'subjcode', 'subjname'),
     (5, 't_fmcreditem', null, null, null),
-    (6, 't_fmsubjecttype', 'subjtypeid', 'subjtypecode', 'subjtypename')
+    (6, 't_fmsubjecttype', 'subjtypeid', 'subjtypecode', 'subjtypename'),
+    (7, 'v_fme01', 'itemid', 'itemcode', 'itemname')
 on conflict do nothing;
 
 insert into t_dicelement (elementcode, elementname, codetype, tableid) values
@@ -70,7 +71,8 @@ insert into t_dicelement (elementcode, elementname, codetype, tableid) values
     ('FUNCSUBJECT', '功能科目', 2, 2),
     ('APPTYPE', '业务类型', 1, 3),
     ('ACCTSUBJECT', '会计科目', 2, 4),
-    ('ACCTSUBJTYPE', '科目类型', 1, 6)
+    ('ACCTSUBJTYPE', '科目类型', 1, 6),
+    ('FM_E01', '自定义项1', 1, 7)
 on conflict do nothing;
 
 insert into t_dictablecolumn (columnid, tableid, columncode, columnname, sourceelement, uselevel, datatype) values
@@ -98,5 +100,6 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (1, '摘要', 'LANDANEX.FM.UI.BaseInfomaiton.AcctAbstForm', 'LANDANEX.FM.UI.BaseInfomaiton.UIC.FMAcctAbstUIC', 1, 1),
     (2, '初始设置', 'LANDANEX.FM.UI.Account.Forms.SysInitInfo.SysInitInfoForm', 'LANDANEX.FM.UI.Account.UIC.SysInitInfo.SysInitInfoUIC', 0, 2),
     (20, '辅助核算', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMElementForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.SubElementUIC', 0, 20),
-    (21, '会计科目', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMSubjectManageForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.SubjectManageUIC', 1, 21)
+    (21, '会计科目', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMSubjectManageForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.SubjectManageUIC', 1, 21),
+    (22, '自定义核算项', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMEnumItemForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.SubEnumItemUIC', 1, 22)
 on conflict do nothing;

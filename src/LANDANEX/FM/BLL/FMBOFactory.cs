@@ -86,6 +86,11 @@ namespace LANDANEX.FM.BLL
             return new FMSubjectCheckBO();
         }
 
+        public static IFMEnumItemService GetFMEnumItemService()
+        {
+            return new FMEnumItemBO();
+        }
+
         public static IFMAccountCreateAndCloseService GetFMAccountCreateAndCloseService()
         {
             return new FMAccountCreateAndCloseBO();

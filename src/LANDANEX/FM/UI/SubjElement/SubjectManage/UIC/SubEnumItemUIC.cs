@@ -14,7 +14,6 @@ using LANDANEX.FM.UI.SubjElement.SubjectManage.Forms;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.BLL.SubjElement;
 using Infragistics.Win.UltraWinTree;
-using LANDANEX.FM.DBA;
 using LANDANEX.DC;
 using System.Collections.Generic;
 

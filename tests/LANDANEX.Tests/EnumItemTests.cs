@@ -1,0 +1,131 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using FarPoint.Win.Spread;
+using FarPoint.Win.Spread.Model;
+using LANDANEX.FM.UI.SubjElement.SubjectManage.Forms;
+using Xunit;
+
+namespace LANDANEX.Tests
+{
+    /// <summary>自定义核算项 (menu 22): FMEnumItemForm with SubEnumItemUIC; FMItemRenameForm.</summary>
+    public class EnumItemTests
+    {
+        static object Scalar(string sql, params object[] v) { return Host.Scalar(sql, v); }
+
+        static void Clean()
+        {
+            Scalar("delete from t_fmsubjeltinitblc where subjid=-1");
+            Scalar("delete from t_fmenumitem where elementcode='FM_E01'");
+            Scalar("delete from t_fmelement where acctid=1");
+        }
+
+        /// <summary>Selects a row as a click does (active cell, then SelectionChanged).</summary>
+        static void Pick(FpSpread g, int row)
+        {
+            g.ActiveSheet.SetActiveCell(row, 1);
+            typeof(FpSpread).GetMethod("Select", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(SheetView), typeof(CellRange) }, null)
+                .Invoke(g, new object[] { g.ActiveSheet, new CellRange(row, -1, 1, -1) });
+        }
+
+        static int Row(FMEnumItemForm f, string code)
+        {
+            var s = f.fpSpreadDicElement.ActiveSheet;
+            return Enumerable.Range(0, s.RowCount).First(r => s.Cells[r, 1].Text == code);
+        }
+
+        static void Tick(FMEnumItemForm f, string code, Host h, string tool)
+        {
+            f.fpSpreadDicElement.ActiveSheet.Cells[Row(f, code), 0].Value = true;
+            h.ThenClick("OK");
+            Host.Tool(f, tool);
+        }
+
+        static void Save(FMEnumItemForm f, Host h, string tool, string code, string name, Action<string> message = null)
+        {
+            Host.Tool(f, tool);
+            f.txtItemCode.Text = code;
+            f.txtItemName.Text = name;
+            h.Then(m => { message?.Invoke(Host.Message(m)); Host.Press(m, "OK"); });
+            Host.Tool(f, "保存");
+        }
+
+        [Fact]
+        public void EnableAddRenameModifyDeleteAndDisable()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    var f = h.Open<FMEnumItemForm>(22);
+                    Assert.Equal("未启用", f.fpSpreadDicElement.ActiveSheet.Cells[Row(f, "FM_E01"), 3].Text);
+                    Tick(f, "FM_E01", h, "启用");
+                    Assert.Equal("启用", f.fpSpreadDicElement.ActiveSheet.Cells[Row(f, "FM_E01"), 3].Text);
+
+                    Pick(f.fpSpreadDicElement, Row(f, "FM_E01"));
+                    Save(f, h, "添加", "01", "甲");
+                    Assert.Equal("甲", f.grdSubjInfo.ActiveSheet.Cells[0, 2].Text);
+
+                    h.Then(d => { Host.All<System.Windows.Forms.TextBox>(d).Single().Text = "项目"; Host.Press(d, "确定"); }).ThenClick("OK");
+                    Host.Tool(f, "更名");
+                    Assert.Equal("项目", Scalar("select accteltname from t_fmelement where acctid=1 and reffieldcode='FM_E01'"));
+
+                    Pick(f.grdSubjInfo, 0);
+                    Save(f, h, "修改", "01", "乙");
+                    Assert.Equal("乙", Scalar("select itemname from t_fmenumitem where elementcode='FM_E01'"));
+
+                    Pick(f.grdSubjInfo, 0);
+                    h.ThenClick("Yes").ThenClick("OK");
+                    Host.Tool(f, "删除");
+                    Assert.Equal(0, f.grdSubjInfo.ActiveSheet.RowCount);
+
+                    Tick(f, "FM_E01", h, "取消启用");
+                    Assert.Null(Scalar("select accteltid from t_fmelement where acctid=1"));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally
+            {
+                Clean();
+            }
+        }
+
+        [Fact]
+        public void DuplicateCodesUsedItemsAndSystemRenamesAreRefused()
+        {
+            string duplicate = null, used = null, rename = null;
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    var f = h.Open<FMEnumItemForm>(22);
+                    Tick(f, "FM_E01", h, "启用");
+                    Tick(f, "BDGAGENCY", h, "启用");
+                    Pick(f.fpSpreadDicElement, Row(f, "FM_E01"));
+                    Save(f, h, "添加", "01", "甲");
+                    Save(f, h, "添加", "01", "乙", m => duplicate = m);
+                    Host.Tool(f, "取消");
+
+                    Scalar("insert into t_fmsubjeltinitblc (subjid, fm_e01) select -1, itemid from t_fmenumitem where elementcode='FM_E01'");
+                    Pick(f.grdSubjInfo, 0);
+                    h.ThenClick("Yes").Then(m => { used = Host.Message(m); Host.Press(m, "OK"); });
+                    Host.Tool(f, "删除");
+
+                    Pick(f.fpSpreadDicElement, Row(f, "BDGAGENCY"));
+                    h.Then(m => { rename = Host.Message(m); Host.Press(m, "OK"); });
+                    Host.Tool(f, "更名");
+                });
+                Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from t_fmenumitem where elementcode='FM_E01'")));
+            }
+            finally
+            {
+                Clean();
+            }
+            Assert.Contains("编码[01]已存在", duplicate);
+            Assert.Contains("已经被辅助核算期初余额引用", used);
+            Assert.Contains("只有自定义项(FM_开头的项)可以改名", rename);
+        }
+    }
+}
