@@ -95,3 +95,54 @@ create table if not exists t_fmsubject (
     levelno int default 1,
     subjtypeid int
 );
+
+-- 科目与辅助核算 (SubjElement screens)
+alter table t_fmsyselement add column if not exists fieldelttype int default 1;  -- 0 文本项
+alter table t_fmsyselement add column if not exists isused int default 1;        -- 0 不显示
+alter table t_fmelement add column if not exists accteltid serial;
+
+-- 科目的辅助核算项
+create table if not exists t_fmsubjelt (
+    subjid int not null,
+    accteltid int not null,
+    primary key (subjid, accteltid)
+);
+
+-- 科目余额
+create table if not exists t_fmsubjectblc (
+    subjid int primary key,
+    acctid int not null,
+    yeardc varchar(2) default '借',
+    yearblc numeric(18, 2) default 0,
+    jietotal numeric(18, 2) default 0,
+    daitotal numeric(18, 2) default 0,
+    initdc varchar(2) default '借',
+    initvalue numeric(18, 2) default 0
+);
+
+-- 自定义核算项的值；每个自定义核算项一个视图，登记在数据中心（host.sql）
+create table if not exists t_fmenumitem (
+    itemid serial primary key,
+    acctid int not null,
+    elementcode varchar(30) not null,
+    itemcode varchar(40) not null,
+    itemname varchar(100),
+    shortname varchar(100),
+    wholename varchar(200),
+    superitemcode varchar(40) default '',
+    isleaf int default 1,
+    levelno int default 1,
+    uselevel int default 1,
+    remark varchar(200)
+);
+create or replace view v_fme01 as select * from t_fmenumitem where elementcode = 'FM_E01';
+
+-- 辅助核算期初余额：每个核算项字段一列（值ID）
+create table if not exists t_fmsubjeltinitblc (
+    subjid int not null,
+    blcdc varchar(2) default '借',
+    blcvalue numeric(18, 2) default 0,
+    bdgagency int,
+    expfunc int,
+    fm_e01 int
+);

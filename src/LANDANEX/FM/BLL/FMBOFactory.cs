@@ -80,5 +80,20 @@ namespace LANDANEX.FM.BLL
         {
             return new FMSubjectTypeBO();
         }
+
+        public static IFMSubjectCheckService GetFMSubjectCheckService()
+        {
+            return new FMSubjectCheckBO();
+        }
+
+        public static IFMEnumItemService GetFMEnumItemService()
+        {
+            return new FMEnumItemBO();
+        }
+
+        public static IFMAccountCreateAndCloseService GetFMAccountCreateAndCloseService()
+        {
+            return new FMAccountCreateAndCloseBO();
+        }
     }
 }
