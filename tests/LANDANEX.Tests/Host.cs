@@ -40,10 +40,24 @@ namespace LANDANEX.Tests
             if (error != null) throw new Exception(error.Message, error);
         }
 
+        static readonly Dictionary<string, string> opts = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Logon settings first, before any data access: the PG* environment, when set, wins over a
+        /// LogonInfo.xml left by an earlier run.
+        /// </summary>
+        static Host()
+        {
+            foreach (var pair in new[] { "host=PGHOST", "port=PGPORT", "db=PGDATABASE", "user=PGUSER", "password=PGPASSWORD" })
+            {
+                string value = Environment.GetEnvironmentVariable(pair.Split('=')[1]);
+                if (!string.IsNullOrEmpty(value)) opts[pair.Split('=')[0]] = value;
+            }
+            DCServiceFactory.ConnectionString = Program.Logon(opts);
+        }
+
         Host()
         {
-            var opts = new Dictionary<string, string>();
-            DCServiceFactory.ConnectionString = Program.Logon(opts);
             List<MenuEntry> menus;
             using (var conn = new NpgsqlConnection(DCServiceFactory.ConnectionString))
             {
