@@ -95,3 +95,55 @@ create table if not exists t_fmsubject (
     levelno int default 1,
     subjtypeid int
 );
+
+-- 账套管理、会计期间、建账与月结 (account area)
+alter table t_causer add column if not exists password varchar(60) default '';
+alter table t_fmsysacct add column if not exists acctprop int default 1;
+alter table t_fmsysacct add column if not exists xzqhbm varchar(8);
+alter table t_fmsysacct add column if not exists creater varchar(30);
+alter table t_fmsysacct add column if not exists acctstatus int default 1;
+alter table t_fmsysacct add column if not exists parentacct varchar(30);
+alter table t_fmsysacct add column if not exists accountflag int default 0;  -- 1 = 已建账
+create sequence if not exists s_fmsysacct start 101;
+
+-- 行政区划
+create table if not exists t_fmxzqh (
+    xzqhbm varchar(8) primary key,
+    xzqhmc varchar(100)
+);
+
+-- 会计期间
+create table if not exists t_fmacctterm (
+    termid serial primary key,
+    acctid int not null,
+    termcode varchar(7) not null,       -- yyyy-MM
+    termname varchar(30),
+    startdate varchar(10),
+    enddate varchar(10),
+    termstatus varchar(4) not null default '活动',
+    unique (acctid, termcode)
+);
+
+-- 导入与恢复时辅助核算的对应：类型对应要素，项对应要素项
+create table if not exists t_fmcveltmap (
+    acctid int not null default 0,
+    ztcode varchar(30) not null,
+    astcode varchar(30) not null,
+    astname varchar(100),
+    isconvert int default 1,
+    eltlevel int default 0,
+    accteltcode varchar(30),
+    reffieldcode varchar(30),
+    reffieldname varchar(60)
+);
+create table if not exists t_fmcvitemmap (
+    acctid int not null default 0,
+    ztcode varchar(30) not null,
+    astcode varchar(30) not null,
+    refcode varchar(60),
+    refname varchar(200),
+    refid varchar(30),
+    newitemid varchar(30),
+    newitemcode varchar(60),
+    newitemname varchar(200)
+);

@@ -9,3 +9,7 @@ insert into t_fmsyselement (eltfieldcode, eltfieldname, sourceelement, sourcetab
 insert into t_fmsubjecttype (subjtypeid, subjtypecode, subjtypename, subjdc) values
     (1, '1', '资产', '借'), (2, '2', '负债', '贷'), (3, '3', '净资产', '贷'), (4, '4', '收入', '贷'), (5, '5', '支出', '借')
     on conflict do nothing;
+
+-- 账套管理 (account area): the first set's creator, type and region; regions
+update t_fmsysacct set creater = '1', acctprop = 1, xzqhbm = '41000000', acctstatus = 1 where acctid = 1 and creater is null;
+insert into t_fmxzqh (xzqhbm, xzqhmc) values ('41000000', '河南省'), ('41010000', '郑州市') on conflict do nothing;

@@ -61,14 +61,25 @@ insert into t_dictable (tableid, tablecode, keycolumn, codecolumn, namecolumn) v
     (2, 't_dicfuncsubject', 'itemid', 'itemcode', 'itemname'),
     (3, 't_dicapptype', 'itemid', 'itemcode', 'itemname'),
     (4, 't_fmsubject', 'subjid', 'subjcode', 'subjname'),
-    (5, 't_fmcreditem', null, null, null)
+    (5, 't_fmcreditem', null, null, null),
+    (6, 't_dicaccttype', 'itemid', 'itemcode', 'itemname')
 on conflict do nothing;
 
 insert into t_dicelement (elementcode, elementname, codetype, tableid) values
     ('UNITINFO', '预算单位', 2, 1),
     ('FUNCSUBJECT', '功能科目', 2, 2),
     ('APPTYPE', '业务类型', 1, 3),
-    ('ACCTSUBJECT', '会计科目', 2, 4)
+    ('ACCTSUBJECT', '会计科目', 2, 4),
+    ('ACCTTYPE', '账套类型', 1, 6)
+on conflict do nothing;
+
+create table if not exists t_dicaccttype (
+    itemid int primary key, itemcode varchar(40) not null, itemname varchar(100) not null,
+    superitemcode varchar(40) not null default '', isleaf int not null default 1, levelno int not null default 1
+);
+insert into t_dicaccttype values
+    (1, '1', '行政单位', '', 1, 1),
+    (2, '2', '事业单位', '', 1, 1)
 on conflict do nothing;
 
 insert into t_dictablecolumn (columnid, tableid, columncode, columnname, sourceelement, uselevel, datatype) values
@@ -94,5 +105,10 @@ on conflict do nothing;
 
 insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
     (1, '摘要', 'LANDANEX.FM.UI.BaseInfomaiton.AcctAbstForm', 'LANDANEX.FM.UI.BaseInfomaiton.UIC.FMAcctAbstUIC', 1, 1),
-    (2, '初始设置', 'LANDANEX.FM.UI.Account.Forms.SysInitInfo.SysInitInfoForm', 'LANDANEX.FM.UI.Account.UIC.SysInitInfo.SysInitInfoUIC', 0, 2)
+    (2, '初始设置', 'LANDANEX.FM.UI.Account.Forms.SysInitInfo.SysInitInfoForm', 'LANDANEX.FM.UI.Account.UIC.SysInitInfo.SysInitInfoUIC', 0, 2),
+    (10, '账套管理', 'LANDANEX.FM.UI.Account.Forms.AccountManage.AccountManageForm', 'LANDANEX.FM.UI.Account.UIC.AccountManage.AccountManageUIC', 0, 10),
+    (11, '会计期间', 'LANDANEX.FM.UI.Account.Forms.AccountTermManage.AccountTermManageForm', 'LANDANEX.FM.UI.Account.UIC.AccountManage.AccountTermManageUIC', 0, 11),
+    (12, '反结账', 'LANDANEX.FM.UI.Account.Forms.CreateAndCloseAccount.CancelClosedAccountTermForm', 'LANDANEX.FM.UI.Account.UIC.CreateAndCloseAccount.CancelClosedAccountTermUIC', 0, 12),
+    (13, '建账', 'LANDANEX.FM.UI.Account.Forms.CreateAccountForm', null, 0, 13),
+    (14, '反建账', 'LANDANEX.FM.UI.Account.Forms.CreateAndCloseAccount.CancelCreatedAccountForm', 'LANDANEX.FM.UI.Account.UIC.CreateAndCloseAccount.CancelCreatedAccountUIC', 0, 14)
 on conflict do nothing;

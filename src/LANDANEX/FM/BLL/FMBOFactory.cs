@@ -41,6 +41,11 @@ namespace LANDANEX.FM.BLL
             return new FMAccountTermBO();
         }
 
+        public static IFMAccountCreateAndCloseService GetFMAccountCreateAndCloseService()
+        {
+            return new FMAccountCreateAndCloseBO();
+        }
+
         public static IFMAccountConvertService GetFMAccountConvertService()
         {
             return new FMAccountConvertBO();

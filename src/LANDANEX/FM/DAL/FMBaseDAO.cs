@@ -25,7 +25,10 @@ namespace LANDANEX.FM.DAL
             get { return Raltetec.Tools.UtilityLib.ApplicationContext.AppParameters.Schema; }
         }
 
-        private static NpgsqlConnection OpenConnection()
+        /// <summary>
+        /// 打开连接；database 不空时连接同一服务器上的该库
+        /// </summary>
+        internal static NpgsqlConnection OpenConnection(string database = null)
         {
             if (connectionString == null)
             {
@@ -43,7 +46,8 @@ namespace LANDANEX.FM.DAL
                     Password = u.LogoPwd
                 }.ConnectionString;
             }
-            NpgsqlConnection conn = new NpgsqlConnection(connectionString);
+            NpgsqlConnection conn = new NpgsqlConnection(database == null ? connectionString
+                : new NpgsqlConnectionStringBuilder(connectionString) { Database = database }.ConnectionString);
             conn.Open();
             return conn;
         }

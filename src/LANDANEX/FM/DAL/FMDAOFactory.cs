@@ -9,5 +9,10 @@ namespace LANDANEX.FM.DAL
         {
             return new FMBaseDAO();
         }
+
+        public static Account.IAccountDAO GetAccountDAO()
+        {
+            return new Account.AccountDAO();
+        }
     }
 }

@@ -1,9 +1,94 @@
+using System;
+using System.Data;
+using System.Globalization;
+using Npgsql;
+using LANDANEX.FM.DAL;
+using LANDANEX.FM.Model.Account;
+
 namespace LANDANEX.FM.BLL.Account
 {
     /// <summary>
-    /// 账套转换
+    /// 账套转换：下一年度数据库是同一服务器上名为“当前库名_下一年”的库（结构已建好）
     /// </summary>
     public class FMAccountConvertBO : FMBaseBO, IFMAccountConvertService
     {
+        /// <summary>
+        /// 结转的结构表（不含期间与余额）
+        /// </summary>
+        private static readonly string[] Tables = { "t_fmelement", "t_fmsubject", "t_fmacctabst" };
+
+        public bool ConvertAccountNotWithBlc(FMSysAcctModel acctInfo, ref string errMsg)
+        {
+            DateTime begin;
+            if (acctInfo.BEGINDATE == null || acctInfo.BEGINDATE.Length < 4 || !DateTime.TryParseExact(acctInfo.BEGINDATE.Substring(0, 4), "yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out begin))
+            {
+                errMsg = "账套的启动年月无效！";
+                return false;
+            }
+            string nextDb = BaseDAO.ExecuteScalar("select current_database()") + "_" + (begin.Year + 1);
+            if (BaseDAO.ExecuteScalar("select 1 from pg_database where datname=@p0", nextDb) == null)
+            {
+                errMsg = string.Format("下一年度数据库[{0}]不存在！", nextDb);
+                return false;
+            }
+            string s = BaseDAO.Schema;
+            using (NpgsqlConnection conn = FMBaseDAO.OpenConnection(nextDb))
+            using (NpgsqlTransaction tran = conn.BeginTransaction())
+            {
+                if (Convert.ToInt64(Run(conn, tran, "select count(*) from " + s + "t_fmsysacct where acctcode=@p0", true, acctInfo.ACCTCODE)) > 0)
+                {
+                    errMsg = string.Format("下一年度数据库中已有[{0}]号账套！", acctInfo.ACCTCODE);
+                    return false;
+                }
+                DataTable acct = BaseDAO.SelectDataBySQL("select * from " + s + "t_fmsysacct where acctid=@p0", acctInfo.ACCTID);
+                int newId = Convert.ToInt32(Run(conn, tran, "select nextval('" + s + "s_fmsysacct')", true));
+                Copy(conn, tran, "t_fmsysacct", acct, newId, (begin.Year + 1) + "-01");
+                foreach (string t in Tables)
+                {
+                    Copy(conn, tran, t, BaseDAO.SelectDataBySQL("select * from " + s + t + " where acctid=@p0", acctInfo.ACCTID), newId, null);
+                }
+                tran.Commit();
+            }
+            return true;
+        }
+
+        private static object Run(NpgsqlConnection conn, NpgsqlTransaction tran, string sql, bool scalar, params object[] values)
+        {
+            using (NpgsqlCommand cmd = new NpgsqlCommand(sql, conn, tran))
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    cmd.Parameters.AddWithValue("p" + i, values[i] ?? DBNull.Value);
+                }
+                return scalar ? cmd.ExecuteScalar() : cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// 把行写入下一年度库：新 ACCTID，去掉自增列（subjid、abstid），未建账，启动年月为下一年一月
+        /// </summary>
+        private void Copy(NpgsqlConnection conn, NpgsqlTransaction tran, string table, DataTable dt, int newId, string beginDate)
+        {
+            foreach (DataRow r in dt.Rows)
+            {
+                string cols = "", ps = "";
+                object[] values = new object[dt.Columns.Count];
+                int n = 0;
+                foreach (DataColumn c in dt.Columns)
+                {
+                    string col = c.ColumnName.ToLower();
+                    if (col == "subjid" || col == "abstid")
+                    {
+                        continue;
+                    }
+                    values[n] = col == "acctid" ? newId : col == "begindate" ? beginDate : col == "accountflag" ? (object)0 : r[c];
+                    cols += (n == 0 ? "" : ", ") + col;
+                    ps += (n == 0 ? "" : ", ") + "@p" + n;
+                    n++;
+                }
+                Array.Resize(ref values, n);
+                Run(conn, tran, "insert into " + BaseDAO.Schema + table + " (" + cols + ") values (" + ps + ")", false, values);
+            }
+        }
     }
 }

@@ -11,5 +11,7 @@ namespace LANDANEX.FM.Model.CAUser
         public int UserID { get; set; }
         public string Code { get; set; }
         public string Name { get; set; }
+
+        public string Password { get; set; }
     }
 }

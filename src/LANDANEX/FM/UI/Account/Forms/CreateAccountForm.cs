@@ -3,10 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using LANDANEX.FM.BO;
 using LANDANEX.FM.UI.BasicForm;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling ;
-using LANDANEX.FM.Resources.Resource;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.CacheManager ;
 

@@ -8,13 +8,11 @@ using LANDANEX.Framework.ApplicationContext;
 using LANDANEX.FM.Model;
 using LANDANEX.FM.Model.BaseInfo;
 using LANDANEX.FM.Model.Common;
-using LANDANEX.FM.Model.Core;
 
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.BLL.BaseInfo;
 using LANDANEX.FM.BLL.SubjElement;
 using LANDANEX.FM.BLL.Account;
-using LANDANEX.FM.BLL.Core;
 
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.BasicForm;

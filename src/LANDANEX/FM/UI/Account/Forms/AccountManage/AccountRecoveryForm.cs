@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using LANDANEX.FM.UI.BasicForm;
-using LANDANEX.FM.UI.Base;
-using LANDANEX.FM.UI.Base.ServiceRef;
 using LANDANEX.FM.UI.Account.UIC.AccountManage;
 
 namespace LANDANEX.FM.UI.Account.Forms.AccountManage

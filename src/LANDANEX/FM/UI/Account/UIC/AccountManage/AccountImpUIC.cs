@@ -316,7 +316,7 @@ namespace LANDANEX.FM.UI.Account.UIC.AccountManage
                 acctInfo.ACCTNAME = AccountAddForm.txtAcctName.Text;
                 if (AccountAddForm.cboAcctType.SelectedItem != null)
                 {
-                    acctInfo.ACCTPROP = Convert.ToInt32((AccountAddForm.cboAcctType.SelectedItem as ElementItem).ElementItemID);
+                    acctInfo.ACCTPROP = Convert.ToInt32(((ElementItem)AccountAddForm.cboAcctType.SelectedItem).ElementItemID);
                 }
                 else
                 {

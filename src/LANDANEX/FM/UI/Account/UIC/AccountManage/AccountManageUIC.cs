@@ -12,7 +12,6 @@ using LANDANEX.Framework.ApplicationContext;
 using LANDANEX.FM.Model.Account;
 using LANDANEX.FM.Model.BaseInfo;
 using LANDANEX.FM.Model.CAUser;
-using LANDANEX.FM.Model.Center;
 using LANDANEX.FM.Model.Common;
 using LANDANEX.FM.Model.SubjElement;
 

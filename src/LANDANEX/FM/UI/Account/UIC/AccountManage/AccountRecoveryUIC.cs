@@ -11,9 +11,7 @@ using LANDANEX.FM.DAL.Account;
 using LANDANEX.FM.Model.Account;
 using LANDANEX.DC;
 using System.IO;
-using LANDANEX.FM.Model.BudgetExecute;
 
-using LANDANEX.FM.DAL.BudgetExecute;
 
 namespace LANDANEX.FM.UI.Account.UIC.AccountManage
 {
