@@ -85,7 +85,7 @@ namespace LANDANEX.Shell
 
         /// <summary>
         /// Creates the form, sets MdiParent (MDI rows), MenuID, Para4 = controller class (and Para1/Para2
-        /// when given), then calls its ShowForm hook.
+        /// when given), FormIdentity (MENU<id>) where the form has it, then calls its ShowForm hook.
         /// </summary>
         private void OpenScreen(MenuEntry m)
         {
@@ -109,6 +109,11 @@ namespace LANDANEX.Shell
                 if (m.Para2 != null)
                 {
                     SetProperty(form, "Para2", m.Para2);
+                }
+                PropertyInfo identity = type.GetProperty("FormIdentity");
+                if (identity != null && identity.CanWrite)
+                {
+                    identity.SetValue(form, "MENU" + m.MenuID, null);
                 }
                 MethodInfo show = type.GetMethod("ShowForm", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null);
                 if (show != null)
