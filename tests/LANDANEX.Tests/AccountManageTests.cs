@@ -86,5 +86,62 @@ namespace LANDANEX.Tests
             Assert.Equal("启用1", started);
             Assert.Null(Host.Scalar("select acctid from t_fmsysacct where acctcode='T901'"));
         }
+
+        [Fact]
+        public void OnlyTheCreatorMayChangeASet()
+        {
+            string refused = null;
+            int rows = 0;
+            Host.Run(h =>
+            {
+                Clean();
+                Host.Scalar("insert into t_causer (userid, usercode, username) values (902, '902', '他人') on conflict do nothing;"
+                    + "insert into t_fmsysacct (acctid, acctcode, acctname, acctprop, creater, acctstatus) values (902, 'T902', '他人账套', 1, '902', 1)");
+                var f = Open(h);
+                var sheet = f.grdAccountInfo.ActiveSheet;
+                sheet.ActiveRowIndex = Enumerable.Range(0, sheet.RowCount).First(r => sheet.Cells[r, 0].Text == "T902");
+                rows = sheet.RowCount;
+                h.Then(m => { refused = Host.Message(m); Host.Press(m, "OK"); });
+                Host.Tool(f, "删除");
+                Assert.Equal(rows, sheet.RowCount);
+                f.Close();
+                Clean();
+                Host.Scalar("delete from t_causer where userid=902");
+            });
+            Assert.Equal("当前用户没有修改该账套的权限，请以账套创建者“[902]他人”的身份登录后进行该操作！", refused);
+        }
+
+        [Fact]
+        public void SetsAreValidatedCopiedBackedUpAndRestored()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "T9" + Guid.NewGuid().ToString("N") + ".fm");
+            Host.Run(h =>
+            {
+                Clean();
+                var svc = FMBOFactory.GetFMAccountService();
+                string msg = "", field = "";
+                var dup = new FMSysAcctModel { ACCTCODE = "001", ACCTNAME = "x", ACCTPROP = 1, XZQHBM = "41000000", UNITCODE = "1", UNITNAME = "u", BEGINDATE = "2026-01", CREATER = "1" };
+                Assert.False(svc.ValidateAccount(dup, ref msg, ref field));
+                Assert.Equal("账套号[001]已经存在！ACCTCODE", msg + field);
+                Assert.False(svc.DeleteAccount(1, ref msg));
+                Assert.Equal("不能删除当前登录的账套！", msg);
+                Host.Scalar("insert into t_fmsubject (acctid, subjcode, subjname) values (1, '9901', '测试科目')");
+                dup.ACCTCODE = "T903";
+                dup.PARENTACCT = "1";
+                bool created = svc.CreateAccount(dup, ref msg);
+                Host.Scalar("delete from t_fmsubject where acctid=1 and subjcode='9901'");
+                Assert.True(created);
+                Assert.Equal("测试科目", Host.Scalar("select subjname from t_fmsubject where acctid=@p0 and subjcode='9901'", dup.ACCTID));
+                Assert.True(FMBOFactory.GetFMAccountExpAndImpService().BackUpAccount(dup, file, ref msg));
+                var restored = new FMSysAcctModel { ACCTID = LANDANEX.FM.DAL.FMDAOFactory.GetAccountDAO().GetSNO("s_fmsysacct"), ACCTCODE = "T903" };
+                Assert.False(FMBOFactory.GetFMAccountExpAndImpService().RecoveryAccount(restored, file, ref msg));
+                Assert.Equal("账套号[T903]已经存在！", msg);
+                restored.ACCTCODE = "T904";
+                Assert.True(FMBOFactory.GetFMAccountExpAndImpService().RecoveryAccount(restored, file, ref msg));
+                Assert.Equal("x测试科目", svc.FindAccount(restored.ACCTID).ACCTNAME + Host.Scalar("select subjname from t_fmsubject where acctid=@p0", restored.ACCTID));
+                Clean();
+            });
+            File.Delete(file);
+        }
     }
 }

@@ -489,7 +489,7 @@ namespace LANDANEX.FM.UI.Account.Forms.AccountManage
                 string fileName = string.Format(@"{0}\T_FMCVDICELEMENT.xml", tempFolder);
                 // Extracts into a fixed folder under the startup path, so each extraction
                 // overwrites the file from the previous one.
-                Raltetec.AppUtilities.IO.ZipfileMan.ExtractZip(Sourcefile, tempFolder, "data\\T_FMCVDICELEMENT.xml", "<ZIP_PASSWORD>");
+                Raltetec.AppUtilities.IO.ZipfileMan.ExtractZip(Sourcefile, tempFolder, "data\\T_FMCVDICELEMENT.xml", "LANDANEX");
                 //以下从xml文件获取信息
                 DataSet ds = new DataSet();
                 ds.ReadXml(fileName);
@@ -688,7 +688,7 @@ namespace LANDANEX.FM.UI.Account.Forms.AccountManage
         {
             string tempFolder = string.Format(@"{0}\{1}", Application.StartupPath, "fm_temp");
             string fileName = string.Format(@"{0}\T_FMCVDICNUMITEM.xml", tempFolder);
-            Raltetec.AppUtilities.IO.ZipfileMan.ExtractZip(Sourcefile, tempFolder, "data\\T_FMCVDICNUMITEM.xml", "<ZIP_PASSWORD>");
+            Raltetec.AppUtilities.IO.ZipfileMan.ExtractZip(Sourcefile, tempFolder, "data\\T_FMCVDICNUMITEM.xml", "LANDANEX");
             DataSet dsCvItem = new DataSet();
             dsCvItem.ReadXml(fileName);
             // Throws if the file holds no table; the caller in Load catches and shows the message.
@@ -774,7 +774,7 @@ namespace LANDANEX.FM.UI.Account.Forms.AccountManage
             //获取辅助信息的转换信息
             string tempFolder = string.Format(@"{0}\{1}", Application.StartupPath, "fm_temp");
             string fileName1 = string.Format(@"{0}\T_FMCVDICELEMENT.xml", tempFolder);
-            Raltetec.AppUtilities.IO.ZipfileMan.ExtractZip(Sourcefile, tempFolder, "data\\T_FMCVDICELEMENT.xml", "<ZIP_PASSWORD>");
+            Raltetec.AppUtilities.IO.ZipfileMan.ExtractZip(Sourcefile, tempFolder, "data\\T_FMCVDICELEMENT.xml", "LANDANEX");
             DataSet dsCvItem = new DataSet();
             dsCvItem.ReadXml(fileName1);
             if (dsCvItem != null && dsCvItem.Tables.Count > 0 && dsCvItem.Tables[0].Rows.Count > 0)
