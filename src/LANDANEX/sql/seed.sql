@@ -13,3 +13,7 @@ insert into t_fmsubjecttype (subjtypeid, subjtypecode, subjtypename, subjdc) val
 insert into t_fmsyselement (eltfieldcode, eltfieldname, sourceelement, sourcetable, eltcodetype, eltlevel, eltaccttype, fieldelttype, isused) values
     ('FM_E01', '自定义项1', 'FM_E01', 't_fmenumitem', 1, 0, 1, 1, 1)
     on conflict do nothing;
+
+-- 账套管理 (account area): the first set's creator, type and region; regions
+update t_fmsysacct set creater = '1', acctprop = 1, xzqhbm = '41000000', acctstatus = 1 where acctid = 1 and creater is null;
+insert into t_fmxzqh (xzqhbm, xzqhmc) values ('41000000', '河南省'), ('41010000', '郑州市') on conflict do nothing;

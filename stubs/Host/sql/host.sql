@@ -63,7 +63,8 @@ insert into t_dictable (tableid, tablecode, keycolumn, codecolumn, namecolumn) v
     (4, 't_fmsubject', 'subjid', 'subjcode', 'subjname'),
     (5, 't_fmcreditem', null, null, null),
     (6, 't_fmsubjecttype', 'subjtypeid', 'subjtypecode', 'subjtypename'),
-    (7, 'v_fme01', 'itemid', 'itemcode', 'itemname')
+    (7, 'v_fme01', 'itemid', 'itemcode', 'itemname'),
+    (8, 't_dicaccttype', 'itemid', 'itemcode', 'itemname')
 on conflict do nothing;
 
 insert into t_dicelement (elementcode, elementname, codetype, tableid) values
@@ -72,7 +73,17 @@ insert into t_dicelement (elementcode, elementname, codetype, tableid) values
     ('APPTYPE', '业务类型', 1, 3),
     ('ACCTSUBJECT', '会计科目', 2, 4),
     ('ACCTSUBJTYPE', '科目类型', 1, 6),
-    ('FM_E01', '自定义项1', 1, 7)
+    ('FM_E01', '自定义项1', 1, 7),
+    ('ACCTTYPE', '账套类型', 1, 8)
+on conflict do nothing;
+
+create table if not exists t_dicaccttype (
+    itemid int primary key, itemcode varchar(40) not null, itemname varchar(100) not null,
+    superitemcode varchar(40) not null default '', isleaf int not null default 1, levelno int not null default 1
+);
+insert into t_dicaccttype values
+    (1, '1', '行政单位', '', 1, 1),
+    (2, '2', '事业单位', '', 1, 1)
 on conflict do nothing;
 
 insert into t_dictablecolumn (columnid, tableid, columncode, columnname, sourceelement, uselevel, datatype) values
@@ -101,5 +112,10 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (2, '初始设置', 'LANDANEX.FM.UI.Account.Forms.SysInitInfo.SysInitInfoForm', 'LANDANEX.FM.UI.Account.UIC.SysInitInfo.SysInitInfoUIC', 0, 2),
     (20, '辅助核算', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMElementForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.SubElementUIC', 0, 20),
     (21, '会计科目', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMSubjectManageForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.SubjectManageUIC', 1, 21),
-    (22, '自定义核算项', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMEnumItemForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.SubEnumItemUIC', 1, 22)
+    (22, '自定义核算项', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMEnumItemForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.SubEnumItemUIC', 1, 22),
+    (10, '账套管理', 'LANDANEX.FM.UI.Account.Forms.AccountManage.AccountManageForm', 'LANDANEX.FM.UI.Account.UIC.AccountManage.AccountManageUIC', 0, 10),
+    (11, '会计期间', 'LANDANEX.FM.UI.Account.Forms.AccountTermManage.AccountTermManageForm', 'LANDANEX.FM.UI.Account.UIC.AccountManage.AccountTermManageUIC', 0, 11),
+    (12, '反结账', 'LANDANEX.FM.UI.Account.Forms.CreateAndCloseAccount.CancelClosedAccountTermForm', 'LANDANEX.FM.UI.Account.UIC.CreateAndCloseAccount.CancelClosedAccountTermUIC', 0, 12),
+    (13, '建账', 'LANDANEX.FM.UI.Account.Forms.CreateAccountForm', null, 0, 13),
+    (14, '反建账', 'LANDANEX.FM.UI.Account.Forms.CreateAndCloseAccount.CancelCreatedAccountForm', 'LANDANEX.FM.UI.Account.UIC.CreateAndCloseAccount.CancelCreatedAccountUIC', 0, 14)
 on conflict do nothing;

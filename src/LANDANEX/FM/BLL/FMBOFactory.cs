@@ -41,6 +41,11 @@ namespace LANDANEX.FM.BLL
             return new FMAccountTermBO();
         }
 
+        public static IFMAccountCreateAndCloseService GetFMAccountCreateAndCloseService()
+        {
+            return new FMAccountCreateAndCloseBO();
+        }
+
         public static IFMAccountConvertService GetFMAccountConvertService()
         {
             return new FMAccountConvertBO();
@@ -89,11 +94,6 @@ namespace LANDANEX.FM.BLL
         public static IFMEnumItemService GetFMEnumItemService()
         {
             return new FMEnumItemBO();
-        }
-
-        public static IFMAccountCreateAndCloseService GetFMAccountCreateAndCloseService()
-        {
-            return new FMAccountCreateAndCloseBO();
         }
     }
 }
