@@ -198,3 +198,52 @@ create table if not exists t_fmcvitemmap (
     newitemcode varchar(60),
     newitemname varchar(200)
 );
+
+-- 凭证类型、凭证与分录 (voucher area; the books and reports read v_fmcredense)
+create table if not exists t_fmcredtype (
+    credtypeid serial primary key,
+    acctid int not null,
+    credtypecode varchar(10) not null,
+    credtypename varchar(30),
+    credtypechar varchar(10),
+    orderno int default 0
+);
+
+create table if not exists t_fmcredense (
+    credid int primary key,
+    acctid int not null,
+    credtypeid int,
+    credno int,
+    appnum int default 0,
+    maker int,
+    auditor int,
+    charper int,
+    credstatus int default 1,           -- 1 made, 2 audited, 3 posted
+    isauto int default 0,
+    makedate varchar(10),               -- yyyy-MM-dd
+    maketime varchar(19),
+    acctterm varchar(7)                 -- yyyy-MM
+);
+
+create table if not exists t_fmcreditem (
+    recoid int primary key,
+    credid int not null,
+    recono int,
+    subjid int,
+    abstname varchar(200),
+    dc varchar(2),                      -- 借 / 贷
+    funds numeric(18, 2) default 0,
+    bdgyear varchar(4),
+    bdgagency int,
+    expfunc int,
+    expeconomic int,
+    fm_e01 int
+);
+create sequence if not exists s_fmcredense;
+create sequence if not exists s_fmcreditem;
+
+create or replace view v_fmcredense as
+    select c.acctid, c.credid, c.credtypeid, c.credno, c.credstatus, c.isauto, c.maker, c.makedate, c.acctterm,
+           i.recoid, i.recono, i.subjid, s.subjcode, s.subjname, i.abstname, i.dc, i.funds,
+           i.bdgagency, i.expfunc, i.expeconomic, i.fm_e01
+    from t_fmcredense c join t_fmcreditem i on i.credid = c.credid left join t_fmsubject s on s.subjid = i.subjid;
