@@ -247,3 +247,43 @@ create or replace view v_fmcredense as
            i.recoid, i.recono, i.subjid, s.subjcode, s.subjname, i.abstname, i.dc, i.funds,
            i.bdgagency, i.expfunc, i.expeconomic, i.fm_e01
     from t_fmcredense c join t_fmcreditem i on i.credid = c.credid left join t_fmsubject s on s.subjid = i.subjid;
+
+-- 凭证规则与模板 (voucher screens: 凭证规则, 凭证模板)
+create table if not exists t_fmcredrule (
+    ruleid serial primary key,
+    acctid int not null,
+    rulecode varchar(30) not null,      -- FMCredOptionModel property name
+    rulename varchar(60),
+    intvalue int default 0,             -- 1 是 / 0 否
+    strvalue varchar(60) default '',
+    unique (acctid, rulecode)
+);
+
+create table if not exists t_fmcredmould (
+    credmouldid serial primary key,
+    acctid int not null,
+    credtypeid int,
+    credmouldcode varchar(10),
+    credmouldname varchar(60),
+    isuseabst int default 0,
+    abstinunit int default 0,
+    abstinmonth int default 0,
+    abstinday int default 0,
+    absthead varchar(60),
+    absttail varchar(60)
+);
+
+create table if not exists t_fmcredmoulditem (
+    creditemid serial primary key,
+    credmouldid int not null,
+    recono int,
+    subjid int,
+    abstname varchar(200),
+    dc varchar(2),
+    bdgyear varchar(4),
+    bdgagency int,
+    bdgsector int,
+    expfunc int,
+    expeconomic int,
+    fm_e01 int
+);

@@ -17,3 +17,17 @@ insert into t_fmsyselement (eltfieldcode, eltfieldname, sourceelement, sourcetab
 -- 账套管理 (account area): the first set's creator, type and region; regions
 update t_fmsysacct set creater = '1', acctprop = 1, xzqhbm = '41000000', acctstatus = 1 where acctid = 1 and creater is null;
 insert into t_fmxzqh (xzqhbm, xzqhmc) values ('41000000', '河南省'), ('41010000', '郑州市') on conflict do nothing;
+
+-- 凭证 (voucher screens): the first set's voucher types and voucher rules
+insert into t_fmcredtype (acctid, credtypecode, credtypename, credtypechar)
+    select 1, v.code, v.name, v.ch from (values ('01', '收款凭证', '收'), ('02', '付款凭证', '付'), ('03', '转账凭证', '转')) v(code, name, ch)
+    where not exists (select 1 from t_fmcredtype where acctid = 1);
+insert into t_fmcredrule (acctid, rulecode, rulename, intvalue) values
+    (1, 'ISALLOWINSERT', '允许插入凭证', 1),
+    (1, 'ISALLOWALLSUBJ', '科目显示全称', 0),
+    (1, 'ISALLOWAUTOCOPY', '摘要自动复制', 1),
+    (1, 'ISALLOWPRINT', '只打印本人凭证', 0),
+    (1, 'ISALLOWPRINTALLSUBJ', '打印科目全称', 0),
+    (1, 'ISALLOWPRINTELEMENT', '打印辅助核算', 0),
+    (1, 'ISNOTALLOWNULL', '摘要不能为空', 0)
+    on conflict do nothing;

@@ -119,3 +119,8 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (13, '建账', 'LANDANEX.FM.UI.Account.Forms.CreateAccountForm', null, 0, 13),
     (14, '反建账', 'LANDANEX.FM.UI.Account.Forms.CreateAndCloseAccount.CancelCreatedAccountForm', 'LANDANEX.FM.UI.Account.UIC.CreateAndCloseAccount.CancelCreatedAccountUIC', 0, 14)
 on conflict do nothing;
+
+-- 凭证 (voucher screens)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (30, '凭证类别', 'LANDANEX.FM.UI.Credense.CredType.Forms.CredTypeForm', 'LANDANEX.FM.UI.Credense.CredType.UIC.CredTypeUIC', 0, 30)
+on conflict do nothing;

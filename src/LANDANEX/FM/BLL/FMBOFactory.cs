@@ -3,6 +3,11 @@ using LANDANEX.FM.BLL.BaseInfo;
 using LANDANEX.FM.BLL.OperateLog;
 using LANDANEX.FM.BLL.SubjElement;
 using LANDANEX.FM.BLL.CAUser;
+using LANDANEX.FM.BLL.Credense.CredMould;
+using LANDANEX.FM.BLL.Credense.CredRule;
+using LANDANEX.FM.BLL.Credense.CredType;
+using LANDANEX.FM.BLL.Credense.Credense;
+using LANDANEX.FM.BLL.Credense.ImpRule;
 
 namespace LANDANEX.FM.BLL
 {
@@ -94,6 +99,36 @@ namespace LANDANEX.FM.BLL
         public static IFMEnumItemService GetFMEnumItemService()
         {
             return new FMEnumItemBO();
+        }
+
+        public static IFMCredTypeService GetFMCredTypeService()
+        {
+            return new FMCredTypeBO();
+        }
+
+        public static IFMCredRuleService GetFMCredRuleService()
+        {
+            return new FMCredRuleBO();
+        }
+
+        public static IFMCredenseService GetFMCredenseService()
+        {
+            return new FMCredenseBO();
+        }
+
+        public static IFMCredMouldService GetFMCredMouldService()
+        {
+            return new FMCredMouldBO();
+        }
+
+        public static IFMCredMouldItemService GetFMCredMouldItemService()
+        {
+            return new FMCredMouldItemBO();
+        }
+
+        public static IFMPayImpConfigService GetFMPayImpConfigService()
+        {
+            return new FMPayImpConfigBO();
         }
     }
 }

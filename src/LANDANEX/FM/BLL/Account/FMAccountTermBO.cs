@@ -17,6 +17,15 @@ namespace LANDANEX.FM.BLL.Account
             return BaseDAO.SelectList<FMAcctTermModel>("select " + Columns + " from " + BaseDAO.Schema + "t_fmacctterm where acctid=@p0 order by termcode", acctId);
         }
 
+        /// <summary>
+        /// 日期所在的会计期间（编码 yyyy-MM），没有时为 null
+        /// </summary>
+        public FMAcctTermModel FindAccountTerm(int acctId, DateTime date)
+        {
+            List<FMAcctTermModel> list = BaseDAO.SelectList<FMAcctTermModel>("select " + Columns + " from " + BaseDAO.Schema + "t_fmacctterm where acctid=@p0 and termcode=@p1", acctId, date.ToString("yyyy-MM"));
+            return list.Count == 0 ? null : list[0];
+        }
+
         internal FMAcctTermModel FindTerm(int termId)
         {
             List<FMAcctTermModel> list = BaseDAO.SelectList<FMAcctTermModel>("select " + Columns + " from " + BaseDAO.Schema + "t_fmacctterm where termid=@p0", termId);

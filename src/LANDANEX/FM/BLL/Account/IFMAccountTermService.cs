@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using LANDANEX.FM.Model.Account;
 
@@ -29,5 +30,7 @@ namespace LANDANEX.FM.BLL.Account
         /// 在最后一个期间之后（没有期间时为账套启动年月）新增一个月的期间，填入模型
         /// </summary>
         bool CreateAccountTerm(FMAcctTermModel acctTerm, ref string errMsg);
+
+        FMAcctTermModel FindAccountTerm(int acctId, DateTime date);
     }
 }

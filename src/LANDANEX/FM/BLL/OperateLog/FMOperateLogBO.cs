@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using LANDANEX.FM.Model.CAUser;
+using LANDANEX.FM.Model.Credense.Credense;
 using LANDANEX.FM.Model.OperateLog;
 
 namespace LANDANEX.FM.BLL.OperateLog
@@ -12,6 +15,34 @@ namespace LANDANEX.FM.BLL.OperateLog
         {
             return BaseDAO.SelectList<FMOperateLogModel>("select logid, acctid, menuid, userid, operatedate, operatelog from " + BaseDAO.Schema
                 + "t_fmoperatelog where acctid=@p0 and menuid=@p1 order by operatedate, logid", acctId, menuId);
+        }
+
+        /// <summary>
+        /// 凭证操作："新建 记字第3号凭证（2026-07）"
+        /// </summary>
+        public void SaveOperateInfo(int acctId, int menuId, CAUserModel user, string operate, FMCredenseModel credense)
+        {
+            object typeName = BaseDAO.ExecuteScalar("select credtypename from " + BaseDAO.Schema + "t_fmcredtype where credtypeid=@p0", credense.CREDTYPEID);
+            Save(acctId, menuId, user, operate + " " + typeName + "字第" + credense.CREDNO + "号凭证（" + credense.ACCTTERM + "）");
+        }
+
+        /// <summary>
+        /// 批处理：目标状态 2 为批审核或批销账，1 批销审，3 批记账（由原状态区分）
+        /// </summary>
+        public void SaveOperateInfo(int acctId, int menuId, CAUserModel user, int targetStatus, List<FMCredenseModel> credenses)
+        {
+            string[] names = { "", "批销审", "批审核", "批记账" };
+            foreach (FMCredenseModel credense in credenses)
+            {
+                string name = targetStatus == 2 && credense.CREDSTATUS == 3 ? "批销账" : names[targetStatus];
+                SaveOperateInfo(acctId, menuId, user, name, credense);
+            }
+        }
+
+        private void Save(int acctId, int menuId, CAUserModel user, string text)
+        {
+            BaseDAO.ExecuteSQL("insert into " + BaseDAO.Schema + "t_fmoperatelog (acctid, menuid, userid, operatedate, operatelog) values (@p0, @p1, @p2, @p3, @p4)",
+                acctId, menuId, user == null ? 0 : user.UserID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), text);
         }
     }
 }

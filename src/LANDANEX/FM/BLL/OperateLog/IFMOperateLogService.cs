@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using LANDANEX.FM.Model.CAUser;
+using LANDANEX.FM.Model.Credense.Credense;
 using LANDANEX.FM.Model.OperateLog;
 
 namespace LANDANEX.FM.BLL.OperateLog
@@ -9,5 +11,9 @@ namespace LANDANEX.FM.BLL.OperateLog
     public interface IFMOperateLogService : IFMManageService
     {
         List<FMOperateLogModel> FindOperateLogModelByMenuID(int acctId, int menuId);
+
+        void SaveOperateInfo(int acctId, int menuId, CAUserModel user, string operate, FMCredenseModel credense);
+
+        void SaveOperateInfo(int acctId, int menuId, CAUserModel user, int targetStatus, List<FMCredenseModel> credenses);
     }
 }

@@ -1,32 +1,19 @@
 using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.Framework.ApplicationContext;
-using LANDANEX.FM.DC.BaseInfo;
 using LANDANEX.FM.Model.BaseInfo;
 using LANDANEX.FM.BLL.BaseInfo;
-using LANDANEX.FM.DC.Credense.Credense;
-using LANDANEX.FM.DC;
 using LANDANEX.FM.Model;
-using LANDANEX.FM.Model.Credense.FMSubj;
 using Infragistics.Win.UltraWinTree;
 using LANDANEX.FM.UI.Common;
 using LANDANEX.FM.Model.Common;
 using Infragistics.Win;
-using LANDANEX.FM.Model.RPT;
 using LANDANEX.FM.Model.SubjElement;
-using LANDANEX.FM.Model.BgtMync;
 using LANDANEX.FM.BLL.Credense.Credense;
-using LANDANEX.FM.BLL.Purview;
 using LANDANEX.FM.Model.Credense.Credense;
-using LANDANEX.FM.Model.Credense.CredSurch;
-using LANDANEX.FM.DC.Credense.FMPayment;
-using LANDANEX.FM.Model.Credense.FMPayment;
 using LANDANEX.FM.BLL.Credense.ImpRule;
 using LANDANEX.FM.BLL.Credense.CredType;
 using LANDANEX.FM.BLL.Credense.CredRule;
 using LANDANEX.FM.BLL.SubjElement;
-using LANDANEX.FM.UI.BasicUIC.FMSubj;
-using LANDANEX.FM.DC.BgtMync;
-using LANDANEX.FM.Model.Report;
 
 namespace LANDANEX.FM.UI.BasicUIC
 {
@@ -253,10 +240,8 @@ namespace LANDANEX.FM.UI.BasicUIC
 
             iFMPayImpConfigService = LANDANEX.FM.BLL.FMBOFactory.GetFMPayImpConfigService();
 
-            // Built directly with new, unlike the other services, so a different implementation
-            // returned by FMBOFactory would not reach this field. Only a caller assigning
-            // AutoMakeCredService can replace it.
-            iAutoMakeCredService = new LANDANEX.FM.BLL.Credense.Credense.AutoMakeCredBO();
+            // AutoMakeCredBO (pay import) is not in the build yet; AutoMakeCredService stays null
+            // until that area joins and restores: iAutoMakeCredService = new LANDANEX.FM.BLL.Credense.Credense.AutoMakeCredBO();
             iAcctAbstService = LANDANEX.FM.BLL.FMBOFactory.GetFMAcctAbstService();
             //公共代码表
             FMPTElementService = new LANDANEX.FM.UI.Common.FMPTElementUIService();

@@ -1,5 +1,4 @@
 using LANDANEX.FM.Model;
-using LANDANEX.FM.DAL.Credense.Credense;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.Model.Common;
 
