@@ -233,7 +233,7 @@ namespace FarPoint.Win.Spread
         private readonly SheetView s;
         internal Rows(SheetView sheet, List<Row> list) { s = sheet; L = list; }
         public Row Default { get; } = new Row();
-        public int Count => L.Count;
+        public int Count { get => L.Count; set => s.RowCount = value; }
         public Row this[int index] => L[index];
         public Row Get(int index) => L[index];
         public void Add(int index, int count) => s.InsertRows(L, Default, index, count);
@@ -248,7 +248,7 @@ namespace FarPoint.Win.Spread
         private readonly SheetView s;
         internal Columns(SheetView sheet, List<Column> list) { s = sheet; L = list; }
         public Column Default { get; } = new Column();
-        public int Count => L.Count;
+        public int Count { get => L.Count; set => s.ColumnCount = value; }
         public Column this[int index] => L[index];
         public Column Get(int index) => L[index];
         public void Add(int index, int count)

@@ -21,6 +21,11 @@ namespace Raltetec.Tools.UtilityLib.UI.ExceptionHandling
             return MessageBox.Show(owner, message, caption, MessageBoxButtons.OK, icon);
         }
 
+        public static DialogResult ShowEx(Exception ex, string text)
+        {
+            return ShowEx(null, ex, text);
+        }
+
         public static DialogResult Show(Exception ex, string text)
         {
             return ShowEx(null, ex, text);
