@@ -130,5 +130,10 @@ namespace LANDANEX.FM.BLL
         {
             return new FMPayImpConfigBO();
         }
+
+        public static IFMPrintTypeService GetFMPrintTypeService()
+        {
+            return new FMPrintTypeBO();
+        }
     }
 }

@@ -22,8 +22,8 @@ namespace LANDANEX.FM.BLL.OperateLog
         /// </summary>
         public void SaveOperateInfo(int acctId, int menuId, CAUserModel user, string operate, FMCredenseModel credense)
         {
-            object typeName = BaseDAO.ExecuteScalar("select credtypename from " + BaseDAO.Schema + "t_fmcredtype where credtypeid=@p0", credense.CREDTYPEID);
-            Save(acctId, menuId, user, operate + " " + typeName + "字第" + credense.CREDNO + "号凭证（" + credense.ACCTTERM + "）");
+            object typeName = BaseDAO.ExecuteScalar("select credtypechar from " + BaseDAO.Schema + "t_fmcredtype where credtypeid=@p0", credense.CREDTYPEID);
+            Save(acctId, menuId, user, operate + " 凭证：" + typeName + "字第" + credense.CREDNO + "号（" + credense.ACCTTERM + "）");
         }
 
         /// <summary>

@@ -71,6 +71,22 @@ namespace LANDANEX.FM.BLL.SubjElement
             return BaseDAO.SelectDataBySQL(sql);
         }
 
+        /// <summary>
+        /// 账套中有科目使用的要素
+        /// </summary>
+        public List<FMElementModel> FindAllEltFMElement(int acctId)
+        {
+            return FindAllFMElement(acctId).FindAll(e => e.ISUSED > 0);
+        }
+
+        /// <summary>
+        /// 取自要素字典（非文本）的要素
+        /// </summary>
+        public List<FMElementModel> FindAllEltSourceFMElement(int acctId)
+        {
+            return FindAllFMElement(acctId).FindAll(e => e.FIELDELTTYPE != 0);
+        }
+
         public List<FMElementModel> FindAllFMElement(int acctId)
         {
             return BaseDAO.SelectList<FMElementModel>("select e.*, (select count(*) from " + BaseDAO.Schema + "t_fmsubjelt s where s.accteltid=e.accteltid) isused from "

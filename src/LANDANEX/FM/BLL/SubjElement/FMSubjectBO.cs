@@ -44,6 +44,60 @@ namespace LANDANEX.FM.BLL.SubjElement
             return list.Count == 0 ? null : list[0];
         }
 
+        public FMSubjectModel FindFMSubject(int acctId, string subjCode)
+        {
+            List<FMSubjectModel> list = BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where acctid=@p0 and subjcode=@p1", acctId, subjCode);
+            return list.Count == 0 ? null : list[0];
+        }
+
+        /// <summary>
+        /// 科目的一级科目
+        /// </summary>
+        public FMSubjectModel FindTopLevelFMSubject(int subjId)
+        {
+            List<FMSubjectModel> list = FindParentFMSubject(subjId);
+            return list.Count == 0 ? null : list[0];
+        }
+
+        /// <summary>
+        /// 从一级科目到科目自身（编码为其前缀的各级）
+        /// </summary>
+        public List<FMSubjectModel> FindParentFMSubject(int acctId, string subjCode)
+        {
+            return BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where acctid=@p0 and @p1 like subjcode || '%' order by subjcode", acctId, subjCode ?? "");
+        }
+
+        public List<FMSubjectModel> FindParentFMSubject(int subjId)
+        {
+            FMSubjectModel model = FindFMSubject(subjId);
+            return model == null ? new List<FMSubjectModel>() : FindParentFMSubject(model.ACCTID, model.SUBJCODE);
+        }
+
+        public bool ValidateIsLeafFmSubject(int acctId, string subjCode, ref string errMsg)
+        {
+            return IsLeaf(FindFMSubject(acctId, subjCode), subjCode, ref errMsg);
+        }
+
+        public bool ValidateIsLeafFmSubject(int subjId, ref string errMsg)
+        {
+            return IsLeaf(FindFMSubject(subjId), subjId.ToString(), ref errMsg);
+        }
+
+        private static bool IsLeaf(FMSubjectModel model, string key, ref string errMsg)
+        {
+            if (model == null)
+            {
+                errMsg = "科目[" + key + "]不存在！";
+                return false;
+            }
+            if (model.ISLEAF != 1)
+            {
+                errMsg = "科目[" + model.SUBJCODE + "]不是末级科目！";
+                return false;
+            }
+            return true;
+        }
+
         public List<FMSubjectModel> FindChildFMSubject(int subjId)
         {
             return BaseDAO.SelectList<FMSubjectModel>("select c.* from " + Table + " c join " + Table

@@ -23,6 +23,10 @@ namespace LANDANEX.FM.BLL.SubjElement
 
         ElementItem GetSingleElementItem(string elementCode, int itemId);
 
+        List<FMElementModel> FindAllEltFMElement(int acctId);
+
+        List<FMElementModel> FindAllEltSourceFMElement(int acctId);
+
         ElementItem GetSingleElementItem(string elementCode, string itemCode);
 
         ElementItem GetSingleElementItem(string elementCode, string itemCode, int acctId);

@@ -61,5 +61,17 @@ namespace LANDANEX.FM.BLL.SubjElement
         /// 删除科目及其下级；上级没有其他下级时变回末级
         /// </summary>
         bool DeleteFMSubject(int subjId, ref string errMsg);
+
+        FMSubjectModel FindFMSubject(int acctId, string subjCode);
+
+        FMSubjectModel FindTopLevelFMSubject(int subjId);
+
+        List<FMSubjectModel> FindParentFMSubject(int acctId, string subjCode);
+
+        List<FMSubjectModel> FindParentFMSubject(int subjId);
+
+        bool ValidateIsLeafFmSubject(int acctId, string subjCode, ref string errMsg);
+
+        bool ValidateIsLeafFmSubject(int subjId, ref string errMsg);
     }
 }

@@ -6,11 +6,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using Raltetec.Tools.Controls.DateTimeEx;
 
-using LANDANEX.FM.Enityt.FM00;
 using LANDANEX.FM.UI.BasicForm;
-using LANDANEX.FM.UI.BasicControl;
-using LANDANEX.FM.DBProvider.VoucherBuilder;
-using LANDANEX.FM.Enityt.Credense.NoCashReport;
 using LANDANEX.FM.Model.Credense.CredMould;
 
 namespace LANDANEX.FM.UI.Credense.CredMould.Forms

@@ -9,7 +9,6 @@ using LANDANEX.FM.BLL;
 using LANDANEX.FM.BLL.Credense.CredMould;
 using LANDANEX.Framework.DTO;
 using LANDANEX.FM.BLL.SubjElement;
-using LANDANEX.FM.UI.Logaccos;
 using Raltetec.Tools.Controls;
 using LANDANEX.Framework;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
@@ -104,7 +103,7 @@ namespace LANDANEX.FM.UI.Credense.CredMould.UIC
         {
             base.OnFormLoad(e);
             // Defaults the date to today; FillModel reads its month and day into the summary text.
-            mFMCredMouldListForm.dtpDate.Value = new DateTimeEx.DateTimeEx(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+            mFMCredMouldListForm.dtpDate.Value = new Raltetec.Tools.Controls.DateTimeEx.DateTimeEx(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
             lstCredMould = CredMouldService.SelectAvailable(ApplicationContext.BusinessParameters.AcctID);
             foreach (var item in lstCredMould)
             {

@@ -2,7 +2,6 @@ using System;
 
 
 
-using LANDANEX.FM.DataAccess;
 using LANDANEX.FM.Model.Credense.Credense;
 
 using LANDANEX.FM.UI.Credense.CredType.UIC;

@@ -27,6 +27,8 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
     class CredenseItemUIC : CredenseBaseUIC 
     {
         #region 成员变量
+        // 分录表格的列：摘要、科目、借方、贷方
+        private const int _COL_ABST = 0, _COL_SUBJ = 1, _COL_DR = 2, _COL_CR = 3;
         // 是否保存
         private bool blnIsSaved = true;
         // 凭证类型

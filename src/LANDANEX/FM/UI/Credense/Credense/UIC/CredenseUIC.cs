@@ -10,13 +10,11 @@ using LANDANEX.FM.UI.ReportPrint;
 using LANDANEX.FM.Model.CAUser;
 using LANDANEX.FM.UI.Credense.Credense.Forms;
 using LANDANEX.FM.BLL;
-using LANDANEX.FM.Model.Credense.Voucher;
 using LANDANEX.FM.Model.SubjElement;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using System.Windows.Forms;
 using System.IO;
 using LANDANEX.Framework;
-using LANDANEX.FM.Model.FMOperateLogModel;
 namespace LANDANEX.FM.UI.Credense.Credense.UIC
 {
     /// <summary>

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using LANDANEX.Framework;
 
 
-using LANDANEX.FM.DataAccess;
 using LANDANEX.FM.Model.Credense.Credense;
 
 using LANDANEX.FM.UI.Credense.CredType.UIC;

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using LANDANEX.FM.UI.Credense.Credense.Forms;
+using Xunit;
+
+namespace LANDANEX.Tests
+{
+    /// <summary>凭证 (menus 31 录入, 32 审核, 33 记账): FMCredenseForm with the CredenseUIC modes and CredenseItemUIC.</summary>
+    public class CredenseTests
+    {
+        static readonly string Term = DateTime.Now.ToString("yyyy-MM");
+
+        /// <summary>The login month's period (活动 or 结账) and two leaf subjects 9901/9902; body; then removes them with the vouchers.</summary>
+        static void WithData(string status, Action body)
+        {
+            Host.Scalar("delete from t_fmacctterm where acctid=1 and termcode=@p0", Term);
+            Host.Scalar("insert into t_fmacctterm (acctid, termcode, termname, termstatus) values (1, @p0, @p0, @p1)", Term, status);
+            Host.Scalar("insert into t_fmsubject (acctid, subjcode, subjname, isleaf, levelno) values (1, '9901', '测试借', 1, 1), (1, '9902', '测试贷', 1, 1)");
+            try { body(); }
+            finally
+            {
+                Host.Scalar("delete from t_fmcreditem where credid in (select credid from t_fmcredense where acctid=1 and acctterm=@p0)", Term);
+                Host.Scalar("delete from t_fmcredense where acctid=1 and acctterm=@p0", Term);
+                Host.Scalar("delete from t_fmoperatelog where menuid between 31 and 39");
+                Host.Scalar("delete from t_fmsubject where acctid=1 and subjcode in ('9901', '9902')");
+                Host.Scalar("delete from t_fmacctterm where acctid=1 and termcode=@p0", Term);
+            }
+        }
+
+        /// <summary>Types into a grid cell as the user does (edit mode, text, leave).</summary>
+        static void Type(FpSpread grid, int row, int col, string text)
+        {
+            grid.ActiveSheet.SetActiveCell(row, col);
+            grid.EditMode = true;
+            Host.All<TextBox>(grid).Single().Text = text;
+            grid.EditMode = false;
+        }
+
+        /// <summary>新建, two lines (summary, subject by code, debit / credit), 保存.</summary>
+        static void Enter(Host h, FMCredenseForm f, decimal debit, decimal credit, List<string> messages)
+        {
+            Host.Tool(f, "新建");
+            var sheet = f.grdCred.ActiveSheet;
+            sheet.Cells[0, 0].Text = "收到拨款";
+            Type(f.grdCred, 0, 1, "9901");
+            sheet.Cells[0, 2].Value = debit;
+            sheet.ActiveRowIndex = 0;
+            Host.Tool(f, "增行");
+            Type(f.grdCred, 1, 1, "9902");
+            sheet.Cells[1, 3].Value = credit;
+            h.Then(m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); });
+            Host.Tool(f, "保存");
+        }
+
+        static object[] Voucher(int no)
+        {
+            var dt = FM.DAL.FMDAOFactory.GetFMBaseDAO().SelectDataBySQL("select credstatus, (select count(*) from t_fmcreditem i where i.credid=c.credid) from t_fmcredense c where acctid=1 and acctterm=@p0 and credno=@p1", Term, no);
+            return dt.Rows.Count == 0 ? null : dt.Rows[0].ItemArray.Select(Convert.ToInt32).Cast<object>().ToArray();
+        }
+
+        [Fact]
+        public void EnterSaveAuditAndPostAVoucher()
+        {
+            var messages = new List<string>();
+            WithData("活动", () => Host.Run(h =>
+            {
+                var f = h.Open<FMCredenseForm>(31);
+                Enter(h, f, 100, 100, messages);
+                Assert.Equal(new object[] { 1, 2 }, Voucher(1));
+                Assert.Equal("1", f.lblCredNo.Text.Trim());
+                Host.Tool(f, "关闭");
+
+                var a = h.Open<FMCredenseForm>(32);
+                h.ThenClick("OK");
+                Host.Tool(a, "审核");
+                Assert.Equal(new object[] { 2, 2 }, Voucher(1));
+                Host.Tool(a, "关闭");
+
+                var c = h.Open<FMCredenseForm>(33);
+                h.ThenClick("OK");
+                Host.Tool(c, "记账");
+                Assert.Equal(new object[] { 3, 2 }, Voucher(1));
+                Host.Tool(c, "关闭");
+            }));
+            Assert.Equal("保存成功!", messages.Last());
+        }
+
+        [Fact]
+        public void LogListsTheVoucherOperations()
+        {
+            WithData("活动", () => Host.Run(h =>
+            {
+                var f = h.Open<FMCredenseForm>(31);
+                Enter(h, f, 5, 5, new List<string>());
+                Assert.Equal("新建 凭证：收字第1号（" + Term + "）", Host.Scalar("select operatelog from t_fmoperatelog where menuid=31"));
+            }));
+        }
+    }
+}
