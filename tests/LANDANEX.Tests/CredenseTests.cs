@@ -94,9 +94,75 @@ namespace LANDANEX.Tests
             WithData("活动", () => Host.Run(h =>
             {
                 var f = h.Open<FMCredenseForm>(31);
+
                 Enter(h, f, 5, 5, new List<string>());
                 Assert.Equal("新建 凭证：收字第1号（" + Term + "）", Host.Scalar("select operatelog from t_fmoperatelog where menuid=31"));
             }));
+        }
+
+        [Fact]
+        public void SaveRefusesAnUnbalancedVoucherAndAClosedMonthRefusesNew()
+        {
+            var messages = new List<string>();
+            WithData("活动", () => Host.Run(h =>
+            {
+                var f = h.Open<FMCredenseForm>(31);
+                Enter(h, f, 100, 90, messages);
+                Assert.Null(Voucher(1));
+                Host.Scalar("update t_fmacctterm set termstatus='结账' where acctid=1 and termcode=@p0", Term);
+                h.ThenClick("OK");
+                h.Then(m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); });
+                Host.Tool(f, "取消");
+                Host.Tool(f, "新建");
+            }));
+            Assert.StartsWith("借贷不平衡", messages[0]);
+            Assert.Equal("当前登录月份已经月结，不能再新建凭证！", messages[1]);
+        }
+
+        /// <summary>The service rules the screens rest on: numbering per type and period (an earlier
+        /// date takes the place of the later vouchers, a delete closes the gap), one status step at a
+        /// time, audited vouchers neither changed nor deleted, a closed period refused.</summary>
+        [Fact]
+        public void NumberingAndStatusRules()
+        {
+            var svc = FM.BLL.FMBOFactory.GetFMCredenseService();
+            var paras = new FM.Model.Common.FMBusinessParameters { AcctID = 1, UserID = 1 };
+            int type = Convert.ToInt32(Host.Scalar("select credtypeid from t_fmcredtype where acctid=1 and credtypecode='01'"));
+            Func<string, FM.Model.Credense.Credense.FMCredenseModel> make = day => new FM.Model.Credense.Credense.FMCredenseModel
+            {
+                CREDID = svc.GetSno(), ACCTID = 1, CREDTYPEID = type, ACCTTERM = Term, MAKEDATE = Term + "-" + day, MAKER = 1,
+                CREDITEM = new[] { "借", "贷" }.Select(dc => new FM.Model.Credense.Credense.FMCredItemModel
+                {
+                    DC = dc, FUNDS = 10, SUBJID = Convert.ToInt32(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode=@p0", dc == "借" ? "9901" : "9902"))
+                }).ToList()
+            };
+            WithData("活动", () =>
+            {
+                int row = 0; string msg = "";
+                var late = make("20"); var early = make("10");
+                Assert.True(svc.SaveCred(1, paras, late, ref row, ref msg));
+                Assert.False(svc.IsLastCred(early));
+                Assert.True(svc.SaveCred(1, paras, early, ref row, ref msg));
+                Assert.Equal(new[] { 1, 2 }, new[] { svc.SelectCred(early.CREDID).CREDNO, svc.SelectCred(late.CREDID).CREDNO });
+
+                Assert.False(svc.DealCred(1, paras, early, 3, ref msg));
+                Assert.Equal("凭证当前状态不能进行此操作！", msg);
+                Assert.True(svc.DealCred(1, paras, early, 2, ref msg));
+                Assert.False(svc.DeleteCred(1, paras, early, ref msg));
+                Assert.Equal("凭证已审核，不能删除！", msg);
+                Assert.False(svc.UpdateCred(1, paras, early, ref row, ref msg));
+                Assert.True(svc.DealCred(1, paras, early, 1, ref msg));
+                Assert.True(svc.DeleteCred(1, paras, early, ref msg));
+                Assert.Equal(1, svc.SelectCred(late.CREDID).CREDNO);
+
+                var odd = make("15");
+                odd.CREDITEM[1].FUNDS = 9;
+                Assert.False(svc.SaveCred(1, paras, odd, ref row, ref msg));
+                Assert.StartsWith("借贷不平衡", msg);
+                Host.Scalar("update t_fmacctterm set termstatus='结账' where acctid=1 and termcode=@p0", Term);
+                Assert.False(svc.SaveCred(1, paras, make("15"), ref row, ref msg));
+                Assert.Contains("已结账", msg);
+            });
         }
     }
 }
