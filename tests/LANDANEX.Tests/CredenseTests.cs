@@ -61,6 +61,31 @@ namespace LANDANEX.Tests
             return dt.Rows.Count == 0 ? null : dt.Rows[0].ItemArray.Select(Convert.ToInt32).Cast<object>().ToArray();
         }
 
+        /// <summary>A balanced 10 / 10 voucher of type 01 dated day of the login month, built for the service.</summary>
+        static FM.Model.Credense.Credense.FMCredenseModel Make(string day)
+        {
+            var svc = FM.BLL.FMBOFactory.GetFMCredenseService();
+            int type = Convert.ToInt32(Host.Scalar("select credtypeid from t_fmcredtype where acctid=1 and credtypecode='01'"));
+            return new FM.Model.Credense.Credense.FMCredenseModel
+            {
+                CREDID = svc.GetSno(), ACCTID = 1, CREDTYPEID = type, ACCTTERM = Term, MAKEDATE = Term + "-" + day, MAKER = 1,
+                CREDITEM = new[] { "借", "贷" }.Select(dc => new FM.Model.Credense.Credense.FMCredItemModel
+                {
+                    DC = dc, FUNDS = 10, SUBJID = Convert.ToInt32(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode=@p0", dc == "借" ? "9901" : "9902"))
+                }).ToList()
+            };
+        }
+
+        static readonly FM.Model.Common.FMBusinessParameters Paras = new FM.Model.Common.FMBusinessParameters { AcctID = 1, UserID = 1 };
+
+        static FM.Model.Credense.Credense.FMCredenseModel Save(string day)
+        {
+            var c = Make(day);
+            int row = 0; string msg = "";
+            Assert.True(FM.BLL.FMBOFactory.GetFMCredenseService().SaveCred(1, Paras, c, ref row, ref msg), msg);
+            return c;
+        }
+
         [Fact]
         public void EnterSaveAuditAndPostAVoucher()
         {
@@ -126,16 +151,8 @@ namespace LANDANEX.Tests
         public void NumberingAndStatusRules()
         {
             var svc = FM.BLL.FMBOFactory.GetFMCredenseService();
-            var paras = new FM.Model.Common.FMBusinessParameters { AcctID = 1, UserID = 1 };
-            int type = Convert.ToInt32(Host.Scalar("select credtypeid from t_fmcredtype where acctid=1 and credtypecode='01'"));
-            Func<string, FM.Model.Credense.Credense.FMCredenseModel> make = day => new FM.Model.Credense.Credense.FMCredenseModel
-            {
-                CREDID = svc.GetSno(), ACCTID = 1, CREDTYPEID = type, ACCTTERM = Term, MAKEDATE = Term + "-" + day, MAKER = 1,
-                CREDITEM = new[] { "借", "贷" }.Select(dc => new FM.Model.Credense.Credense.FMCredItemModel
-                {
-                    DC = dc, FUNDS = 10, SUBJID = Convert.ToInt32(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode=@p0", dc == "借" ? "9901" : "9902"))
-                }).ToList()
-            };
+            var paras = Paras;
+            Func<string, FM.Model.Credense.Credense.FMCredenseModel> make = Make;
             WithData("活动", () =>
             {
                 int row = 0; string msg = "";
@@ -163,6 +180,75 @@ namespace LANDANEX.Tests
                 Assert.False(svc.SaveCred(1, paras, make("15"), ref row, ref msg));
                 Assert.Contains("已结账", msg);
             });
+        }
+
+        [Fact]
+        public void BatchAuditTicksAllAndLogsEach()
+        {
+            string message = null;
+            object[] log = null;
+            WithData("活动", () =>
+            {
+                Save("05"); Save("06");
+                Host.Run(h =>
+                {
+                    var f = h.Open<FMCredenseForm>(32);
+                    h.Then(d => d.BeginInvoke((Action)(() => { Host.Tool(d, "全选"); Host.Tool(d, "确定"); Host.Tool(d, "关闭"); })))
+                        .Then(m => { message = Host.Message(m); Host.Press(m, "OK"); });
+                    Host.Tool(f, "批审核");
+                    Host.Tool(f, "关闭");
+                });
+                Assert.Equal(new object[] { 2, 2 }, Voucher(1));
+                Assert.Equal(new object[] { 2, 2 }, Voucher(2));
+                log = FM.DAL.FMDAOFactory.GetFMBaseDAO().SelectDataBySQL("select operatelog from t_fmoperatelog where menuid=32 order by logid").Rows.Cast<System.Data.DataRow>().Select(r => r[0]).ToArray();
+            });
+            Assert.Equal("审核成功！", message);
+            Assert.Equal(new object[] { "批审核 凭证：收字第1号（" + Term + "）", "批审核 凭证：收字第2号（" + Term + "）" }, log);
+        }
+
+        /// <summary>凭证规则 (menu 34): 允许插入凭证 set to 否 makes the voucher screen refuse an earlier-dated voucher.</summary>
+        [Fact]
+        public void RuleScreenSavesAndTheVoucherScreenFollowsIt()
+        {
+            var messages = new List<string>();
+            Action<Form> ok = m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); };
+            try
+            {
+                WithData("活动", () =>
+                {
+                    Save("28");
+                    Host.Run(h =>
+                    {
+                        var r = h.Open<FM.UI.Credense.CredRule.Forms.CredRuleForm>(34);
+                        var sheet = r.grdCredRule.ActiveSheet;
+                        int row = Enumerable.Range(0, sheet.RowCount).First(i => sheet.Cells[i, 0].Text == "ISALLOWINSERT");
+                        Assert.Equal("是", sheet.Cells[row, 2].Text);
+                        sheet.Cells[row, 2].Value = "否";
+                        h.Then(ok);
+                        Host.Tool(r, "保存");
+                        Host.Tool(r, "关闭");
+
+                        var f = h.Open<FMCredenseForm>(31);
+                        Host.Tool(f, "新建");
+                        f.dtDate.Value = DateTime.Now.Date.AddDays(1 - DateTime.Now.Day);
+                        f.grdCred.ActiveSheet.Cells[0, 0].Text = "插入";
+                        Type(f.grdCred, 0, 1, "9901");
+                        f.grdCred.ActiveSheet.Cells[0, 2].Value = 1m;
+                        Host.Tool(f, "增行");
+                        Type(f.grdCred, 1, 1, "9902");
+                        f.grdCred.ActiveSheet.Cells[1, 3].Value = 1m;
+                        h.Then(ok).ThenClick("OK");
+                        Host.Tool(f, "保存");
+                        Host.Tool(f, "关闭");
+                    });
+                    Assert.Null(Voucher(2));
+                });
+            }
+            finally
+            {
+                Host.Scalar("update t_fmcredrule set intvalue=1 where acctid=1 and rulecode='ISALLOWINSERT'");
+            }
+            Assert.Equal(new[] { "数据保存成功！", "系统不允许插入凭证！" }, messages);
         }
     }
 }

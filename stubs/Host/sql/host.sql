@@ -125,5 +125,6 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (30, '凭证类别', 'LANDANEX.FM.UI.Credense.CredType.Forms.CredTypeForm', 'LANDANEX.FM.UI.Credense.CredType.UIC.CredTypeUIC', 0, 30),
     (31, '凭证录入', 'LANDANEX.FM.UI.Credense.Credense.Forms.FMCredenseForm', 'LANDANEX.FM.UI.Credense.Credense.UIC.CredenseAddUIC', 1, 31),
     (32, '凭证审核', 'LANDANEX.FM.UI.Credense.Credense.Forms.FMCredenseForm', 'LANDANEX.FM.UI.Credense.Credense.UIC.CredenseAuditUIC', 1, 32),
-    (33, '凭证记账', 'LANDANEX.FM.UI.Credense.Credense.Forms.FMCredenseForm', 'LANDANEX.FM.UI.Credense.Credense.UIC.CredenseCharUIC', 1, 33)
+    (33, '凭证记账', 'LANDANEX.FM.UI.Credense.Credense.Forms.FMCredenseForm', 'LANDANEX.FM.UI.Credense.Credense.UIC.CredenseCharUIC', 1, 33),
+    (34, '凭证规则', 'LANDANEX.FM.UI.Credense.CredRule.Forms.CredRuleForm', 'LANDANEX.FM.UI.Credense.CredRule.UIC.CredRuleUIC', 1, 34)
 on conflict do nothing;
