@@ -18,7 +18,7 @@ namespace LANDANEX.FM.BLL.OperateLog
         }
 
         /// <summary>
-        /// 凭证操作："新建 记字第3号凭证（2026-07）"
+        /// 凭证操作："新建 凭证：收字第3号（2026-07）"
         /// </summary>
         public void SaveOperateInfo(int acctId, int menuId, CAUserModel user, string operate, FMCredenseModel credense)
         {
