@@ -247,3 +247,27 @@ create or replace view v_fmcredense as
            i.recoid, i.recono, i.subjid, s.subjcode, s.subjname, i.abstname, i.dc, i.funds,
            i.bdgagency, i.expfunc, i.expeconomic, i.fm_e01
     from t_fmcredense c join t_fmcreditem i on i.credid = c.credid left join t_fmsubject s on s.subjid = i.subjid;
+
+-- 报表 (report area): subject balances the formula functions read from t_fmsubject, query templates
+-- of the 收入/支出情况表 with their subjects, the 旬/月报 templates and saved reports
+alter table t_fmsubject add column if not exists initdc varchar(2) default '借';
+alter table t_fmsubject add column if not exists initvalue numeric(18, 2) default 0;
+alter table t_fmsubject add column if not exists yeardc varchar(2) default '借';
+alter table t_fmsubject add column if not exists yearblc numeric(18, 2) default 0;
+alter table t_fmsubject add column if not exists jietotal numeric(18, 2) default 0;
+alter table t_fmsubject add column if not exists daitotal numeric(18, 2) default 0;
+
+create table if not exists t_fmbpcdtconfig (
+    cdtid serial primary key,
+    acctid int not null,
+    userid int not null,
+    menuid int not null,
+    rpname varchar(100),
+    eltcode varchar(30),
+    isdefault int default 0
+);
+create table if not exists t_fmbpcdtsubject (
+    cdtid int not null,
+    subjid int not null,
+    primary key (cdtid, subjid)
+);

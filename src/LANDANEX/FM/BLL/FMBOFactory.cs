@@ -3,6 +3,7 @@ using LANDANEX.FM.BLL.BaseInfo;
 using LANDANEX.FM.BLL.OperateLog;
 using LANDANEX.FM.BLL.SubjElement;
 using LANDANEX.FM.BLL.CAUser;
+using LANDANEX.FM.BLL.BookReport;
 
 namespace LANDANEX.FM.BLL
 {
@@ -94,6 +95,26 @@ namespace LANDANEX.FM.BLL
         public static IFMEnumItemService GetFMEnumItemService()
         {
             return new FMEnumItemBO();
+        }
+
+        public static IFMBpCdtConfigService GetFMBpCdtConfigService()
+        {
+            return new FMBpCdtConfigBO();
+        }
+
+        public static IFMReportService GetFMReportService()
+        {
+            return new FMReportBO();
+        }
+
+        public static IFMAcctBookService GetFMAcctBookService()
+        {
+            return new FMAcctBookBO();
+        }
+
+        public static IFMSelectEltService GetFMSelectEltService()
+        {
+            return new FMSelectEltBO();
         }
     }
 }

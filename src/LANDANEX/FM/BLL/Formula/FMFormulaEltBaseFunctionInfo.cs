@@ -4,17 +4,15 @@ using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.BLL.SubjElement;
 
-using LANDANEX.FM.UI.SubjElement.FMForm;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.Model.BookReport;
-using LANDANEX.FM.DAL.BookReport;
-using LANDANEX.FM.Model.Option;
 using LANDANEX.FM.DAL.Account;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.BLL.BookReport;
 using LANDANEX.FM.BLL.Account;
 using LANDANEX.FM.Model.Account;
 using LANDANEX.FM.UI.Common;
+using LANDANEX.DC;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 

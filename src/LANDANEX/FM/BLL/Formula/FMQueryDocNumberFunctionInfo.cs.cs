@@ -1,13 +1,7 @@
 using System;
 using FarPoint.CalcEngine;
 
-using LANDANEX.FM.Common;
 using LANDANEX.FM.BLL;
-using LANDANEX.FM.Model;
-using LANDANEX.FM.Icbc.BLL;
-using LANDANEX.FM.Model.VoucherManage;
-using LANDANEX.FM.BLL.SQLHelper;
-using LANDANEX.FM.Model.VoucherManage.Document;
 namespace LANDANEX.FM.BLL.Formula
 {
     /// <summary>

@@ -261,4 +261,47 @@ namespace LANDANEX.FM.BLL.Formula
 
 
     }
+
+    /// <summary>
+    /// 按辅助要素取科目年初余额：只取辅助核算期初余额，不计凭证（FMSubjEltInitValue('科目', '核算列', '核算项')）
+    /// </summary>
+    public class FMSubjectEltInitFunctionInfo : FMTermEltInitFunctionInfo
+    {
+        public override string Name
+        {
+            get { return "FMSubjEltInit"; }
+        }
+
+        public override int MaxArgs
+        {
+            get { return 3; }
+        }
+
+        public override int MinArgs
+        {
+            get { return 3; }
+        }
+
+        public override object Evaluate(object[] args)
+        {
+            //没有日期早于空串，凭证发生额为零
+            rqbegin = "";
+            FieldCode = Convert.ToString(args[1]);
+            FiledValue = Convert.ToString(args[2]);
+            return base.Evaluate(args);
+        }
+    }
+
+    public class FMSubjEltInitValueFunctionInfo : FMSubjectEltInitFunctionInfo
+    {
+        public override string Name
+        {
+            get { return "FMSubjEltInitValue"; }
+        }
+
+        public FMSubjEltInitValueFunctionInfo(FMQueryParameters fmqueryparameters)
+        {
+            mFMQueryParameters = fmqueryparameters;
+        }
+    }
 }

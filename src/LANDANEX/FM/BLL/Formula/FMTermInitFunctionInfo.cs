@@ -1,6 +1,5 @@
 using System;
 using LANDANEX.Framework;
-using LANDANEX.FM.DAO;
 using System.Data;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 

@@ -3,7 +3,6 @@ using FarPoint.Win.Spread;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.BLL.Formula;
 using LANDANEX.FM.BLL.Account;
-using LANDANEX.FM.BLL.Base;
 using LANDANEX.FM.BLL.BookReport;
 using LANDANEX.FM.BLL.SubjElement;
 using LANDANEX.FM.UI.BasicForm;
