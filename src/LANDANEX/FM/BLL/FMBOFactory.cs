@@ -116,5 +116,10 @@ namespace LANDANEX.FM.BLL
         {
             return new FMSelectEltBO();
         }
+
+        public static IFMPrintTypeService GetFMPrintTypeService()
+        {
+            return new FMPrintTypeBO();
+        }
     }
 }
