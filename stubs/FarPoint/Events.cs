@@ -9,6 +9,7 @@ namespace FarPoint.Win.Spread.Model
     public enum ReferenceStyle { A1, R1C1 }
     public enum SelectionUnit { Cell, Row }
     public enum SelectionPolicy { Range, Single }
+    public enum IncludeHeaders { BothCustomOnly, ColumnHeadersCustomOnly }
 
     public class CellRange
     {
@@ -70,7 +71,6 @@ namespace FarPoint.Win.Spread
     public enum SplitBoxPolicy { AsNeeded, Never }
     public enum CellHorizontalAlignment { General, Left, Center, Right }
     public enum CellVerticalAlignment { General, Top, Center, Bottom }
-    public enum IncludeHeaders { BothCustomOnly, ColumnHeadersCustomOnly }
 
     // The view a spread shows its sheet in; the event arguments callers build take one.
     public class SpreadView { }
