@@ -119,3 +119,9 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (13, '建账', 'LANDANEX.FM.UI.Account.Forms.CreateAccountForm', null, 0, 13),
     (14, '反建账', 'LANDANEX.FM.UI.Account.Forms.CreateAndCloseAccount.CancelCreatedAccountForm', 'LANDANEX.FM.UI.Account.UIC.CreateAndCloseAccount.CancelCreatedAccountUIC', 0, 14)
 on conflict do nothing;
+
+-- 报表 (report area): 收入/支出情况表
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (40, '收入情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.IncomeStanceUIC', 1, 40),
+    (41, '支出情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.OutStanceUIC', 1, 41)
+on conflict do nothing;

@@ -15,6 +15,12 @@ namespace LANDANEX.FM.BLL.BookReport
             return BaseDAO.SelectList<FMBpCdtConfigModel>(Select + BaseDAO.Schema + "t_fmbpcdtconfig where acctid=@p0 and userid=@p1 and menuid=@p2 order by cdtid", acctId, userId, menuId);
         }
 
+        /// <summary>账套在菜单下所有用户的模板</summary>
+        public List<FMBpCdtConfigModel> FindConfigListByAcctIdMenuId(int acctId, int menuId, ref string errMsg)
+        {
+            return BaseDAO.SelectList<FMBpCdtConfigModel>(Select + BaseDAO.Schema + "t_fmbpcdtconfig where acctid=@p0 and menuid=@p1 order by cdtid", acctId, menuId);
+        }
+
         public FMBpCdtConfigModel FindByCdtId(int cdtId, ref string errMsg)
         {
             List<FMBpCdtConfigModel> list = BaseDAO.SelectList<FMBpCdtConfigModel>(Select + BaseDAO.Schema + "t_fmbpcdtconfig where cdtid=@p0", cdtId);
@@ -24,6 +30,18 @@ namespace LANDANEX.FM.BLL.BookReport
                 return null;
             }
             return list[0];
+        }
+
+        /// <summary>删除模板及其科目</summary>
+        public bool DeleteFMBpCdtConfig(int cdtId, ref string errMsg)
+        {
+            BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtsubject where cdtid=@p0", cdtId);
+            if (BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtconfig where cdtid=@p0", cdtId) == 0)
+            {
+                errMsg = "模板不存在！";
+                return false;
+            }
+            return true;
         }
     }
 }

@@ -15,8 +15,8 @@ namespace LANDANEX.FM.BLL.BookReport
         public DataTable GetSubjectReportData(int acctId, int userId, string dateBegin, string dateEnd, bool allCred, int cdtId, int units, string subjLevel)
         {
             string s = BaseDAO.Schema;
-            return BaseDAO.SelectDataBySQL("select s.subjcode, s.subjname,"
-                + " nvl(sum(case when v.dc = (case when substr(s.subjcode, 1, 1) in ('1', '5') then '借' else '贷' end) then v.funds else -v.funds end), 0) / @p5 as funds"
+            return BaseDAO.SelectDataBySQL("select s.subjcode as \"科目编码\", s.subjname as \"科目名称\","
+                + " nvl(sum(case when v.dc = (case when substr(s.subjcode, 1, 1) in ('1', '5') then '借' else '贷' end) then v.funds else -v.funds end), 0) / @p5 as \"金额\""
                 + " from " + s + "t_fmbpcdtsubject t join " + s + "t_fmsubject p on p.subjid = t.subjid"
                 + " join " + s + "t_fmsubject s on s.acctid = p.acctid and s.subjcode like p.subjcode || '%' and s.levelno <= p.levelno + @p4"
                 + " left join " + s + "v_fmcredense v on v.acctid = s.acctid and v.subjcode like s.subjcode || '%'"

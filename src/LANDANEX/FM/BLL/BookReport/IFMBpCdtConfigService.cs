@@ -10,6 +10,10 @@ namespace LANDANEX.FM.BLL.BookReport
     {
         List<FMBpCdtConfigModel> FindConfigListByAcctIdMenuId(int acctId, int userId, int menuId, ref string parentMenuId);
 
+        List<FMBpCdtConfigModel> FindConfigListByAcctIdMenuId(int acctId, int menuId, ref string errMsg);
+
         FMBpCdtConfigModel FindByCdtId(int cdtId, ref string errMsg);
+
+        bool DeleteFMBpCdtConfig(int cdtId, ref string errMsg);
     }
 }

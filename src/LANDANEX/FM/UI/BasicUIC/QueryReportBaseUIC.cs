@@ -19,6 +19,7 @@ using LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.BasicUIC
 {
+    using Report = FastReport.Report;
     //报表查询展示窗口的信息维护类
     internal class QueryReportBaseUIC : FMReportBaseUIC
     {

@@ -16,6 +16,7 @@ using LANDANEX.FM.BLL.BaseInfo;
 
 namespace LANDANEX.FM.UI.ReportPrint
 {
+    using Report = FastReport.Report;
     /// <summary>
     /// Summary description for PrintForm.
     /// </summary>

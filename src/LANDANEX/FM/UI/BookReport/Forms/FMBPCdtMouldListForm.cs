@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LANDANEX.FM.UI.UtilsDB;
 
 namespace LANDANEX.FM.UI.BookReport.Forms
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LANDANEX.DC;
-using LANDANEX.FM.BLL.ConfigItem;
 using LANDANEX.FM.Model.BookReport;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.BookReport.Forms;

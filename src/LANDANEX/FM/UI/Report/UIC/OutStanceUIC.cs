@@ -5,13 +5,7 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.FM.UI.BasicForm;
-using LANDANEX.FM.UI.Report.Forms;
 using LANDANEX.FM.BLL;
-using LANDANEX.FM.BLL.Report;
-using LANDANEX.FM.Model.Report;
-using LANDANEX.FM.Model;
-using LANDANEX.FM.UI.Credense.ReportPrint;
-using LANDANEX.FM.Common;
 using LANDANEX.FM.UI.BasicUIC;
 
 namespace LANDANEX.FM.UI.Report.UIC

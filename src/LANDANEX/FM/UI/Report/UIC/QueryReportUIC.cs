@@ -7,12 +7,9 @@ using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.BasicForm;
 using Raltetec.Tools.Controls.DateTimeEx;
 using LANDANEX.Framework;
-using LANDANEX.FM.BLLProxy;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.FM.BLL;
-using LANDANEX.FM.BLL.Service;
 using FarPoint.Win.Spread.Model;
-using LANDANEX.FM.BPModel;
 using LANDANEX.FM.UI;
 using LANDANEX.Framework.UI;
 
