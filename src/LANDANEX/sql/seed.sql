@@ -31,3 +31,7 @@ insert into t_fmcredrule (acctid, rulecode, rulename, intvalue) values
     (1, 'ISALLOWPRINTELEMENT', '打印辅助核算', 0),
     (1, 'ISNOTALLOWNULL', '摘要不能为空', 0)
     on conflict do nothing;
+
+-- 凭证打印格式（0704）
+insert into t_fmprintconfig (printtypecode, printname, filename, orderno)
+    select '0704', '记账凭证', 'ReportB5.frx', 1 where not exists (select 1 from t_fmprintconfig where printtypecode = '0704');

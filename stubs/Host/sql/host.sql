@@ -128,3 +128,9 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (33, '凭证记账', 'LANDANEX.FM.UI.Credense.Credense.Forms.FMCredenseForm', 'LANDANEX.FM.UI.Credense.Credense.UIC.CredenseCharUIC', 1, 33),
     (34, '凭证规则', 'LANDANEX.FM.UI.Credense.CredRule.Forms.CredRuleForm', 'LANDANEX.FM.UI.Credense.CredRule.UIC.CredRuleUIC', 1, 34)
 on conflict do nothing;
+
+-- 报表 (report area): 收入/支出情况表
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (40, '收入情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.IncomeStanceUIC', 1, 40),
+    (41, '支出情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.OutStanceUIC', 1, 41)
+on conflict do nothing;

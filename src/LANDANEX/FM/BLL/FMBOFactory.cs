@@ -8,6 +8,7 @@ using LANDANEX.FM.BLL.Credense.CredRule;
 using LANDANEX.FM.BLL.Credense.CredType;
 using LANDANEX.FM.BLL.Credense.Credense;
 using LANDANEX.FM.BLL.Credense.ImpRule;
+using LANDANEX.FM.BLL.BookReport;
 
 namespace LANDANEX.FM.BLL
 {
@@ -129,6 +130,26 @@ namespace LANDANEX.FM.BLL
         public static IFMPayImpConfigService GetFMPayImpConfigService()
         {
             return new FMPayImpConfigBO();
+        }
+
+        public static IFMBpCdtConfigService GetFMBpCdtConfigService()
+        {
+            return new FMBpCdtConfigBO();
+        }
+
+        public static IFMReportService GetFMReportService()
+        {
+            return new FMReportBO();
+        }
+
+        public static IFMAcctBookService GetFMAcctBookService()
+        {
+            return new FMAcctBookBO();
+        }
+
+        public static IFMSelectEltService GetFMSelectEltService()
+        {
+            return new FMSelectEltBO();
         }
 
         public static IFMPrintTypeService GetFMPrintTypeService()

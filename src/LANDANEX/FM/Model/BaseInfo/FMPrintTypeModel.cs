@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+
+namespace LANDANEX.FM.Model.BaseInfo
+{
+    /// <summary>
+    /// 打印类型：一种单据的打印格式列表
+    /// </summary>
+    [Serializable]
+    public class FMPrintTypeModel
+    {
+        public List<FMPrintConfigModel> PRINTCONFIGLIST { get; set; }
+    }
+
+    /// <summary>
+    /// 打印格式（t_fmprintconfig）
+    /// </summary>
+    [Serializable]
+    public class FMPrintConfigModel
+    {
+        public string PRINTNAME { get; set; }
+        public string FILENAME { get; set; }
+    }
+}
