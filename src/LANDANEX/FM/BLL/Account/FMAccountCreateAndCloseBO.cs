@@ -28,7 +28,7 @@ namespace LANDANEX.FM.BLL.Account
         /// </summary>
         internal static bool HasVouchers(IFMBaseDAO dao, int acctId, string termCode)
         {
-            if (dao.ExecuteScalar("select to_regclass(@p0)", dao.Schema + "t_fmcredense") == DBNull.Value)
+            if (dao.ExecuteScalar("select to_regclass(@p0)::text", dao.Schema + "t_fmcredense") == DBNull.Value)
             {
                 return false;
             }
