@@ -182,6 +182,59 @@ namespace LANDANEX.Tests
             });
         }
 
+        /// <summary>支付导入制证 (AutoMakeCredBO), as PayImpUIC calls it: two documents excluded, the
+        /// exclusion lifted, then one voucher of style 0 (a debit/credit pair per document) with the
+        /// summary from GetModeAbstInfo and its {field} filled per document, and the document links.</summary>
+        [Fact]
+        public void PayImportMakesOneVoucherPairPerDocument()
+        {
+            var auto = new FM.BLL.Credense.Credense.AutoMakeCredBO();
+            var dao = FM.DAL.FMDAOFactory.GetFMBaseDAO();
+            int abst = Convert.ToInt32(Host.Scalar("insert into t_fmacctabst (acctid, abstcode, abstname, isuseabst, absthead, abstinmonth, abstinday, absttail)"
+                + " values (1, '99', '支付', 1, '支付', 1, 1, '单据{VOUCHERNO}') returning abstid"));
+            try
+            {
+                WithData("活动", () => Host.Run(h =>
+                {
+                    Func<string, int> subj = code => Convert.ToInt32(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode=@p0", code));
+                    var docs = new[] { "P001", "P002" };
+                    var m = new FM.Model.FMMakeCredModel
+                    {
+                        ABSTNAME = abst, APPNUM = 2, CREDSTYLE = 0, MAKEDATE = Term + "-07",
+                        CREDTYPEID = Convert.ToInt32(Host.Scalar("select credtypeid from t_fmcredtype where acctid=1 and credtypecode='01'")),
+                        LSPayImpRecord = docs.Select(d => new FM.Model.Credense.Credense.FMPayImpRecoModel { VoucherID = 5, VOUCHERTYPEID = 3, VOUCHERNO = d, VOUCHERNAME = "直接支付" }).ToList(),
+                        LSPayImpRecoItem = docs.Select((d, i) => new FM.Model.Credense.Credense.FMPayImpRecoItemModel { VOUCHERNO = d, VOUCHERNAME = "直接支付", CCID = 11 + i }).ToList(),
+                        LSFMBASEMODEL = docs.Select((d, i) => new FM.Model.FMCredBaseModel
+                        {
+                            VoucherNo = d, AMT = 30 + 40 * i, FM_DSUBJECT = subj("9901"), FM_CSUBJECT = subj("9902"),
+                            AbstInfo = auto.GetModeAbstInfo(0, "03月", "07日", abst)
+                        }).ToList()
+                    };
+                    string msg = "";
+                    Assert.True(auto.ExcludeMakeCredence(Paras, m, ref msg));
+                    Assert.Equal(2L, Host.Scalar("select count(*) from t_fmpayimpexclude where acctid=1 and voucherno like 'P00_'"));
+                    Assert.True(auto.DeleteExcludeReco(Paras, m, ref msg));
+                    Assert.Equal(0L, Host.Scalar("select count(*) from t_fmpayimpexclude where acctid=1"));
+                    Assert.True(auto.AutoMakeOneCredence(Paras, m, ref msg), msg);
+
+                    var rows = dao.SelectDataBySQL("select i.recono, i.dc, i.funds, i.abstname, s.subjcode, c.isauto, c.appnum, c.credno,"
+                        + " (select string_agg(r.voucherno || ':' || r.ccid, ',') from t_fmpayimprecoitem r where r.recoid=i.recoid and r.credid=c.credid)"
+                        + " from t_fmcredense c join t_fmcreditem i on i.credid=c.credid join t_fmsubject s on s.subjid=i.subjid where c.acctid=1 and c.acctterm=@p0 order by i.recono", Term)
+                        .Rows.Cast<System.Data.DataRow>().Select(r => string.Join(" ", r.ItemArray)).ToArray();
+                    Assert.Equal(new[]
+                    {
+                        "0 借 30.00 支付03月07日单据P001 9901 1 2 1 P001:11", "1 贷 30.00 支付03月07日单据P001 9902 1 2 1 P001:11",
+                        "2 借 70.00 支付03月07日单据P002 9901 1 2 1 P002:12", "3 贷 70.00 支付03月07日单据P002 9902 1 2 1 P002:12"
+                    }, rows);
+                    Assert.Equal("P001,P002", Host.Scalar("select string_agg(voucherno, ',' order by voucherno) from t_fmpayimpreco p join t_fmcredense c on c.credid=p.credid where c.acctterm=@p0", Term));
+                }));
+            }
+            finally
+            {
+                Host.Scalar("delete from t_fmpayimpreco where acctid=1; delete from t_fmpayimprecoitem where acctid=1; delete from t_fmpayimpexclude where acctid=1; delete from t_fmacctabst where abstid=@p0", abst);
+            }
+        }
+
         [Fact]
         public void BatchAuditTicksAllAndLogsEach()
         {

@@ -287,3 +287,30 @@ create table if not exists t_fmcredmoulditem (
     expeconomic int,
     fm_e01 int
 );
+
+-- 支付导入制证 (AutoMakeCredBO): documents made into vouchers, voucher lines per document detail, excluded documents
+create table if not exists t_fmpayimpreco (
+    acctid int not null,
+    credid int not null,
+    voucherid int,
+    vouchertypeid int,
+    voucherno varchar(60),
+    vouchername varchar(100)
+);
+
+create table if not exists t_fmpayimprecoitem (
+    acctid int not null,
+    credid int not null,
+    recoid int not null,
+    ccid int default 0,
+    voucherno varchar(60),
+    vouchername varchar(100)
+);
+
+create table if not exists t_fmpayimpexclude (
+    acctid int not null,
+    voucherid int,
+    vouchertypeid int,
+    voucherno varchar(60),
+    vouchername varchar(100)
+);

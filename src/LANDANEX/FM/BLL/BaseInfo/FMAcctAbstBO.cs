@@ -63,6 +63,19 @@ namespace LANDANEX.FM.BLL.BaseInfo
             return true;
         }
 
+        /// <summary>
+        /// 摘要中的 {字段} 换成模型同名属性（不分大小写）的值；没有该属性的照原样保留
+        /// </summary>
+        public string GetAcctAbst<T>(T model, string abst)
+        {
+            return System.Text.RegularExpressions.Regex.Replace(abst, @"\{(\w+)\}", m =>
+            {
+                System.Reflection.PropertyInfo pi = model.GetType().GetProperty(m.Groups[1].Value,
+                    System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+                return pi == null ? m.Value : Convert.ToString(pi.GetValue(model, null));
+            });
+        }
+
         private bool ExistsCode(FMAcctAbstModel model, bool exceptSelf, out string msg)
         {
             msg = "";

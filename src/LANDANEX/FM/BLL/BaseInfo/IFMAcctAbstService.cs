@@ -17,5 +17,7 @@ namespace LANDANEX.FM.BLL.BaseInfo
         bool Update(FMAcctAbstModel model, out string msg);
 
         bool Delete(int abstId, out string msg);
+
+        string GetAcctAbst<T>(T model, string abst);
     }
 }

@@ -23,6 +23,8 @@ namespace LANDANEX.FM.Model.Credense.Credense
         public string MAKETIME { get; set; }
         public string ACCTTERM { get; set; }
         public List<FMCredItemModel> CREDITEM { get; set; }
+        public List<FMPayImpRecoModel> LSPayImpRecoModel { get; set; }
+        public List<FMPayImpRecoItemModel> LSPayImpRecoItemModel { get; set; }
     }
 
     /// <summary>
@@ -45,6 +47,33 @@ namespace LANDANEX.FM.Model.Credense.Credense
         public int EXPFUNC { get; set; }
         public int EXPECONOMIC { get; set; }
         public int FM_E01 { get; set; }
+        public string Details { get; set; }
+    }
+
+    /// <summary>
+    /// 生成凭证（t_fmpayimpreco）或被排除（t_fmpayimpexclude）的支付单据
+    /// </summary>
+    [Serializable]
+    public class FMPayImpRecoModel
+    {
+        public int VoucherID { get; set; }
+        public int VOUCHERTYPEID { get; set; }
+        public string VOUCHERNO { get; set; }
+        public string VOUCHERNAME { get; set; }
+    }
+
+    /// <summary>
+    /// 分录与支付单据（明细 CCID）的对应（t_fmpayimprecoitem）
+    /// </summary>
+    [Serializable]
+    public class FMPayImpRecoItemModel
+    {
+        public int ACCTID { get; set; }
+        public int CREDID { get; set; }
+        public int RECOID { get; set; }
+        public int CCID { get; set; }
+        public string VOUCHERNO { get; set; }
+        public string VOUCHERNAME { get; set; }
     }
 
     /// <summary>

@@ -12,6 +12,6 @@ namespace LANDANEX.FM.Model.SubjElement
         public string ACCTELTCODE { get; set; }
         public string ACCTELTNAME { get; set; }
         public string REFFIELDCODE { get; set; }
-        public decimal ELTLEVEL { get; set; }
+        public int ELTLEVEL { get; set; }
     }
 }

@@ -240,8 +240,10 @@ namespace LANDANEX.FM.UI.BasicUIC
 
             iFMPayImpConfigService = LANDANEX.FM.BLL.FMBOFactory.GetFMPayImpConfigService();
 
-            // AutoMakeCredBO (pay import) is not in the build yet; AutoMakeCredService stays null
-            // until that area joins and restores: iAutoMakeCredService = new LANDANEX.FM.BLL.Credense.Credense.AutoMakeCredBO();
+            // Built directly with new, unlike the other services, so a different implementation
+            // returned by FMBOFactory would not reach this field. Only a caller assigning
+            // AutoMakeCredService can replace it.
+            iAutoMakeCredService = new LANDANEX.FM.BLL.Credense.Credense.AutoMakeCredBO();
             iAcctAbstService = LANDANEX.FM.BLL.FMBOFactory.GetFMAcctAbstService();
             //公共代码表
             FMPTElementService = new LANDANEX.FM.UI.Common.FMPTElementUIService();

@@ -6,20 +6,17 @@ using LANDANEX.FM.BLL.SubjElement;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.BLL.Account;
 using LANDANEX.FM.Model.Account;
-using LANDANEX.FM.Model.FMBillDefine;
 using LANDANEX.FM.Model.BaseInfo;
 using LANDANEX.FM.BLL.BaseInfo;
 using LANDANEX.Framework;
 using LANDANEX.FM.UI.Common;
 using LANDANEX.FM.Model;
-using LANDANEX.FM.Model.Constants.FMBillDef;
 using System.Windows.Forms;
 using System.Reflection;
 using LANDANEX.DC;
 using System.Data;
 using LANDANEX.FM.Model.Common;
 using LANDANEX.FM.Model.Credense.Credense;
-using LANDANEX.FM.Model.Credit;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.BLL.Credense.Credense
@@ -192,21 +189,21 @@ namespace LANDANEX.FM.BLL.Credense.Credense
                             // three records the pairs are 0/1, 2/3, 4/5.
                             tmpItemModeldebit.RECONO = 2 * i;
 
-                            FMCredItemModel tmpItemModelcredit = new LANDANEX.FM.Model.Credense.Credense.FMCredItemModel();
+                            FMCredItemModel tmpItemModelcredit0 = new LANDANEX.FM.Model.Credense.Credense.FMCredItemModel();
                             // The credit FillModel result is not checked; the credit side takes
                             // FM_CSUBJECT as is and only fails on the debit path, so here it can
                             // only throw.
-                            FillModel(tmpItemModelcredit, fmmakecredModel.LSFMBASEMODEL[i], "贷", ref errMsg);
-                            tmpItemModelcredit.RECONO = 2 * i + 1;
+                            FillModel(tmpItemModelcredit0, fmmakecredModel.LSFMBASEMODEL[i], "贷", ref errMsg);
+                            tmpItemModelcredit0.RECONO = 2 * i + 1;
 
                             LSItem.Add(tmpItemModeldebit);
-                            LSItem.Add(tmpItemModelcredit);
+                            LSItem.Add(tmpItemModelcredit0);
 
                             // Each import record is linked twice, once to the debit RECOID and
                             // once to the credit RECOID, so LSPayImpRecoItem ends up twice the
                             // size of LSFMBASEMODEL.
                             FMPayImpRecoItemModel itmpdebit = GetCopyFromModel(fmmakecredModel.LSPayImpRecoItem[i], tmpItemModeldebit.RECOID);
-                            FMPayImpRecoItemModel itmpcredit = GetCopyFromModel(fmmakecredModel.LSPayImpRecoItem[i], tmpItemModelcredit.RECOID);
+                            FMPayImpRecoItemModel itmpcredit = GetCopyFromModel(fmmakecredModel.LSPayImpRecoItem[i], tmpItemModelcredit0.RECOID);
 
                             LSPayImpRecoItem.Add(itmpdebit);
                             LSPayImpRecoItem.Add(itmpcredit);

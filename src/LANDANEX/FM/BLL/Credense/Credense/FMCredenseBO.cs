@@ -47,6 +47,10 @@ namespace LANDANEX.FM.BLL.Credense.Credense
 
         DataTable GetCredenseSource(int credId);
 
+        bool SaveExcludeInfo(int acctId, FMBusinessParameters paras, List<FMPayImpRecoModel> records, ref string msg);
+
+        bool DeleteExcludeInfo(int acctId, FMBusinessParameters paras, List<FMPayImpRecoModel> records, ref string msg);
+
         DataTable FindDataBySQL(string sql);
     }
 
@@ -196,6 +200,7 @@ namespace LANDANEX.FM.BLL.Credense.Credense
                 credense.CREDID, acctId, credense.CREDTYPEID, credense.CREDNO, credense.APPNUM, credense.MAKER, credense.AUDITOR, credense.CHARPER,
                 credense.CREDSTATUS, credense.ISAUTO, credense.MAKEDATE, credense.MAKETIME, credense.ACCTTERM);
             SaveItems(credense);
+            SavePayImpReco(credense);
             msg = "保存凭证成功！";
             return true;
         }
@@ -248,6 +253,8 @@ namespace LANDANEX.FM.BLL.Credense.Credense
             }
             BaseDAO.ExecuteSQL("delete from " + T("t_fmcreditem") + " where credid=@p0", old.CREDID);
             BaseDAO.ExecuteSQL("delete from " + T("t_fmcredense") + " where credid=@p0", old.CREDID);
+            BaseDAO.ExecuteSQL("delete from " + T("t_fmpayimpreco") + " where credid=@p0", old.CREDID);
+            BaseDAO.ExecuteSQL("delete from " + T("t_fmpayimprecoitem") + " where credid=@p0", old.CREDID);
             Shift(old, old.CREDNO, -1);
             return true;
         }
@@ -297,6 +304,49 @@ namespace LANDANEX.FM.BLL.Credense.Credense
         public DataTable FindDataBySQL(string sql)
         {
             return BaseDAO.SelectDataBySQL(sql);
+        }
+
+        /// <summary>
+        /// 排除不制证的支付单据（t_fmpayimpexclude，按单据类型与单据号；已排除的不重复登记）
+        /// </summary>
+        public bool SaveExcludeInfo(int acctId, FMBusinessParameters paras, List<FMPayImpRecoModel> records, ref string msg)
+        {
+            foreach (FMPayImpRecoModel r in records)
+            {
+                BaseDAO.ExecuteSQL("insert into " + T("t_fmpayimpexclude") + " (acctid, voucherid, vouchertypeid, voucherno, vouchername) select @p0, @p1, @p2, @p3, @p4"
+                    + " where not exists (select 1 from " + T("t_fmpayimpexclude") + " where acctid=@p0 and vouchertypeid=@p2 and voucherno=@p3)",
+                    acctId, r.VoucherID, r.VOUCHERTYPEID, r.VOUCHERNO, r.VOUCHERNAME);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 取消排除
+        /// </summary>
+        public bool DeleteExcludeInfo(int acctId, FMBusinessParameters paras, List<FMPayImpRecoModel> records, ref string msg)
+        {
+            foreach (FMPayImpRecoModel r in records)
+            {
+                BaseDAO.ExecuteSQL("delete from " + T("t_fmpayimpexclude") + " where acctid=@p0 and vouchertypeid=@p1 and voucherno=@p2", acctId, r.VOUCHERTYPEID, r.VOUCHERNO);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 支付导入生成的凭证：来源单据（t_fmpayimpreco）与分录对应的单据明细（t_fmpayimprecoitem）
+        /// </summary>
+        private void SavePayImpReco(FMCredenseModel credense)
+        {
+            foreach (FMPayImpRecoModel r in credense.LSPayImpRecoModel ?? new List<FMPayImpRecoModel>())
+            {
+                BaseDAO.ExecuteSQL("insert into " + T("t_fmpayimpreco") + " (acctid, credid, voucherid, vouchertypeid, voucherno, vouchername) values (@p0, @p1, @p2, @p3, @p4, @p5)",
+                    credense.ACCTID, credense.CREDID, r.VoucherID, r.VOUCHERTYPEID, r.VOUCHERNO, r.VOUCHERNAME);
+            }
+            foreach (FMPayImpRecoItemModel r in credense.LSPayImpRecoItemModel ?? new List<FMPayImpRecoItemModel>())
+            {
+                BaseDAO.ExecuteSQL("insert into " + T("t_fmpayimprecoitem") + " (acctid, credid, recoid, ccid, voucherno, vouchername) values (@p0, @p1, @p2, @p3, @p4, @p5)",
+                    credense.ACCTID, credense.CREDID, r.RECOID, r.CCID, r.VOUCHERNO, r.VOUCHERNAME);
+            }
         }
 
         private static string StepName(int from, int to)
@@ -354,8 +404,12 @@ namespace LANDANEX.FM.BLL.Credense.Credense
                 credense.ACCTID, credense.ACCTTERM, credense.CREDTYPEID, after, step);
         }
 
+        /// <summary>
+        /// 分录号照调用者给的保存（支付导入按笔从 0 起）；一行都没编号时按行序 1、2、3…
+        /// </summary>
         private void SaveItems(FMCredenseModel credense)
         {
+            bool numbered = credense.CREDITEM.Exists(x => x.RECONO != 0);
             for (int i = 0; i < credense.CREDITEM.Count; i++)
             {
                 FMCredItemModel item = credense.CREDITEM[i];
@@ -366,7 +420,7 @@ namespace LANDANEX.FM.BLL.Credense.Credense
                 }
                 BaseDAO.ExecuteSQL("insert into " + T("t_fmcreditem") + " (recoid, credid, recono, subjid, abstname, dc, funds, bdgyear, bdgagency, expfunc, expeconomic, fm_e01)"
                     + " values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11)",
-                    item.RECOID, item.CREDID, item.RECONO == 0 ? i + 1 : item.RECONO, item.SUBJID, item.ABSTNAME, item.DC, item.FUNDS, item.BDGYEAR,
+                    item.RECOID, item.CREDID, numbered ? item.RECONO : i + 1, item.SUBJID, item.ABSTNAME, item.DC, item.FUNDS, item.BDGYEAR,
                     item.BDGAGENCY, item.EXPFUNC, item.EXPECONOMIC, item.FM_E01);
             }
         }
