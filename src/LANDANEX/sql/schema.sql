@@ -289,7 +289,7 @@ create table if not exists t_fmcredmoulditem (
 );
 
 -- 报表 (report area): subject balances the formula functions read from t_fmsubject, query templates
--- of the 收入/支出情况表 with their subjects, the 旬/月报 templates and saved reports
+-- of the 收入/支出情况表 with their subjects
 alter table t_fmsubject add column if not exists initdc varchar(2) default '借';
 alter table t_fmsubject add column if not exists initvalue numeric(18, 2) default 0;
 alter table t_fmsubject add column if not exists yeardc varchar(2) default '借';
@@ -318,4 +318,40 @@ create table if not exists t_fmprintconfig (
     printname varchar(60) not null,
     filename varchar(100) not null,
     orderno int default 0
+);
+
+-- 旬/月报 (TenMonth): templates (modelid 0 旬报, 1 月报; an Excel workbook; without a row the program
+-- uses report/TenMonth{id}.xls) and saved reports per account set with the rows of their data sheet
+create table if not exists t_tmbasemodel (
+    modelid int primary key,
+    modelname varchar(50),
+    modelcode varchar(10),
+    reporttype varchar(2),
+    report bytea
+);
+create table if not exists t_tmreportvoucher (
+    acctid int not null,
+    reportcode varchar(20) not null,
+    reportname varchar(100),
+    istenday varchar(2),
+    reporttype varchar(2),
+    yearmonth varchar(7),
+    createdate varchar(30),
+    createuser int,
+    reportdata bytea,
+    primary key (acctid, reportcode)
+);
+create table if not exists t_tmreportdata (
+    acctid int not null,
+    reportcode varchar(20) not null,
+    istenday varchar(2),
+    reporttype varchar(2),
+    orderid varchar(10),
+    yearmonth varchar(7),
+    subjcode1 varchar(60),
+    subjname1 varchar(200),
+    funds1 varchar(40),
+    subjcode2 varchar(60),
+    subjname2 varchar(200),
+    funds2 varchar(40)
 );

@@ -134,3 +134,8 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (40, '收入情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.IncomeStanceUIC', 1, 40),
     (41, '支出情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.OutStanceUIC', 1, 41)
 on conflict do nothing;
+
+-- 旬/月报 (TenMonth)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (42, '旬月报', 'LANDANEX.FM.UI.TenMonth.Forms.TenMonthReportForm', 'LANDANEX.FM.UI.TenMonth.TenMonthReportUIC', 1, 42)
+on conflict do nothing;

@@ -9,6 +9,7 @@ using LANDANEX.FM.BLL.Credense.CredType;
 using LANDANEX.FM.BLL.Credense.Credense;
 using LANDANEX.FM.BLL.Credense.ImpRule;
 using LANDANEX.FM.BLL.BookReport;
+using LANDANEX.FM.BLL.TenMonth;
 
 namespace LANDANEX.FM.BLL
 {
@@ -155,6 +156,16 @@ namespace LANDANEX.FM.BLL
         public static IFMPrintTypeService GetFMPrintTypeService()
         {
             return new FMPrintTypeBO();
+        }
+
+        public static ITMBaseModelService GetTMBaseModelService()
+        {
+            return new TMBaseModelBO();
+        }
+
+        public static ITMReportVoucherService GetTMReportVoucherService()
+        {
+            return new TMReportVoucherBO();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LANDANEX.FM.Model.TenMonth;
-using LANDANEX.FM.Model.Formula;
 using LANDANEX.FM.BLL.TenMonth;
 using LANDANEX.FM.BLL.Formula;
 using FarPoint.Win.Spread;
@@ -309,7 +308,7 @@ namespace LANDANEX.FM.UI.TenMonth
                 string msg = "";
                 if (this.ShowQuestionMsg("是否将当前的查询结果保存为旬月报数据到数据库中？") == DialogResult.OK)
                 {
-                    string reportCode = LANDANEX.Framework.ApplicationContext.BusinessParameters.UserLoginTime.ToString() ;
+                    string reportCode = LANDANEX.Framework.ApplicationContext.BusinessParameters.UserLoginTime.ToString("yyyy-MM-dd");
                     string tenday = "0";//旬号：1上旬，2中旬，3下旬
                     string reporttype = "0";
                     //计算报表编号 
