@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using FarPoint.Win.Spread;
+using LANDANEX.FM.UI.TenMonth.Forms;
+using LANDANEX.Framework.ApplicationContext;
+using Xunit;
+
+namespace LANDANEX.Tests
+{
+    /// <summary>旬月报 (menu 42): TenMonthReportForm with TenMonthReportUIC on the seed templates report/TenMonth0.xls and TenMonth1.xls.</summary>
+    public class TenMonthTests
+    {
+        static object Scalar(string sql, params object[] v) { return Host.Scalar(sql, v); }
+
+        static void Clean()
+        {
+            Scalar("delete from t_tmreportdata where acctid=1");
+            Scalar("delete from t_tmreportvoucher where acctid=1");
+            Scalar("delete from t_tmbasemodel");
+            Scalar("delete from t_fmcreditem where credid between 9911 and 9913");
+            Scalar("delete from t_fmcredense where credid between 9911 and 9913");
+            Scalar("delete from t_fmsubject where acctid=1 and subjcode in ('1001', '1002')");
+        }
+
+        /// <summary>March: posted 借 1001 300 / 贷 1002 300, unposted 借 1001 20 / 贷 1002 20; April: posted 借 1001 1000.</summary>
+        static void Vouchers()
+        {
+            Clean();
+            object cash = Scalar("insert into t_fmsubject (acctid, subjcode, subjname, levelno) values (1, '1001', '库存现金', 1) returning subjid");
+            object bank = Scalar("insert into t_fmsubject (acctid, subjcode, subjname, levelno) values (1, '1002', '银行存款', 1) returning subjid");
+            foreach (object[] v in new[] { new object[] { 9911, 3, "2026-03-05", 300m, bank }, new object[] { 9912, 1, "2026-03-25", 20m, bank }, new object[] { 9913, 3, "2026-04-02", 1000m, null } })
+            {
+                Scalar("insert into t_fmcredense (credid, acctid, credno, credstatus, makedate, acctterm) values (@p0, 1, @p0, @p1, @p2, substr(@p2, 1, 7))", v[0], v[1], v[2]);
+                Scalar("insert into t_fmcreditem (recoid, credid, recono, subjid, dc, funds) values (@p0 * 10, @p0, 0, @p1, '借', @p2)", v[0], cash, v[3]);
+                if (v[4] != null)
+                    Scalar("insert into t_fmcreditem (recoid, credid, recono, subjid, dc, funds) values (@p0 * 10 + 1, @p0, 1, @p1, '贷', @p2)", v[0], v[4], v[3]);
+            }
+        }
+
+        static TenMonthReportForm Open(Host h, DateTime login)
+        {
+            BusinessParameters.UserLoginTime = login;
+            var f = h.Open<TenMonthReportForm>(42);
+            f.datStart.Value = new DateTime(2026, 3, 1);
+            f.datEnd.Value = new DateTime(2026, 3, 31);
+            return f;
+        }
+
+        static string Row(SheetView s, int r) { return string.Join("|", Enumerable.Range(0, s.ColumnCount).Select(c => s.Cells[r, c].Text)); }
+
+        static string Saved()
+        {
+            return string.Join(";", Host.Scalar("select string_agg(v.reportcode || ' ' || v.istenday || v.reporttype || ' ' || v.yearmonth || ' ' || (select count(*) from t_tmreportdata d where d.reportcode = v.reportcode), ';') from t_tmreportvoucher v where acctid=1"));
+        }
+
+        static void Save(Host h, string answer)
+        {
+            h.ThenClick(answer);
+            if (answer == "OK") h.Then(m => { Assert.Equal("保存旬月报成功！", Host.Message(m)); Host.Press(m, "OK"); });
+        }
+
+        [Fact]
+        public void TenDayReportLoadRefreshSaveExportAndTemplates()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "旬报" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".xls");
+            try
+            {
+                Host.Run(h =>
+                {
+                    Vouchers();
+                    var f = Open(h, new DateTime(2026, 3, 15));
+                    SheetView data = f.grdBalance.Sheets[1];
+                    Assert.Equal("FMTermSumValue(\"1001\")", data.Cells[0, 1].Formula);
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "库存现金|320.00", "银行存款|-320.00" }, new[] { Row(data, 0), Row(data, 1) });
+                    Assert.Equal("库存现金|320.00", Row(f.grdBalance.Sheets[0], 2));
+
+                    Save(h, "OK");
+                    Host.Tool(f, "保存");
+                    Assert.Equal("2026-03_2 20 2026-03 2", Saved());
+                    Assert.Equal("库存现金|320.00", Scalar("select subjname1 || '|' || funds1 from t_tmreportdata where orderid='1'"));
+                    Assert.True(Convert.ToInt32(Scalar("select length(reportdata) from t_tmreportvoucher")) > 0);
+
+                    h.Then(save => { Host.All<System.Windows.Forms.ComboBox>(save).First(c => c.DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown).Text = file; Host.Press(save, "Save"); })
+                        .Then(m => { Assert.Equal("导出成功！", Host.Message(m)); Host.Press(m, "OK"); });
+                    Host.Tool(f, "导出");
+
+                    string[] shown = null;
+                    h.Then(d => { var c = (TenMonthConfigForm)d; shown = new[] { Row(c.grdBalance.Sheets[0], 0), Row(c.fpSpread1.Sheets[0], 0) }; Host.Tool(c, "关闭"); });
+                    Host.Tool(f, "设置");
+                    Assert.Equal(new[] { "旬报|", "月报|||||" }, shown);
+                    Host.Tool(f, "关闭");
+                });
+                Assert.True(new FileInfo(file).Length > 0);
+            }
+            finally
+            {
+                Host.Run(h => Clean());
+                File.Delete(file);
+            }
+        }
+    }
+}
