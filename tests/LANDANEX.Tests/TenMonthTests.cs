@@ -100,5 +100,62 @@ namespace LANDANEX.Tests
                 File.Delete(file);
             }
         }
+
+        /// <summary>月报: switching loads template 1; 保存 answered Cancel stores nothing; the month's code ends in _0 with both column groups; saving again replaces it.</summary>
+        [Fact]
+        public void MonthlyReportSavesBothColumnGroupsAndReplacesTheMonth()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Vouchers();
+                    var f = Open(h, new DateTime(2026, 3, 28));
+                    f.rbYue.Checked = true;
+                    Assert.Equal("月报", f.grdBalance.Sheets[0].Cells[0, 0].Text);
+                    Host.Tool(f, "刷新");
+                    Save(h, "Cancel");
+                    Host.Tool(f, "保存");
+                    Assert.Equal("", Saved());
+                    Save(h, "OK");
+                    Host.Tool(f, "保存");
+                    Save(h, "OK");
+                    Host.Tool(f, "保存");
+                    Assert.Equal("2026-03_0 01 2026-03 2", Saved());
+                    Assert.Equal("1001|库存现金|320.00|1001|库存现金|320.00", Scalar("select concat_ws('|', subjcode1, subjname1, funds1, subjcode2, subjname2, funds2) from t_tmreportdata where orderid='1'"));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
+
+        /// <summary>A stored template wins over the seed file; a 下旬 login gives _3; from the sixth data row on, the first blank row ends the saved rows.</summary>
+        [Fact]
+        public void StoredTemplateAndSavedRowsUpToTheFirstBlankAfterFive()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    var fp = new FpSpread();
+                    fp.Sheets.Clear();
+                    fp.Sheets.Add(new SheetView { RowCount = 1, ColumnCount = 1 });
+                    var data = new SheetView { RowCount = 8, ColumnCount = 2 };
+                    foreach (int r in new[] { 0, 1, 2, 3, 4, 5, 7 }) data.Cells[r, 0].Value = "r" + r;
+                    fp.Sheets.Add(data);
+                    var ms = new MemoryStream();
+                    fp.SaveExcel(ms);
+                    Scalar("insert into t_tmbasemodel (modelid, modelname, modelcode, reporttype, report) values (0, '旬报', '0', '0', @p0)", ms.ToArray());
+                    var f = Open(h, new DateTime(2026, 3, 25));
+                    Assert.Equal(8, f.grdBalance.Sheets[1].RowCount);
+                    Save(h, "OK");
+                    Host.Tool(f, "保存");
+                    Assert.Equal("2026-03_3 30 2026-03 6", Saved());
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
     }
 }
