@@ -346,3 +346,8 @@ create table if not exists t_fmpayimpexclude (
     voucherno varchar(60),
     vouchername varchar(100)
 );
+
+-- 年终转账与年结 (TransCredense): 年结标志，年结时记下的科目年末余额
+alter table t_fmsysacct add column if not exists yearflag int default 0;  -- 1 = 已年结
+alter table t_fmsubject add column if not exists enddc varchar(2);
+alter table t_fmsubject add column if not exists endblc numeric(18, 2) default 0;

@@ -134,3 +134,9 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (40, '收入情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.IncomeStanceUIC', 1, 40),
     (41, '支出情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.OutStanceUIC', 1, 41)
 on conflict do nothing;
+
+-- 年终转账与年结 (TransCredense)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (100, '年终转账', 'LANDANEX.FM.UI.Credense.TransCredense.Forms.FMTransCredenseForm', 'LANDANEX.FM.UI.Credense.TransCredense.UIC.FMTransCredenseUIC', 1, 100),
+    (101, '年结', 'LANDANEX.FM.UI.Credense.TransCredense.Forms.YearEndAcctForm', 'LANDANEX.FM.UI.Credense.TransCredense.UIC.YearEndAcctUIC', 1, 101)
+on conflict do nothing;

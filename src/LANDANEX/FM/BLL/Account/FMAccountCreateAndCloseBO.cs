@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using LANDANEX.FM.BLL.BookReport;
 using LANDANEX.FM.DAL;
+using LANDANEX.FM.Model.BookReport;
 using LANDANEX.FM.Model.Account;
 
 namespace LANDANEX.FM.BLL.Account
@@ -105,6 +107,11 @@ namespace LANDANEX.FM.BLL.Account
 
         public bool CancelMonthColseAccount(FMAcctTermModel acctTerm, ref string errMsg)
         {
+            if (YearFlag(acctTerm.ACCTID) == 1)
+            {
+                errMsg = "账套已经年结，请先反结！";
+                return false;
+            }
             List<FMAcctTermModel> terms = new FMAccountTermBO().FindAccountTermByAccountID(acctTerm.ACCTID);
             for (int i = terms.Count - 1; i >= 0; i--)
             {
@@ -127,6 +134,68 @@ namespace LANDANEX.FM.BLL.Account
             }
             errMsg = "会计期间不存在！";
             return false;
+        }
+
+        private int YearFlag(int acctId)
+        {
+            return Convert.ToInt32(BaseDAO.ExecuteScalar("select coalesce(yearflag, 0) from " + BaseDAO.Schema + "t_fmsysacct where acctid=@p0", acctId) ?? 0);
+        }
+
+        public bool YearCloseAccount(int acctId, List<int> subjIds, ref string errMsg)
+        {
+            string s = BaseDAO.Schema;
+            if (YearFlag(acctId) == 1)
+            {
+                errMsg = "账套已经年结！";
+                return false;
+            }
+            string year = Convert.ToString(BaseDAO.ExecuteScalar("select substr(begindate, 1, 4) from " + s + "t_fmsysacct where acctid=@p0", acctId));
+            List<FMAcctTermModel> terms = new FMAccountTermBO().FindAccountTermByAccountID(acctId);
+            if (!terms.Exists(t => t.TERMCODE == year + "-12"))
+            {
+                errMsg = "会计期间还没有到" + year + "年12月，不能年结！";
+                return false;
+            }
+            FMAcctTermModel open = terms.Find(t => t.TERMSTATUS != CloseState);
+            if (open != null)
+            {
+                errMsg = string.Format("请先月结会计期间[{0}]！", open.TERMNAME);
+                return false;
+            }
+            if (Convert.ToInt64(BaseDAO.ExecuteScalar("select count(*) from " + s + "t_fmcredense where acctid=@p0 and credstatus<>3", acctId)) > 0)
+            {
+                errMsg = "还有未记账的凭证，不能年结！";
+                return false;
+            }
+            FMAcctBookBO book = new FMAcctBookBO();
+            string end = year + "-13-32";
+            foreach (System.Data.DataRow r in BaseDAO.SelectDataBySQL("select subjid, subjcode from " + s + "t_fmsubject where acctid=@p0 and levelno=1 and (subjcode like '4%' or subjcode like '5%') order by subjcode", acctId).Rows)
+            {
+                if (book.GetSubjectBalanceByCloseDate(acctId, Convert.ToInt32(r["subjid"]), end, false).CloseBlc.BlcValue != 0)
+                {
+                    errMsg = string.Format("科目[{0}]还有余额，请先年终转账！", r["subjcode"]);
+                    return false;
+                }
+            }
+            foreach (int id in subjIds)
+            {
+                SubjBalance b = book.GetSubjectBalanceByCloseDate(acctId, id, end, false);
+                BaseDAO.ExecuteSQL("update " + s + "t_fmsubject set enddc=@p1, endblc=@p2 where subjid=@p0", id, b.CloseBlc.DC, b.CloseBlc.BlcValue);
+            }
+            BaseDAO.ExecuteSQL("update " + s + "t_fmsysacct set yearflag=1 where acctid=@p0", acctId);
+            return true;
+        }
+
+        public bool CancelYearCloseAccount(int acctId, ref string errMsg)
+        {
+            if (YearFlag(acctId) != 1)
+            {
+                errMsg = "账套还没有年结！";
+                return false;
+            }
+            BaseDAO.ExecuteSQL("update " + BaseDAO.Schema + "t_fmsubject set enddc=null, endblc=0 where acctid=@p0", acctId);
+            BaseDAO.ExecuteSQL("update " + BaseDAO.Schema + "t_fmsysacct set yearflag=0 where acctid=@p0", acctId);
+            return true;
         }
     }
 }

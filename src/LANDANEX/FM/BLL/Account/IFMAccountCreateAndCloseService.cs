@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using LANDANEX.FM.Model.Account;
 
 namespace LANDANEX.FM.BLL.Account
@@ -41,5 +42,16 @@ namespace LANDANEX.FM.BLL.Account
         /// 反结账：只能反结最后一个结账的期间
         /// </summary>
         bool CancelMonthColseAccount(FMAcctTermModel acctTerm, ref string errMsg);
+
+        /// <summary>
+        /// 年结：未年结，全年各期间（到 12 月）已月结，凭证都已记账，收入、支出科目（4、5 开头）余额为零；
+        /// 把所列科目的年末余额记入 t_fmsubject.enddc/endblc
+        /// </summary>
+        bool YearCloseAccount(int acctId, List<int> subjIds, ref string errMsg);
+
+        /// <summary>
+        /// 反结：已年结的账套回到未年结，清除年末余额
+        /// </summary>
+        bool CancelYearCloseAccount(int acctId, ref string errMsg);
     }
 }

@@ -38,6 +38,11 @@ namespace LANDANEX.FM.BLL.SubjElement
             return BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " " + where + " order by subjcode");
         }
 
+        public List<FMSubjectModel> FindAllFMSubject(int acctId, int subjTypeId)
+        {
+            return BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where acctid=@p0 and subjtypeid=@p1 order by subjcode", acctId, subjTypeId);
+        }
+
         public FMSubjectModel FindFMSubject(int subjId)
         {
             List<FMSubjectModel> list = BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where subjid=@p0", subjId);

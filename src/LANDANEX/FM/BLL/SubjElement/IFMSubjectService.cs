@@ -20,6 +20,11 @@ namespace LANDANEX.FM.BLL.SubjElement
         /// </summary>
         List<FMSubjectModel> FindAllFMSubject(string where);
 
+        /// <summary>
+        /// 账套中某一科目类型的科目，按编码
+        /// </summary>
+        List<FMSubjectModel> FindAllFMSubject(int acctId, int subjTypeId);
+
         FMSubjectModel FindFMSubject(int subjId);
 
         /// <summary>

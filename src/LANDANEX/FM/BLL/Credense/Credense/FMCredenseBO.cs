@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using LANDANEX.FM.Model.Common;
 using LANDANEX.FM.Model.Credense.Credense;
+using LANDANEX.FM.Model.SubjElement;
 
 namespace LANDANEX.FM.BLL.Credense.Credense
 {
@@ -52,6 +53,32 @@ namespace LANDANEX.FM.BLL.Credense.Credense
         bool DeleteExcludeInfo(int acctId, FMBusinessParameters paras, List<FMPayImpRecoModel> records, ref string msg);
 
         DataTable FindDataBySQL(string sql);
+
+        /// <summary>
+        /// 科目在凭证上按辅助项分组的借贷合计，列：科目编码、各辅助项、借方、贷方
+        /// </summary>
+        DataTable GetRecoOfSubject(int acctId, int subjId, string[] fields);
+
+        /// <summary>
+        /// 转入科目有、来源科目没有的辅助项，列：SUBJCODE、REFFIELDNAME
+        /// </summary>
+        DataTable CheckEleOfSubject(int acctId, List<int> subjIds, int toSubjId);
+
+        /// <summary>
+        /// 带该辅助项的来源科目在凭证上没有填该项的分录，列：ACCTTERM、CREDNO、FIELD
+        /// </summary>
+        DataTable CheckEltNullOfCredense(int acctId, List<int> subjIds, FMElementModel element);
+
+        /// <summary>
+        /// 年终转账分录（一对一：每条来源分录配一条转入分录）
+        /// </summary>
+        DataTable GetCredRecoDtOfSubjList(int acctId, List<int> subjIds, int toSubjId, string payTypeSql);
+
+        /// <summary>
+        /// 年终转账分录，列名同 FMCredItemModel 的属性（SUBJID、DC、FUNDS、辅助项）。来源科目按辅助项分组的余额（期初加全部凭证）
+        /// 记在相反方向使其为零；转入科目记对方：一对一每条一行，一对多（oneToMany）按转入科目的辅助项合并在前。
+        /// </summary>
+        DataTable GetCredRecoDtOfSubjList(int acctId, List<int> subjIds, int toSubjId, string payTypeSql, bool oneToMany);
     }
 
     /// <summary>
@@ -304,6 +331,108 @@ namespace LANDANEX.FM.BLL.Credense.Credense
         public DataTable FindDataBySQL(string sql)
         {
             return BaseDAO.SelectDataBySQL(sql);
+        }
+
+        public DataTable GetRecoOfSubject(int acctId, int subjId, string[] fields)
+        {
+            string f = string.Concat(Array.ConvertAll(fields, x => ", \"" + x.ToLower() + "\""));
+            return BaseDAO.SelectDataBySQL("select subjcode" + f + ", sum(case when dc='借' then funds else 0 end) as jie, sum(case when dc='贷' then funds else 0 end) as dai from "
+                + T("v_fmcredense") + " where acctid=@p0 and subjid=@p1 group by subjcode" + f + " order by subjcode" + f, acctId, subjId);
+        }
+
+        public DataTable CheckEleOfSubject(int acctId, List<int> subjIds, int toSubjId)
+        {
+            return BaseDAO.SelectDataBySQL("select s.subjcode, e.reffieldname from " + T("t_fmsubject") + " s, " + T("t_fmsubjelt") + " te join " + T("t_fmelement")
+                + " e on e.accteltid=te.accteltid where te.subjid=@p1 and s.subjid=any(@p0) and s.acctid=@p2 and not exists (select 1 from " + T("t_fmsubjelt")
+                + " se where se.subjid=s.subjid and se.accteltid=te.accteltid) order by s.subjcode, e.reffieldcode", subjIds.ToArray(), toSubjId, acctId);
+        }
+
+        public DataTable CheckEltNullOfCredense(int acctId, List<int> subjIds, FMElementModel element)
+        {
+            return BaseDAO.SelectDataBySQL("select distinct v.acctterm, v.credno, @p2::text as field from " + T("v_fmcredense") + " v join " + T("t_fmsubjelt") + " se on se.subjid=v.subjid join "
+                + T("t_fmelement") + " e on e.accteltid=se.accteltid and e.reffieldcode=@p3 where v.acctid=@p0 and v.subjid=any(@p1) and v.\"" + element.REFFIELDCODE.ToLower()
+                + "\" is null order by v.acctterm, v.credno", acctId, subjIds.ToArray(), element.REFFIELDNAME, element.REFFIELDCODE);
+        }
+
+        public DataTable GetCredRecoDtOfSubjList(int acctId, List<int> subjIds, int toSubjId, string payTypeSql)
+        {
+            return GetCredRecoDtOfSubjList(acctId, subjIds, toSubjId, payTypeSql, false);
+        }
+
+        public DataTable GetCredRecoDtOfSubjList(int acctId, List<int> subjIds, int toSubjId, string payTypeSql, bool oneToMany)
+        {
+            DataTable t = new DataTable();
+            t.Columns.Add("SUBJID", typeof(int));
+            t.Columns.Add("DC", typeof(string));
+            t.Columns.Add("FUNDS", typeof(decimal));
+            List<string> toFields = Fields(new List<int> { toSubjId });
+            foreach (string f in Fields(new List<int>(subjIds) { toSubjId }))
+            {
+                t.Columns.Add(f, typeof(int)).DefaultValue = 0;
+            }
+            List<DataRow> sources = new List<DataRow>();
+            Dictionary<string, DataRow> targets = new Dictionary<string, DataRow>();
+            foreach (int subjId in subjIds)
+            {
+                List<string> own = Fields(new List<int> { subjId });
+                string f = string.Concat(own.ConvertAll(x => "coalesce(\"" + x.ToLower() + "\", 0) as " + x + ", ")), z = string.Concat(own.ConvertAll(x => "0, "));
+                string g = string.Join(", ", own), by = own.Count == 0 ? "" : " group by " + g;
+                DataTable net = BaseDAO.SelectDataBySQL("select " + g + (own.Count == 0 ? "" : ", ") + "sum(v) as v from (select " + f + "case when dc='借' then funds else -funds end as v from " + T("v_fmcredense")
+                    + " where acctid=@p0 and subjid=@p1" + payTypeSql + " union all select " + z + "case when initdc='借' then coalesce(initvalue, 0) else -coalesce(initvalue, 0) end from "
+                    + T("t_fmsubject") + " where subjid=@p1) x" + by + " having sum(v)<>0" + (by == "" ? "" : " order by " + g), acctId, subjId);
+                foreach (DataRow n in net.Rows)
+                {
+                    decimal v = Convert.ToDecimal(n["v"]);
+                    DataRow src = t.NewRow(), dst = t.NewRow();
+                    src["SUBJID"] = subjId;
+                    src["DC"] = v > 0 ? "贷" : "借";
+                    src["FUNDS"] = Math.Abs(v);
+                    dst["SUBJID"] = toSubjId;
+                    foreach (string e in own)
+                    {
+                        src[e] = n[e];
+                        if (toFields.Contains(e)) dst[e] = n[e];
+                    }
+                    sources.Add(src);
+                    if (oneToMany)
+                    {
+                        string key = string.Join(",", toFields.ConvertAll(e => dst[e].ToString()));
+                        if (!targets.ContainsKey(key))
+                        {
+                            dst["FUNDS"] = 0m;
+                            targets[key] = dst;
+                        }
+                        targets[key]["FUNDS"] = (decimal)targets[key]["FUNDS"] + v;
+                        continue;
+                    }
+                    dst["DC"] = v > 0 ? "借" : "贷";
+                    dst["FUNDS"] = Math.Abs(v);
+                    sources.Add(dst);
+                }
+            }
+            foreach (DataRow dst in targets.Values)
+            {
+                decimal v = (decimal)dst["FUNDS"];
+                dst["DC"] = v > 0 ? "借" : "贷";
+                dst["FUNDS"] = Math.Abs(v);
+                t.Rows.Add(dst);
+            }
+            sources.ForEach(r => t.Rows.Add(r));
+            return t;
+        }
+
+        /// <summary>
+        /// 科目的辅助项字段（大写，同分录模型的属性名）
+        /// </summary>
+        private List<string> Fields(List<int> subjIds)
+        {
+            List<string> list = new List<string>();
+            foreach (DataRow r in BaseDAO.SelectDataBySQL("select distinct upper(e.reffieldcode) as f from " + T("t_fmsubjelt") + " se join " + T("t_fmelement")
+                + " e on e.accteltid=se.accteltid where se.subjid=any(@p0) order by 1", subjIds.ToArray()).Rows)
+            {
+                list.Add(r["f"].ToString());
+            }
+            return list;
         }
 
         /// <summary>

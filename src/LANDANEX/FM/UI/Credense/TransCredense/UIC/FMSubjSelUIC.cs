@@ -5,7 +5,6 @@ using LANDANEX.FM.UI.Credense.TransCredense.Forms;
 using LANDANEX.FM.BLL.SubjElement;
 using LANDANEX.FM.Model.SubjElement;
 using Infragistics.Win.UltraWinEditors;
-using LANDANEX.FM.BLL.Element;
 
 namespace LANDANEX.FM.UI.Credense.TransCredense.UIC
 {

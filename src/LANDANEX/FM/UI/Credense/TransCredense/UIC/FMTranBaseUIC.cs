@@ -11,7 +11,6 @@ using LANDANEX.FM.Model.BookReport;
 using LANDANEX.FM.BLL.Credense.CredType;
 using LANDANEX.FM.BLL.Credense;
 using LANDANEX.FM.BLL.SubjElement;
-using LANDANEX.FM.Report;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.BLL.Account;
 using LANDANEX.FM.Model.Account;

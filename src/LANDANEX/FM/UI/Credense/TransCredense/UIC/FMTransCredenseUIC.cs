@@ -10,14 +10,10 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using LANDANEX.DC;
 using LANDANEX.FM.BLL;
-using LANDANEX.FM.Model.BasicInfo;
 using LANDANEX.FM.Model.BookReport;
-using LANDANEX.FM.Model.CashFlow;
 using LANDANEX.FM.Model.Credense.CredType;
 using LANDANEX.FM.Model.Credense.Credense;
-using LANDANEX.FM.Model.LongAsset;
 using LANDANEX.FM.Model.SubjElement;
-using LANDANEX.FM.UI.System;
 using LANDANEX.Framework;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
@@ -568,7 +564,7 @@ namespace LANDANEX.FM.UI.Credense.TransCredense.UIC
                 // set on the model, because the model is passed to GetCredNo.
                 credModel.CREDID = CredenseService.GetSno();
                 credModel.CREDTYPEID = Convert.ToInt32(fmTransCredenseForm.cmbCredType.SelectedValue);
-                credModel.MAKEDATE = ApplicationContext.BusinessParameters.UserLoginTime.ToString();
+                credModel.MAKEDATE = ApplicationContext.BusinessParameters.UserLoginTime.ToString("yyyy-MM-dd");
                 credModel.MAKETIME = CredenseService.GetServerData().ToString("hh:mm:ss");
                 credModel.APPNUM = 0;
                 credModel.MAKER = ApplicationContext.BusinessParameters.UserID;

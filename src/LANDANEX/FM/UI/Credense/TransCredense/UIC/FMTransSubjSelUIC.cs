@@ -7,7 +7,6 @@ using LANDANEX.FM.UI.Credense.TransCredense.Forms;
 using LANDANEX.FM.BLL.SubjElement;
 using LANDANEX.FM.Model.SubjElement;
 using Infragistics.Win.UltraWinEditors;
-using LANDANEX.FM.BLL.Element;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.Credense.TransCredense.UIC

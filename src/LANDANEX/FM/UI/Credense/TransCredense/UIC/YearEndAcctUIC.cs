@@ -7,7 +7,6 @@ using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using Infragistics.Win.UltraWinToolbars;
 using LANDANEX.FM.UI.Credense.TransCredense.Forms;
-using LANDANEX.FM.Business.Credense.Service;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.Model.Credense;
 using LANDANEX.FM.Model.BookReport;
