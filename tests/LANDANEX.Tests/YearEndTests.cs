@@ -27,7 +27,8 @@ namespace LANDANEX.Tests
                 Host.Scalar("delete from t_fmcreditem where credid in (select credid from t_fmcredense where acctid=1 and acctterm=@p0)", Term);
                 Host.Scalar("delete from t_fmcredense where acctid=1 and acctterm=@p0", Term);
                 Host.Scalar("delete from t_fmsubjelt where subjid in (select subjid from t_fmsubject where acctid=1 and subjcode in ('1901', '3901', '4901', '4902'))");
-                Host.Scalar("delete from t_fmelement where acctid=1 and accteltcode='T01'");
+                Host.Scalar("delete from t_fmelement where acctid=1 and accteltcode='FM_E01'");
+                Host.Scalar("delete from t_fmenumitem where acctid=1 and elementcode='FM_E01' and itemcode='T01'");
                 Host.Scalar("delete from t_fmsubject where acctid=1 and subjcode in ('1901', '3901', '4901', '4902')");
                 Host.Scalar("delete from t_fmacctterm where acctid=1 and termcode=@p0", Term);
                 Host.Scalar("update t_fmsysacct set yearflag=0 where acctid=1");
@@ -41,6 +42,13 @@ namespace LANDANEX.Tests
                 + " (select min(credtypeid) from t_fmcredtype where acctid=1), 90, @p0, @p1 || '-01', @p1) returning credid)"
                 + " insert into t_fmcreditem (recoid, credid, recono, subjid, abstname, dc, funds) select nextval('s_fmcreditem'), c.credid, x.n, s.subjid, '测试', x.dc, @p4"
                 + " from c, (values (1, '借', @p2), (2, '贷', @p3)) x(n, dc, code) join t_fmsubject s on s.acctid=1 and s.subjcode=x.code", status, Term, debit, credit, amount);
+        }
+
+        /// <summary>The custom element FM_E01 (accteltcode FM_E01) on the given subjects.</summary>
+        static void Element(params string[] codes)
+        {
+            int elt = Convert.ToInt32(Host.Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname) values (1, 'FM_E01', '测试项', 'FM_E01', '测试项') returning accteltid"));
+            Host.Scalar("insert into t_fmsubjelt select subjid, @p0 from t_fmsubject where acctid=1 and subjcode=any(@p1)", elt, codes);
         }
 
         static int Subj(string code)
@@ -109,13 +117,36 @@ namespace LANDANEX.Tests
                 });
 
                 // The target keeps an aux item the sources lack; a source with it must have it filled on its vouchers.
-                int elt = Convert.ToInt32(Host.Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname) values (1, 'T01', '测试项', 'FM_E01', '测试项') returning accteltid"));
-                Host.Scalar("insert into t_fmsubjelt (subjid, accteltid) values (@p0, @p2), (@p1, @p2)", Subj("3901"), Subj("4901"), elt);
+                Element("3901", "4901");
                 DataTable missing = svc.CheckEleOfSubject(1, src, Subj("3901"));
                 Assert.Equal("4902 测试项", missing.Rows[0]["subjcode"] + " " + missing.Rows[0]["reffieldname"]);
                 Assert.Equal(1, missing.Rows.Count);
                 var element = FMBOFactory.GetFMElementService().FindFMElement(1, "FM_E01");
                 Assert.Equal(Term + " 90", svc.CheckEltNullOfCredense(1, src, element).Rows[0]["acctterm"] + " " + svc.CheckEltNullOfCredense(1, src, element).Rows[0]["credno"]);
+            });
+        }
+
+        [Fact]
+        public void SelectedSubjectShowsItsAuxBreakdownOnBothScreens()
+        {
+            WithData("活动", () =>
+            {
+                Element("1901", "4901");
+                int item = Convert.ToInt32(Host.Scalar("insert into t_fmenumitem (acctid, elementcode, itemcode, itemname) values (1, 'FM_E01', 'T01', '甲项') returning itemid"));
+                Voucher("1901", "4901", 100, 3);
+                Host.Scalar("update t_fmcreditem set fm_e01=@p0 where abstname='测试'", item);
+                Host.Run(h =>
+                {
+                    var f = h.Open<FMTransCredenseForm>(100);
+                    h.Then(d => { Host.Press(d, ">>"); Host.Press(d, "确定"); });
+                    f.btnSelect.PerformClick();
+                    var lower = f.fpSpread2.ActiveSheet;
+                    Assert.Equal(new object[] { 4, 1, "4901", "[T01]甲项", 100m }, new object[] { lower.ColumnCount, lower.RowCount, lower.Cells[0, 0].Text, lower.Cells[0, 1].Text, lower.Cells[0, 3].Value });
+
+                    var y = h.Open<YearEndAcctForm>(101);
+                    lower = y.fpSpread2.ActiveSheet;
+                    Assert.Equal(new object[] { 3, 1, "[T01]甲项", "借", 100m }, new object[] { lower.ColumnCount, lower.RowCount, lower.Cells[0, 0].Text, lower.Cells[0, 1].Text, lower.Cells[0, 2].Value });
+                });
             });
         }
 
