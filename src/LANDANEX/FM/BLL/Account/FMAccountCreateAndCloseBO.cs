@@ -8,7 +8,7 @@ using LANDANEX.FM.Model.Account;
 namespace LANDANEX.FM.BLL.Account
 {
     /// <summary>
-    /// 建账（t_fmsysacct.accountflag）与月结（t_fmacctterm.termstatus）
+    /// 建账（t_fmsysacct.accountflag）、月结（t_fmacctterm.termstatus）与年结（t_fmsysacct.yearflag，年末余额在 t_fmsubject.enddc/endblc）
     /// </summary>
     public class FMAccountCreateAndCloseBO : FMBaseBO, IFMAccountCreateAndCloseService
     {
