@@ -139,3 +139,9 @@ on conflict do nothing;
 insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
     (42, '旬月报', 'LANDANEX.FM.UI.TenMonth.Forms.TenMonthReportForm', 'LANDANEX.FM.UI.TenMonth.TenMonthReportUIC', 1, 42)
 on conflict do nothing;
+
+-- 年终转账与年结 (TransCredense)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (100, '年终转账', 'LANDANEX.FM.UI.Credense.TransCredense.Forms.FMTransCredenseForm', 'LANDANEX.FM.UI.Credense.TransCredense.UIC.FMTransCredenseUIC', 1, 100),
+    (101, '年结', 'LANDANEX.FM.UI.Credense.TransCredense.Forms.YearEndAcctForm', 'LANDANEX.FM.UI.Credense.TransCredense.UIC.YearEndAcctUIC', 1, 101)
+on conflict do nothing;
