@@ -319,3 +319,51 @@ create table if not exists t_fmprintconfig (
     filename varchar(100) not null,
     orderno int default 0
 );
+
+-- 银行对账 (bank area): 银行科目、日记账、对账单
+create table if not exists t_fmbankbillsubject (
+    banksubjid serial primary key,
+    acctid int not null,
+    subjid int,
+    banksubjcode varchar(30),
+    banksubjname varchar(100),
+    bankmc varchar(100),
+    bankaccount varchar(60),
+    startdate varchar(10),
+    initvalue numeric(18, 2) default 0,     -- 单位日记账期初余额
+    daivalue numeric(18, 2) default 0,
+    jievalue numeric(18, 2) default 0,
+    bankblc numeric(18, 2) default 0,       -- 银行对账单期初余额
+    bankdai numeric(18, 2) default 0,
+    bankjie numeric(18, 2) default 0,
+    status varchar(20) default ''
+);
+
+create table if not exists t_fmbankbillcredense (
+    billcredid serial primary key,
+    banksubjid int not null,
+    recoid int default 0,                   -- 凭证分录 t_fmcreditem.recoid（期初行为 0）
+    status varchar(10) default '未达',      -- 未达 / 手工 / 已达
+    makedate varchar(10),
+    acctterm varchar(7),
+    credname varchar(30),
+    recono varchar(20),
+    abstname varchar(200),
+    creddc varchar(2),
+    voucherno varchar(40),
+    maketype varchar(10),                   -- 凭证 / 期初
+    credfunds numeric(18, 2) default 0
+);
+
+create table if not exists t_fmbankbillstatement (
+    statementid serial primary key,
+    banksubjid int not null,
+    tellerwaterid varchar(40),
+    bankbillno varchar(40),
+    status varchar(10) default '未达',
+    bankmakedate varchar(10),
+    bankabstname varchar(200),
+    certificateno varchar(40),
+    bankdc varchar(2),
+    bankfunds numeric(18, 2) default 0
+);

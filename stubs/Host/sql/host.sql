@@ -134,3 +134,13 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (40, '收入情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.IncomeStanceUIC', 1, 40),
     (41, '支出情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.OutStanceUIC', 1, 41)
 on conflict do nothing;
+
+-- 银行对账 (bank area)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (50, '银行科目设置', 'LANDANEX.FM.UI.Credense.BankBill.Forms.FMBankBillSubjectForm', 'LANDANEX.FM.UI.Credense.BankBill.UIC.FMBankBillSubjectUIC', 1, 50),
+    (51, '期初银行日记账', 'LANDANEX.FM.UI.Credense.BankBill.Forms.FMBankBillCredenseForm', 'LANDANEX.FM.UI.Credense.BankBill.UIC.FMBankBillCredInitUIC', 1, 51),
+    (52, '银行日记账', 'LANDANEX.FM.UI.Credense.BankBill.Forms.FMBankBillCredenseForm', 'LANDANEX.FM.UI.Credense.BankBill.UIC.FMBankBillCredenseUIC', 1, 52),
+    (53, '银行对账单', 'LANDANEX.FM.UI.Credense.BankBill.Forms.FMBankBillStateMentForm', 'LANDANEX.FM.UI.Credense.BankBill.UIC.FMBankBillStateMentUIC', 1, 53),
+    (54, '银行对账', 'LANDANEX.FM.UI.Credense.BankBill.Forms.FMBankBillReconciliationForm', 'LANDANEX.FM.UI.Credense.BankBill.UIC.FMBankBillReconciliationUIC', 1, 54),
+    (55, '余额调节表', 'LANDANEX.FM.UI.Credense.BankBill.Forms.FMBankBillBalanceForm', 'LANDANEX.FM.UI.Credense.BankBill.UIC.FMBankBillBalanceUIC', 1, 55)
+on conflict do nothing;

@@ -9,6 +9,7 @@ using LANDANEX.FM.BLL.Credense.CredType;
 using LANDANEX.FM.BLL.Credense.Credense;
 using LANDANEX.FM.BLL.Credense.ImpRule;
 using LANDANEX.FM.BLL.BookReport;
+using LANDANEX.FM.BLL.BankBill;
 
 namespace LANDANEX.FM.BLL
 {
@@ -155,6 +156,31 @@ namespace LANDANEX.FM.BLL
         public static IFMPrintTypeService GetFMPrintTypeService()
         {
             return new FMPrintTypeBO();
+        }
+
+        public static IFMBANKBILLSUBJECTServices GetBankBillSubjectService()
+        {
+            return new FMBankBillBO();
+        }
+
+        public static IFMBANKBILLBALANCEServices GetBankBillBalanceService()
+        {
+            return new FMBankBillBO();
+        }
+
+        public static IFMBANKBILLCREDENSEServices GetBankBillCredenseService()
+        {
+            return new FMBankBillBO();
+        }
+
+        public static IFMBANKBILLSTATEMENTServices GetBankBillStateMentService()
+        {
+            return new FMBankBillBO();
+        }
+
+        public static IFMBANKBILLRECONCILIATIONServices GetBankBillReconciliationService()
+        {
+            return new FMBankBillBO();
         }
     }
 }

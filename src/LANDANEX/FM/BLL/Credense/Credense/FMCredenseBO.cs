@@ -21,6 +21,8 @@ namespace LANDANEX.FM.BLL.Credense.Credense
 
         List<FMCredenseModel> FindCredList(int acctId, string acctTerm, int credTypeId, int fromNo, int toNo, int userId);
 
+        List<FMCredenseModel> FindCredList(int acctId, int subjId, string acctTerm, int credTypeId, int fromNo, int toNo, int userId);
+
         FMCredenseModel SelectCred(int credId);
 
         FMCredenseModel SelectCred(int acctId, string credTypeName, string credNo, string acctTerm);
@@ -106,6 +108,15 @@ namespace LANDANEX.FM.BLL.Credense.Credense
         public List<FMCredenseModel> FindCredList(int acctId, string acctTerm, int credTypeId, int fromNo, int toNo, int userId)
         {
             return Find(" and (@p1='' or c.acctterm=@p1) and (@p2=0 or (c.credtypeid=@p2 and c.credno between @p3 and @p4))", acctId, acctTerm ?? "", credTypeId, fromNo, toNo);
+        }
+
+        /// <summary>
+        /// 同上，只取有该科目分录的记账凭证（银行日记账装载）
+        /// </summary>
+        public List<FMCredenseModel> FindCredList(int acctId, int subjId, string acctTerm, int credTypeId, int fromNo, int toNo, int userId)
+        {
+            return Find(" and (@p1='' or c.acctterm=@p1) and (@p2=0 or (c.credtypeid=@p2 and c.credno between @p3 and @p4)) and c.credstatus=3"
+                + " and exists (select 1 from " + T("t_fmcreditem") + " i where i.credid=c.credid and i.subjid=@p5)", acctId, acctTerm ?? "", credTypeId, fromNo, toNo, subjId);
         }
 
         private List<FMCredenseModel> Find(string where, params object[] values)

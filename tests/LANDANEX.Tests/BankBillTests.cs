@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using LANDANEX.FM.UI.Credense.BankBill.Forms;
+using Xunit;
+
+namespace LANDANEX.Tests
+{
+    /// <summary>银行对账 (menus 50-55): bank subjects, opening journal, statements, reconciliation, 余额调节表.</summary>
+    public class BankBillTests
+    {
+        /// <summary>A subject 9910 for the bank account; body; then removes every bank row of account set 1 and the subject.</summary>
+        static void WithData(Action<int> body)
+        {
+            int subj = Convert.ToInt32(Host.Scalar("insert into t_fmsubject (acctid, subjcode, subjname, isleaf, levelno) values (1, '9910', '银行存款测试', 1, 1) returning subjid"));
+            try { body(subj); }
+            finally
+            {
+                Host.Scalar("delete from t_fmbankbillcredense where banksubjid in (select banksubjid from t_fmbankbillsubject where acctid=1)");
+                Host.Scalar("delete from t_fmbankbillstatement where banksubjid in (select banksubjid from t_fmbankbillsubject where acctid=1)");
+                Host.Scalar("delete from t_fmbankbillsubject where acctid=1");
+                Host.Scalar("delete from t_fmcreditem where subjid=@p0 or credid in (select credid from t_fmcredense where acctid=1 and credid >= 900000)", subj);
+                Host.Scalar("delete from t_fmcredense where acctid=1 and credid >= 900000");
+                Host.Scalar("delete from t_fmsubject where subjid=@p0", subj);
+            }
+        }
+
+        /// <summary>A bank subject on subj with opening balances 1000 (book) and 1200 (bank).</summary>
+        static int Subject(int subj)
+        {
+            return Convert.ToInt32(Host.Scalar("insert into t_fmbankbillsubject (acctid, subjid, banksubjcode, banksubjname, bankmc, bankaccount, initvalue, bankblc)"
+                + " values (1, @p0, '9910', '银行存款测试', '工行', '622', 1000, 1200) returning banksubjid", subj));
+        }
+
+        [Fact]
+        public void AddABankSubject()
+        {
+            var messages = new List<string>();
+            WithData(subj => Host.Run(h =>
+            {
+                var f = h.Open<FMBankBillSubjectForm>(50);
+                Host.Tool(f, "新建");
+                // the subject picker (subject area) fills these three
+                f.txtDSubject.Tag = subj; f.txtBillSubjCode.Text = "9910"; f.txtBillSubjName.Text = "银行存款测试";
+                f.txtBankMc.Text = "工行"; f.txtBankAccount.Text = "622"; f.txtInitValue.Text = "1000";
+                h.Then(m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); });
+                Host.Tool(f, "保存");
+                Assert.Equal(1, f.fpBankSubject.ActiveSheet.RowCount);
+                Assert.Equal(1000m, Convert.ToDecimal(Host.Scalar("select initvalue from t_fmbankbillsubject where acctid=1 and subjid=@p0 and bankmc='工行'", subj)));
+                Host.Tool(f, "关闭");
+            }));
+            Assert.Equal(new[] { "数据保存成功！" }, messages);
+        }
+    }
+}
