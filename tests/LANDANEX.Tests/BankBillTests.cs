@@ -51,5 +51,27 @@ namespace LANDANEX.Tests
             }));
             Assert.Equal(new[] { "数据保存成功！" }, messages);
         }
+
+        [Fact]
+        public void EnterAnOpeningJournalRow()
+        {
+            var messages = new List<string>();
+            WithData(subj => { Subject(subj); Host.Run(h =>
+            {
+                var f = h.Open<FMBankBillCredenseForm>(51);
+                Assert.Equal("1000.00", f.txtBillInitValue.Text);
+                Host.Tool(f, "新建");
+                var sheet = f.grdCredense.ActiveSheet;
+                sheet.Cells[0, 2].Text = "2026-01-05"; sheet.Cells[0, 3].Text = "记-9"; sheet.Cells[0, 4].Text = "期初未达"; sheet.Cells[0, 5].Text = "300";
+                h.Then(m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); });
+                Host.Tool(f, "保存");
+                Assert.Equal("借方合计：300.00", f.lbJie.Text);
+                // opening rows are already in the opening balance
+                Assert.Equal("1000.00", f.txtBillInitValue.Text);
+                Assert.Equal("未达 期初 借 300.00", Host.Scalar("select status||' '||maketype||' '||creddc||' '||credfunds from t_fmbankbillcredense"));
+                Host.Tool(f, "关闭");
+            }); });
+            Assert.Equal(new[] { "数据保存成功！" }, messages);
+        }
     }
 }

@@ -13,7 +13,6 @@ using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.Credense.BankBill.Forms;
 using LANDANEX.FM.Model.BankBill;
-using LANDANEX.FM.Services.BankBill.BLLCommService;
 
 #endregion
 

@@ -8,7 +8,6 @@ using FarPoint.Win.Spread.CellType;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 
 using LANDANEX.FM.Model;
-using LANDANEX.FM.Service.BankBill;
 using LANDANEX.FM.Model.BankBill;
 using LANDANEX.FM.UI.Credense.BankBill.Forms;
 using LANDANEX.FM.UI.BasicUIC;
