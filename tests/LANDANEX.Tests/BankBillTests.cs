@@ -32,6 +32,15 @@ namespace LANDANEX.Tests
                 + " values (1, @p0, '9910', '银行存款测试', '工行', '622', 1000, 1200) returning banksubjid", subj));
         }
 
+        /// <summary>Voucher credid (status) with a line of amount on subj (dc) and the contra line.</summary>
+        static void Voucher(int credid, int status, int subj, string dc, decimal amount)
+        {
+            Host.Scalar("insert into t_fmcredense (credid, acctid, credtypeid, credno, credstatus, makedate, acctterm) select @p0, 1, credtypeid, @p0 - 900000, @p1, '2026-01-10', '2026-01'"
+                + " from t_fmcredtype where acctid=1 order by credtypecode limit 1", credid, status);
+            Host.Scalar("insert into t_fmcreditem (recoid, credid, recono, subjid, abstname, dc, funds) values (@p0 * 2, @p0, 1, @p1, '存款', @p2, @p3), (@p0 * 2 + 1, @p0, 2, 0, '对方', '-', @p3)",
+                credid, subj, dc, amount);
+        }
+
         [Fact]
         public void AddABankSubject()
         {
@@ -72,6 +81,24 @@ namespace LANDANEX.Tests
                 Host.Tool(f, "关闭");
             }); });
             Assert.Equal(new[] { "数据保存成功！" }, messages);
+        }
+
+        [Fact]
+        public void LoadPostedVoucherLinesIntoTheJournal()
+        {
+            string message = null;
+            WithData(subj => { Subject(subj); Voucher(900001, 3, subj, "借", 500); Voucher(900002, 1, subj, "贷", 700); Host.Run(h =>
+            {
+                var f = h.Open<FMBankBillCredenseForm>(52);
+                h.Then(d => { ((FMBankBillCredSelectForm)d).cmbDate.SelectedIndex = 0; Host.Press(d, "确定(O)"); })
+                    .Then(m => { message = Host.Message(m); Host.Press(m, "OK"); });
+                Host.Tool(f, "装载");
+                Assert.Equal(1, f.grdCredense.ActiveSheet.RowCount);
+                Assert.Equal("1500.00", f.txtBillInitValue.Text);
+                Assert.Equal("未达 凭证 借 500.00", Host.Scalar("select status||' '||maketype||' '||creddc||' '||credfunds from t_fmbankbillcredense"));
+                Host.Tool(f, "关闭");
+            }); });
+            Assert.Equal("装载成功！", message);
         }
     }
 }

@@ -1,6 +1,4 @@
 using LANDANEX.FM.UI.Credense.BankBill.Forms;
-using LANDANEX.FM.BLL.Credense.BankBill;
-using LANDANEX.FM.Model.Credense.BankBill;
 using System.Collections.Generic;
 using System;
 using LANDANEX.FM.Model.BankBill;
@@ -69,8 +67,8 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
             {
                 SheetView Sv = MFMBankBillCredenseForm.grdCredense.ActiveSheet;
                 // Deleting is refused silently while the screen is in any edit state other than
-                // NA; the method returns true, as if nothing needed doing.
-                if (this.EditState != LANDANEX.Framework.UI.EditState.NA)
+                // View; the method returns true, as if nothing needed doing.
+                if (this.EditState != LANDANEX.FM.UI.BasicUIC.EditStates.View)
                 {
                     return true;
                 }
@@ -131,7 +129,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
             try
             {
                 SheetView Sv = MFMBankBillCredenseForm.grdCredense.ActiveSheet;
-                if (this.EditState != LANDANEX.Framework.UI.EditState.NA)
+                if (this.EditState != LANDANEX.FM.UI.BasicUIC.EditStates.View)
                 {
                     return true;
                 }
@@ -247,7 +245,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
         {
             try
             {
-                if (this.EditState != LANDANEX.Framework.UI.EditState.NA)
+                if (this.EditState != LANDANEX.FM.UI.BasicUIC.EditStates.View)
                 {
                     return;
                 }
