@@ -100,5 +100,30 @@ namespace LANDANEX.Tests
             }); });
             Assert.Equal("装载成功！", message);
         }
+
+        [Fact]
+        public void ImportAndSaveAStatement()
+        {
+            var messages = new List<string>();
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bankstatement.xls");
+            var book = new FarPoint.Win.Spread.FpSpread();
+            book.Sheets.Add(new FarPoint.Win.Spread.SheetView { RowCount = 3, ColumnCount = 8 });
+            string[][] rows = { new[] { "序号", "单号", "状态", "日期", "摘要", "原始单据号", "方向", "金额" },
+                new[] { "T1", "B1", "", "2026-01-12", "利息", "C1", "借", "500" }, new[] { "T2", "B2", "", "2026-01-13", "付款", "C2", "贷", "200" } };
+            for (int r = 0; r < 3; r++) for (int c = 0; c < 8; c++) book.Sheets[0].Cells[r, c].Text = rows[r][c];
+            book.SaveExcel(file);
+            WithData(subj => { Subject(subj); Host.Run(h =>
+            {
+                var f = h.Open<FMBankBillStateMentForm>(53);
+                h.Then(d => { Host.All<System.Windows.Forms.TextBox>(d).Single().Text = file; Host.Press(d, "确定(O)"); })
+                    .Then(m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); });
+                Host.Tool(f, "导入");
+                Host.Tool(f, "保存");
+                Assert.Equal("1500.00", f.txtBankInitValue.Text);
+                Assert.Equal("未达 借 500.00 C1,未达 贷 200.00 C2", Host.Scalar("select string_agg(status||' '||bankdc||' '||bankfunds||' '||certificateno, ',' order by statementid) from t_fmbankbillstatement"));
+                Host.Tool(f, "关闭");
+            }); });
+            Assert.Equal(new[] { "数据保存成功！" }, messages);
+        }
     }
 }

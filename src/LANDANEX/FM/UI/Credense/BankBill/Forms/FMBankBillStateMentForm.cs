@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using LANDANEX.FM.UI.TitleMDIForm;
 using LANDANEX.FM.UI.BasicForm;
 
 namespace LANDANEX.FM.UI.Credense.BankBill.Forms

@@ -8,6 +8,8 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Raltetec.Tools.Controls;
+using Raltetec.Tools.Controls.DateTimeEx;
+using DateTimeEx = Raltetec.Tools.Controls.DateTimeEx;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using FarPoint.Win.Spread;
 using FarPoint.Excel;
