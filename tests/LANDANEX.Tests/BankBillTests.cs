@@ -41,6 +41,27 @@ namespace LANDANEX.Tests
                 credid, subj, dc, amount);
         }
 
+        /// <summary>Unreconciled journal rows (dc, amount, voucher no) and statement rows (dc, amount, certificate no) on the bank subject.</summary>
+        static void Rows(int bank, string journal, string statement)
+        {
+            foreach (var r in journal.Split(',').Select(x => x.Split(' ')))
+                Host.Scalar("insert into t_fmbankbillcredense (banksubjid, makedate, creddc, credfunds, voucherno, maketype) values (@p0, '2026-01-10', @p1, @p2, @p3, '凭证')", bank, r[0], decimal.Parse(r[1]), r[2]);
+            foreach (var r in statement.Split(',').Select(x => x.Split(' ')))
+                Host.Scalar("insert into t_fmbankbillstatement (banksubjid, bankmakedate, bankdc, bankfunds, certificateno) values (@p0, '2026-01-11', @p1, @p2, @p3)", bank, r[0], decimal.Parse(r[1]), r[2]);
+        }
+
+        static string Status(string table)
+        {
+            return (string)Host.Scalar("select string_agg(status, ',' order by 1) from (select status from " + table + " order by 1) s");
+        }
+
+        /// <summary>设置 on the reconciliation screen: order by (0 单据日期, 1 金额), match on (0 金额, 1 原始单据号+金额).</summary>
+        static void Configure(Host h, FMBankBillReconciliationForm f, int order, int match)
+        {
+            h.Then(d => { var c = Host.All<System.Windows.Forms.ComboBox>(d).ToList(); c[0].SelectedIndex = order; c[1].SelectedIndex = match; Host.Press(d, "确定(O)"); });
+            Host.Tool(f, "设置");
+        }
+
         [Fact]
         public void AddABankSubject()
         {
@@ -124,6 +145,23 @@ namespace LANDANEX.Tests
                 Host.Tool(f, "关闭");
             }); });
             Assert.Equal(new[] { "数据保存成功！" }, messages);
+        }
+
+        [Fact]
+        public void AutoReconcileMatchesOneToOne()
+        {
+            WithData(subj => { Rows(Subject(subj), "借 500 记-1,贷 200 记-2,借 80 记-3", "借 500 C1,贷 200 C2,贷 30 C3"); Host.Run(h =>
+            {
+                var f = h.Open<FMBankBillReconciliationForm>(54);
+                Configure(h, f, 1, 0);
+                Assert.Equal(3, f.grdStateMent.ActiveSheet.RowCount);
+                Host.Tool(f, "对账");
+                Host.Tool(f, "保存");
+                Assert.Equal("已达,已达,未达", Status("t_fmbankbillcredense"));
+                Assert.Equal("已达,已达,未达", Status("t_fmbankbillstatement"));
+                Assert.Equal(1, f.grdCredense.ActiveSheet.RowCount);
+                Host.Tool(f, "关闭");
+            }); });
         }
     }
 }
