@@ -163,5 +163,18 @@ namespace LANDANEX.Tests
                 Host.Tool(f, "关闭");
             }); });
         }
+
+        [Fact]
+        public void BalanceSheetAdjustsBothSides()
+        {
+            WithData(subj => { int bank = Subject(subj); Host.Scalar("update t_fmbankbillsubject set bankblc=1000"); Rows(bank, "借 80 记-3", "贷 30 C3"); Host.Run(h =>
+            {
+                var f = h.Open<FMBankBillBalanceForm>(55);
+                Host.Tool(f, "刷新");
+                Assert.Equal(2, f.grdBalance.ActiveSheet.RowCount);
+                Assert.Equal(new[] { "1080.00", "970.00", "1050.00", "1050.00" }, new[] { f.txtBillInitValue.Text, f.txtBankInitValue.Text, f.txtBillEndValue.Text, f.txtBankEndValue.Text });
+                Host.Tool(f, "关闭");
+            }); });
+        }
     }
 }

@@ -10,7 +10,6 @@ using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using FastReport;
 using FastReport.Data;
 using System.IO;
-using LANDANEX.FM.UI.Credense.AccountRegister.Forms;
 using LANDANEX.FM.UI.ReportPrint;
 
 namespace LANDANEX.FM.UI.Credense.BankBill.UIC
@@ -265,7 +264,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                    filename = Path.Combine(Application.StartupPath, "report\\BillBalanceA4.frx"); 
                 }
 
-                string acctid = LANDANEX.Framework.ApplicationContext.BusinessParameters.AcctID;
+                string acctid = LANDANEX.Framework.ApplicationContext.BusinessParameters.AcctID.ToString();
              
                 if (!File.Exists(filename))
                 {
