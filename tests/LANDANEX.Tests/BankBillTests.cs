@@ -173,6 +173,15 @@ namespace LANDANEX.Tests
                 Host.Tool(f, "刷新");
                 Assert.Equal(2, f.grdBalance.ActiveSheet.RowCount);
                 Assert.Equal(new[] { "1080.00", "970.00", "1050.00", "1050.00" }, new[] { f.txtBillInitValue.Text, f.txtBankInitValue.Text, f.txtBillEndValue.Text, f.txtBankEndValue.Text });
+                List<string> shown = null;
+                // the screen reads its template from the program folder, which under the test host is not the build output
+                string frx = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "report", "BillBalanceA4.frx");
+                bool made = !System.IO.File.Exists(frx);
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(frx));
+                if (made) System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "report", "BillBalanceA4.frx"), frx);
+                h.Then(p => { shown = PrintTests.Preview(p); p.Close(); });
+                try { Host.Tool(f, "预览"); } finally { if (made) System.IO.File.Delete(frx); }
+                Assert.Equal("单位调整前：1080.00  单位调整后：1050.00    银行调整前：970.00  银行调整后：1050.00", shown[2]);
                 Host.Tool(f, "关闭");
             }); });
         }
