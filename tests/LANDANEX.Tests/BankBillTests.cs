@@ -185,5 +185,77 @@ namespace LANDANEX.Tests
                 Host.Tool(f, "关闭");
             }); });
         }
+
+        /// <summary>手工: an unbalanced selection is refused at 保存; a balanced one becomes 手工; 销账 on the 手工 list puts it back to 未达.</summary>
+        [Fact]
+        public void ManualReconcileNeedsBalanceAndCanBeUndone()
+        {
+            string refused = null;
+            WithData(subj => { Rows(Subject(subj), "借 500 记-1,贷 200 记-2", "借 500 C1,贷 30 C3"); Host.Run(h =>
+            {
+                var f = h.Open<FMBankBillReconciliationForm>(54);
+                Action<int, int, string> mark = (cred, state, tool) =>
+                {
+                    Host.Tool(f, "刷新");
+                    f.grdCredense.ActiveSheet.Cells[cred, 0].Value = true;
+                    f.grdStateMent.ActiveSheet.Cells[state, 0].Value = true;
+                    Host.Tool(f, tool);
+                    Host.Tool(f, "保存");
+                };
+                // sorted by signed amount: 贷 first
+                h.Then(m => { refused = Host.Message(m); Host.Press(m, "OK"); });
+                mark(1, 0, "手工");
+                Host.Tool(f, "取消");
+                mark(1, 1, "手工");
+                Assert.Equal("手工,未达", Status("t_fmbankbillcredense"));
+                Assert.Equal("手工,未达", Status("t_fmbankbillstatement"));
+                f.cboZt.SetSelectedBm("手工");
+                mark(0, 0, "销账");
+                Assert.Equal("未达,未达", Status("t_fmbankbillstatement"));
+                Host.Tool(f, "关闭");
+            }); });
+            Assert.StartsWith("日记账和对账单不平衡！", refused);
+        }
+
+        /// <summary>Service rules: one bank subject per accounting subject; a subject with rows is neither changed nor deleted on the screen;
+        /// only 未达 rows are deleted; loading the same voucher again adds nothing, 覆盖 rewrites the 未达 row.</summary>
+        [Fact]
+        public void SubjectAndJournalRules()
+        {
+            var svc = FM.BLL.FMBOFactory.GetBankBillSubjectService();
+            var cred = FM.BLL.FMBOFactory.GetBankBillCredenseService();
+            string msg = null;
+            WithData(subj =>
+            {
+                int bank = Subject(subj);
+                Assert.False(svc.Create(new List<FM.Model.BankBill.FMBANKBILLSUBJECTDTO> { new FM.Model.BankBill.FMBANKBILLSUBJECTDTO { ACCTID = 1, SUBJID = subj, BANKSUBJCODE = "9910" } }, ref msg));
+                Assert.Equal("科目[9910]已设为银行科目！", msg);
+                Voucher(900001, 3, subj, "借", 500);
+                var vouchers = FM.BLL.FMBOFactory.GetFMCredenseService().FindCredList(1, subj, "", 0, 0, 0, 1);
+                var made = new List<FM.Model.BankBill.FMBANKBILLCREDENSEDTO>();
+                Assert.True(cred.Create(made, vouchers, bank, false, ref msg));
+                Host.Scalar("update t_fmcreditem set funds=600 where credid=900001");
+                Assert.True(cred.Create(made, vouchers, bank, false, ref msg));
+                Assert.Single(made);
+                Assert.Equal(500m, Convert.ToDecimal(Host.Scalar("select credfunds from t_fmbankbillcredense")));
+                Assert.True(cred.Create(made, vouchers, bank, true, ref msg));
+                Assert.Equal(600m, Convert.ToDecimal(Host.Scalar("select credfunds from t_fmbankbillcredense")));
+                Host.Scalar("update t_fmbankbillcredense set status='已达'");
+                Assert.False(cred.Delete(made[0].BILLCREDID, ref msg));
+                Assert.Equal("只能删除未达的记录！", msg);
+                Host.Run(h =>
+                {
+                    var f = h.Open<FMBankBillSubjectForm>(50);
+                    h.Then(m => { msg = Host.Message(m); Host.Press(m, "OK"); });
+                    Host.Tool(f, "删除");
+                    h.ThenClick("OK");
+                    Host.Tool(f, "修改");
+                    Assert.False(f.txtDSubject.Enabled);
+                    Host.Tool(f, "取消");
+                    Host.Tool(f, "关闭");
+                });
+                Assert.Equal("已经有业务发生，不能删除该银行科目！", msg);
+            });
+        }
     }
 }
