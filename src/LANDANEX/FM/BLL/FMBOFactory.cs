@@ -10,6 +10,7 @@ using LANDANEX.FM.BLL.Credense.Credense;
 using LANDANEX.FM.BLL.Credense.ImpRule;
 using LANDANEX.FM.BLL.BookReport;
 using LANDANEX.FM.BLL.TenMonth;
+using LANDANEX.FM.BLL.BankBill;
 
 namespace LANDANEX.FM.BLL
 {
@@ -166,6 +167,31 @@ namespace LANDANEX.FM.BLL
         public static ITMReportVoucherService GetTMReportVoucherService()
         {
             return new TMReportVoucherBO();
+        }
+
+        public static IFMBANKBILLSUBJECTServices GetBankBillSubjectService()
+        {
+            return new FMBankBillBO();
+        }
+
+        public static IFMBANKBILLBALANCEServices GetBankBillBalanceService()
+        {
+            return new FMBankBillBO();
+        }
+
+        public static IFMBANKBILLCREDENSEServices GetBankBillCredenseService()
+        {
+            return new FMBankBillBO();
+        }
+
+        public static IFMBANKBILLSTATEMENTServices GetBankBillStateMentService()
+        {
+            return new FMBankBillBO();
+        }
+
+        public static IFMBANKBILLRECONCILIATIONServices GetBankBillReconciliationService()
+        {
+            return new FMBankBillBO();
         }
     }
 }
