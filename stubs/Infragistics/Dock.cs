@@ -48,6 +48,7 @@ namespace Infragistics.Win.UltraWinDock
     {
         private Panel host;
         private Splitter splitter;
+        private System.Windows.Forms.Control owner;
 
         public DockableControlPane(Guid id, Guid floatingParentId, DefaultableBoolean floatingState, Guid dockedParentId, int index) { }
 
@@ -62,6 +63,7 @@ namespace Infragistics.Win.UltraWinDock
         /// <summary>Moves the control into a captioned panel docked on the given side of the host.</summary>
         internal void Attach(System.Windows.Forms.Control hostControl, DockStyle side, Size size)
         {
+            owner = hostControl;
             host = new Panel { Dock = side, Size = size };
             Label caption = new Label
             {
@@ -88,10 +90,14 @@ namespace Infragistics.Win.UltraWinDock
             UpdateShown();
         }
 
+        /// <summary>Takes the panel off the host and gives the control back to the host, filling what the other panes leave.</summary>
         internal void Detach()
         {
             host?.Parent?.Controls.Remove(host);
             splitter?.Parent?.Controls.Remove(splitter);
+            if (owner == null) return;
+            owner.Controls.Add(Control);
+            Control.BringToFront();
         }
 
         internal override void UpdateShown()
@@ -119,7 +125,7 @@ namespace Infragistics.Win.UltraWinDock
 
         internal ControlPanesCollection(List<DockableControlPane> panes) { this.panes = panes; }
 
-        /// <summary>Takes the control's pane out of the dock manager; the control is no longer shown.</summary>
+        /// <summary>Takes the control's pane out of the dock manager; the control stays on the host control.</summary>
         public void Remove(System.Windows.Forms.Control control)
         {
             DockableControlPane pane = panes.Find(p => p.Control == control);
