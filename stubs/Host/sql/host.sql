@@ -134,3 +134,10 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (40, '收入情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.IncomeStanceUIC', 1, 40),
     (41, '支出情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.OutStanceUIC', 1, 41)
 on conflict do nothing;
+
+-- 账簿 (book reports)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (70, '科目总账', 'LANDANEX.FM.UI.BookReport.AcctBook.Forms.KJBookForm', 'LANDANEX.FM.UI.BookReport.UIC.KJTotalBookUIC', 1, 70),
+    (71, '科目明细账', 'LANDANEX.FM.UI.BookReport.AcctBook.Forms.KJBookForm', 'LANDANEX.FM.UI.BookReport.UIC.KJDetailBookUIC', 1, 71),
+    (72, '总账余额表', 'LANDANEX.FM.UI.BookReport.AcctBook.Forms.KJBookForm', 'LANDANEX.FM.UI.BookReport.UIC.KJBalanceBookUIC', 1, 72)
+on conflict do nothing;

@@ -1,13 +1,125 @@
+using System;
 using System.Data;
 using LANDANEX.FM.Model.SubjElement;
 
 namespace LANDANEX.FM.BLL.BookReport
 {
     /// <summary>
+    /// 科目账簿：金额含下级科目；余额按科目方向（1、5 开头为借方，其余为贷方），期初余额为初始余额加起始日前的发生额；
+    /// 只计已记账凭证，allCred 时计全部。
     /// 辅助核算账簿：一个核算项在一个科目（含下级）上的分录，总账按月合计，明细账逐笔；只计已记账凭证，allCred 时计全部
     /// </summary>
     public class FMAcctBookBO : FMBaseBO, IFMAcctBookService
     {
+        public DataTable GetGeneralBookData(int acctId, int subjId, string dateBegin, string dateEnd, bool allCred, bool withDetail)
+        {
+            return Ledger(acctId, subjId, dateBegin, dateEnd, allCred, withDetail);
+        }
+
+        public DataTable GetSubsidiaryBookData(int acctId, int subjId, string dateBegin, string dateEnd, bool allCred)
+        {
+            return Ledger(acctId, subjId, dateBegin, dateEnd, allCred, true);
+        }
+
+        public DataTable GetGeneralBalanceData(int acctId, int subjId, string dateBegin, string dateEnd, bool allCred, bool cascade, bool onlyTotalSubj)
+        {
+            DataTable t = Table("subjcode", typeof(string), "subjname", typeof(string), "initdc", typeof(string), "initblc", typeof(decimal), "jie", typeof(decimal),
+                "dai", typeof(decimal), "jieyear", typeof(decimal), "daiyear", typeof(decimal), "enddc", typeof(string), "endblc", typeof(decimal));
+            DataTable subjects = BaseDAO.SelectDataBySQL("select c.subjcode, c.subjname, c.initdc, c.initvalue from " + BaseDAO.Schema + "t_fmsubject c where c.acctid=@p0"
+                + " and (@p1=0 or exists (select 1 from " + BaseDAO.Schema + "t_fmsubject s where s.subjid=@p1 and (c.subjid=s.subjid or (@p2 and c.subjcode like s.subjcode || '%'))))"
+                + " and (not @p3 or c.levelno=1) order by c.subjcode", acctId, subjId, cascade, onlyTotalSubj);
+            string yearBegin = dateEnd.Substring(0, 4) + "-01-01";
+            foreach (DataRow s in subjects.Rows)
+            {
+                string code = s["subjcode"].ToString();
+                bool debit = code.StartsWith("1") || code.StartsWith("5");
+                decimal init = Opening(acctId, code, debit, s, dateBegin, allCred);
+                decimal[] term = Sums(acctId, code, dateBegin, dateEnd, allCred), year = Sums(acctId, code, yearBegin, dateEnd, allCred);
+                decimal end = init + (debit ? term[0] - term[1] : term[1] - term[0]);
+                t.Rows.Add(code, s["subjname"], Side(debit, init), Math.Abs(init), term[0], term[1], year[0], year[1], Side(debit, end), Math.Abs(end));
+            }
+            return t;
+        }
+
+        /// <summary>
+        /// 期初余额行，然后每月（起止日期之间）：detail 时当月分录逐笔带余额，再本月合计、本年累计（自该年 1 月 1 日）
+        /// </summary>
+        private DataTable Ledger(int acctId, int subjId, string dateBegin, string dateEnd, bool allCred, bool detail)
+        {
+            string s = BaseDAO.Schema;
+            DataTable t = Table("yue", typeof(int), "ri", typeof(int), "credno", typeof(string), "abstname", typeof(string),
+                "jie", typeof(decimal), "dai", typeof(decimal), "dc", typeof(string), "blc", typeof(decimal));
+            DataTable subject = BaseDAO.SelectDataBySQL("select subjcode, initdc, initvalue from " + s + "t_fmsubject where subjid=@p0", subjId);
+            if (subject.Rows.Count == 0) return t;
+            string code = subject.Rows[0]["subjcode"].ToString();
+            bool debit = code.StartsWith("1") || code.StartsWith("5");
+            decimal blc = Opening(acctId, code, debit, subject.Rows[0], dateBegin, allCred);
+            t.Rows.Add(0, 0, "", "期初余额", 0m, 0m, Side(debit, blc), Math.Abs(blc));
+            DataTable items = BaseDAO.SelectDataBySQL("select v.makedate, coalesce(t.credtypename, '') || ' ' || v.credno as credno, v.abstname,"
+                + " case when v.dc='借' then v.funds else 0 end as jie, case when v.dc='贷' then v.funds else 0 end as dai from " + s + "v_fmcredense v"
+                + " left join " + s + "t_fmcredtype t on t.credtypeid=v.credtypeid where v.acctid=@p0 and v.subjcode like @p1 || '%'"
+                + " and v.makedate>=@p2 and v.makedate<=@p3 and (@p4 or v.credstatus=3) order by v.makedate, v.credno, v.recono",
+                acctId, code, dateBegin, dateEnd, allCred);
+            DateTime month = new DateTime(int.Parse(dateBegin.Substring(0, 4)), int.Parse(dateBegin.Substring(5, 2)), 1);
+            for (; string.CompareOrdinal(month.ToString("yyyy-MM"), dateEnd.Substring(0, 7)) <= 0; month = month.AddMonths(1))
+            {
+                string ym = month.ToString("yyyy-MM");
+                decimal jie = 0, dai = 0;
+                foreach (DataRow r in items.Rows)
+                {
+                    if (!r["makedate"].ToString().StartsWith(ym)) continue;
+                    decimal j = Convert.ToDecimal(r["jie"]), d = Convert.ToDecimal(r["dai"]);
+                    jie += j;
+                    dai += d;
+                    blc += debit ? j - d : d - j;
+                    if (detail)
+                        t.Rows.Add(month.Month, int.Parse(r["makedate"].ToString().Substring(8, 2)), r["credno"], r["abstname"], j, d, Side(debit, blc), Math.Abs(blc));
+                }
+                t.Rows.Add(month.Month, 0, "", "本月合计", jie, dai, Side(debit, blc), Math.Abs(blc));
+                string last = month.AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd");
+                decimal[] year = Sums(acctId, code, month.Year + "-01-01", string.CompareOrdinal(last, dateEnd) < 0 ? last : dateEnd, allCred);
+                t.Rows.Add(month.Month, 0, "", "本年累计", year[0], year[1], Side(debit, blc), Math.Abs(blc));
+            }
+            return t;
+        }
+
+        private static DataTable Table(params object[] columns)
+        {
+            DataTable t = new DataTable("dt");
+            for (int i = 0; i < columns.Length; i += 2) t.Columns.Add((string)columns[i], (Type)columns[i + 1]);
+            return t;
+        }
+
+        /// <summary>
+        /// 余额方向：正为科目方向，负为相反方向，零为平
+        /// </summary>
+        private static string Side(bool debit, decimal blc)
+        {
+            return blc == 0 ? "平" : (blc > 0) == debit ? "借" : "贷";
+        }
+
+        /// <summary>
+        /// 科目（含下级）在 dateBegin 之前的余额：初始余额（方向与科目方向相反时取负）加此前的发生额
+        /// </summary>
+        private decimal Opening(int acctId, string code, bool debit, DataRow subject, string dateBegin, bool allCred)
+        {
+            decimal init = subject["initvalue"] == DBNull.Value ? 0 : Convert.ToDecimal(subject["initvalue"]);
+            if ((subject["initdc"].ToString() == "借") != debit) init = -init;
+            decimal[] before = Sums(acctId, code, "", dateBegin, allCred);
+            return init + (debit ? before[0] - before[1] : before[1] - before[0]);
+        }
+
+        /// <summary>
+        /// 借方、贷方合计：from 起（空为不限），to 止（from 为空时不含 to 当日）
+        /// </summary>
+        private decimal[] Sums(int acctId, string code, string from, string to, bool allCred)
+        {
+            DataTable d = BaseDAO.SelectDataBySQL("select coalesce(sum(case when dc='借' then funds else 0 end), 0) as jie, coalesce(sum(case when dc='贷' then funds else 0 end), 0) as dai"
+                + " from " + BaseDAO.Schema + "v_fmcredense where acctid=@p0 and subjcode like @p1 || '%' and (@p4 or credstatus=3)"
+                + " and (case when @p2='' then makedate<@p3 else makedate>=@p2 and makedate<=@p3 end)", acctId, code, from, to, allCred);
+            return new[] { Convert.ToDecimal(d.Rows[0]["jie"]), Convert.ToDecimal(d.Rows[0]["dai"]) };
+        }
+
         public DataTable GetElementGeneralBookData(int acctId, int userId, FMElementModel element, int itemId, int subjId, string dateBegin, string dateEnd, bool allCred, int cdtId)
         {
             return Select("acctterm, sum(case when dc='借' then funds else 0 end) as jie, sum(case when dc='贷' then funds else 0 end) as dai",

@@ -38,6 +38,24 @@ namespace LANDANEX.FM.BLL.SubjElement
             return BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " " + where + " order by subjcode");
         }
 
+        public List<FMSubjectModel> FindAllFMSubject(int acctId)
+        {
+            return BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where acctid=@p0 order by subjcode", acctId);
+        }
+
+        public List<FMSubjectModel> FindAllFMSubject(int acctId, string codeStart, string codeEnd, bool withChildren)
+        {
+            return FindAllFMSubject(acctId, codeStart, codeEnd, withChildren, -1);
+        }
+
+        public List<FMSubjectModel> FindAllFMSubject(int acctId, string codeStart, string codeEnd, bool withChildren, int level)
+        {
+            return BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where acctid=@p0 and (@p1='' or subjcode>=@p1)"
+                + " and (@p2='' or subjcode<=@p2 or (@p3 and subjcode like @p2 || '%'))"
+                + " and (@p4<0 or (@p4=0 and isleaf=1) or (@p4>0 and levelno<=@p4)) order by subjcode",
+                acctId, codeStart ?? "", codeEnd ?? "", withChildren, level);
+        }
+
         public FMSubjectModel FindFMSubject(int subjId)
         {
             List<FMSubjectModel> list = BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where subjid=@p0", subjId);

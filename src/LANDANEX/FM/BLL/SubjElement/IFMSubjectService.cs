@@ -23,6 +23,21 @@ namespace LANDANEX.FM.BLL.SubjElement
         FMSubjectModel FindFMSubject(int subjId);
 
         /// <summary>
+        /// 账套的全部科目，按编码排序
+        /// </summary>
+        List<FMSubjectModel> FindAllFMSubject(int acctId);
+
+        /// <summary>
+        /// 编码在 codeStart 至 codeEnd 之间的科目（空为不限）；withChildren 时含 codeEnd 的下级
+        /// </summary>
+        List<FMSubjectModel> FindAllFMSubject(int acctId, string codeStart, string codeEnd, bool withChildren);
+
+        /// <summary>
+        /// 同上，再按级次：0 末级科目，1 一级科目，2 一至二级科目
+        /// </summary>
+        List<FMSubjectModel> FindAllFMSubject(int acctId, string codeStart, string codeEnd, bool withChildren, int level);
+
+        /// <summary>
         /// 直接下级科目
         /// </summary>
         List<FMSubjectModel> FindChildFMSubject(int subjId);

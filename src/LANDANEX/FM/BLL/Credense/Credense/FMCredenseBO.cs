@@ -48,6 +48,11 @@ namespace LANDANEX.FM.BLL.Credense.Credense
         DataTable GetCredenseSource(int credId);
 
         DataTable FindDataBySQL(string sql);
+
+        /// <summary>
+        /// 有分录记在该科目或其下级上的凭证张数
+        /// </summary>
+        int GetCredCount(int subjId);
     }
 
     /// <summary>
@@ -62,6 +67,12 @@ namespace LANDANEX.FM.BLL.Credense.Credense
         private string T(string table)
         {
             return BaseDAO.Schema + table;
+        }
+
+        public int GetCredCount(int subjId)
+        {
+            return Convert.ToInt32(BaseDAO.ExecuteScalar("select count(distinct v.credid) from " + T("v_fmcredense") + " v join " + T("t_fmsubject") + " s"
+                + " on s.acctid=v.acctid and v.subjcode like s.subjcode || '%' where s.subjid=@p0", subjId));
         }
 
         public DateTime GetServerData()

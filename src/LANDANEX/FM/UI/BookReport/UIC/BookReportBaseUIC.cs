@@ -20,11 +20,6 @@ using LANDANEX.Framework;
 using LANDANEX.FM.UI.BookReport.Forms;
 using Infragistics.Win.UltraWinTabControl;
 using FarPoint.Win.Spread;
-using LANDANEX.FM.UI.BookReport.UIC.StaticMethod;
-using LANDANEX.FM.UI.BookReport.Models;
-using LANDANEX.FM.Model.AthElement;
-using LANDANEX.FM.UI.Common.Forms;
-using LANDANEX.FM.BLL.JDCost.Collect;
 using FastReport;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
@@ -332,7 +327,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
                 string reportFileDirectoryFrx = reportFileDirectory.Replace(".fr3", ".frx");
                 if (File.Exists(reportFileFrx))
                 {
-                    Report report = new Report();
+                    FastReport.Report report = new FastReport.Report();
                     DataTable subjTab = null;
                         for (int i = 0; i < models.Count; i++)
                         {
@@ -475,7 +470,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
                 string reportFileDirectoryFrx = reportFileDirectory.Replace(".fr3", ".frx");
                 if (File.Exists(reportFileFrx))
                 {
-                    Report report = new Report();
+                    FastReport.Report report = new FastReport.Report();
                     DataTable subjTab = null;
                     for (int i = 0; i < models.Count; i++)
                     {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
-using LANDANEX.FM.UI.BookReport.BookReportUtility;
 using LANDANEX.FM.UI.BookReport.AcctBook.Forms;
 using System.Collections.Generic;
 using LANDANEX.FM.Model.SubjElement;
@@ -21,6 +20,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
             : base(kjtemptotalform)
         {
             KJTempForm.tsToolStrip.ItemClicked += new ToolStripItemClickedEventHandler(tlmBalance_ItemClicked);
+            OnShowfpSheet = KJTempForm.grdTlBalance;
         }
 
         /// <summary>

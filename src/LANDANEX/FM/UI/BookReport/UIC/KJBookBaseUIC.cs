@@ -11,11 +11,7 @@ using FastReport.Utils;
 using Infragistics.Win.UltraWinDock;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using Raltetec.Tools.UtilityLib;
-using LANDANEX.FM.BLL.Services.AcctBook;
-using LANDANEX.FM.BLL.Common;
 using LANDANEX.FM.UI.Credense.Credense.UIC;
-using LANDANEX.FM.BLL.Services.BookReport;
-using LANDANEX.FM.UI.BookReport.BookReport.UIC;
 using LANDANEX.FM.UI.BookReport.AcctBook.Forms;
 using LANDANEX.FM.UI.BookReport.Forms;
 using LANDANEX.DC;
@@ -855,7 +851,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
             if (saveDlg.ShowDialog() == DialogResult.OK)
             {
                 string name = saveDlg.FileName;
-                // OnShowfpSheet must be assigned before export, or this line throws; only the rows
+                // OnShowfpSheet is the screen's own grid (set by each subclass); only the rows
                 // passing the current filter are written, with the custom column headers.
                 if (OnShowfpSheet.SaveExcel(name, FarPoint.Excel.ExcelSaveFlags.SaveCustomColumnHeaders | FarPoint.Excel.ExcelSaveFlags.SaveAsFiltered))
                 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.FM.UI.BookReport.AcctBook.Forms;
 using LANDANEX.Framework.ApplicationContext;
-using LANDANEX.FM.Model.PersistableElement;
 using LANDANEX.FM.Model.SubjElement;
 using System.Windows.Forms;
-using LANDANEX.FM.Application.Util;
 using LANDANEX.FM.Model.BookReport;
 
 namespace LANDANEX.FM.UI.BookReport.UIC
@@ -26,6 +24,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
             // Subscribed once per controller, so constructing two controllers on one form would
             // run tlmDetail_ItemClicked twice per click.
             this.KJTempForm.tsToolStrip.ItemClicked += new ToolStripItemClickedEventHandler(tlmDetail_ItemClicked);
+            OnShowfpSheet = KJTempForm.grdDetail;
         }
         #region 界面初始化
         /// <summary>

@@ -10,17 +10,10 @@ using Raltetec.Tools.Controls.DateTimeEx;
 using LANDANEX.DC;
 using LANDANEX.Framework.ApplicationContext;
 using LANDANEX.Framework;
-using LANDANEX.FM.UI.BookReport.IService;
-using LANDANEX.FM.UI.BookReport.Model;
-using LANDANEX.FM.UI.AccountList.Forms;
 using LANDANEX.FM.UI.BookReport.Forms;
-using LANDANEX.FM.UI.BookReport.BLL;
 using LANDANEX.FM.UI.Credense.Credense.UIC;
 using LANDANEX.FM.Model;
-using LANDANEX.FM.Model.Report;
 using LANDANEX.FM.Model.SubjElement;
-using LANDANEX.FM.Service.Business.Report;
-using LANDANEX.FM.Service.Business.SubjElement;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.FM.UI.BookReport.UIC
@@ -126,7 +119,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
                 SetCellDicimalType(mKJTempTotalBalanceForm.grdTotalBalance, 9, "-", 15, 2);
 
                 List<FMSubjectModel> listSubject = new List<FMSubjectModel>();
-                listSubject = FM.Service.Business.SubjElement.FMSubjectService.FindAllFMSubject(AcctID);
+                listSubject = FMSubjectService.FindAllFMSubject(AcctID);
                 // Takes the first subject of the account as the default. An account with no
                 // subjects makes listSubject[0] throw, which is caught below.
                 mKJTempTotalBalanceForm.txtSubject.Text = "[" + listSubject[0].SUBJCODE + "]" + listSubject[0].SUBJNAME;
@@ -638,7 +631,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
             if (KJTempTotalBalanceForm.txtSubjectTotal.Text != "全部" && KJTempTotalBalanceForm.txtSubjectTotal.Text != "")
             {
                 string strSubj = GetStrCode(KJTempTotalBalanceForm.txtSubjectTotal.Text);
-                iSubj = FM.Service.Business.SubjElement.FMSubjectService.FindFMSubject(iAcct, strSubj).SUBJID;
+                iSubj = FMSubjectService.FindFMSubject(iAcct, strSubj).SUBJID;
 
                 Raltetec.Tools.Controls.DateTimeEx.DateTimeEx datSart = mKJTempTotalBalanceForm.datStartTotal.Value;
                 Raltetec.Tools.Controls.DateTimeEx.DateTimeEx datEnd = mKJTempTotalBalanceForm.datEndTotal.Value;

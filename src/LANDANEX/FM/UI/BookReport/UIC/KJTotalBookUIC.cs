@@ -1,14 +1,10 @@
 using LANDANEX.FM.UI.ReportPrint;
 using LANDANEX.FM.UI.BasicUIC;
-using LANDANEX.FM.UI.BasicForms;
-using LANDANEX.FM.UI.BookReportQuery;
 using LANDANEX.FM.Model.SubjElement;
-using LANDANEX.FM.Service.SubjElement;
 using LANDANEX.FM.UI.BookReport.AcctBook.Forms;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LANDANEX.FM.UI.BookReportQuery.Forms;
 using LANDANEX.Framework;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
@@ -29,6 +25,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
             // Toolbar clicks are routed to tlmTotal_ItemClicked, which lives in the base class;
             // the handler stays attached for the life of the form.
             KJTempForm.tsToolStrip.ItemClicked += new ToolStripItemClickedEventHandler(tlmTotal_ItemClicked);
+            OnShowfpSheet = KJTempForm.grdTotal;
         }
 
         /// <summary>

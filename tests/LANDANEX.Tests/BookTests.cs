@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using LANDANEX.FM.UI.BookReport.AcctBook.Forms;
+using Xunit;
+
+namespace LANDANEX.Tests
+{
+    /// <summary>科目总账 (70), 科目明细账 (71), 总账余额表 (72): KJBookForm on the vouchers of FormulaTests.</summary>
+    public class BookTests
+    {
+        static readonly string[] Templates = { "SubTotalA4", "SubTotalDetailA4", "SubDetailA4", "TotalBalanceA4" };
+
+        /// <summary>The screens read their templates from the program folder, which under the test host is not the build output.</summary>
+        static List<string> ProgramTemplates()
+        {
+            string dir = Path.Combine(Application.StartupPath, "report");
+            Directory.CreateDirectory(dir);
+            var made = new List<string>();
+            foreach (string t in Templates)
+            {
+                string to = Path.Combine(dir, t + ".frx");
+                if (File.Exists(to)) continue;
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "report", t + ".frx"), to);
+                made.Add(to);
+            }
+            return made;
+        }
+
+        static string[] Rows(FpSpread grid, params int[] cols)
+        {
+            SheetView s = grid.ActiveSheet;
+            return Enumerable.Range(0, s.RowCount).Select(r => string.Join("|", cols.Select(c => s.Cells[r, c].Text))).ToArray();
+        }
+
+        static KJBookForm Open(Host h, int menu)
+        {
+            FormulaTests.Vouchers();
+            return h.Open<KJBookForm>(menu);
+        }
+
+        static void Dates(Raltetec.Tools.Controls.DateTimeEx.DateTimePickerEx start, Raltetec.Tools.Controls.DateTimeEx.DateTimePickerEx end, string from, string to)
+        {
+            start.Value = DateTime.Parse(from);
+            end.Value = DateTime.Parse(to);
+        }
+
+        /// <summary>
+        /// 总账: opening, then per month 本月合计 and 本年累计 with the running balance on the subject's side (children included,
+        /// posted only); 包含记账明细 lists the entries; 预览 prints the grid under the subject's title; 导出 writes the grid.
+        /// </summary>
+        [Fact]
+        public void TotalBookRefreshDetailPreviewAndExport()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "总账" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".xls");
+            List<string> made = ProgramTemplates();
+            try
+            {
+                Host.Run(h =>
+                {
+                    var f = Open(h, 70);
+                    Assert.Equal("科目总账", f.Text);
+                    Assert.Equal("[1991]科目1991", f.txtSubjectTotal.Text);
+                    Dates(f.datStartTotal, f.datEndTotal, "2026-03-01", "2026-04-30");
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "|期初余额|||借|1,000.00", "3|本月合计|500.00||借|1,500.00", "3|本年累计|500.00||借|1,500.00",
+                        "4|本月合计||100.00|借|1,400.00", "4|本年累计|500.00|100.00|借|1,400.00" }, Rows(f.grdTotal, 0, 3, 4, 5, 6, 7));
+
+                    f.chkDetailTotal.Checked = true;
+                    Assert.True(f.grdTotal.ActiveSheet.Columns[2].Visible);
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "3|5| 9901|500.00|1,500.00", "4|2| 9903||1,400.00" }, Rows(f.grdTotal, 0, 1, 2, 4, 7).Where(r => r.Contains("99")));
+
+                    string[] shown = null;
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Host.Tool(f, "预览");
+                    Assert.Equal("科目1991总账", shown[0]);
+                    Assert.Contains("单位：示例单位    2026年    科目：1991  科目1991", shown);
+
+                    h.Then(save => { Host.All<ComboBox>(save).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(save, "Save"); })
+                        .Then(m => { Assert.Equal("导出成功！", Host.Message(m)); Host.Press(m, "OK"); });
+                    Host.Tool(f, "导出");
+                    Host.Tool(f, "关闭");
+                });
+                Assert.True(new FileInfo(file).Length > 0);
+            }
+            finally
+            {
+                Host.Run(h => FormulaTests.Clean());
+                File.Delete(file);
+                made.ForEach(File.Delete);
+            }
+        }
+    }
+}
