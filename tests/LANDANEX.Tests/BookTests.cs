@@ -94,5 +94,71 @@ namespace LANDANEX.Tests
                 made.ForEach(File.Delete);
             }
         }
+
+        /// <summary>明细账: every entry with its running balance, posted vouchers only unless 包括未记账凭证 is checked.</summary>
+        [Fact]
+        public void DetailBookPostedOnlyOrAll()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    var f = Open(h, 71);
+                    Assert.Equal("科目明细账", f.Text);
+                    Assert.Equal("[1991]科目1991", f.txtSubjectDetail.Text);
+                    Dates(f.datStartDetail, f.datEndDetail, "2026-03-01", "2026-03-31");
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "|||期初余额|||借|1,000.00", "3|5| 9901||500.00||借|1,500.00", "3|||本月合计|500.00||借|1,500.00",
+                        "3|||本年累计|500.00||借|1,500.00" }, Rows(f.grdDetail, 0, 1, 2, 3, 4, 5, 6, 7));
+                    f.chkCredenceDetail.Checked = true;
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "5| 9901||1,500.00", "10| 9902||1,700.00", "||本月合计|1,700.00", "||本年累计|1,700.00" }, Rows(f.grdDetail, 1, 2, 3, 7).Skip(1));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => FormulaTests.Clean()); }
+        }
+
+        /// <summary>
+        /// 余额表: opening at the start date (initial balance and earlier postings, children included), turnover of the period,
+        /// turnover since the year began, closing balance on its side; 全部科目 lists every subject, 只显示总账科目 level 1 only.
+        /// </summary>
+        [Fact]
+        public void BalanceBookPeriodsAndLevels()
+        {
+            List<string> made = ProgramTemplates();
+            try
+            {
+                Host.Run(h =>
+                {
+                    var f = Open(h, 72);
+                    Assert.Equal("总账余额表", f.Text);
+                    Dates(f.datStartBalance, f.datEndBalance, "2026-04-01", "2026-04-30");
+                    Host.Tool(f, "刷新");
+                    string s1991 = "1991|科目1991|借|1,500.00||100.00|500.00|100.00|借|1,400.00";
+                    Assert.Equal(new[] { s1991 }, Rows(f.grdTlBalance, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9));
+                    f.chkAllSubject.Checked = true;
+                    Assert.Equal("全部", f.txtSubjectBalance.Text);
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { s1991, "199101|科目199101|借|500.00||100.00|500.00|100.00|借|400.00", "4991|科目4991|贷|500.00||||500.00|贷|500.00" },
+                        Rows(f.grdTlBalance, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9));
+                    f.chkTotal.Checked = true;
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "1991", "4991" }, Rows(f.grdTlBalance, 0));
+
+                    string[] shown = null;
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Host.Tool(f, "预览");
+                    Assert.Equal("总账余额表", shown[0]);
+                    Assert.Equal("4991|科目4991|贷|500.00||||500.00|贷|500.00", shown.Last());
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally
+            {
+                Host.Run(h => FormulaTests.Clean());
+                made.ForEach(File.Delete);
+            }
+        }
     }
 }
