@@ -160,5 +160,30 @@ namespace LANDANEX.Tests
                 made.ForEach(File.Delete);
             }
         }
+
+        /// <summary>会计账簿 (73 总账, 74 明细账, 75 余额表): 刷新 fills the screen's main grid from the subject and dates above it.</summary>
+        [Theory]
+        [InlineData(73, "3|||本月合计|500.00||借|1,500.00")]
+        [InlineData(74, "3|5| 9901||500.00||借|1,500.00")]
+        [InlineData(75, "1991|科目1991|借|1,000.00|500.00||500.00||借|1,500.00")]
+        public void AccountBooksRefresh(int menu, string row)
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    FormulaTests.Vouchers();
+                    Form f = h.Open<Form>(menu);
+                    dynamic d = f;
+                    d.datStart.Value = DateTime.Parse("2026-03-01");
+                    d.datEnd.Value = DateTime.Parse("2026-03-31");
+                    Host.Tool(f, "刷新");
+                    FpSpread grid = d.grdTotalBalance;
+                    Assert.Contains(row, Rows(grid, Enumerable.Range(0, grid.ActiveSheet.ColumnCount).ToArray()));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => FormulaTests.Clean()); }
+        }
     }
 }

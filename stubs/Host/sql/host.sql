@@ -141,3 +141,8 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (71, '科目明细账', 'LANDANEX.FM.UI.BookReport.AcctBook.Forms.KJBookForm', 'LANDANEX.FM.UI.BookReport.UIC.KJDetailBookUIC', 1, 71),
     (72, '总账余额表', 'LANDANEX.FM.UI.BookReport.AcctBook.Forms.KJBookForm', 'LANDANEX.FM.UI.BookReport.UIC.KJBalanceBookUIC', 1, 72)
 on conflict do nothing;
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (73, '会计账簿（总账）', 'LANDANEX.FM.UI.BookReport.Forms.KJTempTotalForm', 'LANDANEX.FM.UI.BookReport.UIC.KJTempTotalUIC', 1, 73),
+    (74, '会计账簿（明细账）', 'LANDANEX.FM.UI.BookReport.Forms.KJTempDetailForm', 'LANDANEX.FM.UI.BookReport.UIC.KJTempDetailUIC', 1, 74),
+    (75, '会计账簿（余额表）', 'LANDANEX.FM.UI.BookReport.Forms.KJTempTotalBalanceForm', 'LANDANEX.FM.UI.BookReport.UIC.KJTempTotalBalanceUIC', 1, 75)
+on conflict do nothing;

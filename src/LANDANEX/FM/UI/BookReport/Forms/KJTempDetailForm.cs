@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LANDANEX.FM.UI.BasicForm;
-using LANDANEX.FM.UI.Components;
-using LANDANEX.FM.UI.BookReport.Components;
 using Raltetec.Tools.Controls.DateTimeEx;
 using FastReport;
 namespace LANDANEX.FM.UI.BookReport.Forms

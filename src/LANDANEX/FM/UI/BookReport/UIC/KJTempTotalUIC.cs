@@ -8,7 +8,6 @@ using System.Drawing.Printing;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
 using LANDANEX.FM.UI.BookReport.Forms;
-using LANDANEX.FM.Service.FMPT.Element;
 using LANDANEX.FM.UI.Credense.Credense.UIC;
 
 namespace LANDANEX.FM.UI.BookReport.UIC

@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 
-using LANDANEX.FM.Service.Subject;
-using LANDANEX.FM.Service.AcctBook;
-using LANDANEX.FM.Service.PTElement;
 using LANDANEX.FM.UI.Credense.Credense.UIC;
 using LANDANEX.FM.UI.BookReport.Forms;
-using LANDANEX.FM.ExportCommon.CommonMethod;
 
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
