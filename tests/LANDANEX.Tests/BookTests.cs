@@ -12,7 +12,7 @@ namespace LANDANEX.Tests
     /// <summary>科目总账 (70), 科目明细账 (71), 总账余额表 (72): KJBookForm on the vouchers of FormulaTests.</summary>
     public class BookTests
     {
-        static readonly string[] Templates = { "SubTotalA4", "SubTotalDetailA4", "SubDetailA4", "TotalBalanceA4" };
+        static readonly string[] Templates = { "SubTotalA4", "SubTotalDetailA4", "SubDetailA4", "TotalBalanceA4", "ReportNameA4" };
 
         /// <summary>The screens read their templates from the program folder, which under the test host is not the build output.</summary>
         static List<string> ProgramTemplates()
@@ -184,6 +184,47 @@ namespace LANDANEX.Tests
                 });
             }
             finally { Host.Run(h => FormulaTests.Clean()); }
+        }
+
+        /// <summary>全打 of 科目总账: 预览 checks both subject codes, then shows the cover and the first subject's ledger.</summary>
+        [Fact]
+        public void PrintAllPreviewsCoverAndLedger()
+        {
+            List<string> made = ProgramTemplates();
+            try
+            {
+                Host.Run(h =>
+                {
+                    var f = Open(h, 70);
+                    string[] cover = null, ledger = null;
+                    h.Then(d =>
+                    {
+                        var p = (FM.UI.BookReport.Forms.KJBookPrintForm)d;
+                        Assert.Equal("只显示1级总账科目", p.cboSubjectLevel.Text);
+                        p.txtSubjectCodeStart.Text = "1991";
+                        p.txtSubjectCodeEnd.Text = "1999";
+                        p.txtName.Text = "二〇二六年总账";
+                        h.Then(m => { Assert.Equal("科目1999不存在！", Host.Message(m)); Host.Press(m, "OK"); });
+                        p.BeginInvoke(new Action(() =>
+                        {
+                            Host.Press(p, "预览");
+                            p.txtSubjectCodeEnd.Text = "4991";
+                            h.Then(c => { cover = PrintTests.Preview(c).ToArray(); c.Close(); }).Then(c => { ledger = PrintTests.Preview(c).ToArray(); c.Close(); });
+                            Host.Press(p, "预览");
+                            Host.Press(p, "取消");
+                        }));
+                    });
+                    Host.Tool(f, "全打");
+                    Assert.Equal(new[] { "二〇二六年总账" }, cover);
+                    Assert.Equal("科目1991总账", ledger[0]);
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally
+            {
+                Host.Run(h => FormulaTests.Clean());
+                made.ForEach(File.Delete);
+            }
         }
     }
 }

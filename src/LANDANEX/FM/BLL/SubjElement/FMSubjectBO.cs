@@ -56,6 +56,18 @@ namespace LANDANEX.FM.BLL.SubjElement
                 acctId, codeStart ?? "", codeEnd ?? "", withChildren, level);
         }
 
+        public bool ValidateFMSubject(int acctId, string subjCode, ref string errMsg)
+        {
+            if (FindFMSubject(acctId, subjCode) != null) return true;
+            errMsg = "科目" + subjCode + "不存在！";
+            return false;
+        }
+
+        public List<FMSubjectModel> FindAllIsLeafFMSubject(int subjId)
+        {
+            return BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where isleaf=1 and subjid in (" + SubtreeSql + ") order by subjcode", subjId);
+        }
+
         public FMSubjectModel FindFMSubject(int subjId)
         {
             List<FMSubjectModel> list = BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where subjid=@p0", subjId);

@@ -38,6 +38,16 @@ namespace LANDANEX.FM.BLL.SubjElement
         List<FMSubjectModel> FindAllFMSubject(int acctId, string codeStart, string codeEnd, bool withChildren, int level);
 
         /// <summary>
+        /// 科目编码存在；否则 errMsg 说明
+        /// </summary>
+        bool ValidateFMSubject(int acctId, string subjCode, ref string errMsg);
+
+        /// <summary>
+        /// 科目下的末级科目，按编码排序
+        /// </summary>
+        List<FMSubjectModel> FindAllIsLeafFMSubject(int subjId);
+
+        /// <summary>
         /// 直接下级科目
         /// </summary>
         List<FMSubjectModel> FindChildFMSubject(int subjId);

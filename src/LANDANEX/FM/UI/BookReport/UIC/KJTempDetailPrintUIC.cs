@@ -16,17 +16,11 @@ using LANDANEX.Framework;
 using Infragistics.Win.UltraWinEditors;
 using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.UI.BookReport.Forms;
-using LANDANEX.FM.BLL.Collect.Collect;
-using LANDANEX.FM.BLL.CredenceOB;
-using LANDANEX.FM.BLL.Credense.Balance;
 using Infragistics.Win.UltraWinTree;
 using LANDANEX.FM.Model.SubjElement;
-using LANDANEX.FM.UI.BookReport.UIC.StaticMethod;
 using Infragistics.Win.UltraWinTabControl;
 using FarPoint.Win.Spread;
 using Infragistics.Win;
-using LANDANEX.FM.BLL.Fund;
-using LANDANEX.FM.BLL.SysAdmin.SysAdmin;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 

@@ -30,7 +30,7 @@ namespace LANDANEX.FM.UI.BookReport.AcctBook.Forms
             tsmSubjectTotal = new ToolStripMenuItem("科目总账");
             tsmSubjectDetail = new ToolStripMenuItem("科目明细账");
             tsmTotalBalance = new ToolStripMenuItem("总账余额表");
-            tsToolStrip = Strip("导出");
+            tsToolStrip = Strip("全打", "导出");
             tsToolStrip.Items.Add(new ToolStripDropDownButton("纸张", null, a4ToolStripMenuItem, b5ToolStripMenuItem));
             tsToolStrip.Items.Add(new ToolStripDropDownButton("账簿", null, tsmSubjectTotal, tsmSubjectDetail, tsmTotalBalance));
             tsToolStrip.Items.Add("关闭");
