@@ -81,6 +81,11 @@ namespace LANDANEX.FM.BLL.Credense.Credense
         /// 记在相反方向使其为零；转入科目记对方：一对一每条一行，一对多（oneToMany）按转入科目的辅助项合并在前。
         /// </summary>
         DataTable GetCredRecoDtOfSubjList(int acctId, List<int> subjIds, int toSubjId, string payTypeSql, bool oneToMany);
+
+        /// <summary>
+        /// 有分录记在该科目或其下级上的凭证张数
+        /// </summary>
+        int GetCredCount(int subjId);
     }
 
     /// <summary>
@@ -95,6 +100,12 @@ namespace LANDANEX.FM.BLL.Credense.Credense
         private string T(string table)
         {
             return BaseDAO.Schema + table;
+        }
+
+        public int GetCredCount(int subjId)
+        {
+            return Convert.ToInt32(BaseDAO.ExecuteScalar("select count(distinct v.credid) from " + T("v_fmcredense") + " v join " + T("t_fmsubject") + " s"
+                + " on s.acctid=v.acctid and v.subjcode like s.subjcode || '%' where s.subjid=@p0", subjId));
         }
 
         public DateTime GetServerData()
