@@ -156,6 +156,9 @@ namespace FarPoint.Win.Spread
                 column < s.ColumnCount ? (int)s.Columns[column].Width : 0, row < s.RowCount ? (int)s.Rows[row].Height : 0);
         }
 
+        public int GetViewportTopRow(int viewport) => ActiveSheet?.TopRow ?? 0;
+        public int GetViewportLeftColumn(int viewport) => ActiveSheet?.LeftColumn ?? 0;
+
         // ---- Excel ----
         public bool SaveExcel(string fileName) => SaveExcel(fileName, ExcelSaveFlags.NoFlagsSet);
         public bool SaveExcel(string fileName, ExcelSaveFlags flags) { EndEdit(true); return ExcelIO.Save(Sheets, fileName, flags); }
