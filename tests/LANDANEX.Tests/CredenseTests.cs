@@ -11,10 +11,10 @@ namespace LANDANEX.Tests
     /// <summary>凭证 (menus 31 录入, 32 审核, 33 记账): FMCredenseForm with the CredenseUIC modes and CredenseItemUIC.</summary>
     public class CredenseTests
     {
-        static readonly string Term = DateTime.Now.ToString("yyyy-MM");
+        internal static readonly string Term = DateTime.Now.ToString("yyyy-MM");
 
         /// <summary>The login month's period (活动 or 结账) and two leaf subjects 9901/9902; body; then removes them with the vouchers.</summary>
-        static void WithData(string status, Action body)
+        internal static void WithData(string status, Action body)
         {
             Host.Scalar("delete from t_fmacctterm where acctid=1 and termcode=@p0", Term);
             Host.Scalar("insert into t_fmacctterm (acctid, termcode, termname, termstatus) values (1, @p0, @p0, @p1)", Term, status);
@@ -31,7 +31,7 @@ namespace LANDANEX.Tests
         }
 
         /// <summary>Types into a grid cell as the user does (edit mode, text, leave).</summary>
-        static void Type(FpSpread grid, int row, int col, string text)
+        internal static void Type(FpSpread grid, int row, int col, string text)
         {
             grid.ActiveSheet.SetActiveCell(row, col);
             grid.EditMode = true;
@@ -78,7 +78,7 @@ namespace LANDANEX.Tests
 
         static readonly FM.Model.Common.FMBusinessParameters Paras = new FM.Model.Common.FMBusinessParameters { AcctID = 1, UserID = 1 };
 
-        static FM.Model.Credense.Credense.FMCredenseModel Save(string day)
+        internal static FM.Model.Credense.Credense.FMCredenseModel Save(string day)
         {
             var c = Make(day);
             int row = 0; string msg = "";

@@ -129,6 +129,12 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (34, '凭证规则', 'LANDANEX.FM.UI.Credense.CredRule.Forms.CredRuleForm', 'LANDANEX.FM.UI.Credense.CredRule.UIC.CredRuleUIC', 1, 34)
 on conflict do nothing;
 
+-- 凭证模板与凭证查询
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (35, '凭证模板', 'LANDANEX.FM.UI.Credense.CredMould.Forms.FMCredMouldForm', 'LANDANEX.FM.UI.Credense.CredMould.UIC.FMCredMouldUIC', 0, 35),
+    (36, '凭证查询', 'LANDANEX.FM.UI.Credense.CredQuery.Forms.FMCredQueryForm', 'LANDANEX.FM.UI.Credense.CredQuery.UIC.FMCredQueryUIC', 1, 36)
+on conflict do nothing;
+
 -- 报表 (report area): 收入/支出情况表
 insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
     (40, '收入情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.IncomeStanceUIC', 1, 40),

@@ -4,6 +4,7 @@ using LANDANEX.FM.BLL.OperateLog;
 using LANDANEX.FM.BLL.SubjElement;
 using LANDANEX.FM.BLL.CAUser;
 using LANDANEX.FM.BLL.Credense.CredMould;
+using LANDANEX.FM.BLL.Credense.CredQuery;
 using LANDANEX.FM.BLL.Credense.CredRule;
 using LANDANEX.FM.BLL.Credense.CredType;
 using LANDANEX.FM.BLL.Credense.Credense;
@@ -125,6 +126,11 @@ namespace LANDANEX.FM.BLL
         public static IFMCredMouldItemService GetFMCredMouldItemService()
         {
             return new FMCredMouldItemBO();
+        }
+
+        public static IFMCredQueryService GetFMCredQueryService()
+        {
+            return new FMCredQueryBO();
         }
 
         public static IFMPayImpConfigService GetFMPayImpConfigService()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Reflection;
+using System.Windows.Forms;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.Credense.CredMould.Forms;
 using LANDANEX.FM.Model.Credense.CredMould;
@@ -878,9 +879,9 @@ namespace LANDANEX.FM.UI.Credense.CredMould.UIC
                 }
                 fmCredMoudItem.CREDITEMID = Convert.ToInt32(this.fpsCredMouldItem.Cells[i, 0].Text);
                 fmCredMoudItem.CREDMOULDID = this.fmCredMouldModel.CREDMOULDID;
-                // RECONO is set from the row's position on screen, starting at 0. The sequence
-                // text in column 2 starts at 1 and is not read back.
-                fmCredMoudItem.RECONO = i;
+                // RECONO is the row's 1-based position on screen, as column 2 shows it and as
+                // voucher lines number theirs; the text in column 2 is not read back.
+                fmCredMoudItem.RECONO = i + 1;
                 // The account is saved from the cell Tag, not from its text. That is why the check
                 // above also rejects rows whose Tag is null, such as typed text that never
                 // resolved to an account.
@@ -1033,7 +1034,7 @@ namespace LANDANEX.FM.UI.Credense.CredMould.UIC
             string msg = "";
             if (subjID == 0)
             {
-                if (!LANDANEX.FM.BusinessLogic.FMISFacade.GetFMSubjectSvc().ValidateIsLeafFmSubject(ApplicationContext.BusinessParameters.AcctID, subjCode, out msg))
+                if (!LANDANEX.FM.BusinessLogic.FMISFacade.GetFMSubjectSvc().ValidateIsLeafFmSubject(ApplicationContext.BusinessParameters.AcctID, subjCode, ref msg))
                 {
                     ShowInformationMsg(msg);
                     return false;
@@ -1041,7 +1042,7 @@ namespace LANDANEX.FM.UI.Credense.CredMould.UIC
             }
             else
             {
-                if (!LANDANEX.FM.BusinessLogic.FMISFacade.GetFMSubjectSvc().ValidateIsLeafFmSubject(subjID, out msg))
+                if (!LANDANEX.FM.BusinessLogic.FMISFacade.GetFMSubjectSvc().ValidateIsLeafFmSubject(subjID, ref msg))
                 {
                     ShowInformationMsg(msg);
                     return false;

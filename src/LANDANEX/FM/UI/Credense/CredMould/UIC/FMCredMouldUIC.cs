@@ -7,9 +7,7 @@ using FarPoint.Win.Spread.CellType;
 
 using LANDANEX.Framework;
 
-using LANDANEX.FM.Common.DateValidator;
 
-using LANDANEX.FM.DataAccess;
 
 using LANDANEX.FM.Model.Credense.CredMould;
 using LANDANEX.FM.Model.Credense.CredType;
@@ -798,9 +796,9 @@ namespace LANDANEX.FM.UI.Credense.CredMould.UIC
                 }
                 fmCredMouldModel = GetModelFromCurRow();
                 FMCredMouldItemForm fMCredMouldItemForm = new FMCredMouldItemForm();
-                // Para4 names the controller class the item form is to use.
-                fMCredMouldItemForm.Para4 = "LANDANEX.FM.UI.Credense.CredMould.UIC.FMCredMouldItemUIC";
+                // The template goes in first: setting Para4 builds the item controller, which reads it.
                 fMCredMouldItemForm.CredMouldModel = fmCredMouldModel;
+                fMCredMouldItemForm.Para4 = "LANDANEX.FM.UI.Credense.CredMould.UIC.FMCredMouldItemUIC";
                 fMCredMouldItemForm.ItemAndParentAllSaved += new FMCredMouldItemForm.AllSavedEventHandler(frmCredMouldItem_ItemAndParentAllSaved);
                 fMCredMouldItemForm.MdiParent = mFMCredMouldForm.MdiParent;
                 // As an MDI child the item form opens modeless. Otherwise it opens as a modal

@@ -11,12 +11,8 @@ using LANDANEX.FM.Model.Credense.CredType;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.UI.BasicForm;
 using System.Text;
-using LANDANEX.FM.UI.Prints.PrintCred.Forms;
 using LANDANEX.Framework;
-using LANDANEX.FM.UI.BasicEnum;
-using LANDANEX.FM.UI.Prints.Printings.Forms;
 using LANDANEX.FM.BLL;
-using LANDANEX.FM.UI.SubjElement.Element.Forms;
 using LANDANEX.FM.Model.Credense;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LANDANEX.FM.Bussiness.Credense.CredQuery;
 
 namespace LANDANEX.FM.UI.Credense.CredQuery.UIC.CondtionUIC
 {

@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using LANDANEX.FM.UI.Credense.CredMould.Forms;
+using Xunit;
+using static LANDANEX.Tests.CredenseTests;
+
+namespace LANDANEX.Tests
+{
+    /// <summary>凭证模板 (menu 35: FMCredMouldForm, its item form FMCredMouldItemForm) and the voucher screen's 模板/制模.</summary>
+    public class CredMouldTests
+    {
+        /// <summary>Subjects and period of CredenseTests.WithData; removes the templates afterwards.</summary>
+        static void WithMoulds(Action body)
+        {
+            try { WithData("活动", body); }
+            finally
+            {
+                Host.Scalar("delete from t_fmcredmoulditem where credmouldid in (select credmouldid from t_fmcredmould where acctid=1)");
+                Host.Scalar("delete from t_fmcredmould where acctid=1");
+            }
+        }
+
+        static object[] Column(string sql) =>
+            FM.DAL.FMDAOFactory.GetFMBaseDAO().SelectDataBySQL(sql).Rows.Cast<System.Data.DataRow>().Select(r => r[0]).ToArray();
+
+        static int TypeID => Convert.ToInt32(Host.Scalar("select credtypeid from t_fmcredtype where acctid=1 and credtypecode='01'"));
+
+        /// <summary>A new template row, 明细: two lines by subject code, 保存 stores the template with them; the list form's 保存 then updates it.</summary>
+        [Fact]
+        public void AddATemplateWithItsLines()
+        {
+            var messages = new System.Collections.Generic.List<string>();
+            Action<Form> ok = m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); };
+            object[] moulds = null, items = null;
+            WithMoulds(() =>
+            {
+                Host.Run(h =>
+                {
+                    h.Main.OpenScreen(35);
+                    var f = Application.OpenForms.OfType<FMCredMouldForm>().Single();
+                    f.drdCredMould_Sheet1.Cells[0, 2].Text = "收款";
+                    f.drdCredMould_Sheet1.Cells[0, 3].Value = TypeID;
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var g = (FMCredMouldItemForm)d;
+                        Type(g.drdCredMouldItem, 0, 3, "9901");
+                        g.drdCredMouldItem_Sheet1.Cells[0, 4].Text = "收到拨款";
+                        Host.Tool(g, "插入行");
+                        Type(g.drdCredMouldItem, 1, 3, "9902");
+                        g.drdCredMouldItem_Sheet1.Cells[1, 5].Text = "贷";
+                        Host.Tool(g, "保存");
+                        Assert.Equal("1", g.drdCredMouldItem_Sheet1.Cells[0, 2].Text);
+                        Host.Tool(g, "关闭");
+                    }))).Then(ok).Then(ok);
+                    Host.Tool(f, "明细");
+                    Host.Tool(f, "保存");
+                    Host.Tool(f, "关闭");
+                });
+                moulds = Column("select credmouldcode || ' ' || credmouldname from t_fmcredmould where acctid=1");
+                items = Column("select i.recono || ' ' || s.subjcode || ' ' || i.dc || ' ' || coalesce(i.abstname, '') from t_fmcredmoulditem i join t_fmsubject s on s.subjid=i.subjid order by i.recono");
+            });
+            Assert.Equal(new[] { "保存成功!", "保存成功!" }, messages);
+            Assert.Equal(new object[] { "001 收款" }, moulds);
+            Assert.Equal(new object[] { "1 9901 借 收到拨款", "2 9902 贷 " }, items);
+        }
+    }
+}
