@@ -64,5 +64,57 @@ namespace LANDANEX.Tests
             Assert.Equal(new object[] { "001 收款" }, moulds);
             Assert.Equal(new object[] { "1 9901 借 收到拨款", "2 9902 贷 " }, items);
         }
+
+        /// <summary>模板 on the voucher screen: the list form's 导入 fills the lines and the summary (head + month + tail); 保存 stores the voucher.</summary>
+        [Fact]
+        public void NewVoucherFromATemplate()
+        {
+            string summary = null; object[] voucher = null;
+            WithMoulds(() =>
+            {
+                var m = new FM.Model.Credense.CredMould.FMCredMouldModel { ACCTID = 1, CREDTYPEID = TypeID, CREDMOULDCODE = "001", CREDMOULDNAME = "拨款", ISUSEABST = 1, ABSTHEAD = "收", ABSTINMONTH = 1, ABSTTAIL = "拨款",
+                    FMCredMouldItems = new[] { "9901 借", "9902 贷" }.Select((x, i) => new FM.Model.Credense.CredMould.FMCredMouldItemModel { RECONO = i + 1, DC = x.Split(' ')[1],
+                        SUBJID = Convert.ToInt32(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode=@p0", x.Split(' ')[0])) }).ToList() };
+                FM.BLL.FMBOFactory.GetFMCredMouldService().AddCredMould(m);
+                Host.Run(h =>
+                {
+                    var f = h.Open<FM.UI.Credense.Credense.Forms.FMCredenseForm>(31);
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        ((FMCredMouldListForm)d).lsvMain.Items[0].Selected = true;
+                        Host.Tool(d, "导入");
+                    })));
+                    Host.Tool(f, "模板");
+                    var sheet = f.grdCred.ActiveSheet;
+                    summary = sheet.Cells[1, 0].Text;
+                    sheet.Cells[0, 2].Value = 8m;
+                    sheet.Cells[1, 3].Value = 8m;
+                    h.ThenClick("OK");
+                    Host.Tool(f, "保存");
+                });
+                voucher = Voucher(1);
+            });
+            Assert.Equal("收" + DateTime.Now.Month + "月拨款", summary);
+            Assert.Equal(new object[] { 1, 2 }, voucher);
+        }
+
+        /// <summary>制模 on the voucher screen: a template with the voucher's lines.</summary>
+        [Fact]
+        public void TemplateFromAVoucher()
+        {
+            object[] items = null;
+            WithMoulds(() =>
+            {
+                Save("05");
+                Host.Run(h =>
+                {
+                    var f = h.Open<FM.UI.Credense.Credense.Forms.FMCredenseForm>(31);
+                    h.ThenClick("OK").ThenClick("OK");
+                    Host.Tool(f, "制模");
+                });
+                items = Column("select m.credmouldcode || ' ' || i.recono || i.dc from t_fmcredmould m join t_fmcredmoulditem i on i.credmouldid=m.credmouldid order by i.recono");
+            });
+            Assert.Equal(new object[] { "001 1借", "001 2贷" }, items);
+        }
     }
 }

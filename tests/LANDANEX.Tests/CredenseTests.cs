@@ -55,7 +55,7 @@ namespace LANDANEX.Tests
             Host.Tool(f, "保存");
         }
 
-        static object[] Voucher(int no)
+        internal static object[] Voucher(int no)
         {
             var dt = FM.DAL.FMDAOFactory.GetFMBaseDAO().SelectDataBySQL("select credstatus, (select count(*) from t_fmcreditem i where i.credid=c.credid) from t_fmcredense c where acctid=1 and acctterm=@p0 and credno=@p1", Term, no);
             return dt.Rows.Count == 0 ? null : dt.Rows[0].ItemArray.Select(Convert.ToInt32).Cast<object>().ToArray();
