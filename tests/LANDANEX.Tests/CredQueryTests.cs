@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LANDANEX.FM.UI.Credense.CredQuery.Forms;
+using LANDANEX.FM.UI.Credense.Credense.Forms;
+using Xunit;
+using static LANDANEX.Tests.CredenseTests;
+
+namespace LANDANEX.Tests
+{
+    /// <summary>凭证查询 (menu 36: FMCredQueryForm, condition dialog FMCredQueryConForm).</summary>
+    public class CredQueryTests
+    {
+        /// <summary>Adds 凭证号 &lt;op&gt; no to the condition list, with OR when or is set.</summary>
+        static void AddNo(FMCredQueryConForm c, int op, int no, bool or = false)
+        {
+            c.cboCredCondList.SelectedIndex = 3;
+            c.cboCredCompare.SelectedIndex = op;
+            c.numCredNumCondValue.Text = no.ToString();
+            c.optOr.Checked = or;
+            c.optAnd.Checked = !or;
+            Host.Tool(c, "增加");
+        }
+
+        /// <summary>Opens menu 36 and runs 查询 with the conditions conditions adds; returns the result grid's column 0.</summary>
+        static string[] Query(Host h, out FMCredQueryForm f, Action<FMCredQueryConForm> conditions)
+        {
+            f = h.Open<FMCredQueryForm>(36);
+            h.Then(d => d.BeginInvoke((Action)(() => { conditions((FMCredQueryConForm)d); Host.Tool(d, "查询"); })));
+            Host.Tool(f, "查询");
+            var sheet = f.grdCredResult.ActiveSheet;
+            return Enumerable.Range(0, sheet.RowCount).Select(i => sheet.Cells[i, 0].Text).ToArray();
+        }
+
+        /// <summary>凭证号 = 2 gives that voucher's two lines; 凭证 opens it read-only; 导出 writes the grid to an xls file.</summary>
+        [Fact]
+        public void QueryOpenAndExport()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "credquery.xls");
+            System.IO.File.Delete(file);
+            string id = null, no = null, message = null; string[] rows = null; bool save = true;
+            WithData("活动", () =>
+            {
+                Save("05"); id = Save("06").CREDID.ToString();
+                Host.Run(h =>
+                {
+                    rows = Query(h, out var f, c => AddNo(c, 2, 2));
+                    h.Then(d => { no = ((FMCredenseForm)d).lblCredNo.Text.Trim(); save = Host.All<ToolStrip>(d).SelectMany(s => s.Items.Cast<ToolStripItem>()).Any(i => i.Text == "保存" && i.Available); d.Close(); });
+                    Host.Tool(f, "凭证");
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var dialog = typeof(FileDialog);
+                        ((ComboBox)dialog.GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f.saveFileDg)).Text = file;
+                        ((Button)dialog.GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f.saveFileDg)).PerformClick();
+                    }))).Then(m => { message = Host.Message(m); Host.Press(m, "OK"); });
+                    Host.Tool(f, "导出");
+                });
+            });
+            Assert.Equal(new[] { id, id }, rows);
+            Assert.Equal("2", no);
+            Assert.False(save);
+            Assert.Equal("导出文件成功！", message);
+            Assert.True(new System.IO.FileInfo(file).Length > 0);
+            System.IO.File.Delete(file);
+        }
+    }
+}
