@@ -64,5 +64,52 @@ namespace LANDANEX.Tests
             Assert.True(new System.IO.FileInfo(file).Length > 0);
             System.IO.File.Delete(file);
         }
+
+        /// <summary>The conditions the dialog joins: AND narrows, OR widens (also once the first
+        /// condition is deleted), 摘要/金额/借贷方向 act on the lines, 清空 asks and then finds all.</summary>
+        [Fact]
+        public void ConditionsJoinAndOr()
+        {
+            var results = new System.Collections.Generic.List<string[]>();
+            string question = null;
+            WithData("活动", () =>
+            {
+                var ids = new[] { "05", "06", "07" }.Select(d => Save(d).CREDID.ToString()).ToArray();
+                Host.Scalar("update t_fmcreditem set abstname='差旅' where credid=@p0", Convert.ToInt32(ids[2]));
+                Host.Run(h =>
+                {
+                    results.Add(Query(h, out var f, c => { AddNo(c, 3, 2); AddNo(c, 4, 2); }));
+                    results.Add(Query(h, out f, c =>
+                    {
+                        Host.Tool(c, "清空");
+                        AddNo(c, 2, 1); AddNo(c, 2, 3, true);
+                        c.lstConditionList.SelectedIndex = 0;
+                        Host.Tool(c, "删除");
+                        AddNo(c, 2, 2, true);
+                    }));
+                    results.Add(Query(h, out f, c =>
+                    {
+                        Host.Tool(c, "清空");
+                        c.cboDetailCondList.SelectedIndex = 2;
+                        c.txtDetailTextCondValue.Text = "差";
+                        Host.Tool(c, "增加");
+                        c.cboDetailCondList.SelectedIndex = 3;
+                        c.cboDetailEnumCondValue.SelectedIndex = 2;
+                        Host.Tool(c, "增加");
+                    }));
+                    results.Add(Query(h, out f, c =>
+                    {
+                        Host.Tool(c, "清空");
+                        h.Then(m => { question = Host.Message(m); Host.Press(m, "OK"); });
+                    }));
+                });
+                results = results.Select(r => r.Select(x => Array.IndexOf(ids, x).ToString()).ToArray()).ToList();
+            });
+            Assert.Equal(new[] { "1", "1" }, results[0]);
+            Assert.Equal(new[] { "1", "1", "2", "2" }, results[1]);
+            Assert.Equal(new[] { "2" }, results[2]);
+            Assert.Equal(new[] { "0", "0", "1", "1", "2", "2" }, results[3]);
+            Assert.Equal("没有指定查询条件，确定要查询全部的数据吗？", question);
+        }
     }
 }

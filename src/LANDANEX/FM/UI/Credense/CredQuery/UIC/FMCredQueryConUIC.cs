@@ -526,6 +526,10 @@ namespace LANDANEX.FM.UI.Credense.CredQuery.UIC
                     {
                         sbCondition.Remove(0, 4);
                     }
+                    else if (sbCondition.Length > 3 && sbCondition.ToString().Substring(0, 3) == " OR")
+                    {
+                        sbCondition.Remove(0, 3);
+                    }
 
                     tbCredQueryResult = CredQueryService.FindData(acctid, sbCondition.ToString(), elementList);
                 }
