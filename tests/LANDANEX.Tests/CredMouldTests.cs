@@ -116,5 +116,53 @@ namespace LANDANEX.Tests
             });
             Assert.Equal(new object[] { "001 1借", "001 2贷" }, items);
         }
+
+        /// <summary>Template rules: 增加 waits for the last row's name; in the items 整理 sorts by subject,
+        /// 删除行 takes effect on 保存; 删除 of a template with items warns and removes them too.</summary>
+        [Fact]
+        public void TemplateAndItemRules()
+        {
+            var messages = new System.Collections.Generic.List<string>();
+            Action<Form> ok = m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); };
+            string first = null; object[] kept = null; object left = null;
+            WithMoulds(() =>
+            {
+                var m = new FM.Model.Credense.CredMould.FMCredMouldModel { ACCTID = 1, CREDTYPEID = TypeID, CREDMOULDCODE = "001", CREDMOULDNAME = "转账",
+                    FMCredMouldItems = new[] { "9902 贷", "9901 借" }.Select((x, i) => new FM.Model.Credense.CredMould.FMCredMouldItemModel { RECONO = i + 1, DC = x.Split(' ')[1],
+                        SUBJID = Convert.ToInt32(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode=@p0", x.Split(' ')[0])) }).ToList() };
+                FM.BLL.FMBOFactory.GetFMCredMouldService().AddCredMould(m);
+                Host.Run(h =>
+                {
+                    h.Main.OpenScreen(35);
+                    var f = Application.OpenForms.OfType<FMCredMouldForm>().Single();
+                    h.Then(ok);
+                    Host.Tool(f, "增加");
+                    Host.Tool(f, "增加");
+                    f.drdCredMould_Sheet1.SetActiveCell(0, 2);
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var g = (FMCredMouldItemForm)d;
+                        g.drdCredMouldItem.EditMode = false;
+                        Host.Tool(g, "整理");
+                        first = g.drdCredMouldItem_Sheet1.Cells[0, 3].Text;
+                        g.drdCredMouldItem_Sheet1.SetActiveCell(1, 4);
+                        Host.Tool(g, "删除行");
+                        kept = Column("select count(*) from t_fmcredmoulditem");
+                        Host.Tool(g, "保存");
+                        Host.Tool(g, "关闭");
+                    }))).Then(ok).Then(ok).Then(ok);
+                    Host.Tool(f, "明细");
+                    kept = kept.Concat(Column("select s.subjcode from t_fmcredmoulditem i join t_fmsubject s on s.subjid=i.subjid")).ToArray();
+                    f.drdCredMould_Sheet1.SetActiveCell(0, 2);
+                    Host.Tool(f, "删除");
+                    Host.Tool(f, "关闭");
+                });
+                left = Host.Scalar("select count(*) from t_fmcredmould m full join t_fmcredmoulditem i on i.credmouldid=m.credmouldid");
+            });
+            Assert.Equal(new[] { "凭证模板名称不能为空!", "确定要删除当前行吗?", "保存成功!", "此模板已经有明细数据,如果继续,将删除此模板的所有明细数据,确定删除吗?" }, messages);
+            Assert.StartsWith("[9901]", first);
+            Assert.Equal(new object[] { 2L, "9901" }, kept);
+            Assert.Equal(0L, left);
+        }
     }
 }
