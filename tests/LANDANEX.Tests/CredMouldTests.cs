@@ -98,7 +98,7 @@ namespace LANDANEX.Tests
             Assert.Equal(new object[] { 1, 2 }, voucher);
         }
 
-        /// <summary>制模 on the voucher screen: a template with the voucher's lines.</summary>
+        /// <summary>制模 on the voucher screen: a template with the voucher's lines, coded after the highest code.</summary>
         [Fact]
         public void TemplateFromAVoucher()
         {
@@ -106,6 +106,7 @@ namespace LANDANEX.Tests
             WithMoulds(() =>
             {
                 Save("05");
+                Host.Scalar("insert into t_fmcredmould (acctid, credmouldcode, credmouldname) values (1, '002', '旧')");
                 Host.Run(h =>
                 {
                     var f = h.Open<FM.UI.Credense.Credense.Forms.FMCredenseForm>(31);
@@ -114,7 +115,7 @@ namespace LANDANEX.Tests
                 });
                 items = Column("select m.credmouldcode || ' ' || i.recono || i.dc from t_fmcredmould m join t_fmcredmoulditem i on i.credmouldid=m.credmouldid order by i.recono");
             });
-            Assert.Equal(new object[] { "001 1借", "001 2贷" }, items);
+            Assert.Equal(new object[] { "003 1借", "003 2贷" }, items);
         }
 
         /// <summary>Template rules: 增加 waits for the last row's name; in the items 整理 sorts by subject,

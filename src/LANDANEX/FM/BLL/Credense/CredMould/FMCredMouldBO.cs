@@ -101,7 +101,7 @@ namespace LANDANEX.FM.BLL.Credense.CredMould
         }
 
         /// <summary>
-        /// 由凭证制模板：编码顺排，名称取首行摘要，分录照抄（不含金额）
+        /// 由凭证制模板：编码接最大的数字编码，名称取首行摘要，分录照抄（不含金额）
         /// </summary>
         public bool MakeCredenseMould(FMCredenseModel credense)
         {
@@ -112,7 +112,7 @@ namespace LANDANEX.FM.BLL.Credense.CredMould
             FMCredMouldModel model = new FMCredMouldModel();
             model.ACCTID = credense.ACCTID;
             model.CREDTYPEID = credense.CREDTYPEID;
-            int next = Convert.ToInt32(BaseDAO.ExecuteScalar("select count(*) + 1 from " + BaseDAO.Schema + "t_fmcredmould where acctid=@p0", credense.ACCTID));
+            int next = Convert.ToInt32(BaseDAO.ExecuteScalar("select coalesce(max(case when credmouldcode ~ '^[0-9]+$' then credmouldcode::int end), 0) + 1 from " + BaseDAO.Schema + "t_fmcredmould where acctid=@p0", credense.ACCTID));
             model.CREDMOULDCODE = next.ToString("000");
             model.CREDMOULDNAME = credense.CREDITEM[0].ABSTNAME;
             model.FMCredMouldItems = new List<FMCredMouldItemModel>();
