@@ -111,5 +111,32 @@ namespace LANDANEX.Tests
             Assert.Equal(new[] { "0", "0", "1", "1", "2", "2" }, results[3]);
             Assert.Equal("没有指定查询条件，确定要查询全部的数据吗？", question);
         }
+
+        /// <summary>日期 on or after the 6th AND 科目 (picked in the subject list) 等于 9902: the second voucher's credit line.</summary>
+        [Fact]
+        public void DateAndSubjectConditions()
+        {
+            string[] rows = null; string id = null;
+            WithData("活动", () =>
+            {
+                Save("05"); id = Save("06").CREDID.ToString();
+                Host.Run(h => rows = Query(h, out var f, c =>
+                {
+                    c.cboCredCondList.SelectedIndex = 1;
+                    c.cboCredCompare.SelectedIndex = 3;
+                    c.datCredDateCondValue.Value = new Raltetec.Tools.Controls.DateTimeEx.DateTimeEx(DateTime.Now.Year, DateTime.Now.Month, 6);
+                    c.cboDetailCondList.SelectedIndex = 1;
+                    h.Then(d =>
+                    {
+                        ((FM.UI.Common.SelectElementItemListForm)d).ListView.Items.Cast<ListViewItem>().First(i => i.Text == "9902").Selected = true;
+                        d.DialogResult = DialogResult.OK;
+                    });
+                    var button = Host.All<Control>(c.txtDetailElementCondValue).Last();
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+                    Host.Tool(c, "增加");
+                }));
+            });
+            Assert.Equal(new[] { id }, rows);
+        }
     }
 }
