@@ -11,12 +11,8 @@ using LANDANEX.FM.Model.Credense.CredType;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.UI.BasicForm;
 using System.Text;
-using LANDANEX.FM.UI.Prints.PrintCred.Forms;
 using LANDANEX.Framework;
-using LANDANEX.FM.UI.BasicEnum;
-using LANDANEX.FM.UI.Prints.Printings.Forms;
 using LANDANEX.FM.BLL;
-using LANDANEX.FM.UI.SubjElement.Element.Forms;
 using LANDANEX.FM.Model.Credense;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
@@ -529,6 +525,10 @@ namespace LANDANEX.FM.UI.Credense.CredQuery.UIC
                     if (sbCondition != null && sbCondition.Length > 4 && sbCondition.ToString().Substring(0, 4) == " AND")
                     {
                         sbCondition.Remove(0, 4);
+                    }
+                    else if (sbCondition.Length > 3 && sbCondition.ToString().Substring(0, 3) == " OR")
+                    {
+                        sbCondition.Remove(0, 3);
                     }
 
                     tbCredQueryResult = CredQueryService.FindData(acctid, sbCondition.ToString(), elementList);
