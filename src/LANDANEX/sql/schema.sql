@@ -346,3 +346,54 @@ create table if not exists t_fmpayimpexclude (
     voucherno varchar(60),
     vouchername varchar(100)
 );
+
+-- 支付导入 (payimp): import rules (config, header rule ruleid = configid, detail rules, conditions, their items), match types, users' receiving accounts
+create sequence if not exists s_fmpayimp;
+create table if not exists t_fmpayimpconfig (
+    configid int primary key default nextval('s_fmpayimp'),
+    acctid int not null,
+    configcode varchar(30) not null,
+    configname varchar(100),
+    voucherid int not null,
+    makebydetail int not null default 0
+);
+
+create table if not exists t_fmpayimprule (
+    ruleid int primary key,
+    configid int not null,
+    acctid int not null,
+    rulecode varchar(30),
+    rulename varchar(100),
+    dsubject int default 0,
+    csubject int default 0,
+    vchtypeid int not null default 0,   -- 0 header, 1 detail
+    ruletype int default 0,
+    wheresql text
+);
+
+create table if not exists t_fmpayimpruleelt (
+    ruleeltid serial primary key,
+    ruleid int not null,
+    elementcode varchar(40),
+    columnid int,
+    seqnum int default 0,
+    matchtypeid int,
+    voucherid int,
+    vchtypeid int default 0,
+    wheresql text
+);
+
+create table if not exists t_fmpayimpruleitem (
+    ruleeltid int not null,
+    itemid int not null
+);
+
+create table if not exists t_rumatchtype (
+    matchtypeid int primary key,
+    matchtypename varchar(30) not null
+);
+
+create table if not exists t_causeraccount (
+    userid int not null,
+    accountno varchar(40) not null
+);

@@ -35,3 +35,7 @@ insert into t_fmcredrule (acctid, rulecode, rulename, intvalue) values
 -- 凭证打印格式（0704）
 insert into t_fmprintconfig (printtypecode, printname, filename, orderno)
     select '0704', '记账凭证', 'ReportB5.frx', 1 where not exists (select 1 from t_fmprintconfig where printtypecode = '0704');
+
+-- 支付导入 (payimp): match types
+insert into t_rumatchtype (matchtypeid, matchtypename) values (3, '多值匹配'), (4, '最末级匹配'), (5, '全值匹配')
+    on conflict do nothing;

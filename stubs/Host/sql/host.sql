@@ -134,3 +134,66 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (40, '收入情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.IncomeStanceUIC', 1, 40),
     (41, '支出情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.OutStanceUIC', 1, 41)
 on conflict do nothing;
+
+-- 支付导入 (payimp): the platform's document definitions (type under a business type, definition with
+-- its main/detail t_dictable tables, the columns shown), a direct-payment document and its workflow
+create table if not exists t_vmvouchertype (
+    vouchertypeid int primary key, vouchertypecode varchar(20) not null, vouchertypename varchar(60), apptypeid int not null
+);
+create table if not exists t_vmvoucherdefine (
+    voucherid int primary key, vouchertypeid int not null, vouchercode varchar(20) not null, vouchername varchar(60),
+    voucherstyle int not null default 2,    -- 1 one table, 2 main and detail
+    vouchermaintable int, voucherdetailtable int
+);
+create table if not exists t_vmvouchermainshow (voucherid int not null, columnid int not null, orderno int default 0);
+create table if not exists t_vmvoucherdetailcfg (voucherid int not null, columnid int not null, orderno int default 0);
+create table if not exists t_rpdirepay (
+    billid int primary key, billcode varchar(30) not null, bdgagency int, expfunc int, reciaccount varchar(40), amt numeric(18, 2)
+);
+create table if not exists t_rpdirepaydetail (
+    detailid int primary key, billid int not null, bdgagency int, expfunc int, amt numeric(18, 2)
+);
+create table if not exists t_wfstepdesc (stepdescid int primary key, wfdescid int not null);
+create table if not exists t_wfdto (wfid int primary key, wfdescid int not null, billid int not null, status int default 1);
+create table if not exists t_wfstep (wfid int not null, startdate date not null);
+alter table t_pubmenu add column if not exists stepdescid int, add column if not exists mainbilltypeid int;
+
+insert into t_dictable (tableid, tablecode, keycolumn, codecolumn, namecolumn, scopecolumn) values
+    (9, 't_rpdirepay', 'billid', 'billcode', null, 'billid'),
+    (10, 't_rpdirepaydetail', 'detailid', null, null, 'billid')
+on conflict do nothing;
+insert into t_dictablecolumn (columnid, tableid, columncode, columnname, sourceelement, uselevel, datatype) values
+    (901, 9, 'BILLID', '单据ID', null, 0, 'N'),
+    (902, 9, 'BILLCODE', '单据号', null, 0, 'S'),
+    (903, 9, 'BDGAGENCY', '预算单位', 'UNITINFO', 0, 'N'),
+    (904, 9, 'EXPFUNC', '功能科目', 'FUNCSUBJECT', 0, 'N'),
+    (905, 9, 'RECIACCOUNT', '收款账户', null, 0, 'S'),
+    (906, 9, 'AMT', '金额', null, 0, 'N'),
+    (911, 10, 'DETAILID', '明细ID', null, 0, 'N'),
+    (912, 10, 'BILLID', '单据ID', null, 0, 'N'),
+    (913, 10, 'BDGAGENCY', '预算单位', 'UNITINFO', 0, 'N'),
+    (914, 10, 'EXPFUNC', '功能科目', 'FUNCSUBJECT', 0, 'N'),
+    (915, 10, 'AMT', '金额', null, 0, 'N')
+on conflict do nothing;
+insert into t_vmvouchertype values (1, '0301', '直接支付申请', 1) on conflict do nothing;
+insert into t_vmvoucherdefine values (1, 1, '030101', '直接支付申请书', 2, 9, 10) on conflict do nothing;
+insert into t_vmvouchermainshow select 1, c, c - 900 from generate_series(901, 906) c
+    where not exists (select 1 from t_vmvouchermainshow where voucherid = 1);
+insert into t_vmvoucherdetailcfg select 1, c, c - 910 from generate_series(911, 915) c
+    where not exists (select 1 from t_vmvoucherdetailcfg where voucherid = 1);
+insert into t_rpdirepay values
+    (1, 'ZF001', 2, 2, '6222001', 100), (2, 'ZF002', 3, 2, '6222002', 250), (3, 'ZF003', 2, 2, '6222001', 80)
+on conflict do nothing;
+insert into t_rpdirepaydetail values
+    (1, 1, 2, 2, 60), (2, 1, 2, 2, 40), (3, 2, 3, 2, 250), (4, 3, 2, 2, 80)
+on conflict do nothing;
+-- the documents entered the workflow (step 1 of flow 1, the 支付数据导入 menu's step) at the start of 2026
+insert into t_wfstepdesc values (1, 1) on conflict do nothing;
+insert into t_wfdto select b, 1, b, 1 from generate_series(1, 3) b on conflict do nothing;
+insert into t_wfstep select w, date '2026-01-05' from generate_series(1, 3) w
+    where not exists (select 1 from t_wfstep);
+
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno, stepdescid, mainbilltypeid) values
+    (90, '支付数据导入规则', 'LANDANEX.FM.UI.Credense.PayImplRule.Forms.FMPayImpRuleManagerForm', 'LANDANEX.FM.UI.Credense.PayImplRule.UIC.FMPayImpRuleManagerUIC', 1, 90, null, null),
+    (91, '支付数据导入', 'LANDANEX.FM.UI.Credense.PayImp.Forms.PayImpForm', 'LANDANEX.FM.UI.Credense.PayImp.UIC.PayImpUIC', 1, 91, 1, 1)
+on conflict do nothing;

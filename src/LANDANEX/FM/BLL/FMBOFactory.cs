@@ -132,6 +132,16 @@ namespace LANDANEX.FM.BLL
             return new FMPayImpConfigBO();
         }
 
+        public static IFMPayImpRuleEltService GetFMPayImpRuleEltService()
+        {
+            return new FMPayImpRuleEltBO();
+        }
+
+        public static LANDANEX.FM.BLL.Rule.IRuleManageService GetRuleManageService()
+        {
+            return new LANDANEX.FM.BLL.Rule.RuleManageBO();
+        }
+
         public static IFMBpCdtConfigService GetFMBpCdtConfigService()
         {
             return new FMBpCdtConfigBO();

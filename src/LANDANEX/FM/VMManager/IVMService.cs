@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using LANDANEX.FM.VMManager.Model;
+
 namespace LANDANEX.FM.VMManager
 {
     /// <summary>
@@ -5,5 +8,8 @@ namespace LANDANEX.FM.VMManager
     /// </summary>
     public interface IVMService
     {
+        VmVoucherDefine GetSingleVoucherDefineByID(int voucherId);
+        List<VmVoucherMainShow> GetVoucherMainShow(int voucherId);
+        List<VmVoucherDetailCfg> GetVoucherDetailConfig(int voucherId);
     }
 }

@@ -8,5 +8,8 @@ namespace LANDANEX.FM.BLL.CAUser
     public interface IUserService
     {
         CAUserModel FindUser(int userId);
+
+        /// <summary>用户收款账户的子查询（t_causeraccount），供 in (...) 使用</summary>
+        string FindCaAccountSql(int userId);
     }
 }

@@ -13,5 +13,10 @@ namespace LANDANEX.FM.BLL.CAUser
             List<CAUserModel> list = BaseDAO.SelectList<CAUserModel>("select userid, usercode as code, username as name, password from " + BaseDAO.Schema + "t_causer where userid=@p0", userId);
             return list.Count == 0 ? null : list[0];
         }
+
+        public string FindCaAccountSql(int userId)
+        {
+            return "select accountno from " + BaseDAO.Schema + "t_causeraccount where userid=" + userId;
+        }
     }
 }

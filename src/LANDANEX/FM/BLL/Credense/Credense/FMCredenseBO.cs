@@ -52,6 +52,18 @@ namespace LANDANEX.FM.BLL.Credense.Credense
         bool DeleteExcludeInfo(int acctId, FMBusinessParameters paras, List<FMPayImpRecoModel> records, ref string msg);
 
         DataTable FindDataBySQL(string sql);
+
+        /// <summary>支付单据已生成凭证（t_fmpayimpreco）</summary>
+        bool IsExistByVoucher(int acctId, int voucherTypeId, string voucherNo);
+
+        /// <summary>支付单据已排除（t_fmpayimpexclude）</summary>
+        bool IsExcludeByVoucher(int acctId, int voucherTypeId, string voucherNo);
+
+        /// <summary>制证前的检查：已生成凭证的单据不再制证</summary>
+        bool IsMakeCredByVoucher(int acctId, int voucherTypeId, string voucherNo);
+
+        /// <summary>单据生成的凭证号（类别字-号，多张以逗号分隔）</summary>
+        string GetCredNameByVoucher(int acctId, int voucherTypeId, string voucherNo);
     }
 
     /// <summary>
@@ -423,6 +435,32 @@ namespace LANDANEX.FM.BLL.Credense.Credense
                     item.RECOID, item.CREDID, numbered ? item.RECONO : i + 1, item.SUBJID, item.ABSTNAME, item.DC, item.FUNDS, item.BDGYEAR,
                     item.BDGAGENCY, item.EXPFUNC, item.EXPECONOMIC, item.FM_E01);
             }
+        }
+
+        public bool IsExistByVoucher(int acctId, int voucherTypeId, string voucherNo)
+        {
+            return Convert.ToInt32(BaseDAO.ExecuteScalar("select count(*) from " + T("t_fmpayimpreco") + " where acctid=@p0 and vouchertypeid=@p1 and voucherno=@p2", acctId, voucherTypeId, voucherNo)) > 0;
+        }
+
+        public bool IsExcludeByVoucher(int acctId, int voucherTypeId, string voucherNo)
+        {
+            return Convert.ToInt32(BaseDAO.ExecuteScalar("select count(*) from " + T("t_fmpayimpexclude") + " where acctid=@p0 and vouchertypeid=@p1 and voucherno=@p2", acctId, voucherTypeId, voucherNo)) > 0;
+        }
+
+        public bool IsMakeCredByVoucher(int acctId, int voucherTypeId, string voucherNo)
+        {
+            return IsExistByVoucher(acctId, voucherTypeId, voucherNo);
+        }
+
+        public string GetCredNameByVoucher(int acctId, int voucherTypeId, string voucherNo)
+        {
+            List<string> names = new List<string>();
+            foreach (DataRow row in BaseDAO.SelectDataBySQL("select t.credtypechar, c.credno from " + T("t_fmpayimpreco") + " r join " + T("t_fmcredense") + " c on c.credid=r.credid left join "
+                + T("t_fmcredtype") + " t on t.credtypeid=c.credtypeid where r.acctid=@p0 and r.vouchertypeid=@p1 and r.voucherno=@p2 order by c.credid", acctId, voucherTypeId, voucherNo).Rows)
+            {
+                names.Add(row[0] + "-" + row[1]);
+            }
+            return string.Join(",", names);
         }
     }
 }

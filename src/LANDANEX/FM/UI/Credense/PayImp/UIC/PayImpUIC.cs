@@ -20,7 +20,6 @@ using LANDANEX.PT;
 using LANDANEX.Framework;
 using LANDANEX.PT.FpSpeadControl;
 using LANDANEX.FM;
-using LANDANEX.FM.Update;
 
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.Model;

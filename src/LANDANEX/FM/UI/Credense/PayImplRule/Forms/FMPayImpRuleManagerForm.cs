@@ -8,7 +8,6 @@ namespace LANDANEX.FM.UI.Credense.PayImplRule.Forms
     using LANDANEX.FM.UI.Credense.PayImplRule.UIC;
     using LANDANEX.FM.UI.BasicForm;
     using FarPoint.Win.Spread.CellType;
-    using LANDANEX.FM.UI.Constants;
     /// <summary>
     /// Payment-data import rule screen: the rule list is in pnlLeft, the rule header fields are in
     /// the upper half of splitC, and per-item detail rules are in the lower half.

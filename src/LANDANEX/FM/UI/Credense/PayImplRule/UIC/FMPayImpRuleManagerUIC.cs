@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using LANDANEX.FM.BLL;
-using LANDANEX.FM.BLL.Credense.ComplexRp;
-using LANDANEX.FM.BLL.MasterData.Credense.BasicInfo;
-using LANDANEX.FM.Model.Credense.BasicInfo;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.Credense.PayImplRule.Forms;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;

@@ -7,8 +7,6 @@ using LANDANEX.Framework.ApplicationContext;
 using LANDANEX.DC;
 using LANDANEX.FM.VMManager.BLL;
 using LANDANEX.FM.VMManager.Model;
-using LANDANEX.FM.VoucherAssistant.BLL;
-using LANDANEX.FM.VoucherAssistant.Model;
 using LANDANEX.FM.UI.Credense.PayImplRule.Forms;
 
 

@@ -8,8 +8,6 @@ using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.BLL.Rule;
 using LANDANEX.FM.Model.Rule;
 using LANDANEX.FM.Model.Credense.ImpRule;
-using LANDANEX.FM.Common;
-using LANDANEX.FM.UI.Credense.DataRigth;
 namespace LANDANEX.FM.UI.Credense.PayImplRule.Forms.Controls
 {
     /// <summary>

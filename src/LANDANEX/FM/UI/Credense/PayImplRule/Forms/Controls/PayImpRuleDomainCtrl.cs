@@ -4,7 +4,6 @@ using LANDANEX.DC.Model.Table;
 using LANDANEX.DC.UI.Controls;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.BLL.Rule;
-using LANDANEX.FM.BLL.VMManage;
 using LANDANEX.FM.Model.Credense.ImpRule;
 using LANDANEX.FM.Model.Rule;
 using LANDANEX.FM.UI.BasicForm;
