@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using LANDANEX.FM.Model.Credense.ImpRule;
 using LANDANEX.FM.UI.Credense.PayImplRule.Forms;
 using Xunit;
 
@@ -10,9 +11,71 @@ namespace LANDANEX.Tests
     /// <summary>支付导入 (menus 90 导入规则, 91 支付数据导入) over the host's direct-payment documents ZF001-ZF003.</summary>
     public class PayImpTests
     {
+        static readonly string Term = DateTime.Now.ToString("yyyy-MM");
+
         static void Cleanup()
         {
-            Host.Scalar("delete from t_fmpayimpruleitem; delete from t_fmpayimpruleelt; delete from t_fmpayimprule; delete from t_fmpayimpconfig");
+            Host.Scalar("delete from t_fmpayimpruleitem; delete from t_fmpayimpruleelt; delete from t_fmpayimprule; delete from t_fmpayimpconfig;"
+                + " delete from t_fmpayimpreco; delete from t_fmpayimprecoitem; delete from t_fmpayimpexclude; delete from t_fmoperatelog where menuid=91;"
+                + " delete from t_fmcreditem where credid in (select credid from t_fmcredense where acctid=1 and acctterm=@p0);"
+                + " delete from t_fmcredense where acctid=1 and acctterm=@p0; delete from t_fmsubject where acctid=1 and subjcode in ('9901', '9902');"
+                + " delete from t_fmacctterm where acctid=1 and termcode=@p0", Term);
+        }
+
+        /// <summary>
+        /// The login month's period (活动), subjects 9901/9902 and a rule for document 1 whose condition is
+        /// 预算单位 in the given items (多值匹配), with those subjects; opens 支付数据导入 (91) over 2026-01 and runs body.
+        /// </summary>
+        static void WithRule(Action<Host, FM.UI.Credense.PayImp.Forms.PayImpForm> body, params int[] units)
+        {
+            try
+            {
+                Host.Scalar("insert into t_fmacctterm (acctid, termcode, termname, termstatus) values (1, @p0, @p0, '活动')", Term);
+                Host.Scalar("insert into t_fmsubject (acctid, subjcode, subjname, isleaf, levelno) values (1, '9901', '测试借', 1, 1), (1, '9902', '测试贷', 1, 1)");
+                Func<string, int> subj = code => Convert.ToInt32(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode=@p0", code));
+                var elt = new FMPayImpRuleEltModel { ELEMENTCODE = "UNITINFO", COLUMNID = 903, MATCHTYPEID = 3, VoucherID = 1,
+                    FMPAYIMPRULEITEMLIST = units.Select(u => new FMPayImpRuleItemModel { ITEMID = u }).ToList() };
+                var config = new FMPayImpConfigModel { ACCTID = 1, CONFIGCODE = "R1", CONFIGNAME = "直接支付", VOUCHERID = 1,
+                    FMPAYIMPQUERYRULE = new FMPayImpRuleModel { RULECODE = "R1", DSUBJECT = subj("9901"), CSUBJECT = subj("9902"), FMPAYIMPRULEELTLIST = new System.Collections.Generic.List<FMPayImpRuleEltModel> { elt } } };
+                string msg = "";
+                Assert.True(FM.BLL.FMBOFactory.GetFMPayImpConfigService().CreateFMPayImpConfig(config, ref msg), msg);
+                Host.Run(h =>
+                {
+                    var f = h.Open<FM.UI.Credense.PayImp.Forms.PayImpForm>(91);
+                    f.startdateText.DateTime = new DateTime(2026, 1, 1);
+                    f.enddateText.DateTime = new DateTime(2026, 1, 31);
+                    body(h, f);
+                });
+            }
+            finally
+            {
+                Cleanup();
+            }
+        }
+
+        static string[] Docs(FM.UI.Credense.PayImp.Forms.PayImpForm f)
+        {
+            return Enumerable.Range(0, f.grdMainVoucher.ActiveSheet.RowCount).Select(r => f.grdMainVoucher.ActiveSheet.Cells[r, 2].Text).ToArray();
+        }
+
+        /// <summary>查询 lists the documents of 财政局本级; 全选, 制证 makes one voucher per document, a debit/credit pair (9901/9902) per detail row (一贷一借), and links it.</summary>
+        [Fact]
+        public void ImportMakesOneVoucherPerDocument()
+        {
+            WithRule((h, f) =>
+            {
+                Host.Tool(f, "查询");
+                Assert.Equal(new[] { "ZF001", "ZF003" }, Docs(f));
+                Host.Tool(f, "全选");
+                Assert.Equal(2, f.grdAddInfo.ActiveSheet.RowCount);
+                string said = null;
+                h.ThenClick("OK").Then(m => { said = Host.Message(m); Host.Press(m, "OK"); });
+                Host.Tool(f, "制证");
+                Assert.Equal("导入凭证成功！", said);
+                Assert.Equal("ZF001:9901 借 60.00,9902 贷 60.00,9901 借 40.00,9902 贷 40.00;ZF003:9901 借 80.00,9902 贷 80.00", Host.Scalar("select string_agg(r.voucherno || ':' || (select string_agg(s.subjcode || ' ' || i.dc || ' ' || i.funds, ',' order by i.recono)"
+                    + " from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid where i.credid=r.credid), ';' order by r.voucherno) from t_fmpayimpreco r where r.acctid=1 and r.vouchertypeid=1"));
+                Assert.Empty(Docs(f));
+            }, 2);
         }
 
         /// <summary>Clicks the "..." button of an editor.</summary>

@@ -82,6 +82,11 @@ namespace LANDANEX.FM.UI.Credense.PayImp.Forms
             this.grdMainVoucher = Grid(1);
             this.grdDetailVoucher = Grid(1);
             this.grdAddInfo = Grid(8, "单据号", "凭证类别", "附单据数", "制证日期", "凭证风格", "摘要", "借方科目", "贷方科目");
+            this.grdAddInfo.ActiveSheet.Columns[3].CellType = new FarPoint.Win.Spread.CellType.DateTimeCellType
+            {
+                DateTimeFormat = FarPoint.Win.Spread.CellType.DateTimeFormat.UserDefined,
+                UserDefinedFormat = "yyyy-MM-dd"
+            };
             this.grpMainVoucher = new UltraGroupBox { Text = "主单", Dock = DockStyle.Fill };
             this.grpMainVoucher.Controls.Add(this.grdMainVoucher);
             this.grpDetailVoucher = new UltraGroupBox { Text = "细单", Dock = DockStyle.Bottom, Height = 150 };
@@ -90,7 +95,7 @@ namespace LANDANEX.FM.UI.Credense.PayImp.Forms
             this.startdateText = new UltraDateTimeEditor { Width = 110 };
             this.enddateText = new UltraDateTimeEditor { Width = 110 };
             this.dtpMakeDate = new DateTimePicker { Width = 110 };
-            this.udAppNum = new NumericUpDown { Width = 50 };
+            this.udAppNum = new NumericUpDown { Width = 50, Minimum = 1, Value = 1 };
             this.cmbCredType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 90 };
             this.cmbCredStyle = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 90 };
             this.cmbCredStyle.Items.AddRange(new object[] { "一贷一借", "一贷多借", "多贷多借", "多贷一借" });
