@@ -131,5 +131,38 @@ namespace LANDANEX.Tests
                 Cleanup();
             }
         }
+
+        /// <summary>
+        /// 排除 marks the documents; they leave the 未导入 view and show under 排除; 制证 there lifts the
+        /// mark and makes the vouchers. In a closed period 查询 is refused.
+        /// </summary>
+        [Fact]
+        public void ExcludedDocumentsAreMadeFromTheExcludedView()
+        {
+            WithRule((h, f) =>
+            {
+                var said = new System.Collections.Generic.List<string>();
+                Action<Form> note = m => { said.Add(Host.Message(m)); Host.Press(m, "OK"); };
+                Host.Tool(f, "查询");
+                Host.Tool(f, "全选");
+                h.ThenClick("OK").Then(note);
+                Host.Tool(f, "排除");
+                Host.Tool(f, "查询");
+                Assert.Equal(new[] { "排除成功！" }, said);
+                Assert.Empty(Docs(f));
+                f.radExclude.Checked = true;
+                Host.Tool(f, "查询");
+                Assert.Equal(new[] { "ZF001", "ZF002", "ZF003" }, Docs(f));
+                Host.Tool(f, "全选");
+                h.ThenClick("OK").ThenClick("OK");
+                Host.Tool(f, "制证");
+                Assert.Equal(0L, Host.Scalar("select count(*) from t_fmpayimpexclude"));
+                Assert.Equal("ZF001,ZF002,ZF003", Host.Scalar("select string_agg(voucherno, ',' order by voucherno) from t_fmpayimpreco"));
+                Host.Scalar("update t_fmacctterm set termstatus='结账' where acctid=1 and termcode=@p0", Term);
+                h.Then(note);
+                Host.Tool(f, "查询");
+                Assert.Equal("当前登录月份已经月结，不能再导入数据！", said.Last());
+            }, 2, 3);
+        }
     }
 }

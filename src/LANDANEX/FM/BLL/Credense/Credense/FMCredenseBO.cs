@@ -53,13 +53,13 @@ namespace LANDANEX.FM.BLL.Credense.Credense
 
         DataTable FindDataBySQL(string sql);
 
-        /// <summary>支付单据已生成凭证（t_fmpayimpreco）</summary>
+        /// <summary>支付单据已处理：已生成凭证（t_fmpayimpreco）或已排除（t_fmpayimpexclude）</summary>
         bool IsExistByVoucher(int acctId, int voucherTypeId, string voucherNo);
 
         /// <summary>支付单据已排除（t_fmpayimpexclude）</summary>
         bool IsExcludeByVoucher(int acctId, int voucherTypeId, string voucherNo);
 
-        /// <summary>制证前的检查：已生成凭证的单据不再制证</summary>
+        /// <summary>制证前的检查：已生成凭证的单据不再制证（已排除的可以）</summary>
         bool IsMakeCredByVoucher(int acctId, int voucherTypeId, string voucherNo);
 
         /// <summary>单据生成的凭证号（类别字-号，多张以逗号分隔）</summary>
@@ -439,7 +439,7 @@ namespace LANDANEX.FM.BLL.Credense.Credense
 
         public bool IsExistByVoucher(int acctId, int voucherTypeId, string voucherNo)
         {
-            return Convert.ToInt32(BaseDAO.ExecuteScalar("select count(*) from " + T("t_fmpayimpreco") + " where acctid=@p0 and vouchertypeid=@p1 and voucherno=@p2", acctId, voucherTypeId, voucherNo)) > 0;
+            return IsMakeCredByVoucher(acctId, voucherTypeId, voucherNo) || IsExcludeByVoucher(acctId, voucherTypeId, voucherNo);
         }
 
         public bool IsExcludeByVoucher(int acctId, int voucherTypeId, string voucherNo)
@@ -449,7 +449,7 @@ namespace LANDANEX.FM.BLL.Credense.Credense
 
         public bool IsMakeCredByVoucher(int acctId, int voucherTypeId, string voucherNo)
         {
-            return IsExistByVoucher(acctId, voucherTypeId, voucherNo);
+            return Convert.ToInt32(BaseDAO.ExecuteScalar("select count(*) from " + T("t_fmpayimpreco") + " where acctid=@p0 and vouchertypeid=@p1 and voucherno=@p2", acctId, voucherTypeId, voucherNo)) > 0;
         }
 
         public string GetCredNameByVoucher(int acctId, int voucherTypeId, string voucherNo)
