@@ -164,5 +164,24 @@ namespace LANDANEX.Tests
                 Assert.Equal("当前登录月份已经月结，不能再导入数据！", said.Last());
             }, 2, 3);
         }
+
+        /// <summary>An open import screen reloads its rule list when a rule is saved; once closed it is left alone.</summary>
+        [Fact]
+        public void RuleSaveRefreshesOnlyAnOpenImportScreen()
+        {
+            WithRule((h, f) =>
+            {
+                var rules = h.Open<FMPayImpRuleManagerForm>(90);
+                Host.Tool(rules, "修改");
+                rules.txtRuleName.Text = "直接支付2";
+                h.ThenClick("OK");
+                Host.Tool(rules, "保存");
+                Assert.Equal("直接支付2", f.grdVoucher.ActiveSheet.Cells[0, 0].Text);
+                f.Close();
+                Host.Tool(rules, "修改");
+                h.ThenClick("OK");
+                Host.Tool(rules, "保存");
+            }, 2);
+        }
     }
 }
