@@ -183,5 +183,33 @@ namespace LANDANEX.Tests
                 Host.Tool(rules, "保存");
             }, 2);
         }
+
+        /// <summary>保存 refuses a rule with no document, then one whose condition has no match type; nothing is stored.</summary>
+        [Fact]
+        public void IncompleteRuleIsRefused()
+        {
+            Host.Run(h =>
+            {
+                var f = h.Open<FMPayImpRuleManagerForm>(90);
+                Host.Tool(f, "新增");
+                var said = new System.Collections.Generic.List<string>();
+                h.Then(m => { said.Add(Host.Message(m)); Host.Press(m, "OK"); });
+                Host.Tool(f, "保存");
+                h.Then(d =>
+                {
+                    var tree = Host.All<TreeView>(d).Single();
+                    tree.SelectedNode = tree.Nodes.Find("VD1", true).Single();
+                    Host.Press(d, "确定");
+                });
+                Pick(f.txtVoucherSel);
+                Host.Tool(f, "增加规则项");
+                Host.Tool(f, "增加规则项");
+                Choose(Host.All<Infragistics.Win.UltraWinEditors.UltraComboEditor>(f.payImpRule1).ToList()[1], "BDGAGENCY-预算单位");
+                h.Then(m => { said.Add(Host.Message(m)); Host.Press(m, "OK"); });
+                Host.Tool(f, "保存");
+                Assert.Equal(new[] { "请选择对应单据！", "请将规则项的条件设置完整！" }, said);
+                Assert.Equal(0L, Host.Scalar("select count(*) from t_fmpayimpconfig"));
+            });
+        }
     }
 }

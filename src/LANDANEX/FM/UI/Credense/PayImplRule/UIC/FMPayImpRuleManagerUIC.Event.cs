@@ -480,7 +480,7 @@ namespace LANDANEX.FM.UI.Credense.PayImplRule.UIC
                 {
                     for (int j = 0; j < model.FMPAYIMPRULEELTLIST.Count; j++)
                     {
-                        if (i != j && model.FMPAYIMPRULEELTLIST[i].ELEMENTCODE == model.FMPAYIMPRULEELTLIST[j].ELEMENTCODE)
+                        if (i != j && model.FMPAYIMPRULEELTLIST[i] != null && model.FMPAYIMPRULEELTLIST[j] != null && model.FMPAYIMPRULEELTLIST[i].ELEMENTCODE == model.FMPAYIMPRULEELTLIST[j].ELEMENTCODE)
                         {
                             string eltCode = DCServiceFactory.GetDCService().GetSingleElement(model.FMPAYIMPRULEELTLIST[i].ELEMENTCODE).ElementName;
                             ShowInformationMsg("辅助核算项<" + eltCode + ">重复设置！");
@@ -647,7 +647,7 @@ namespace LANDANEX.FM.UI.Credense.PayImplRule.UIC
             {
                 for (int j = 0; j < model.FMPAYIMPRULEELTLIST.Count; j++)
                 {
-                    if (i != j && model.FMPAYIMPRULEELTLIST[i].ELEMENTCODE == model.FMPAYIMPRULEELTLIST[j].ELEMENTCODE)
+                    if (i != j && model.FMPAYIMPRULEELTLIST[i] != null && model.FMPAYIMPRULEELTLIST[j] != null && model.FMPAYIMPRULEELTLIST[i].ELEMENTCODE == model.FMPAYIMPRULEELTLIST[j].ELEMENTCODE)
                     {
                         string eltCode = DCServiceFactory.GetDCService().GetSingleElement(model.FMPAYIMPRULEELTLIST[i].ELEMENTCODE).ElementName;
                         ShowInformationMsg("辅助核算项<" + eltCode + ">重复设置！");
