@@ -319,3 +319,51 @@ create table if not exists t_fmprintconfig (
     filename varchar(100) not null,
     orderno int default 0
 );
+
+-- 自有资金 (own-fund screens: 往来资金类别, 往来资金单据, 制证)
+create table if not exists t_fmownfundtype (
+    ownfundtypeid serial primary key,
+    acctid int not null,
+    ownfundtypecode varchar(20) not null,
+    ownfundtypename varchar(60) not null,
+    titlename varchar(100) default '',
+    dctype int default 0,               -- 0 收款, 1 付款, 2 转账
+    dccontral int default 0,
+    dsubjid int,
+    csubjid int,
+    payaccount int,
+    subjshow int default 0,             -- 0 none, 1 debit, 2 credit, 3 both
+    accountshow int default 0,          -- 0 none, 1 receiving, 2 paying, 3 both
+    printtypeid int default 0,
+    voucherbm varchar(30) default '',   -- card number pattern, e.g. yy-MM-####
+    detailbm varchar(30) default ''     -- item number pattern, e.g. yyMM####
+);
+
+create table if not exists t_fmownfundcard (
+    fundcardid serial primary key,
+    acctid int not null,
+    ownfundtypeid int not null,
+    dctype int default 0,
+    fundcardno varchar(30),
+    makedate varchar(19),               -- yyyy-MM-dd HH:mm:ss
+    makeper varchar(20),
+    credid int default 0                -- voucher made from the card, 0 none
+);
+
+create table if not exists t_fmownfundcarditem (
+    funditemid serial primary key,
+    acctid int not null,
+    fundcardid int not null,
+    funditemno varchar(30),
+    bdgagency int default 0,
+    reciname varchar(100), reciaccount varchar(60), recibankname varchar(100), recibankno varchar(30),
+    paybdgagency int default 0,
+    payname varchar(100), payaccount varchar(60), paybankname varchar(100), paybankno varchar(30),
+    digest varchar(200),
+    dsubjid int default 0,
+    csubjid int default 0,
+    amt numeric(18, 2) default 0,
+    settletype varchar(30),
+    filldate varchar(30),
+    paydate varchar(30)
+);

@@ -134,3 +134,11 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (40, '收入情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.IncomeStanceUIC', 1, 40),
     (41, '支出情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.OutStanceUIC', 1, 41)
 on conflict do nothing;
+
+-- 自有资金 (own-fund area): 往来资金类别, 往来资金单据 (Para1 title, Para2 DCTYPE 0 收款 / 1 付款 / 2 转账)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, para1, para2, ismdi, orderno) values
+    (60, '往来资金类别', 'LANDANEX.FM.UI.OwnFund.Forms.OwnFundTypeForm', 'LANDANEX.FM.UI.OwnFund.UIC.OwnFundTypeUIC', null, null, 1, 60),
+    (61, '收款单', 'LANDANEX.FM.UI.OwnFund.Forms.OwnFundVoucherForm', 'LANDANEX.FM.UI.OwnFund.UIC.OwnFundCardUIC', '收款单', '0', 1, 61),
+    (62, '付款单', 'LANDANEX.FM.UI.OwnFund.Forms.OwnFundVoucherForm', 'LANDANEX.FM.UI.OwnFund.UIC.OwnFundCardUIC', '付款单', '1', 1, 62),
+    (63, '转账单', 'LANDANEX.FM.UI.OwnFund.Forms.OwnFundVoucherForm', 'LANDANEX.FM.UI.OwnFund.UIC.OwnFundCardUIC', '转账单', '2', 1, 63)
+on conflict do nothing;

@@ -9,6 +9,7 @@ using LANDANEX.FM.BLL.Credense.CredType;
 using LANDANEX.FM.BLL.Credense.Credense;
 using LANDANEX.FM.BLL.Credense.ImpRule;
 using LANDANEX.FM.BLL.BookReport;
+using LANDANEX.FM.BLL.OwnFund;
 
 namespace LANDANEX.FM.BLL
 {
@@ -155,6 +156,21 @@ namespace LANDANEX.FM.BLL
         public static IFMPrintTypeService GetFMPrintTypeService()
         {
             return new FMPrintTypeBO();
+        }
+
+        public static IFMOwnFundTypeService GetFMOwnFundTypeService()
+        {
+            return new FMOwnFundTypeBO();
+        }
+
+        public static IFMOwnFundCardService GetFMOwnFundCardService()
+        {
+            return new FMOwnFundCardBO();
+        }
+
+        public static IFMOwnFundCardItemService GetFMOwnFundCardItemService()
+        {
+            return new FMOwnFundCardBO();
         }
     }
 }

@@ -20,5 +20,10 @@ namespace LANDANEX.FM.BLL
                 return baseDAO;
             }
         }
+
+        public string Schema
+        {
+            get { return BaseDAO.Schema; }
+        }
     }
 }

@@ -18,6 +18,9 @@ namespace LANDANEX.FM.BLL.BaseInfo
         public FMPrintTypeModel Find(string printTypeCode)
         {
             FMPrintTypeModel model = new FMPrintTypeModel();
+            int id;
+            int.TryParse(printTypeCode, out id);
+            model.PRINTYPEID = id;
             model.PRINTCONFIGLIST = BaseDAO.SelectList<FMPrintConfigModel>("select printname, filename from " + BaseDAO.Schema
                 + "t_fmprintconfig where printtypecode=@p0 order by orderno", printTypeCode);
             return model;

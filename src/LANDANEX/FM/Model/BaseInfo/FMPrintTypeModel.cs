@@ -9,6 +9,8 @@ namespace LANDANEX.FM.Model.BaseInfo
     [Serializable]
     public class FMPrintTypeModel
     {
+        /// <summary>打印类型号：即类型编码的数值（0701 为 701）</summary>
+        public int PRINTYPEID { get; set; }
         public List<FMPrintConfigModel> PRINTCONFIGLIST { get; set; }
     }
 

@@ -6,14 +6,12 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Infragistics.Win.UltraWinEditors;
 using LANDANEX.FM.UI.OwnFund.Forms;
-using LANDANEX.FM.Service;
-using LANDANEX.FM.UI.PrintModel.Contract;
 using LANDANEX.FM.Model.OwnFund;
 using Raltetec.Tools.UtilityLib;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.BLL.OwnFund;
-using LANDANEX.FM.UI.OwnFund.Forms.Select;
+using LANDANEX.FM.UI.BasicUIC;
 
 namespace LANDANEX.FM.UI.OwnFund.UIC
 {
@@ -466,7 +464,7 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
                 // if the save fails. No closes and drops the edits. Cancel keeps the form open.
                 if (EditState != EditStates.View)
                 {
-                    DialogResult returnValue = ShowQuestionMsg("当前数据尚未保存，是否保存？", MessageBoxButtons.YesNoCancel);
+                    DialogResult returnValue = ShowQuestionMsg("当前数据尚未保存，是否保存？", MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1);
 
                     if (returnValue == DialogResult.Cancel)
                     {
@@ -514,7 +512,7 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
                     string delMsg = "";
                     delMsg = "确实要删除该条类别信息么吗？";
                     // Only Yes deletes. No and Cancel both return false and change nothing.
-                    if (ShowQuestionMsg(delMsg, MessageBoxButtons.YesNoCancel) == DialogResult.Yes)
+                    if (ShowQuestionMsg(delMsg, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         if (!FMOwnFundTypeService.DeleteFMOwnFundType(m.OWNFUNDTYPEID, ref errMsg))
                         {
