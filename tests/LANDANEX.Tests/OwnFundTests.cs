@@ -23,6 +23,47 @@ namespace LANDANEX.Tests
                 .Invoke(grid, new object[] { grid.ActiveSheet, new FarPoint.Win.Spread.Model.CellRange(row, -1, 1, -1) });
         }
 
+        static readonly string Term = DateTime.Now.ToString("yyyy-MM");
+
+        /// <summary>The login month active, leaf subjects 9901/9902 and a 收款 type 01 showing both subjects (no accounts); body; then removes them.</summary>
+        static void WithType(Action body)
+        {
+            messages.Clear();
+            Col("delete from t_fmacctterm where acctid=1 and termcode=@p0", Term);
+            Col("insert into t_fmacctterm (acctid, termcode, termname, termstatus) values (1, @p0, @p0, '活动')", Term);
+            Col("insert into t_fmsubject (acctid, subjcode, subjname, isleaf, levelno) values (1, '9901', '测试借', 1, 1), (1, '9902', '测试贷', 1, 1)");
+            Col("insert into t_fmownfundtype (acctid, ownfundtypecode, ownfundtypename, dctype, dsubjid, csubjid, subjshow, accountshow, voucherbm, detailbm)"
+                + " select 1, '01', '上级拨款', 0, d.subjid, c.subjid, 3, 0, 'yy-MM-####', 'yyMM####' from t_fmsubject d, t_fmsubject c where d.subjcode='9901' and c.subjcode='9902'");
+            try { body(); }
+            finally
+            {
+                Clean();
+                Col("delete from t_fmcreditem where credid in (select credid from t_fmcredense where acctid=1 and acctterm=@p0)", Term);
+                Col("delete from t_fmcredense where acctid=1 and acctterm=@p0", Term);
+                Col("delete from t_fmsubject where acctid=1 and subjcode in ('9901', '9902')");
+                Col("delete from t_fmacctterm where acctid=1 and termcode=@p0", Term);
+            }
+        }
+
+        /// <summary>Types into a grid cell as the user does (edit mode marks the row, leave).</summary>
+        static void Type(FpSpread grid, int row, int col, string text)
+        {
+            grid.ActiveSheet.SetActiveCell(row, col);
+            grid.EditMode = true;
+            System.Linq.Enumerable.Single(Host.All<TextBox>(grid)).Text = text;
+            grid.EditMode = false;
+        }
+
+        /// <summary>A card line: unit 教育局, summary, amount.</summary>
+        static void Line(OwnFundVoucherForm f, int row, string digest, decimal amt)
+        {
+            var sheet = f.grdCred.ActiveSheet;
+            sheet.Cells[row, 4].Text = "[002]教育局";
+            sheet.Cells[row, 4].Tag = 3;
+            Type(f.grdCred, row, 14, digest);
+            sheet.Cells[row, 17].Value = amt;
+        }
+
         static void Clean()
         {
             Col("delete from t_fmownfundcarditem where acctid=1");
@@ -61,6 +102,48 @@ namespace LANDANEX.Tests
             }
             finally { Clean(); }
             Assert.Equal(new[] { "数据保存成功！", "数据保存成功！", "数据删除成功！" }, messages);
+        }
+    
+        [Fact]
+        public void EnterACardAndMakeItsVoucher()
+        {
+            string no = DateTime.Now.ToString("yy-MM-") + "0001";
+            WithType(() =>
+            {
+                Host.Run(h =>
+                {
+                    var f = h.Open<OwnFundVoucherForm>(61);
+                    Assert.Equal("上级拨款", f.cmbCredType.Text);
+                    Host.Tool(f, "新建");
+                    Line(f, 0, "拨款", 100m);
+                    Host.Tool(f, "增行");
+                    Line(f, 1, "补助", 50m);
+                    h.Then(ok);
+                    Host.Tool(f, "保存");
+                    Assert.Equal(no, f.lbFundCardNo.Text);
+                    Assert.Equal(DateTime.Now.ToString("yyMM") + "0002", f.grdCred.ActiveSheet.Cells[1, 3].Text);
+                    h.Then(d =>
+                    {
+                        var m = (OwnFundMakeCredForm)d;
+                        d.BeginInvoke((Action)(() =>
+                        {
+                            Assert.Equal(no, m.grdFund.ActiveSheet.Cells[0, 3].Text);
+                            m.grdFund.ActiveSheet.Cells[0, 0].Value = true;
+                            m.btnCreate.PerformClick();
+                            Assert.Equal(0, m.grdFund.ActiveSheet.RowCount);
+                            m.btnCancel.PerformClick();
+                        }));
+                    }).Then(ok);
+                    Host.Tool(f, "制证");
+                    h.Then(ok);
+                    Host.Tool(f, "修改");
+                    f.Close();
+                });
+                Assert.Equal("1 150.00 4", string.Join(" ", FM.DAL.FMDAOFactory.GetFMBaseDAO().SelectDataBySQL(
+                    "select count(distinct c.credid), sum(case when i.dc='借' then i.funds end), count(*) from t_fmcredense c join t_fmcreditem i on i.credid=c.credid where c.acctid=1 and c.acctterm=@p0", Term).Rows[0].ItemArray));
+                Assert.NotEqual(0, Convert.ToInt32(Col("select credid from t_fmownfundcard where fundcardno=@p0", no)));
+            });
+            Assert.Equal(new[] { "数据保存成功！", "制证成功！", "单据已经制证不能修改或是删除！" }, messages);
         }
     }
 }

@@ -367,3 +367,6 @@ create table if not exists t_fmownfundcarditem (
     filldate varchar(30),
     paydate varchar(30)
 );
+
+-- 打印格式号：本机模板设置 FM_PrintFile_<printid> 按它区分
+alter table t_fmprintconfig add column if not exists printid serial;

@@ -21,7 +21,7 @@ namespace LANDANEX.FM.BLL.BaseInfo
             int id;
             int.TryParse(printTypeCode, out id);
             model.PRINTYPEID = id;
-            model.PRINTCONFIGLIST = BaseDAO.SelectList<FMPrintConfigModel>("select printname, filename from " + BaseDAO.Schema
+            model.PRINTCONFIGLIST = BaseDAO.SelectList<FMPrintConfigModel>("select printid, printname, filename from " + BaseDAO.Schema
                 + "t_fmprintconfig where printtypecode=@p0 order by orderno", printTypeCode);
             return model;
         }

@@ -20,6 +20,7 @@ namespace LANDANEX.FM.Model.BaseInfo
     [Serializable]
     public class FMPrintConfigModel
     {
+        public int PRINTID { get; set; }
         public string PRINTNAME { get; set; }
         public string FILENAME { get; set; }
     }

@@ -3,7 +3,6 @@ using FarPoint.Win.Spread;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.MODEL;
 using LANDANEX.FM.UI.BasicForm;
-using LANDANEX.FM.UI.PF;
 
 namespace LANDANEX.FM.UI.OwnFund.Forms
 {

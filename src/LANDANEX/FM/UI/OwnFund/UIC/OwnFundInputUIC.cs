@@ -1,8 +1,6 @@
 using System;
 using LANDANEX.FM.UI.OwnFund.Forms;
-using LANDANEX.FM.Model.FundTypeCode;
 using Raltetec.Tools.UtilityLib;
-using LANDANEX.FM.Service;
 using System.Windows.Forms;
 using LANDANEX.DC;
 using System.IO;

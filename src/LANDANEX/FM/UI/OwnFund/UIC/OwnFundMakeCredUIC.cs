@@ -7,7 +7,7 @@ using LANDANEX.FM.UI.OwnFund.Forms;
 using LANDANEX.FM.Model.OwnFund;
 using LANDANEX.FM.Model.Credense.CredType;
 using LANDANEX.FM.Model.Credense;
-using LANDANEX.Framework;
+using LANDANEX.Framework.ApplicationContext;
 using FarPoint.Win.Spread;
 
 namespace LANDANEX.FM.UI.OwnFund.UIC
@@ -89,9 +89,8 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
             {
                 // The grid is cleared first, so a type with no cards shows an empty grid.
                 MFMOwnFundMakeCredForm.grdFund.ActiveSheet.RowCount = 0;
-                // The first 7 characters of the login time are used as the period. This relies on
-                // the current culture formatting, for example "2020-01-05 ..." gives "2020-01".
-                string logintime = BusinessParameters.UserLoginTime.ToString();
+                // The first 7 characters of the login time ("2020-01-05") are used as the period.
+                string logintime = BusinessParameters.UserLoginTime.ToString("yyyy-MM-dd");
                 List<FMOwnFundCardModel> list = FMOwnFundCardService.FindOwnFundCardModelByTypeID(BusinessParameters.AcctID, fm.OWNFUNDTYPEID, logintime.Substring(0, 7), false);
                 if (list != null && list.Count > 0)
                 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using LANDANEX.FM.DataAccess;
 using LANDANEX.FM.Model;
 using LANDANEX.FM.Model.OwnFund;
 using LANDANEX.FM.Model.SubjElement;
