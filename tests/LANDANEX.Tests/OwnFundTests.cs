@@ -19,8 +19,8 @@ namespace LANDANEX.Tests
         static void Pick(FpSpread grid, int row)
         {
             grid.ActiveSheet.ActiveRowIndex = row;
-            typeof(FpSpread).GetMethod("Select", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(grid, new object[] { grid.ActiveSheet, new FarPoint.Win.Spread.Model.CellRange(row, -1, 1, -1) });
+            typeof(FpSpread).GetMethod("Select", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null,
+                new[] { typeof(SheetView), typeof(FarPoint.Win.Spread.Model.CellRange) }, null).Invoke(grid, new object[] { grid.ActiveSheet, new FarPoint.Win.Spread.Model.CellRange(row, -1, 1, -1) });
         }
 
         static readonly string Term = DateTime.Now.ToString("yyyy-MM");
@@ -144,6 +144,43 @@ namespace LANDANEX.Tests
                 Assert.NotEqual(0, Convert.ToInt32(Col("select credid from t_fmownfundcard where fundcardno=@p0", no)));
             });
             Assert.Equal(new[] { "数据保存成功！", "制证成功！", "单据已经制证不能修改或是删除！" }, messages);
+        }
+    
+        /// <summary>Codes are unique; a type with cards keeps its DC type and number patterns and cannot be deleted; the shown row's title is what Modify saves.</summary>
+        [Fact]
+        public void FundTypeRules()
+        {
+            WithType(() =>
+            {
+                Col("insert into t_fmownfundtype (acctid, ownfundtypecode, ownfundtypename, titlename) values (1, '02', '代管资金', '代管单')");
+                Col("insert into t_fmownfundcard (acctid, ownfundtypeid, fundcardno) select 1, ownfundtypeid, 'x' from t_fmownfundtype where ownfundtypecode='01'");
+                Host.Run(h =>
+                {
+                    var f = h.Open<OwnFundTypeForm>(60);
+                    Assert.Equal("代管单", f.txtTitleName.Text);
+                    Host.Tool(f, "新建");
+                    f.txtOwnTypeCode.Text = "01";
+                    h.Then(ok);
+                    Host.Tool(f, "保存");
+                    f.txtOwnTypeName.Text = "重复";
+                    h.Then(ok);
+                    Host.Tool(f, "保存");
+                    Host.Tool(f, "取消");
+                    Pick(f.fpBankSubject, 0);
+                    Host.Tool(f, "修改");
+                    Assert.False(f.comDcType.Enabled);
+                    Assert.True(f.txtVoucherBM.ReadOnly);
+                    f.txtOwnTypeName.Text = "上级补助";
+                    h.Then(ok);
+                    Host.Tool(f, "保存");
+                    Pick(f.fpBankSubject, 0);
+                    h.Then(ok);
+                    Host.Tool(f, "删除");
+                    f.Close();
+                });
+                Assert.Equal("上级补助|", Col("select ownfundtypename||'|'||titlename from t_fmownfundtype where ownfundtypecode='01'"));
+            });
+            Assert.Equal(new[] { "请输入类别名称！\r\n", "保存往来资金类型时出现异常！\r\n\r\n类别编号[01]已存在！", "数据保存成功！", "已经有业务数据不能进行删除！" }, messages);
         }
     }
 }

@@ -313,6 +313,7 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
             MFMOwnFundTypeForm.txtACCTID.Text =m.ACCTID.ToString();
             MFMOwnFundTypeForm.txtOwnTypeCode.Text = m.OWNFUNDTYPECODE;
             MFMOwnFundTypeForm.txtOwnTypeName.Text = m.OWNFUNDTYPENAME;
+            MFMOwnFundTypeForm.txtTitleName.Text = m.TITLENAME;
             // The stored DCTYPE is used directly as the combo index, so the combo items must stay
             // in the order receipt, payment, transfer.
             MFMOwnFundTypeForm.comDcType.SelectedIndex = m.DCTYPE;
@@ -427,6 +428,9 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
                 {
                     EditState = EditStates.View;
                     SetTextBoxAndButtonState();
+                    // 新建 leaves no active row; cancelling it shows the last row again.
+                    if (MFMOwnFundTypeForm.fpBankSubject.ActiveSheet.ActiveRowIndex < 0)
+                        MFMOwnFundTypeForm.fpBankSubject.ActiveSheet.ActiveRowIndex = MFMOwnFundTypeForm.fpBankSubject.ActiveSheet.RowCount - 1;
                     disCurrentRowData(MFMOwnFundTypeForm.fpBankSubject.ActiveSheet.ActiveRowIndex);
 
                 }
