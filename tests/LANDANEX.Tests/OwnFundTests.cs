@@ -64,6 +64,21 @@ namespace LANDANEX.Tests
             sheet.Cells[row, 17].Value = amt;
         }
 
+        static readonly FM.Model.Common.FMBusinessParameters Paras = new FM.Model.Common.FMBusinessParameters { AcctID = 1, UserID = 1 };
+
+        /// <summary>A card of type 01 made through the service, one line per amount (debit 9901, credit subj, or 9902).</summary>
+        static FM.Model.OwnFund.FMOwnFundCardModel Card(string csubj, params decimal[] amts)
+        {
+            int type = Convert.ToInt32(Col("select ownfundtypeid from t_fmownfundtype where ownfundtypecode='01'"));
+            Func<string, int> subj = code => Convert.ToInt32(Col("select subjid from t_fmsubject where acctid=1 and subjcode=@p0", code));
+            var card = new FM.Model.OwnFund.FMOwnFundCardModel { ACCTID = 1, OWNFUNDTYPEID = type, MAKEDATE = DateTime.Now.ToString(), MAKEPER = "1",
+                OwnFundItemList = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(amts, a => new FM.Model.OwnFund.FMOwnFundCardItemModel
+                    { BDGAGENCY = 3, DSUBJID = subj("9901"), CSUBJID = subj(csubj), AMT = a, DIGEST = "拨款" })) };
+            string msg = "";
+            Assert.True(FM.BLL.FMBOFactory.GetFMOwnFundCardService().CreateFMOwnFundCard(Paras, card, ref msg), msg);
+            return card;
+        }
+
         static void Clean()
         {
             Col("delete from t_fmownfundcarditem where acctid=1");
@@ -181,6 +196,73 @@ namespace LANDANEX.Tests
                 Assert.Equal("上级补助|", Col("select ownfundtypename||'|'||titlename from t_fmownfundtype where ownfundtypecode='01'"));
             });
             Assert.Equal(new[] { "请输入类别名称！\r\n", "保存往来资金类型时出现异常！\r\n\r\n类别编号[01]已存在！", "数据保存成功！", "已经有业务数据不能进行删除！" }, messages);
+        }
+    
+        /// <summary>A line needs its unit; 首张 shows the first card; 修改 drops a line and numbers a new one after the type's last; 删除 removes the card.</summary>
+        [Fact]
+        public void CardRules()
+        {
+            WithType(() =>
+            {
+                var a = Card("9902", 100m, 50m);
+                var b = Card("9902", 30m);
+                string[] items = null;
+                Host.Run(h =>
+                {
+                    var f = h.Open<OwnFundVoucherForm>(61);
+                    Assert.Equal(b.FUNDCARDNO, f.lbFundCardNo.Text);
+                    Host.Tool(f, "新建");
+                    Type(f.grdCred, 0, 14, "拨款");
+                    f.grdCred.ActiveSheet.Cells[0, 17].Value = 10m;
+                    h.Then(ok);
+                    Host.Tool(f, "保存");
+                    Host.Tool(f, "取消");
+                    Host.Tool(f, "首张");
+                    Assert.Equal(a.FUNDCARDNO, f.lbFundCardNo.Text);
+                    Host.Tool(f, "修改");
+                    f.grdCred.ActiveSheet.ActiveRowIndex = 0;
+                    Host.Tool(f, "删行");
+                    Host.Tool(f, "增行");
+                    Line(f, 1, "补拨", 20m);
+                    h.Then(ok);
+                    Host.Tool(f, "保存");
+                    items = new[] { f.grdCred.ActiveSheet.Cells[0, 3].Text, f.grdCred.ActiveSheet.Cells[1, 3].Text };
+                    h.ThenClick("Yes").Then(ok);
+                    Host.Tool(f, "删除");
+                    Assert.Equal(b.FUNDCARDNO, f.lbFundCardNo.Text);
+                    f.Close();
+                });
+                string ym = DateTime.Now.ToString("yyMM");
+                Assert.Equal(new[] { ym + "0002", ym + "0004" }, items);
+                Assert.Equal(0L, Convert.ToInt64(Col("select count(*) from t_fmownfundcarditem where fundcardid=@p0", a.FUNDCARDID)));
+            });
+            Assert.Equal(new[] { "请选择预算单位！\r\n", "数据保存成功！", "数据删除成功！" }, messages);
+        }
+    
+        /// <summary>制证 merged makes one voucher for all ticked cards and marks them; a card whose subject is not a leaf makes none and stays open.</summary>
+        [Fact]
+        public void MakeVoucherRules()
+        {
+            WithType(() =>
+            {
+                Col("insert into t_fmsubject (acctid, subjcode, subjname, isleaf, levelno) values (1, '9903', '测试上级', 0, 1)");
+                try
+                {
+                    var svc = FM.BLL.FMBOFactory.GetFMOwnFundCardService();
+                    var a = Card("9902", 100m);
+                    var b = Card("9902", 30m, 20m);
+                    var c = Card("9903", 5m);
+                    int type = a.OWNFUNDTYPEID, credType = Convert.ToInt32(Col("select credtypeid from t_fmcredtype where acctid=1 and credtypecode='01'"));
+                    string msg = "", date = DateTime.Now.ToString("yyyy-MM-dd");
+                    Assert.True(svc.MakeCredense(Paras, new List<FM.Model.OwnFund.FMOwnFundCardModel> { a, b }, type, credType, date, true, ref msg), msg);
+                    Assert.False(svc.MakeCredense(Paras, new List<FM.Model.OwnFund.FMOwnFundCardModel> { c }, type, credType, date, false, ref msg));
+                    Assert.Equal("单据[" + c.FUNDCARDNO + "]制证失败：第2行的科目不存在或不是末级科目！", msg);
+                    Assert.Equal(new[] { c.FUNDCARDNO }, System.Linq.Enumerable.Select(svc.FindOwnFundCardModelByTypeID(1, type, Term, false), x => x.FUNDCARDNO));
+                    Assert.Equal("1 6", string.Join(" ", FM.DAL.FMDAOFactory.GetFMBaseDAO().SelectDataBySQL(
+                        "select count(distinct credid), count(*) from t_fmcreditem where credid in (select credid from t_fmownfundcard where fundcardid in (@p0, @p1))", a.FUNDCARDID, b.FUNDCARDID).Rows[0].ItemArray));
+                }
+                finally { Col("delete from t_fmsubject where acctid=1 and subjcode='9903'"); }
+            });
         }
     }
 }
