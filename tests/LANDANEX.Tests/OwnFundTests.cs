@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using LANDANEX.FM.UI.OwnFund.Forms;
@@ -73,7 +74,7 @@ namespace LANDANEX.Tests
             Func<string, int> subj = code => Convert.ToInt32(Col("select subjid from t_fmsubject where acctid=1 and subjcode=@p0", code));
             var card = new FM.Model.OwnFund.FMOwnFundCardModel { ACCTID = 1, OWNFUNDTYPEID = type, MAKEDATE = DateTime.Now.ToString(), MAKEPER = "1",
                 OwnFundItemList = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(amts, a => new FM.Model.OwnFund.FMOwnFundCardItemModel
-                    { BDGAGENCY = 3, DSUBJID = subj("9901"), CSUBJID = subj(csubj), AMT = a, DIGEST = "拨款" })) };
+                    { BDGAGENCY = 3, DSUBJID = subj("9901"), CSUBJID = subj(csubj), AMT = a, DIGEST = "拨款", FILLDATE = DateTime.Now.ToString("yyyy-MM-dd") })) };
             string msg = "";
             Assert.True(FM.BLL.FMBOFactory.GetFMOwnFundCardService().CreateFMOwnFundCard(Paras, card, ref msg), msg);
             return card;
@@ -263,6 +264,42 @@ namespace LANDANEX.Tests
                 }
                 finally { Col("delete from t_fmsubject where acctid=1 and subjcode='9903'"); }
             });
+        }
+    
+        /// <summary>打印: the dialog offers the type's print formats; 预览 shows one 拨款凭证 line per card line from the program folder's template.</summary>
+        [Fact]
+        public void PrintACard()
+        {
+            string dir = Path.Combine(Application.StartupPath, "report"), frx = Path.Combine(dir, "OwnFundA4.frx");
+            bool made = !File.Exists(frx);
+            Directory.CreateDirectory(dir);
+            if (made) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "report", "OwnFundA4.frx"), frx);
+            List<string> shown = null;
+            string format = null, caption = null;
+            try
+            {
+                WithType(() =>
+                {
+                    var card = Card("9902", 100m, 50m);
+                    Host.Run(h =>
+                    {
+                        var f = h.Open<OwnFundVoucherForm>(61);
+                        h.Then(d =>
+                        {
+                            var p = (OwnFundPrintForm)d;
+                            d.BeginInvoke((Action)(() => { format = p.comPrintFileList.Text; p.btnPreview.PerformClick(); p.btnCancel.PerformClick(); }));
+                        }).Then(d => { shown = PrintTests.Preview(d); caption = d.Text; d.Close(); });
+                        Host.Tool(f, "打印");
+                        f.Close();
+                    });
+                    string day = DateTime.Now.ToString("yyyy年MM月dd日");
+                    Assert.StartsWith("拨款凭证|", string.Join("|", shown));
+                    Assert.Contains(shown, l => l.StartsWith(day + "|" + card.OwnFundItemList[1].FUNDITEMNO + "|") && l.Contains("|002|教育局|") && l.Contains("|伍拾元整|"));
+                });
+            }
+            finally { if (made) File.Delete(frx); }
+            Assert.Equal("拨款凭证", format);
+            Assert.Equal("拨款凭证", caption);
         }
     }
 }

@@ -35,3 +35,8 @@ insert into t_fmcredrule (acctid, rulecode, rulename, intvalue) values
 -- 凭证打印格式（0704）
 insert into t_fmprintconfig (printtypecode, printname, filename, orderno)
     select '0704', '记账凭证', 'ReportB5.frx', 1 where not exists (select 1 from t_fmprintconfig where printtypecode = '0704');
+
+-- 自有资金: 往来资金单据打印格式（0701 收款, 0702 付款, 0703 转账）
+insert into t_fmprintconfig (printtypecode, printname, filename, orderno)
+    select c, '拨款凭证', 'OwnFundA4.frx', 1 from (values ('0701'), ('0702'), ('0703')) v(c)
+    where not exists (select 1 from t_fmprintconfig where printtypecode = c);
