@@ -301,5 +301,53 @@ namespace LANDANEX.Tests
             Assert.Equal("拨款凭证", format);
             Assert.Equal("拨款凭证", caption);
         }
+    
+        /// <summary>导入: rows of an Excel file by the chosen columns (unit and subjects by code, numbered automatically) become the new card's lines.</summary>
+        [Fact]
+        public void ImportACard()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "往来" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".xls");
+            var x = new FpSpread();
+            x.Sheets.Add(new SheetView { RowCount = 3, ColumnCount = 5 });
+            object[,] cells = { { "单位", "摘要", "金额", "借方", "贷方" }, { "002", "拨款", 100, "9901", "9902" }, { "002", "补助", 50, "9901", "9902" } };
+            for (int r = 0; r < 3; r++) for (int c = 0; c < 5; c++) x.ActiveSheet.Cells[r, c].Value = cells[r, c];
+            x.SaveExcel(file);
+            bool subjects = false;
+            try
+            {
+                WithType(() =>
+                {
+                    Host.Run(h =>
+                    {
+                        var f = h.Open<OwnFundVoucherForm>(61);
+                        h.Then(d =>
+                        {
+                            var i = (OwnFundInputForm)d;
+                            d.BeginInvoke((Action)(() =>
+                            {
+                                subjects = i.udDSUBJID.Enabled && i.udCSUBJID.Enabled;
+                                i.txtFilepath.Text = file;
+                                i.chkTellerWater.Checked = true;
+                                i.udStartRow.Value = 2;
+                                i.udBDGAGENCY.Value = 1;
+                                i.udDIGEST.Value = 2;
+                                i.udAMT.Value = 3;
+                                i.udDSUBJID.Value = 4;
+                                i.udCSUBJID.Value = 5;
+                                i.btnSelect.PerformClick();
+                            }));
+                        }).Then(ok);
+                        Host.Tool(f, "导入");
+                        Host.Tool(f, "保存");
+                        f.Close();
+                    });
+                    Assert.Equal("拨款 100.00 3 9901 9902|补助 50.00 3 9901 9902", Col("select string_agg(i.digest||' '||i.amt||' '||i.bdgagency||' '||d.subjcode||' '||c.subjcode, '|' order by i.funditemno)"
+                        + " from t_fmownfundcarditem i join t_fmsubject d on d.subjid=i.dsubjid join t_fmsubject c on c.subjid=i.csubjid"));
+                });
+            }
+            finally { File.Delete(file); }
+            Assert.True(subjects);
+            Assert.Equal(new[] { "数据保存成功！" }, messages);
+        }
     }
 }

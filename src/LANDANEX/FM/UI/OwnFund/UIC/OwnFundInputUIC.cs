@@ -262,10 +262,10 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
                     MFMOwnFundInputForm.udPAYNAME.Text = "";
                     MFMOwnFundInputForm.udPAYBANKNO.Text = "";
                 } //收付款
-                // The debit subject column is enabled when SUBJSHOW is 1 or ACCOUNTSHOW is 3. The
-                // credit subject column below is enabled when SUBJSHOW is 2 or ACCOUNTSHOW is 3.
+                // The debit subject column is enabled when SUBJSHOW is 1 or 3 (both). The
+                // credit subject column below is enabled when SUBJSHOW is 2 or 3.
                 // Otherwise each is emptied.
-                if (MFMOwnFundInputForm.mFMownfundtype.SUBJSHOW == 1 || MFMOwnFundInputForm.mFMownfundtype.ACCOUNTSHOW == 3)
+                if (MFMOwnFundInputForm.mFMownfundtype.SUBJSHOW == 1 || MFMOwnFundInputForm.mFMownfundtype.SUBJSHOW == 3)
                 {
                     MFMOwnFundInputForm.udDSUBJID.Enabled = true;
 
@@ -275,7 +275,7 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
                     MFMOwnFundInputForm.udDSUBJID.Enabled = false;
                     MFMOwnFundInputForm.udDSUBJID.Text = "";
                 }
-                if (MFMOwnFundInputForm.mFMownfundtype.SUBJSHOW == 2 || MFMOwnFundInputForm.mFMownfundtype.ACCOUNTSHOW == 3)
+                if (MFMOwnFundInputForm.mFMownfundtype.SUBJSHOW == 2 || MFMOwnFundInputForm.mFMownfundtype.SUBJSHOW == 3)
                 {
                     MFMOwnFundInputForm.udCSUBJID.Enabled = true;
                 }
