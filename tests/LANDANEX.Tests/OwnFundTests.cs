@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using LANDANEX.FM.UI.OwnFund.Forms;
@@ -51,7 +52,7 @@ namespace LANDANEX.Tests
         {
             grid.ActiveSheet.SetActiveCell(row, col);
             grid.EditMode = true;
-            System.Linq.Enumerable.Single(Host.All<TextBox>(grid)).Text = text;
+            Host.All<TextBox>(grid).Single().Text = text;
             grid.EditMode = false;
         }
 
@@ -73,8 +74,8 @@ namespace LANDANEX.Tests
             int type = Convert.ToInt32(Col("select ownfundtypeid from t_fmownfundtype where ownfundtypecode='01'"));
             Func<string, int> subj = code => Convert.ToInt32(Col("select subjid from t_fmsubject where acctid=1 and subjcode=@p0", code));
             var card = new FM.Model.OwnFund.FMOwnFundCardModel { ACCTID = 1, OWNFUNDTYPEID = type, MAKEDATE = DateTime.Now.ToString(), MAKEPER = "1",
-                OwnFundItemList = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(amts, a => new FM.Model.OwnFund.FMOwnFundCardItemModel
-                    { BDGAGENCY = 3, DSUBJID = subj("9901"), CSUBJID = subj(csubj), AMT = a, DIGEST = "拨款", FILLDATE = DateTime.Now.ToString("yyyy-MM-dd") })) };
+                OwnFundItemList = amts.Select(a => new FM.Model.OwnFund.FMOwnFundCardItemModel
+                    { BDGAGENCY = 3, DSUBJID = subj("9901"), CSUBJID = subj(csubj), AMT = a, DIGEST = "拨款", FILLDATE = DateTime.Now.ToString("yyyy-MM-dd") }).ToList() };
             string msg = "";
             Assert.True(FM.BLL.FMBOFactory.GetFMOwnFundCardService().CreateFMOwnFundCard(Paras, card, ref msg), msg);
             return card;
@@ -258,7 +259,7 @@ namespace LANDANEX.Tests
                     Assert.True(svc.MakeCredense(Paras, new List<FM.Model.OwnFund.FMOwnFundCardModel> { a, b }, type, credType, date, true, ref msg), msg);
                     Assert.False(svc.MakeCredense(Paras, new List<FM.Model.OwnFund.FMOwnFundCardModel> { c }, type, credType, date, false, ref msg));
                     Assert.Equal("单据[" + c.FUNDCARDNO + "]制证失败：第2行的科目不存在或不是末级科目！", msg);
-                    Assert.Equal(new[] { c.FUNDCARDNO }, System.Linq.Enumerable.Select(svc.FindOwnFundCardModelByTypeID(1, type, Term, false), x => x.FUNDCARDNO));
+                    Assert.Equal(new[] { c.FUNDCARDNO }, svc.FindOwnFundCardModelByTypeID(1, type, Term, false).Select(x => x.FUNDCARDNO));
                     Assert.Equal("1 6", string.Join(" ", FM.DAL.FMDAOFactory.GetFMBaseDAO().SelectDataBySQL(
                         "select count(distinct credid), count(*) from t_fmcreditem where credid in (select credid from t_fmownfundcard where fundcardid in (@p0, @p1))", a.FUNDCARDID, b.FUNDCARDID).Rows[0].ItemArray));
                 }
@@ -348,6 +349,40 @@ namespace LANDANEX.Tests
             finally { File.Delete(file); }
             Assert.True(subjects);
             Assert.Equal(new[] { "数据保存成功！" }, messages);
+        }
+    
+        /// <summary>The type's pay account is picked from the county bank accounts (local edition) and fills a new card line's paying account.</summary>
+        [Fact]
+        public void PayAccountFromTheTypeFillsNewLines()
+        {
+            string[] line = null;
+            WithType(() =>
+            {
+                Col("update t_fmownfundtype set accountshow=2 where ownfundtypecode='01'");
+                Host.Run(h =>
+                {
+                    var t = h.Open<OwnFundTypeForm>(60);
+                    Host.Tool(t, "修改");
+                    h.Then(d =>
+                    {
+                        var list = ((LANDANEX.FM.UI.Common.SelectElementItemListForm)d).ListView;
+                        list.Items[1].Selected = true;
+                        Host.Press(d, "确定");
+                    });
+                    typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(t.txtPayAccount.Controls[0], new object[] { EventArgs.Empty });
+                    h.Then(ok);
+                    Host.Tool(t, "保存");
+                    Assert.Equal("财政局基本户", t.fpBankSubject.ActiveSheet.Cells[0, 7].Text);
+                    t.Close();
+                    var f = h.Open<OwnFundVoucherForm>(61);
+                    Host.Tool(f, "新建");
+                    line = new[] { 10, 11, 12, 13 }.Select(c => f.grdCred.ActiveSheet.Cells[0, c].Text).ToArray();
+                    Host.Tool(f, "取消");
+                    f.Close();
+                });
+            });
+            Assert.Equal(new[] { "财政局基本户", "6222002", "工商银行城关支行", "102001" }, line);
         }
     }
 }

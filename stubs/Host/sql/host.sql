@@ -135,6 +135,22 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (41, '支出情况表', 'LANDANEX.FM.UI.Report.ReportForm', 'LANDANEX.FM.UI.Report.UIC.OutStanceUIC', 1, 41)
 on conflict do nothing;
 
+-- 自有资金 (own-fund area): county bank accounts (XZLIQUBANK), the pay accounts of the local edition
+create table if not exists t_dicxzbankaccount (
+    itemid int primary key, accountcode varchar(40) not null, accountname varchar(100) not null,
+    bankname varchar(100), bankno varchar(30)
+);
+insert into t_dicxzbankaccount values
+    (1, '6222001', '财政局零余额账户', '农业银行城关支行', '103001'),
+    (2, '6222002', '财政局基本户', '工商银行城关支行', '102001')
+on conflict do nothing;
+insert into t_dictable (tableid, tablecode, keycolumn, codecolumn, namecolumn) values
+    (60, 't_dicxzbankaccount', 'itemid', 'accountcode', 'accountname')
+on conflict do nothing;
+insert into t_dicelement (elementcode, elementname, codetype, tableid) values
+    ('XZLIQUBANK', '银行账户', 1, 60)
+on conflict do nothing;
+
 -- 自有资金 (own-fund area): 往来资金类别, 往来资金单据 (Para1 title, Para2 DCTYPE 0 收款 / 1 付款 / 2 转账)
 insert into t_pubmenu (menuid, caption, formclass, uicclass, para1, para2, ismdi, orderno) values
     (60, '往来资金类别', 'LANDANEX.FM.UI.OwnFund.Forms.OwnFundTypeForm', 'LANDANEX.FM.UI.OwnFund.UIC.OwnFundTypeUIC', null, null, 1, 60),
