@@ -342,7 +342,8 @@ namespace LANDANEX.Tests
                         Host.Tool(f, "保存");
                         f.Close();
                     });
-                    Assert.Equal("拨款 100.00 3 9901 9902|补助 50.00 3 9901 9902", Col("select string_agg(i.digest||' '||i.amt||' '||i.bdgagency||' '||d.subjcode||' '||c.subjcode, '|' order by i.funditemno)"
+                    string day = DateTime.Now.ToString("yyyy-MM-dd");
+                    Assert.Equal("拨款 100.00 3 9901 9902 " + day + "|补助 50.00 3 9901 9902 " + day, Col("select string_agg(i.digest||' '||i.amt||' '||i.bdgagency||' '||d.subjcode||' '||c.subjcode||' '||left(i.filldate, 10), '|' order by i.funditemno)"
                         + " from t_fmownfundcarditem i join t_fmsubject d on d.subjid=i.dsubjid join t_fmsubject c on c.subjid=i.csubjid"));
                 });
             }

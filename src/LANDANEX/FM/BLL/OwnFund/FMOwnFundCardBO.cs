@@ -43,6 +43,7 @@ namespace LANDANEX.FM.BLL.OwnFund
     /// <summary>
     /// 往来资金单据（t_fmownfundcard）与明细（t_fmownfundcarditem）。单据号按类别的 VOUCHERBM、明细号按 DETAILBM 编排
     /// （yyyy/yy/MM/dd 取制单日期，# 为同前缀下的顺序号）；制证后（CREDID 非 0）单据不能再改或删除。
+    /// 制单日期与明细的填报日期按 yyyy-MM-dd HH:mm:ss 存放（打印按位置取年月日）。
     /// </summary>
     public class FMOwnFundCardBO : FMBaseBO, IFMOwnFundCardService, IFMOwnFundCardItemService
     {
@@ -216,6 +217,10 @@ namespace LANDANEX.FM.BLL.OwnFund
             {
                 i.ACCTID = m.ACCTID;
                 i.FUNDCARDID = m.FUNDCARDID;
+                if (!string.IsNullOrEmpty(i.FILLDATE))
+                {
+                    i.FILLDATE = Date(i.FILLDATE).ToString("yyyy-MM-dd HH:mm:ss");
+                }
                 if (i.FUNDITEMID == 0)
                 {
                     i.FUNDITEMNO = NextNo(type.DETAILBM, made, "funditemno", "t_fmownfundcarditem i join " + T("t_fmownfundcard") + " c on c.fundcardid=i.fundcardid", m.OWNFUNDTYPEID);
