@@ -86,6 +86,7 @@ namespace LANDANEX.Tests
             Col("delete from t_fmownfundcarditem where acctid=1");
             Col("delete from t_fmownfundcard where acctid=1");
             Col("delete from t_fmownfundtype where acctid=1");
+            Col("delete from t_fmoperatelog where menuid between 60 and 69");
         }
 
         [Fact]
@@ -200,7 +201,7 @@ namespace LANDANEX.Tests
             Assert.Equal(new[] { "请输入类别名称！\r\n", "保存往来资金类型时出现异常！\r\n\r\n类别编号[01]已存在！", "数据保存成功！", "已经有业务数据不能进行删除！" }, messages);
         }
     
-        /// <summary>A line needs its unit; 首张 shows the first card; 修改 drops a line and numbers a new one after the type's last; 删除 removes the card.</summary>
+        /// <summary>A line needs its unit; 首张 shows the first card; 修改 drops a line and numbers a new one after the type's last; 删除 removes the card; 日志 lists the screen's log.</summary>
         [Fact]
         public void CardRules()
         {
@@ -209,6 +210,8 @@ namespace LANDANEX.Tests
                 var a = Card("9902", 100m, 50m);
                 var b = Card("9902", 30m);
                 string[] items = null;
+                string log = null;
+                Col("insert into t_fmoperatelog (acctid, menuid, userid, operatedate, operatelog) values (1, 61, 1, '2026-12-01 10:00:00', '收款单日志')");
                 Host.Run(h =>
                 {
                     var f = h.Open<OwnFundVoucherForm>(61);
@@ -232,11 +235,14 @@ namespace LANDANEX.Tests
                     h.ThenClick("Yes").Then(ok);
                     Host.Tool(f, "删除");
                     Assert.Equal(b.FUNDCARDNO, f.lbFundCardNo.Text);
+                    h.Then(d => { log = ((LANDANEX.FM.UI.OperateLog.Forms.FMOperateLogForm)d).grdOperate.ActiveSheet.Cells[0, 2].Text; d.Close(); });
+                    Host.Tool(f, "日志");
                     f.Close();
                 });
                 string ym = DateTime.Now.ToString("yyMM");
                 Assert.Equal(new[] { ym + "0002", ym + "0004" }, items);
                 Assert.Equal(0L, Convert.ToInt64(Col("select count(*) from t_fmownfundcarditem where fundcardid=@p0", a.FUNDCARDID)));
+                Assert.Equal("收款单日志", log);
             });
             Assert.Equal(new[] { "请选择预算单位！\r\n", "数据保存成功！", "数据删除成功！" }, messages);
         }
