@@ -39,3 +39,8 @@ insert into t_fmprintconfig (printtypecode, printname, filename, orderno)
 -- 支付导入 (payimp): match types
 insert into t_rumatchtype (matchtypeid, matchtypename) values (3, '多值匹配'), (4, '最末级匹配'), (5, '全值匹配')
     on conflict do nothing;
+
+-- 自有资金: 往来资金单据打印格式（0701 收款, 0702 付款, 0703 转账）
+insert into t_fmprintconfig (printtypecode, printname, filename, orderno)
+    select c, '拨款凭证', 'OwnFundA4.frx', 1 from (values ('0701'), ('0702'), ('0703')) v(c)
+    where not exists (select 1 from t_fmprintconfig where printtypecode = c);

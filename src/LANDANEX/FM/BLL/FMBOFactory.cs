@@ -12,6 +12,7 @@ using LANDANEX.FM.BLL.Credense.ImpRule;
 using LANDANEX.FM.BLL.BookReport;
 using LANDANEX.FM.BLL.TenMonth;
 using LANDANEX.FM.BLL.BankBill;
+using LANDANEX.FM.BLL.OwnFund;
 
 namespace LANDANEX.FM.BLL
 {
@@ -208,6 +209,21 @@ namespace LANDANEX.FM.BLL
         public static IFMBANKBILLRECONCILIATIONServices GetBankBillReconciliationService()
         {
             return new FMBankBillBO();
+        }
+
+        public static IFMOwnFundTypeService GetFMOwnFundTypeService()
+        {
+            return new FMOwnFundTypeBO();
+        }
+
+        public static IFMOwnFundCardService GetFMOwnFundCardService()
+        {
+            return new FMOwnFundCardBO();
+        }
+
+        public static IFMOwnFundCardItemService GetFMOwnFundCardItemService()
+        {
+            return new FMOwnFundCardBO();
         }
     }
 }

@@ -18,7 +18,10 @@ namespace LANDANEX.FM.BLL.BaseInfo
         public FMPrintTypeModel Find(string printTypeCode)
         {
             FMPrintTypeModel model = new FMPrintTypeModel();
-            model.PRINTCONFIGLIST = BaseDAO.SelectList<FMPrintConfigModel>("select printname, filename from " + BaseDAO.Schema
+            int id;
+            int.TryParse(printTypeCode, out id);
+            model.PRINTYPEID = id;
+            model.PRINTCONFIGLIST = BaseDAO.SelectList<FMPrintConfigModel>("select printid, printname, filename from " + BaseDAO.Schema
                 + "t_fmprintconfig where printtypecode=@p0 order by orderno", printTypeCode);
             return model;
         }
