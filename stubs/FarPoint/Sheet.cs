@@ -378,7 +378,20 @@ namespace FarPoint.Win.Spread
         public FpSpread Parent { get; internal set; }
         public string SheetName { get; set; } = "Sheet1";
         public object Tag { get; set; }
-        public bool Visible { get; set; } = true;
+        private bool visible = true;
+        // A hidden active sheet hands the activity to a visible one, as the grid does.
+        public bool Visible
+        {
+            get => visible;
+            set
+            {
+                visible = value;
+                SheetView a = Parent?.ActiveSheet;
+                if (a == null || a.visible) return;
+                int i = value ? Parent.Sheets.L.IndexOf(this) : Parent.Sheets.L.FindIndex(x => x.visible);
+                if (i >= 0) Parent.ActiveSheetIndex = i;
+            }
+        }
         public ReferenceStyle ReferenceStyle { get; set; }
         public OperationMode OperationMode { get; set; }
         public SelectionUnit SelectionUnit { get; set; }
