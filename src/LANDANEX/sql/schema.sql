@@ -537,3 +537,11 @@ create table if not exists t_fmownfundcarditem (
 
 -- 打印格式号：本机模板设置 FM_PrintFile_<printid> 按它区分
 alter table t_fmprintconfig add column if not exists printid serial;
+
+-- 支付数据对账 (paycheck): voucher lines carry their type name
+create or replace view v_fmcredense as
+    select c.acctid, c.credid, c.credtypeid, c.credno, c.credstatus, c.isauto, c.maker, c.makedate, c.acctterm,
+           i.recoid, i.recono, i.subjid, s.subjcode, s.subjname, i.abstname, i.dc, i.funds,
+           i.bdgagency, i.expfunc, i.expeconomic, i.fm_e01, t.credtypename
+    from t_fmcredense c join t_fmcreditem i on i.credid = c.credid left join t_fmsubject s on s.subjid = i.subjid
+        left join t_fmcredtype t on t.credtypeid = c.credtypeid;

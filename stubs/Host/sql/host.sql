@@ -234,7 +234,8 @@ insert into t_wfstep select w, date '2026-01-05' from generate_series(1, 3) w
 
 insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno, stepdescid, mainbilltypeid) values
     (90, '支付数据导入规则', 'LANDANEX.FM.UI.Credense.PayImplRule.Forms.FMPayImpRuleManagerForm', 'LANDANEX.FM.UI.Credense.PayImplRule.UIC.FMPayImpRuleManagerUIC', 1, 90, null, null),
-    (91, '支付数据导入', 'LANDANEX.FM.UI.Credense.PayImp.Forms.PayImpForm', 'LANDANEX.FM.UI.Credense.PayImp.UIC.PayImpUIC', 1, 91, 1, 1)
+    (91, '支付数据导入', 'LANDANEX.FM.UI.Credense.PayImp.Forms.PayImpForm', 'LANDANEX.FM.UI.Credense.PayImp.UIC.PayImpUIC', 1, 91, 1, 1),
+    (92, '支付数据对账', 'LANDANEX.FM.UI.Credense.PayImp.Forms.PayCheckForm', 'LANDANEX.FM.UI.Credense.PayImp.UIC.PayCheckUIC', 1, 92, null, null)
 on conflict do nothing;
 
 -- 自有资金 (own-fund area): county bank accounts (XZLIQUBANK), the pay accounts of the local edition

@@ -89,7 +89,8 @@ namespace LANDANEX.FM.BLL.SubjElement
 
         public List<FMElementModel> FindAllFMElement(int acctId)
         {
-            return BaseDAO.SelectList<FMElementModel>("select e.*, (select count(*) from " + BaseDAO.Schema + "t_fmsubjelt s where s.accteltid=e.accteltid) isused from "
+            return BaseDAO.SelectList<FMElementModel>("select e.*, (select count(*) from " + BaseDAO.Schema + "t_fmsubjelt s where s.accteltid=e.accteltid) isused,"
+                + " (select y.sourceelement from " + BaseDAO.Schema + "t_fmsyselement y where y.eltfieldcode=e.reffieldcode) sourceelement from "
                 + BaseDAO.Schema + "t_fmelement e where e.acctid=@p0 order by e.reffieldcode", acctId);
         }
 

@@ -20,6 +20,11 @@ namespace LANDANEX.FM.Model.SubjElement
         public int ELTDATATYPE { get; set; }
         public Raltetec.Tools.UtilityLib.DatabaseUtility.AcctType ELTACCTTYPE { get; set; }
         public int FIELDELTTYPE { get; set; }
+        /// <summary>
+        /// 要素字典编码（取自系统要素）与编码格式（'####' 为名称）
+        /// </summary>
+        public string SOURCEELEMENT { get; set; }
+        public string ELTCODEFORMAT { get; set; }
 
         /// <summary>
         /// 引用该要素的科目数（查询时统计）
