@@ -890,7 +890,7 @@ namespace LANDANEX.FM.UI.Credense.PayImp.UIC
                     {
                         return;
                     }
-                    subjlist = "'" + PayImpForm.txtSubjList.Tag.ToString().Replace(",", "','") + "'";
+                    subjlist = PayImpForm.txtSubjList.Tag.ToString();
                     
                 List<VmVoucherMainShow> vmMain = VMService.GetVoucherMainShow(voucher.VoucherID);
                 bool f = false;
@@ -958,7 +958,7 @@ namespace LANDANEX.FM.UI.Credense.PayImp.UIC
                 GetCredFilterwhere();
 
                 //对凭证进行过滤
-                string sqlcred = string.Format("select  cd.credid,cd.credtypename||' '||cd.credno as credno,'{3}' as dc, cd.funds,cp.voucherno,'' as rs\r\n                      from \r\n                      (select credid,max(c.credtypename) credtypename,max(c.credno) credno,\r\n                      sum(case when c.dc='{3}' then c.funds else -c.funds end) funds\r\n                      from \r\n                              (select * from {0}v_fmcredense where acctid={1} {4}) c,                             \r\n                              (select subjcode from {0}t_fmsubject where acctid={1} and subjcode in ({2})) s\r\n                      where  c.subjcode like s.subjcode||'%'\r\n                           group by  c.credid) cd left join                          \r\n                       (select * from  {0}t_fmpayimpreco where acctid={1}) cp\r\n                      on cd.credid=cp.credid ", UtilityApplicationContext.AppParameters.Schema, AcctID, subjlist,"借",credfiltersql);
+                string sqlcred = string.Format("select  cd.credid,cd.credtypename||' '||cd.credno as credno,'{3}' as dc, cd.funds,cp.voucherno,'' as rs\r\n                      from \r\n                      (select credid,max(c.credtypename) credtypename,max(c.credno) credno,\r\n                      sum(case when c.dc='{3}' then c.funds else -c.funds end) funds\r\n                      from \r\n                              (select * from {0}v_fmcredense where acctid={1} {4}) c,                             \r\n                              (select subjcode from {0}t_fmsubject where acctid={1} and subjcode in ({2})) s\r\n                      where  c.subjcode like s.subjcode||'%'\r\n                           group by  c.credid) cd,                          \r\n                       (select * from  {0}t_fmpayimpreco where acctid={1}) cp\r\n                      where cd.credid=cp.credid(+) ", UtilityApplicationContext.AppParameters.Schema, AcctID, subjlist,"借",credfiltersql);
                 //对两个区分重复键的值
                 string sqlstr1 = string.Format("select * from \r\n                                                     ({0}) t_vm full join\r\n                                                    ({1}) t_cd on t_vm.vmbm=t_cd.voucherno ",sqlstr,sqlcred);
 
@@ -1032,7 +1032,7 @@ namespace LANDANEX.FM.UI.Credense.PayImp.UIC
                         return;
                     }
 
-                    string swhere = "'" + PayImpForm.txtSubjList.Tag.ToString().Replace(",", "','") + "'";
+                    string swhere = PayImpForm.txtSubjList.Tag.ToString();
                     string vm = "";
                     if (voucher.VoucherDetailTable > 0 && voucher.VoucherDetailTable != voucher.VoucherMainTable)
                     {
@@ -1211,7 +1211,7 @@ namespace LANDANEX.FM.UI.Credense.PayImp.UIC
         {
             try
             {           //获取科目项列表，准备查询
-                string swhere = "'" + PayImpForm.txtSubjList.Tag.ToString().Replace(",", "','") + "'";
+                string swhere = PayImpForm.txtSubjList.Tag.ToString();
                 PayImpForm.grdDetailVoucher.ActiveSheet.RowCount = 0;
                 PayImpForm.grdCredResult.ActiveSheet.RowCount = 0;
 
