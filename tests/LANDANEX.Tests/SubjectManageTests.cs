@@ -13,7 +13,6 @@ namespace LANDANEX.Tests
 
         static void Clean()
         {
-            Scalar("delete from t_fmsubjectblc where subjid in (select subjid from t_fmsubject where subjcode like '99%')");
             Scalar("delete from t_fmsubject where subjcode like '99%'");
         }
 
@@ -156,7 +155,7 @@ namespace LANDANEX.Tests
                 {
                     Clean();
                     Add("9901", 1, ""); Add("990101", 2, "9901");
-                    Scalar("insert into t_fmsubjectblc (subjid, acctid, initvalue) select subjid, 1, 100 from t_fmsubject where subjcode='990101'");
+                    Scalar("update t_fmsubject set initvalue=100 where subjcode='990101'");
                     var f = h.Open<FMSubjectManageForm>(21);
                     Select(f, "TP5", "9901");
                     h.Then(d => { warning = ((FMSubjectAddForm)d).lblWarning.Text; d.Close(); });

@@ -173,3 +173,8 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (74, '会计账簿（明细账）', 'LANDANEX.FM.UI.BookReport.Forms.KJTempDetailForm', 'LANDANEX.FM.UI.BookReport.UIC.KJTempDetailUIC', 1, 74),
     (75, '会计账簿（余额表）', 'LANDANEX.FM.UI.BookReport.Forms.KJTempTotalBalanceForm', 'LANDANEX.FM.UI.BookReport.UIC.KJTempTotalBalanceUIC', 1, 75)
 on conflict do nothing;
+
+-- 期初余额 (subject opening balances)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (23, '期初余额', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMInitValueForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.InitValueFormUIC', 0, 23)
+on conflict do nothing;

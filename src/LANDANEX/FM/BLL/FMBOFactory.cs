@@ -90,6 +90,11 @@ namespace LANDANEX.FM.BLL
             return new FMSubjectBlcBO();
         }
 
+        public static IFMSubjeltInitBlcService GetFMSubjeltInitBlcService()
+        {
+            return new FMSubjeltInitBlcBO();
+        }
+
         public static IFMSubjectTypeService GetFMSubjectTypeService()
         {
             return new FMSubjectTypeBO();

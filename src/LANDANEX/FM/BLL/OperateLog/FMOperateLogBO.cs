@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using LANDANEX.FM.Model.CAUser;
 using LANDANEX.FM.Model.Credense.Credense;
 using LANDANEX.FM.Model.OperateLog;
+using LANDANEX.FM.Model.SubjElement;
 
 namespace LANDANEX.FM.BLL.OperateLog
 {
@@ -37,6 +38,14 @@ namespace LANDANEX.FM.BLL.OperateLog
                 string name = targetStatus == 2 && credense.CREDSTATUS == 3 ? "批销账" : names[targetStatus];
                 SaveOperateInfo(acctId, menuId, user, name, credense);
             }
+        }
+
+        /// <summary>
+        /// 期初余额："期初余额 [1001]现金：借 100.00"
+        /// </summary>
+        public void SaveOperateInfo(int acctId, int menuId, CAUserModel user, FMSubjectBlcModel subject)
+        {
+            Save(acctId, menuId, user, "期初余额 " + subject + "：" + subject.INITDC + " " + subject.INITVALUE.ToString("0.00"));
         }
 
         private void Save(int acctId, int menuId, CAUserModel user, string text)

@@ -57,6 +57,12 @@ namespace LANDANEX.FM.BLL.SubjElement
             return list.Count == 0 ? null : list[0];
         }
 
+        public FMElementModel FindFMElement(int acctEltId)
+        {
+            List<FMElementModel> list = BaseDAO.SelectList<FMElementModel>("select * from " + BaseDAO.Schema + "t_fmelement where accteltid=@p0", acctEltId);
+            return list.Count == 0 ? null : list[0];
+        }
+
         /// <summary>
         /// 文本型要素的值
         /// </summary>

@@ -6,7 +6,7 @@ using LANDANEX.FM.Model.SubjElement;
 namespace LANDANEX.FM.BLL.SubjElement
 {
     /// <summary>
-    /// 会计科目（t_fmsubject），辅助核算项在 t_fmsubjelt，余额在 t_fmsubjectblc
+    /// 会计科目（t_fmsubject，余额也在其余额列），辅助核算项在 t_fmsubjelt，辅助核算期初余额在 t_fmsubjeltinitblc
     /// </summary>
     public class FMSubjectBO : FMBaseBO, IFMSubjectService
     {
@@ -217,7 +217,7 @@ namespace LANDANEX.FM.BLL.SubjElement
 
         public bool ValidateFMSubjectHaveBlc(int subjId, ref string errMsg)
         {
-            int n = Convert.ToInt32(BaseDAO.ExecuteScalar("select count(*) from " + BaseDAO.Schema + "t_fmsubjectblc where subjid in (" + SubtreeSql
+            int n = Convert.ToInt32(BaseDAO.ExecuteScalar("select count(*) from " + Table + " where subjid in (" + SubtreeSql
                 + ") and (coalesce(initvalue, 0)<>0 or coalesce(yearblc, 0)<>0 or coalesce(jietotal, 0)<>0 or coalesce(daitotal, 0)<>0)", subjId));
             if (n > 0)
             {
@@ -235,12 +235,27 @@ namespace LANDANEX.FM.BLL.SubjElement
                 errMsg = "科目不存在！";
                 return false;
             }
-            foreach (string t in new[] { "t_fmsubjelt", "t_fmsubjectblc", "t_fmsubject" })
+            foreach (string t in new[] { "t_fmsubjelt", "t_fmsubjeltinitblc", "t_fmsubject" })
             {
                 BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + t + " where subjid in (" + SubtreeSql + ")", subjId);
             }
             BaseDAO.ExecuteSQL("update " + Table + " p set isleaf=1 where acctid=@p0 and subjcode=@p1 and not exists (select 1 from "
                 + Table + " c where c.acctid=p.acctid and c.superitemcode=p.subjcode)", model.ACCTID, model.SUPERITEMCODE);
+            return true;
+        }
+
+        public bool ReplaceSubject(int sourceId, int targetId, ref string errMsg)
+        {
+            FMSubjectModel source = FindFMSubject(sourceId), target = FindFMSubject(targetId);
+            if (source == null || target == null || source.ACCTID != target.ACCTID || source.ISLEAF == 0 || target.ISLEAF == 0 || sourceId == targetId)
+            {
+                errMsg = "只能在同一账套的两个末级科目之间迁移业务数据！";
+                return false;
+            }
+            foreach (string t in new[] { "t_fmcreditem", "t_fmcredmoulditem" })
+            {
+                BaseDAO.ExecuteSQL("update " + BaseDAO.Schema + t + " set subjid=@p1 where subjid=@p0", sourceId, targetId);
+            }
             return true;
         }
 

@@ -33,6 +33,11 @@ namespace LANDANEX.FM.BLL.SubjElement
 
         FMElementModel FindFMElement(int acctId, string fieldCode);
 
+        /// <summary>
+        /// 按账套要素ID
+        /// </summary>
+        FMElementModel FindFMElement(int acctEltId);
+
         List<ElementItem> GetFMTextItemsByFieldcode(string fieldCode, int acctId);
 
         DataTable FindDataBySQL(string sql);

@@ -92,6 +92,11 @@ namespace LANDANEX.FM.BLL.SubjElement
         /// </summary>
         bool DeleteFMSubject(int subjId, ref string errMsg);
 
+        /// <summary>
+        /// 业务数据迁移：源末级科目的凭证分录与凭证模板分录改记到目标末级科目（同一账套）
+        /// </summary>
+        bool ReplaceSubject(int sourceId, int targetId, ref string errMsg);
+
         FMSubjectModel FindFMSubject(int acctId, string subjCode);
 
         FMSubjectModel FindTopLevelFMSubject(int subjId);

@@ -23,6 +23,17 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.Forms
             InitializeComponent();
         }
 
+        /// <summary>
+        /// 从菜单打开时为模式对话框
+        /// </summary>
+        protected override void ShowForm()
+        {
+            Form owner = MdiParent;
+            MdiParent = null;
+            StartPosition = FormStartPosition.CenterParent;
+            ShowDialog(owner);
+        }
+
         private void InitializeComponent()
         {
             tsToolStrip = new ToolStrip();

@@ -2,9 +2,6 @@ using System;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.UI.SubjElement.SubjectManage.Forms;
 using LANDANEX.FM.Model.SubjElement;
-using LANDANEX.FM.Model.PTEnum;
-using LANDANEX.FM.ENUM;
-using LANDANEX.FM.Service.SubjElement;
 using System.Windows.Forms;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 

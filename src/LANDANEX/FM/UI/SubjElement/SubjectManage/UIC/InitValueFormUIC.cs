@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using LANDANEX.FM.UI.SubjElement.SubjectManage.Forms;
 using LANDANEX.FM.Model.SubjElement;
 using Infragistics.Win.Misc;
-using LANDANEX.FM.Service.SubjElement;
-using LANDANEX.FM.LogicHandler.SubjElement;
 using Infragistics.Win.UltraWinTree;
 using LANDANEX.FM.Model;
 using LANDANEX.FM.Model.Account;
@@ -15,9 +13,7 @@ using LANDANEX.FM.Model.CAUser;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using LANDANEX.FM.ENUM;
 using FarPoint.Excel;
-using LANDANEX.FM.UI.GeneralLedger.AcctTestCheck.Forms;
 
 namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
 {
@@ -756,7 +752,7 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                     {
                         //如果有期初余额不能修改金额方向
                         if (mInitValueForm.fps.ActiveSheet.Cells[e.Row, 7].Value != null
-                                && mInitValueForm.fps.ActiveSheet.Cells[e.Row, 7].Value.ToString() != "0")
+                                && Convert.ToDecimal(mInitValueForm.fps.ActiveSheet.Cells[e.Row, 7].Value) != 0)
                         {
                             this.ShowExclamationMsg("已经有期初余额不能修改余额方向!");
                             return;

@@ -11,7 +11,6 @@ using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using FarPoint.Win.Spread;
-using LANDANEX.FM.Dal.SubjElement;
 using LANDANEX.DC;
 using LANDANEX.DC.Model.Table;
 using System.Data;

@@ -156,7 +156,7 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                     // The node key uses the item ID only when FIELDELTTYPE is 1 and the element
                     // code is neither empty nor "BDGYEAR". Every other case uses the item name.
                     // Both forms are prefixed with EleTn's key, for example "K_12" or "K_Name".
-                    if ((Fmelement as FMSysElementModel).FIELDELTTYPE == 1 && this.Fmelement.ACCTELTCODE != "" && this.Fmelement.ACCTELTCODE != "BDGYEAR")
+                    if (Fmelement.FIELDELTTYPE == 1 && this.Fmelement.ACCTELTCODE != "" && this.Fmelement.ACCTELTCODE != "BDGYEAR")
                     {
                         node.Key = mFMSubjEltSelectForm.EleTn.Key + "_" + eItem.ElementItemID.ToString();
                     }

@@ -5,7 +5,6 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
     using LANDANEX.FM.UI.SubjElement.SubjectManage.Forms;
     using LANDANEX.FM.Model.SubjElement;
     using System.Windows.Forms;
-    using LANDANEX.FM.Service.SubjElement;
     using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 
     /// <summary>

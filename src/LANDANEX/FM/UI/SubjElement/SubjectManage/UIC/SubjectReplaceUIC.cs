@@ -93,7 +93,7 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
         //选择目标科目编码
         private void txtDSubject_EditorButtonClick(object sender, EditorButtonEventArgs e)
         {
-            ElementItem curSubjitem = null;
+            ElementItem curSubjitem = default(ElementItem);
             curSubjitem = FMPTElementService.GetSingleSubjItemByForm(ApplicationContext.BusinessParameters.AcctID);
             if (curSubjitem.ElementItemCode != null)
             {
