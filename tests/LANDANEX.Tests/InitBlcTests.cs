@@ -100,21 +100,29 @@ namespace LANDANEX.Tests
         public void DoubleClickTurnsTheDirectionOfALeafWithoutBalance()
         {
             string question = null, refused = null;
-            object turned = null, kept = null;
+            object turned = null, kept = null, element = null;
             Subjects("990102:借:30");
+            // An element subject on grid row 7 (the row the save once skipped)
+            Scalar("insert into t_fmsubject (acctid, subjcode, subjname, superitemcode, levelno, subjtypeid) select 1, '99010' || n, 'x', '9901', 2, 1 from generate_series(3, 7) n");
+            Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode) values (1, 'FUNCSUBJECT', '功能科目', 'EXPFUNC')");
+            Scalar("insert into t_fmsubjelt select subjid, (select accteltid from t_fmelement where acctid=1) from t_fmsubject where subjcode='990107'");
             Open((h, f) =>
             {
                 h.Then(m => { question = Host.Message(m); Host.Press(m, "OK"); });
                 DoubleClick(f.fps, Row(f.fps, "990101"), 6);
                 h.Then(m => { refused = Host.Message(m); Host.Press(m, "OK"); });
                 DoubleClick(f.fps, Row(f.fps, "990102"), 6);
+                h.ThenClick("OK");
+                DoubleClick(f.fps, 7, 6);
                 turned = Column("initdc", "990101");
                 kept = Column("initdc", "990102");
+                element = Column("initdc", "990107");
             });
             Assert.Equal("您确实要将余额方向从借变为贷吗？", question);
             Assert.Equal("已经有期初余额不能修改余额方向!", refused);
             Assert.Equal("贷", turned);
             Assert.Equal("借", kept);
+            Assert.Equal("贷", element);
         }
 
         [Fact]

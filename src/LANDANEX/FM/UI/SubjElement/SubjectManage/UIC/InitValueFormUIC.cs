@@ -309,13 +309,13 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                     return;
                 }
 
-                // Saves only leaf rows. The second half compares the row index, not a column
-                // index, with 7.
+                // Saves only leaf rows; a subject with elements takes its column 7 from the
+                // element openings, so an edit there is not saved from the grid.
                 if (InitValueForm.fps.ActiveSheet.Cells[row.Index, 10].Value.ToString() == "1" &&
                     InitValueForm.fps.ActiveSheet.Cells[row.Index, 9].Value.ToString() == "0"
                     || InitValueForm.fps.ActiveSheet.Cells[row.Index, 10].Value.ToString() == "1" &&
                     InitValueForm.fps.ActiveSheet.Cells[row.Index, 9].Value.ToString() != "0" &&
-                    row.Index != 7)
+                    InitValueForm.fps.ActiveSheet.ActiveColumnIndex != 7)
                 {
                     FMSubjectBlcModel model = (FMSubjectBlcModel)row.Tag;
 
