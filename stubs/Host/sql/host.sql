@@ -261,3 +261,8 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, para1, para2, ismdi
     (62, '付款单', 'LANDANEX.FM.UI.OwnFund.Forms.OwnFundVoucherForm', 'LANDANEX.FM.UI.OwnFund.UIC.OwnFundCardUIC', '付款单', '1', 1, 62),
     (63, '转账单', 'LANDANEX.FM.UI.OwnFund.Forms.OwnFundVoucherForm', 'LANDANEX.FM.UI.OwnFund.UIC.OwnFundCardUIC', '转账单', '2', 1, 63)
 on conflict do nothing;
+
+-- 期初余额 (subject opening balances)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (23, '期初余额', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMInitValueForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.InitValueFormUIC', 0, 23)
+on conflict do nothing;

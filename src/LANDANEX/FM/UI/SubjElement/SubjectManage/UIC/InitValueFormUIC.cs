@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using LANDANEX.FM.UI.SubjElement.SubjectManage.Forms;
 using LANDANEX.FM.Model.SubjElement;
 using Infragistics.Win.Misc;
-using LANDANEX.FM.Service.SubjElement;
-using LANDANEX.FM.LogicHandler.SubjElement;
 using Infragistics.Win.UltraWinTree;
 using LANDANEX.FM.Model;
 using LANDANEX.FM.Model.Account;
@@ -15,9 +13,7 @@ using LANDANEX.FM.Model.CAUser;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using LANDANEX.FM.ENUM;
 using FarPoint.Excel;
-using LANDANEX.FM.UI.GeneralLedger.AcctTestCheck.Forms;
 
 namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
 {
@@ -313,13 +309,13 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                     return;
                 }
 
-                // Saves only leaf rows. The second half compares the row index, not a column
-                // index, with 7.
+                // Saves only leaf rows; a subject with elements takes its column 7 from the
+                // element openings, so an edit there is not saved from the grid.
                 if (InitValueForm.fps.ActiveSheet.Cells[row.Index, 10].Value.ToString() == "1" &&
                     InitValueForm.fps.ActiveSheet.Cells[row.Index, 9].Value.ToString() == "0"
                     || InitValueForm.fps.ActiveSheet.Cells[row.Index, 10].Value.ToString() == "1" &&
                     InitValueForm.fps.ActiveSheet.Cells[row.Index, 9].Value.ToString() != "0" &&
-                    row.Index != 7)
+                    InitValueForm.fps.ActiveSheet.ActiveColumnIndex != 7)
                 {
                     FMSubjectBlcModel model = (FMSubjectBlcModel)row.Tag;
 
@@ -756,7 +752,7 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                     {
                         //如果有期初余额不能修改金额方向
                         if (mInitValueForm.fps.ActiveSheet.Cells[e.Row, 7].Value != null
-                                && mInitValueForm.fps.ActiveSheet.Cells[e.Row, 7].Value.ToString() != "0")
+                                && Convert.ToDecimal(mInitValueForm.fps.ActiveSheet.Cells[e.Row, 7].Value) != 0)
                         {
                             this.ShowExclamationMsg("已经有期初余额不能修改余额方向!");
                             return;
