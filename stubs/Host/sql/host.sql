@@ -173,3 +173,8 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (74, '会计账簿（明细账）', 'LANDANEX.FM.UI.BookReport.Forms.KJTempDetailForm', 'LANDANEX.FM.UI.BookReport.UIC.KJTempDetailUIC', 1, 74),
     (75, '会计账簿（余额表）', 'LANDANEX.FM.UI.BookReport.Forms.KJTempTotalBalanceForm', 'LANDANEX.FM.UI.BookReport.UIC.KJTempTotalBalanceUIC', 1, 75)
 on conflict do nothing;
+
+-- 账套结转 (account area)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (15, '账套结转', 'LANDANEX.FM.UI.Account.Forms.AccountConvert.AccountConvertForm', 'LANDANEX.FM.UI.Account.UIC.AccountConvert.AccountConvertUIC', 0, 15)
+on conflict do nothing;
