@@ -435,3 +435,24 @@ create table if not exists t_fmbankbillstatement (
     bankdc varchar(2),
     bankfunds numeric(18, 2) default 0
 );
+
+-- 银行日报导入制证 (BankRepImp): 日报（报表号为日期加当日序号）与明细：科目、科目金额、现金金额
+alter table t_fmacctabst add column if not exists abstinunit int default 0;
+create table if not exists t_fmbankrepimp (
+    reportid serial primary key,
+    acctid int not null,
+    reportcode varchar(20),
+    reportdate varchar(10),
+    rlevel int,
+    rpart int,
+    maker int,
+    iscred int default 0,               -- 1 = 已生成凭证
+    credid int
+);
+create table if not exists t_fmbankrepimpitem (
+    reportid int not null,
+    itemno int,
+    subjid int,
+    funds numeric(18, 2) default 0,
+    amount numeric(18, 2) default 0
+);

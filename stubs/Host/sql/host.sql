@@ -178,3 +178,8 @@ on conflict do nothing;
 insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
     (15, '账套结转', 'LANDANEX.FM.UI.Account.Forms.AccountConvert.AccountConvertForm', 'LANDANEX.FM.UI.Account.UIC.AccountConvert.AccountConvertUIC', 0, 15)
 on conflict do nothing;
+
+-- 银行日报导入制证 (BankRepImp)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (56, '人行日报生成凭证', 'LANDANEX.FM.UI.Credense.BankRepImp.Forms.FMBankRepImpForm', 'LANDANEX.FM.UI.Credense.BankRepImp.UIC.FMBankRepImpUIC', 0, 56)
+on conflict do nothing;

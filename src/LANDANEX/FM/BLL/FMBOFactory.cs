@@ -199,5 +199,10 @@ namespace LANDANEX.FM.BLL
         {
             return new FMBankBillBO();
         }
+
+        public static LANDANEX.FM.BLL.Credense.BankImp.IFMBankRepImpService GetFMBankRepImpService()
+        {
+            return new LANDANEX.FM.BLL.Credense.BankImp.FMBankRepImpBO();
+        }
     }
 }

@@ -73,6 +73,11 @@ namespace LANDANEX.FM.BLL.SubjElement
             return BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where isleaf=1 and subjid in (" + SubtreeSql + ") order by subjcode", subjId);
         }
 
+        public List<FMSubjectModel> FindAllIsLeafFMSubject(int acctId, string subjCode)
+        {
+            return BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where acctid=@p0 and isleaf=1 and subjcode like @p1 || '%' order by subjcode", acctId, subjCode);
+        }
+
         public FMSubjectModel FindFMSubject(int subjId)
         {
             List<FMSubjectModel> list = BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where subjid=@p0", subjId);

@@ -53,6 +53,11 @@ namespace LANDANEX.FM.BLL.SubjElement
         List<FMSubjectModel> FindAllIsLeafFMSubject(int subjId);
 
         /// <summary>
+        /// 账套中编码以 subjCode 开头的末级科目
+        /// </summary>
+        List<FMSubjectModel> FindAllIsLeafFMSubject(int acctId, string subjCode);
+
+        /// <summary>
         /// 直接下级科目
         /// </summary>
         List<FMSubjectModel> FindChildFMSubject(int subjId);

@@ -15,6 +15,7 @@ namespace LANDANEX.FM.Model.BaseInfo
         public string ELEMENTCODE { get; set; }
         public int ISUSEABST { get; set; }
         public string ABSTHEAD { get; set; }
+        public int ABSTINUNIT { get; set; }
         public int ABSTINMONTH { get; set; }
         public int ABSTINDAY { get; set; }
         public string ABSTTAIL { get; set; }

@@ -47,6 +47,7 @@ namespace LANDANEX.FM.Model.Credense.Credense
         public int EXPFUNC { get; set; }
         public int EXPECONOMIC { get; set; }
         public int FM_E01 { get; set; }
+        public int BDGSECTOR { get; set; }
         public string Details { get; set; }
     }
 

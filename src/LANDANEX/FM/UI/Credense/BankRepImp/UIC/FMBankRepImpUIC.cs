@@ -131,7 +131,7 @@ namespace LANDANEX.FM.UI.Credense.BankRepImp.UIC
                         #region "增加关账的限制"
                         // An import is allowed only when the login month's term is still active
                         // and the picked date is in the current accounting period.
-                        if (LANDANEX.FM.BLL.FMBOFactory.GetAccountTermService().FindAccountTerm(ApplicationContext.BusinessParameters.AcctID, ApplicationContext.BusinessParameters.UserLoginTime).TERMSTATUS != "活动")
+                        if (LANDANEX.FM.BLL.FMBOFactory.GetFMAccountTermService().FindAccountTerm(ApplicationContext.BusinessParameters.AcctID, ApplicationContext.BusinessParameters.UserLoginTime).TERMSTATUS != "活动")
                         {
                             ShowInformationMsg("当前登录月份已经月结，不能再导入数据！");
                             return;
@@ -174,7 +174,7 @@ namespace LANDANEX.FM.UI.Credense.BankRepImp.UIC
                         #region "增加关账的限制"
                         // The same period checks run before creating vouchers, because the voucher
                         // date comes from the same picker.
-                        if (LANDANEX.FM.BLL.FMBOFactory.GetAccountTermService().FindAccountTerm(AcctID, ApplicationContext.BusinessParameters.UserLoginTime).TERMSTATUS != "活动")
+                        if (LANDANEX.FM.BLL.FMBOFactory.GetFMAccountTermService().FindAccountTerm(AcctID, ApplicationContext.BusinessParameters.UserLoginTime).TERMSTATUS != "活动")
                         {
                             ShowInformationMsg("当前登录月份已经月结，不能再导入数据！");
                             return;
@@ -875,6 +875,9 @@ namespace LANDANEX.FM.UI.Credense.BankRepImp.UIC
                     ShowInformationMsg(errMsg);
                     return false;
                 }
+                // SaveCred reports its success text ("保存凭证成功！") in errMsg; it is cleared so
+                // the check below sees only a failure of flagging a report.
+                errMsg = "";
 
                 //保存操作信息
                 CAUserModel user = new CAUserModel();
@@ -890,8 +893,6 @@ namespace LANDANEX.FM.UI.Credense.BankRepImp.UIC
                     fmBankRepImp.ISCRED = 1;
                     fmBankRepImp.CREDID = credense.CREDID;
                     FmBankRepImpService.UpdateFMBankRepImp(fmBankRepImp, ref errMsg);
-                    // errMsg is shared with SaveCred, so the check relies on SaveCred leaving it
-                    // empty after a success.
                     if (errMsg != "")
                     {
                         ShowInformationMsg(errMsg);
