@@ -67,5 +67,69 @@ namespace LANDANEX.Tests
             Assert.Equal("0/1", done);
             Assert.Equal($"借10199 100.00 {abst};贷9902 60.00 {abst};贷9902 40.00 {abst}", lines);
         }
+
+        /// <summary>导入 refuses an unknown subject; reports of a day are numbered in turn; two checked reports merge into one voucher on 是; 已生成凭证 lists them, 删除 removes.</summary>
+        [Fact]
+        public void RefusesUnknownSubjectsMergesReportsAndDeletes()
+        {
+            string bad = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bankrep2.xls");
+            var book = new FarPoint.Win.Spread.FpSpread();
+            book.Sheets.Add(new FarPoint.Win.Spread.SheetView { RowCount = 2, ColumnCount = 3 });
+            book.Sheets[0].Cells[1, 0].Text = "9999";
+            book.Sheets[0].Cells[1, 1].Text = "25";
+            book.Sheets[0].Cells[1, 2].Text = "0";
+            book.SaveExcel(bad);
+            var messages = new System.Collections.Generic.List<string>();
+            string codes = null, created = null, afterDelete = null, lines = null;
+            Action<Form> ok = m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); };
+            CredenseTests.WithData("活动", () =>
+            {
+                Host.Scalar("insert into t_fmsubject (acctid, subjcode, subjname, isleaf, levelno) values (1, '10199', '测试银行', 1, 2)");
+                try
+                {
+                    Host.Run(h =>
+                    {
+                        var svc = FM.BLL.FMBOFactory.GetFMBankRepImpService();
+                        string msg = "";
+                        for (int i = 0; i < 2; i++)
+                            svc.CreateFMBankRepImp(1, new FM.Model.Credense.BankImp.FMBankRepImpModel { REPORTDATE = DateTime.Now.ToString("yyyy-MM-dd"), RLEVEL = 4, RPART = 1, MAKER = 1,
+                                FmBankRepImpItemList = new[] { new FM.Model.Credense.BankImp.FMBankRepImpItemModel { ITEMNO = 1, FUNDS = 25, SUBJID = Convert.ToInt32(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode='9902'")) } }.ToList() }, ref msg);
+                        h.Then(d => d.BeginInvoke((Action)(() =>
+                        {
+                            var f = (FMBankRepImpForm)d;
+                            h.Then(o => Choose(o, f.dlgFileOpen, bad)).Then(ok);
+                            Host.Tool(f, "导入");
+                            codes = string.Join(",", f.lsvReportNo.Items.Cast<object>());
+                            f.lsvReportNo.SetItemChecked(0, true);
+                            f.lsvReportNo.SetItemChecked(1, true);
+                            f.lsvReportNo.SelectedIndex = 1;
+                            h.ThenClick("Yes").Then(ok);
+                            Host.Tool(f, "制证");
+                            f.cmsItemIsCre.PerformClick();
+                            created = f.lsvReportNo.Items.Count.ToString();
+                            f.lsvReportNo.SetItemChecked(0, true);
+                            h.Then(ok);
+                            Host.Tool(f, "删除");
+                            afterDelete = f.lsvReportNo.Items.Count + "/" + Host.Scalar("select count(*) from t_fmbankrepimp where acctid=1");
+                            Host.Tool(f, "关闭");
+                        })));
+                        h.Main.OpenScreen(56);
+                        lines = Convert.ToString(Host.Scalar("select count(distinct credid) || ':' || string_agg(dc || funds, ',' order by recono) from v_fmcredense where acctid=1 and acctterm=@p0", CredenseTests.Term));
+                    });
+                }
+                finally
+                {
+                    Host.Scalar("delete from t_fmbankrepimpitem where reportid in (select reportid from t_fmbankrepimp where acctid=1); delete from t_fmbankrepimp where acctid=1;"
+                        + "delete from t_fmsubject where acctid=1 and subjcode='10199'; delete from t_fmoperatelog where menuid=56");
+                    System.IO.File.Delete(bad);
+                }
+            });
+            string day = DateTime.Now.ToString("yyyyMMdd");
+            Assert.Equal(new[] { "第2行导入科目“9999”不存在！", "凭证制证成功！", "删除日报成功！" }, messages);
+            Assert.Equal(day + "01," + day + "02", codes);
+            Assert.Equal("2", created);
+            Assert.Equal("0/1", afterDelete);
+            Assert.Equal("1:借25.00,贷25.00,借25.00,贷25.00", lines);
+        }
     }
 }
