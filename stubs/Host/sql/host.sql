@@ -266,3 +266,13 @@ on conflict do nothing;
 insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
     (23, '期初余额', 'LANDANEX.FM.UI.SubjElement.SubjectManage.Forms.FMInitValueForm', 'LANDANEX.FM.UI.SubjElement.SubjectManage.UIC.InitValueFormUIC', 0, 23)
 on conflict do nothing;
+
+-- 账套结转 (account area)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (15, '账套结转', 'LANDANEX.FM.UI.Account.Forms.AccountConvert.AccountConvertForm', 'LANDANEX.FM.UI.Account.UIC.AccountConvert.AccountConvertUIC', 0, 15)
+on conflict do nothing;
+
+-- 银行日报导入制证 (BankRepImp)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (56, '人行日报生成凭证', 'LANDANEX.FM.UI.Credense.BankRepImp.Forms.FMBankRepImpForm', 'LANDANEX.FM.UI.Credense.BankRepImp.UIC.FMBankRepImpUIC', 0, 56)
+on conflict do nothing;

@@ -230,5 +230,10 @@ namespace LANDANEX.FM.BLL
         {
             return new FMOwnFundCardBO();
         }
+
+        public static LANDANEX.FM.BLL.Credense.BankImp.IFMBankRepImpService GetFMBankRepImpService()
+        {
+            return new LANDANEX.FM.BLL.Credense.BankImp.FMBankRepImpBO();
+        }
     }
 }
