@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using LANDANEX.FM.UI.BookReport.Forms;
 using LANDANEX.FM.UI.Report;
 using Raltetec.Tools.Controls.DateTimeEx;
 using Xunit;
@@ -127,5 +128,89 @@ namespace LANDANEX.Tests
             }
             finally { Host.Run(h => Clean()); }
         }
-    }
+    
+        /// <summary>Ticks exactly these codes in the n-th item box of the template dialog.</summary>
+        static void Tick(BPCdtConfigForm c, int n, params string[] codes)
+        {
+            var box = c.bpCdtConfigCtrl.BpCdtConfigDomainCtrls[n].lstItems;
+            for (int i = 0; i < box.Items.Count; i++)
+                box.SetItemChecked(i, codes.Contains(((LANDANEX.FM.Model.BookReport.FMBpCdtCfgItemModel)box.Items[i]).ITEMCODE));
+        }
+
+        static void Dialog(Host h, Action<BPCdtConfigForm> work)
+        {
+            h.Then(d => { var c = (BPCdtConfigForm)d; c.BeginInvoke((Action)(() => { work(c); Host.Press(c, "关闭"); })); });
+        }
+
+        /// <summary>设置 on a screen without a template: the dialog saves a named template of ticked subjects, which the screen then uses.</summary>
+        [Fact]
+        public void IncomeTemplateMadeInSettings()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    FormulaTests.Vouchers();
+                    h.ThenClick("OK");
+                    var f = Open(h, 40, "2026-03-01", "2026-04-30");
+                    string said = null;
+                    Dialog(h, c => { Assert.Equal("未定义", c.Text); c.txtRpName.Text = "收入模板"; Tick(c, 0, "4991"); Host.Press(c, "保存"); });
+                    h.Then(m => { said = Host.Message(m); Host.Press(m, "OK"); });
+                    Host.Tool(f, "设置");
+                    Assert.Equal("保存模版成功！", said);
+                    Assert.Equal("收入模板", f.lblTitle.Text);
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "4991 500" }, Rows(f));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
+
+        /// <summary>
+        /// The dialog opens on the screen's template with its subjects ticked; a save needs a name, a name no other own
+        /// template of the menu has, and a ticked subject; an update replaces the subjects.
+        /// </summary>
+        [Fact]
+        public void TemplateSettingsChecksAndUpdate()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    FormulaTests.Vouchers();
+                    Template(40, "本月收入", "4991");
+                    Template(40, "其他");
+                    Scalar("update t_fmbpcdtconfig set isdefault=0 where rpname='其他'");
+                    var f = Open(h, 40, "2026-03-01", "2026-04-30");
+                    var said = new System.Collections.Generic.List<string>();
+                    Dialog(h, c =>
+                    {
+                        Assert.Equal("本月收入", c.txtRpName.Text);
+                        Assert.True(c.chkDefault.Checked);
+                        Assert.Equal(new[] { "4991" }, c.bpCdtConfigCtrl.BpCdtConfigDomainCtrls[0].lstItems.CheckedItems.Cast<LANDANEX.FM.Model.BookReport.FMBpCdtCfgItemModel>().Select(i => i.ITEMCODE));
+                        c.txtRpName.Text = "";
+                        Host.Press(c, "保存");
+                        c.txtRpName.Text = "其他";
+                        Host.Press(c, "保存");
+                        c.txtRpName.Text = "收入二";
+                        Tick(c, 0);
+                        Host.Press(c, "保存");
+                        Tick(c, 0, "1991");
+                        Host.Press(c, "保存");
+                    });
+                    for (int i = 0; i < 4; i++) h.Then(m => { said.Add(Host.Message(m)); Host.Press(m, "OK"); });
+                    Host.Tool(f, "设置");
+                    Assert.Equal(new[] { "模版名称不能为空!", "该模版名称已经存在！", "信息项<科目>没有设置选择项！", "保存模版成功！" }, said);
+                    Assert.Equal("收入二", f.lblTitle.Text);
+                    Assert.Equal("1991", Scalar("select s.subjcode from t_fmbpcdtsubject t join t_fmsubject s on s.subjid=t.subjid join t_fmbpcdtconfig c on c.cdtid=t.cdtid where c.rpname='收入二'"));
+                    Assert.Equal(2L, Scalar("select count(*) from t_fmbpcdtconfig where menuid=40"));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
+}
 }

@@ -435,3 +435,14 @@ create table if not exists t_fmbankbillstatement (
     bankdc varchar(2),
     bankfunds numeric(18, 2) default 0
 );
+
+-- 账表查询模板设置 (book report area): template kind and element; subjects stay in t_fmbpcdtsubject, items of the other element here
+alter table t_fmbpcdtconfig add column if not exists bpcode varchar(60);
+alter table t_fmbpcdtconfig add column if not exists rptype int default 0;
+create table if not exists t_fmbpcdtitem (
+    cdtid int not null,
+    fieldcode varchar(30) not null,
+    elementcode varchar(40),
+    itemid int not null,
+    primary key (cdtid, fieldcode, itemid)
+);

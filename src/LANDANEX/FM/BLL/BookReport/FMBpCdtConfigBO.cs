@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
 using LANDANEX.FM.Model.BookReport;
 
 namespace LANDANEX.FM.BLL.BookReport
@@ -8,7 +10,7 @@ namespace LANDANEX.FM.BLL.BookReport
     /// </summary>
     public class FMBpCdtConfigBO : FMBaseBO, IFMBpCdtConfigService
     {
-        private const string Select = "select cdtid, acctid, userid, isdefault, rpname, eltcode from ";
+        private const string Select = "select cdtid, acctid, userid, menuid, isdefault, rpname, eltcode, bpcode, rptype from ";
 
         public List<FMBpCdtConfigModel> FindConfigListByAcctIdMenuId(int acctId, int userId, int menuId, ref string parentMenuId)
         {
@@ -29,13 +31,69 @@ namespace LANDANEX.FM.BLL.BookReport
                 errMsg = "模板不存在！";
                 return null;
             }
-            return list[0];
+            FMBpCdtConfigModel model = list[0];
+            model.FmBpCdtCfgEltModelList = new List<FMBpCdtCfgEltModel>();
+            FMBpCdtCfgEltModel subject = new FMBpCdtCfgEltModel { FIELDCODE = "SUBJID", ELEMENTCODE = "ACCTSUBJECT", FieldName = "科目" };
+            subject.FmBpCdtCfgItemModelList = BaseDAO.SelectList<FMBpCdtCfgItemModel>("select s.subjid as itemid, s.subjcode as itemcode, s.subjname as itemname from "
+                + BaseDAO.Schema + "t_fmbpcdtsubject t join " + BaseDAO.Schema + "t_fmsubject s on s.subjid = t.subjid where t.cdtid=@p0 order by s.subjcode", cdtId);
+            model.FmBpCdtCfgEltModelList.Add(subject);
+            foreach (DataRow r in BaseDAO.SelectDataBySQL("select fieldcode, max(elementcode) from " + BaseDAO.Schema + "t_fmbpcdtitem where cdtid=@p0 group by fieldcode order by fieldcode", cdtId).Rows)
+            {
+                FMBpCdtCfgEltModel elt = new FMBpCdtCfgEltModel { FIELDCODE = r[0].ToString(), ELEMENTCODE = r[1].ToString(), FieldName = r[0].ToString() };
+                elt.FmBpCdtCfgItemModelList = BaseDAO.SelectList<FMBpCdtCfgItemModel>("select itemid from " + BaseDAO.Schema + "t_fmbpcdtitem where cdtid=@p0 and fieldcode=@p1 order by itemid", cdtId, elt.FIELDCODE);
+                model.FmBpCdtCfgEltModelList.Add(elt);
+            }
+            return model;
+        }
+
+        public FMBpCdtConfigModel FindByRpName(int acctId, int userId, int menuId, int cdtId, string rpName, ref string errMsg)
+        {
+            List<FMBpCdtConfigModel> list = BaseDAO.SelectList<FMBpCdtConfigModel>(Select + BaseDAO.Schema + "t_fmbpcdtconfig where acctid=@p0 and userid=@p1 and menuid=@p2 and cdtid<>@p3 and rpname=@p4", acctId, userId, menuId, cdtId, rpName);
+            return list.Count == 0 ? null : list[0];
+        }
+
+        public bool CreateFMBpCdtConfig(FMBpCdtConfigModel model, ref string errMsg)
+        {
+            model.CDTID = Convert.ToInt32(BaseDAO.ExecuteScalar("insert into " + BaseDAO.Schema + "t_fmbpcdtconfig (acctid, userid, menuid, rpname, eltcode, bpcode, rptype, isdefault)"
+                + " values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7) returning cdtid", model.ACCTID, model.USERID, model.MENUID, model.RPNAME, model.ELTCODE, model.BPCODE, model.RPTYPE, model.ISDEFAULT));
+            SaveItems(model);
+            return true;
+        }
+
+        public bool UpdateFMBpCdtConfig(FMBpCdtConfigModel model, ref string errMsg)
+        {
+            if (BaseDAO.ExecuteSQL("update " + BaseDAO.Schema + "t_fmbpcdtconfig set rpname=@p1, eltcode=@p2, bpcode=@p3, rptype=@p4, isdefault=@p5 where cdtid=@p0",
+                model.CDTID, model.RPNAME, model.ELTCODE, model.BPCODE, model.RPTYPE, model.ISDEFAULT) == 0)
+            {
+                errMsg = "模板不存在！";
+                return false;
+            }
+            BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtsubject where cdtid=@p0", model.CDTID);
+            BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtitem where cdtid=@p0", model.CDTID);
+            SaveItems(model);
+            return true;
+        }
+
+        /// <summary>科目的选中值写 t_fmbpcdtsubject，其他信息项的写 t_fmbpcdtitem</summary>
+        private void SaveItems(FMBpCdtConfigModel model)
+        {
+            foreach (FMBpCdtCfgEltModel elt in model.FmBpCdtCfgEltModelList)
+            {
+                foreach (FMBpCdtCfgItemModel item in elt.FmBpCdtCfgItemModelList)
+                {
+                    if (elt.FIELDCODE == "SUBJID")
+                        BaseDAO.ExecuteSQL("insert into " + BaseDAO.Schema + "t_fmbpcdtsubject (cdtid, subjid) values (@p0, @p1)", model.CDTID, item.ITEMID);
+                    else
+                        BaseDAO.ExecuteSQL("insert into " + BaseDAO.Schema + "t_fmbpcdtitem (cdtid, fieldcode, elementcode, itemid) values (@p0, @p1, @p2, @p3)", model.CDTID, elt.FIELDCODE, elt.ELEMENTCODE, item.ITEMID);
+                }
+            }
         }
 
         /// <summary>删除模板及其科目</summary>
         public bool DeleteFMBpCdtConfig(int cdtId, ref string errMsg)
         {
             BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtsubject where cdtid=@p0", cdtId);
+            BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtitem where cdtid=@p0", cdtId);
             if (BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtconfig where cdtid=@p0", cdtId) == 0)
             {
                 errMsg = "模板不存在！";

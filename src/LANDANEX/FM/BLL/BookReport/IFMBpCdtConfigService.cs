@@ -15,5 +15,14 @@ namespace LANDANEX.FM.BLL.BookReport
         FMBpCdtConfigModel FindByCdtId(int cdtId, ref string errMsg);
 
         bool DeleteFMBpCdtConfig(int cdtId, ref string errMsg);
+
+        /// <summary>同账套、用户、菜单下另一个（cdtId 以外）同名的模板，没有时为 null</summary>
+        FMBpCdtConfigModel FindByRpName(int acctId, int userId, int menuId, int cdtId, string rpName, ref string errMsg);
+
+        /// <summary>新增模板及其信息项的选中值，并给 model.CDTID 赋值</summary>
+        bool CreateFMBpCdtConfig(FMBpCdtConfigModel model, ref string errMsg);
+
+        /// <summary>修改模板，信息项的选中值整体替换</summary>
+        bool UpdateFMBpCdtConfig(FMBpCdtConfigModel model, ref string errMsg);
     }
 }

@@ -83,10 +83,10 @@ namespace LANDANEX.FM.UI.BookReport.UIC
                     {
                         fmBpCdtConfigModel.ISDEFAULT = 0;
                     }
-                    // For UserElt1 the template is subject-only: the element codes are blank and
+                    // For None (the subject-only mode) the template is subject-only: the element codes are blank and
                     // RPTYPE is 0. Otherwise the element picked in the selector is stored and
                     // RPTYPE is 1.
-                    if (this.MBPCdtConfigForm.UserElt != UserElt.UserElt1)
+                    if (this.MBPCdtConfigForm.UserElt != UserElt.None)
                     {
                         fmBpCdtConfigModel.BPCODE = this.mBPCdtConfigForm.cboSubjEltSelect.GetValue();
                         fmBpCdtConfigModel.ELTCODE = this.mBPCdtConfigForm.cboSubjEltSelect.GetBm();
@@ -209,13 +209,13 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         }
 
         /// <summary>
-        /// Fills the element selector. UserElt1 gets only the placeholder "0"/"无". Other modes list
+        /// Fills the element selector. None (subject only) gets only the placeholder "0"/"无". Other modes list
         /// the account's elements that have a code and close the form if there are none.
         /// </summary>
         private void InitSelectElt()
         {
             this.MBPCdtConfigForm.cboSubjEltSelect.Items.Clear();
-            if (this.MBPCdtConfigForm.UserElt != UserElt.UserElt1)
+            if (this.MBPCdtConfigForm.UserElt != UserElt.None)
             {
                 System.Collections.Generic.List<FMElementModel> list = base.FMElementService.FindAllEltFMElement(LANDANEX.Framework.ApplicationContext.BusinessParameters.AcctID);
                 if ((list == null) || (list.Count == 0))
