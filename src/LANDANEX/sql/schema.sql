@@ -436,13 +436,21 @@ create table if not exists t_fmbankbillstatement (
     bankfunds numeric(18, 2) default 0
 );
 
--- 账表查询模板设置 (book report area): template kind and element; subjects stay in t_fmbpcdtsubject, items of the other element here
+-- 账表查询模板设置 (book report area): template kind, its information items in order; the chosen subjects stay in
+-- t_fmbpcdtsubject, the chosen values of the other items go to t_fmbpcdtitem
 alter table t_fmbpcdtconfig add column if not exists bpcode varchar(60);
 alter table t_fmbpcdtconfig add column if not exists rptype int default 0;
+create table if not exists t_fmbpcdtelt (
+    cdtid int not null,
+    orderno int not null,
+    fieldcode varchar(30) not null,     -- SUBJID or the element's reffieldcode
+    elementcode varchar(40),
+    fieldname varchar(60),
+    primary key (cdtid, fieldcode)
+);
 create table if not exists t_fmbpcdtitem (
     cdtid int not null,
     fieldcode varchar(30) not null,
-    elementcode varchar(40),
     itemid int not null,
     primary key (cdtid, fieldcode, itemid)
 );

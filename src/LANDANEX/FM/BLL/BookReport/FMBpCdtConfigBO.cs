@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using LANDANEX.FM.Model.BookReport;
 
 namespace LANDANEX.FM.BLL.BookReport
@@ -32,16 +31,16 @@ namespace LANDANEX.FM.BLL.BookReport
                 return null;
             }
             FMBpCdtConfigModel model = list[0];
-            model.FmBpCdtCfgEltModelList = new List<FMBpCdtCfgEltModel>();
-            FMBpCdtCfgEltModel subject = new FMBpCdtCfgEltModel { FIELDCODE = "SUBJID", ELEMENTCODE = "ACCTSUBJECT", FieldName = "科目" };
-            subject.FmBpCdtCfgItemModelList = BaseDAO.SelectList<FMBpCdtCfgItemModel>("select s.subjid as itemid, s.subjcode as itemcode, s.subjname as itemname from "
-                + BaseDAO.Schema + "t_fmbpcdtsubject t join " + BaseDAO.Schema + "t_fmsubject s on s.subjid = t.subjid where t.cdtid=@p0 order by s.subjcode", cdtId);
-            model.FmBpCdtCfgEltModelList.Add(subject);
-            foreach (DataRow r in BaseDAO.SelectDataBySQL("select fieldcode, max(elementcode) from " + BaseDAO.Schema + "t_fmbpcdtitem where cdtid=@p0 group by fieldcode order by fieldcode", cdtId).Rows)
+            model.FmBpCdtCfgEltModelList = BaseDAO.SelectList<FMBpCdtCfgEltModel>("select fieldcode, elementcode, fieldname from " + BaseDAO.Schema + "t_fmbpcdtelt where cdtid=@p0 order by orderno", cdtId);
+            // 只有科目的模板（如收支情况表的）没有信息项行
+            if (model.FmBpCdtCfgEltModelList.Count == 0)
+                model.FmBpCdtCfgEltModelList.Add(new FMBpCdtCfgEltModel { FIELDCODE = "SUBJID", ELEMENTCODE = "ACCTSUBJECT", FieldName = "科目" });
+            foreach (FMBpCdtCfgEltModel elt in model.FmBpCdtCfgEltModelList)
             {
-                FMBpCdtCfgEltModel elt = new FMBpCdtCfgEltModel { FIELDCODE = r[0].ToString(), ELEMENTCODE = r[1].ToString(), FieldName = r[0].ToString() };
-                elt.FmBpCdtCfgItemModelList = BaseDAO.SelectList<FMBpCdtCfgItemModel>("select itemid from " + BaseDAO.Schema + "t_fmbpcdtitem where cdtid=@p0 and fieldcode=@p1 order by itemid", cdtId, elt.FIELDCODE);
-                model.FmBpCdtCfgEltModelList.Add(elt);
+                elt.FmBpCdtCfgItemModelList = elt.FIELDCODE == "SUBJID"
+                    ? BaseDAO.SelectList<FMBpCdtCfgItemModel>("select s.subjid as itemid, s.subjcode as itemcode, s.subjname as itemname from " + BaseDAO.Schema + "t_fmbpcdtsubject t join "
+                        + BaseDAO.Schema + "t_fmsubject s on s.subjid = t.subjid where t.cdtid=@p0 order by s.subjcode", cdtId)
+                    : BaseDAO.SelectList<FMBpCdtCfgItemModel>("select itemid from " + BaseDAO.Schema + "t_fmbpcdtitem where cdtid=@p0 and fieldcode=@p1 order by itemid", cdtId, elt.FIELDCODE);
             }
             return model;
         }
@@ -70,21 +69,25 @@ namespace LANDANEX.FM.BLL.BookReport
             }
             BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtsubject where cdtid=@p0", model.CDTID);
             BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtitem where cdtid=@p0", model.CDTID);
+            BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtelt where cdtid=@p0", model.CDTID);
             SaveItems(model);
             return true;
         }
 
-        /// <summary>科目的选中值写 t_fmbpcdtsubject，其他信息项的写 t_fmbpcdtitem</summary>
+        /// <summary>信息项按顺序写 t_fmbpcdtelt；科目的选中值写 t_fmbpcdtsubject，其他信息项的写 t_fmbpcdtitem</summary>
         private void SaveItems(FMBpCdtConfigModel model)
         {
-            foreach (FMBpCdtCfgEltModel elt in model.FmBpCdtCfgEltModelList)
+            for (int i = 0; i < model.FmBpCdtCfgEltModelList.Count; i++)
             {
+                FMBpCdtCfgEltModel elt = model.FmBpCdtCfgEltModelList[i];
+                BaseDAO.ExecuteSQL("insert into " + BaseDAO.Schema + "t_fmbpcdtelt (cdtid, orderno, fieldcode, elementcode, fieldname) values (@p0, @p1, @p2, @p3, @p4)",
+                    model.CDTID, i, elt.FIELDCODE, elt.ELEMENTCODE, elt.FieldName);
                 foreach (FMBpCdtCfgItemModel item in elt.FmBpCdtCfgItemModelList)
                 {
                     if (elt.FIELDCODE == "SUBJID")
                         BaseDAO.ExecuteSQL("insert into " + BaseDAO.Schema + "t_fmbpcdtsubject (cdtid, subjid) values (@p0, @p1)", model.CDTID, item.ITEMID);
                     else
-                        BaseDAO.ExecuteSQL("insert into " + BaseDAO.Schema + "t_fmbpcdtitem (cdtid, fieldcode, elementcode, itemid) values (@p0, @p1, @p2, @p3)", model.CDTID, elt.FIELDCODE, elt.ELEMENTCODE, item.ITEMID);
+                        BaseDAO.ExecuteSQL("insert into " + BaseDAO.Schema + "t_fmbpcdtitem (cdtid, fieldcode, itemid) values (@p0, @p1, @p2)", model.CDTID, elt.FIELDCODE, item.ITEMID);
                 }
             }
         }
@@ -94,6 +97,7 @@ namespace LANDANEX.FM.BLL.BookReport
         {
             BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtsubject where cdtid=@p0", cdtId);
             BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtitem where cdtid=@p0", cdtId);
+            BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtelt where cdtid=@p0", cdtId);
             if (BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmbpcdtconfig where cdtid=@p0", cdtId) == 0)
             {
                 errMsg = "模板不存在！";

@@ -50,14 +50,4 @@ namespace LANDANEX.FM.UI.BookReport.Forms
             Text = "查询模版设置";
         }
     }
-
-    /// <summary>
-    /// 账表模板设置（自动勾选多个科目）；界面由其控制器 BPCdtAutoDefineConfigUIC 使用的控件组成，尚未写出
-    /// </summary>
-    public class BPCdtAutoDefineForm : BPCdtBaseForm
-    {
-        public BPCdtAutoDefineForm(int cdtid) : base(cdtid)
-        {
-        }
-    }
 }

@@ -1,0 +1,98 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using LANDANEX.FM.Model.BookReport;
+using LANDANEX.FM.Model.SubjElement;
+using LANDANEX.FM.UI.BookReport;
+using LANDANEX.FM.UI.BookReport.Forms;
+using LANDANEX.FM.UI.BookReport.Forms.Controls;
+using Xunit;
+
+namespace LANDANEX.Tests
+{
+    /// <summary>Auxiliary book reports (menus 76-86) and their templates, on the vouchers of FormulaTests with FM_E01 on 199101.</summary>
+    public class BookReportTests
+    {
+        static object Scalar(string sql, params object[] v) { return Host.Scalar(sql, v); }
+
+        static void Clean()
+        {
+            Scalar("delete from t_fmbpcdtsubject where cdtid in (select cdtid from t_fmbpcdtconfig where menuid between 76 and 89)");
+            Scalar("delete from t_fmbpcdtitem where cdtid in (select cdtid from t_fmbpcdtconfig where menuid between 76 and 89)");
+            Scalar("delete from t_fmbpcdtelt where cdtid in (select cdtid from t_fmbpcdtconfig where menuid between 76 and 89)");
+            Scalar("delete from t_fmbpcdtconfig where menuid between 76 and 89");
+            Scalar("delete from t_fmsubjelt where accteltid in (select accteltid from t_fmelement where acctid=1 and reffieldcode='FM_E01')");
+            FormulaTests.Clean();
+        }
+
+        static void Setup()
+        {
+            Clean();
+            FormulaTests.Vouchers();
+            Scalar("insert into t_fmsubjelt (subjid, accteltid) select s.subjid, e.accteltid from t_fmsubject s, t_fmelement e where s.subjcode='199101' and e.reffieldcode='FM_E01' and e.acctid=1");
+        }
+
+        static string[] Names(ListBox box) { return box.Items.Cast<FMElementModel>().Select(e => e.ACCTELTNAME).ToArray(); }
+
+        static ListBox.ObjectCollection Items(BPCdtConfigCtrl c, int n) { return c.BpCdtConfigDomainCtrls[n].lstItems.Items; }
+
+        static string[] Ticked(BPCdtConfigCtrl c, int n) { return c.BpCdtConfigDomainCtrls[n].lstItems.CheckedItems.Cast<FMBpCdtCfgItemModel>().Select(i => i.ITEMCODE).ToArray(); }
+
+        static void Tick(BPCdtConfigCtrl c, int n, params string[] codes)
+        {
+            var box = c.BpCdtConfigDomainCtrls[n].lstItems;
+            for (int i = 0; i < box.Items.Count; i++) box.SetItemChecked(i, codes.Contains(((FMBpCdtCfgItemModel)box.Items[i]).ITEMCODE));
+        }
+
+        /// <summary>
+        /// 自定义设置: a new template starts with 账务科目 chosen; ↓ adds the element (one item box each), the save stores both
+        /// in order, and the dialog reopens on them with their values ticked; ↑ takes an item back out.
+        /// </summary>
+        [Fact]
+        public void AutoDefineTemplateKeepsItemsInOrder()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    string said = null;
+                    var d = new FMBpCdtConfigUIC().CreateAutoDefineConfigForm(0);
+                    d.MenuID = 84;
+                    h.Then(f => f.BeginInvoke((Action)(() =>
+                    {
+                        Assert.Equal("未定义", d.Text);
+                        Assert.Equal(new[] { "账务科目" }, Names(d.treSelectEIcode));
+                        d.treElementCode.SelectedIndex = Names(d.treElementCode).ToList().IndexOf("自定义项1");
+                        Host.Press(d, "↓");
+                        Assert.Equal(new[] { "账务科目", "自定义项1" }, Names(d.treSelectEIcode));
+                        Assert.Equal("[R1]项目一", d.bpCdtConfigCtrl.BpCdtConfigDomainCtrls[1].lstItems.GetItemText(Items(d.bpCdtConfigCtrl, 1)[0]));
+                        d.txtRpName.Text = "项目科目";
+                        Tick(d.bpCdtConfigCtrl, 0, "199101");
+                        Tick(d.bpCdtConfigCtrl, 1, "R1");
+                        Host.Press(d, "保存");
+                        Host.Press(d, "关闭");
+                    }))).Then(m => { said = Host.Message(m); Host.Press(m, "OK"); });
+                    d.ShowDialog();
+                    Assert.Equal("保存模版成功！", said);
+
+                    d = new FMBpCdtConfigUIC().CreateAutoDefineConfigForm(d.CdtId);
+                    h.Then(f => f.BeginInvoke((Action)(() =>
+                    {
+                        Assert.Equal("项目科目", d.Text);
+                        Assert.Equal(new[] { "账务科目", "自定义项1" }, Names(d.treSelectEIcode));
+                        Assert.Equal(new[] { "199101" }, Ticked(d.bpCdtConfigCtrl, 0));
+                        Assert.Equal(new[] { "R1" }, Ticked(d.bpCdtConfigCtrl, 1));
+                        d.treSelectEIcode.SelectedIndex = 0;
+                        Host.Press(d, "↑");
+                        Assert.Equal(new[] { "自定义项1" }, Names(d.treSelectEIcode));
+                        Assert.Equal("FM_E01", d.bpCdtConfigCtrl.GetFMBpCdtConfigModel().FmBpCdtCfgEltModelList.Single().FIELDCODE);
+                        Host.Press(d, "关闭");
+                    })));
+                    d.ShowDialog();
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
+    }
+}
