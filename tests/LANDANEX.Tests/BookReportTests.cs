@@ -94,5 +94,61 @@ namespace LANDANEX.Tests
             }
             finally { Host.Run(h => Clean()); }
         }
-    }
+    
+        static string[] Rows(FarPoint.Win.Spread.SheetView g)
+        {
+            return Enumerable.Range(0, g.RowCount).Select(r => string.Join("|", Enumerable.Range(0, g.ColumnCount).Select(c => g.Cells[r, c].Text))).ToArray();
+        }
+
+        static T Open<T>(Host h, int menu) where T : Form
+        {
+            var f = h.Open<T>(menu);
+            foreach (var d in Host.All<Raltetec.Tools.Controls.DateTimeEx.DateTimePickerEx>(f).OrderBy(d => d.Left).ToList())
+                d.Value = DateTime.Parse(d.Left < 150 ? "2026-03-01" : "2026-04-30");
+            return f;
+        }
+
+        /// <summary>设置 with one element: the template of subject 1991 and item R1, saved from the dialog the screen opens.</summary>
+        static void Settings(Host h, Form f)
+        {
+            h.Then(d => { var c = (BPCdtConfigForm)d; c.BeginInvoke((Action)(() =>
+            {
+                Assert.Equal("自定义项1", c.cboSubjEltSelect.Text);
+                c.txtRpName.Text = "项目支出";
+                Tick(c.bpCdtConfigCtrl, 0, "1991");
+                Tick(c.bpCdtConfigCtrl, 1, "R1");
+                Host.Press(c, "保存");
+                Host.Press(c, "关闭");
+            })); }).ThenClick("OK");
+            Host.Tool(f, "设置");
+        }
+
+        /// <summary>支出汇总表: 设置 makes the template; 刷新 sums the item's lines on the template subjects, by subject when 分预算科目 (the template subject, or the line's with 匹配下级科目).</summary>
+        [Fact]
+        public void PayOutSummaryByItemAndSubject()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    h.ThenClick("OK");
+                    var f = Open<AssSummaryForm>(h, 77);
+                    Settings(h, f);
+                    Assert.Equal("项目支出", f.lblTitle.Text);
+                    Assert.Equal("自定义项1编码", f.grdReport.ColumnHeader.Cells[0, 0].Text);
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "R1|项目一|500.00" }, Rows(f.grdReport));
+                    f.chkSubject.Checked = true;
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "R1|项目一|1991|科目1991|500.00" }, Rows(f.grdReport));
+                    f.chkWithChildSubj.Checked = true;
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "R1|项目一|199101|科目199101|500.00" }, Rows(f.grdReport));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
+}
 }

@@ -173,3 +173,10 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (74, '会计账簿（明细账）', 'LANDANEX.FM.UI.BookReport.Forms.KJTempDetailForm', 'LANDANEX.FM.UI.BookReport.UIC.KJTempDetailUIC', 1, 74),
     (75, '会计账簿（余额表）', 'LANDANEX.FM.UI.BookReport.Forms.KJTempTotalBalanceForm', 'LANDANEX.FM.UI.BookReport.UIC.KJTempTotalBalanceUIC', 1, 75)
 on conflict do nothing;
+
+-- 辅助账表 (auxiliary book reports)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (76, '结余汇总表', 'LANDANEX.FM.UI.BookReport.Forms.AssSummaryForm', 'LANDANEX.FM.UI.BookReport.UIC.AssBalanceSummaryUIC', 1, 76),
+    (77, '支出汇总表', 'LANDANEX.FM.UI.BookReport.Forms.AssSummaryForm', 'LANDANEX.FM.UI.BookReport.UIC.AssPayOutSummaryUIC', 1, 77),
+    (78, '收入汇总表', 'LANDANEX.FM.UI.BookReport.Forms.AssSummaryForm', 'LANDANEX.FM.UI.BookReport.UIC.AssRevenueSummaryUIC', 1, 78)
+on conflict do nothing;

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using LANDANEX.DC;
+using LANDANEX.FM.Model.SubjElement;
 
 namespace LANDANEX.FM.BLL.BookReport
 {
@@ -24,5 +27,40 @@ namespace LANDANEX.FM.BLL.BookReport
                 + " where t.cdtid = @p0 and p.acctid = @p6 group by s.subjcode, s.subjname order by s.subjcode",
                 cdtId, dateBegin, dateEnd, allCred, Convert.ToInt32(subjLevel), (decimal)units, acctId);
         }
-    }
+    
+        /// <summary>
+        /// 金额按分录科目的方向（1、5 开头借方，其余贷方）取净额；只计已记账凭证，allCred 时计全部；核算项只取模板中选定的
+        /// </summary>
+        public DataTable GetElementcollectData(int acctId, int userId, FMElementModel element, bool bySubj, bool withChildSubj, string dateBegin, string dateEnd, bool allCred, int cdtId, int units)
+        {
+            string s = BaseDAO.Schema, f = "v.\"" + element.REFFIELDCODE.ToLower() + "\"";
+            string subj = !bySubj ? "" : withChildSubj ? ", g.subjcode, g.subjname" : ", p.subjcode, p.subjname";
+            DataTable sums = BaseDAO.SelectDataBySQL("select " + f + " as itemid" + subj
+                + ", sum(case when v.dc = (case when substr(v.subjcode, 1, 1) in ('1', '5') then '借' else '贷' end) then v.funds else -v.funds end) / @p5 as amount"
+                + " from " + s + "v_fmcredense v join " + s + "t_fmsubject g on g.subjid = v.subjid"
+                + " join " + s + "t_fmbpcdtsubject t on t.cdtid = @p0 join " + s + "t_fmsubject p on p.subjid = t.subjid and v.subjcode like p.subjcode || '%'"
+                + " where v.acctid = @p1 and v.makedate >= @p2 and v.makedate <= @p3 and (@p4 or v.credstatus = 3)"
+                + " and " + f + " in (select itemid from " + s + "t_fmbpcdtitem where cdtid = @p0 and fieldcode = @p6)"
+                + " group by " + f + subj, cdtId, acctId, dateBegin, dateEnd, allCred, (decimal)units, element.REFFIELDCODE);
+            Dictionary<int, ElementItem> items = new Dictionary<int, ElementItem>();
+            foreach (ElementItem e in FMBOFactory.GetFMElementService().GetElementItemsByCode(element.ACCTELTCODE, -1, -1, acctId)) items[e.ElementItemID] = e;
+            DataTable t = new DataTable("dt");
+            t.Columns.Add("itemcode");
+            t.Columns.Add("itemname");
+            if (bySubj)
+            {
+                t.Columns.Add("subjcode");
+                t.Columns.Add("subjname");
+            }
+            t.Columns.Add("amount", typeof(decimal));
+            foreach (DataRow r in sums.Rows)
+            {
+                ElementItem e;
+                items.TryGetValue(Convert.ToInt32(r["itemid"]), out e);
+                t.Rows.Add(bySubj ? new object[] { e.ElementItemCode, e.ElemnetItemName, r["subjcode"], r["subjname"], r["amount"] } : new object[] { e.ElementItemCode, e.ElemnetItemName, r["amount"] });
+            }
+            t.DefaultView.Sort = bySubj ? "itemcode, subjcode" : "itemcode";
+            return t.DefaultView.ToTable("dt");
+        }
+}
 }

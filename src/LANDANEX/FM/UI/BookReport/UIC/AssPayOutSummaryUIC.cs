@@ -3,24 +3,13 @@ using System.Windows.Forms;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.UI.BookReport.Forms;
 using LANDANEX.FM.UI.BasicForm;
-using LANDANEX.FM.BLL.DCType;
 using FarPoint.Win.Spread;
-using LANDANEX.FM.Model.Payment.DWPayOut;
-using LANDANEX.FM.BLL.Payment;
 using FarPoint.Win.Spread.CellType;
-using LANDANEX.FM.Model.Bugetbalance.AssKindItem;
-using LANDANEX.FM.BLL.Bugetbalance;
-using LANDANEX.FM.Model.Bugetbalance.CoResult;
 using LANDANEX.FM.Model;
-using LANDANEX.FM.BLL.Measurement;
 using LANDANEX.Framework;
 using Infragistics.Win.UltraWinTree;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using Raltetec.Tools.Controls.DateTimeEx;
-using LANDANEX.FM.BLL.Mapping;
-using LANDANEX.FM.DataAccess;
-using LANDANEX.FM.DataAccess.Base;
-using LANDANEX.FM.BLL.FinadeskInfo;
 using LANDANEX.FM.UI.ReportPrint;
 
 namespace LANDANEX.FM.UI.BookReport.UIC

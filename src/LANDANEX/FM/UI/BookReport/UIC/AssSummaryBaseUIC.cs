@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LANDANEX.FM.Model.SubjElement;
 using LANDANEX.FM.UI.BookReport.Forms;
-using LANDANEX.FM.BLL.DCType;
 using FarPoint.Win.Spread;
 using System.Data;
 using LANDANEX.FM.UI.BasicForm;
