@@ -10,7 +10,8 @@ using Xunit;
 
 namespace LANDANEX.Tests
 {
-    /// <summary>Auxiliary book reports (menus 76-86) and their templates, on the vouchers of FormulaTests with FM_E01 on 199101.</summary>
+    /// <summary>Auxiliary book reports (menus 76-86) and their templates, on the vouchers of FormulaTests with FM_E01 on 199101
+    /// and an unposted April line 贷 199101 50 (R1).</summary>
     public class BookReportTests
     {
         static object Scalar(string sql, params object[] v) { return Host.Scalar(sql, v); }
@@ -29,6 +30,8 @@ namespace LANDANEX.Tests
         {
             Clean();
             FormulaTests.Vouchers();
+            Scalar("insert into t_fmcredense (credid, acctid, credno, credstatus, makedate, acctterm) values (9904, 1, 9904, 1, '2026-04-10', '2026-04')");
+            Scalar("insert into t_fmcreditem (recoid, credid, recono, subjid, dc, funds, fm_e01) select 99040, 9904, 0, s.subjid, '贷', 50, i.itemid from t_fmsubject s, t_fmenumitem i where s.subjcode='199101' and i.itemcode='R1'");
             Scalar("insert into t_fmsubjelt (subjid, accteltid) select s.subjid, e.accteltid from t_fmsubject s, t_fmelement e where s.subjcode='199101' and e.reffieldcode='FM_E01' and e.acctid=1");
         }
 
@@ -146,6 +149,73 @@ namespace LANDANEX.Tests
                     Host.Tool(f, "刷新");
                     Assert.Equal(new[] { "R1|项目一|199101|科目199101|500.00" }, Rows(f.grdReport));
                     Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
+
+        static void DoubleClick(FarPoint.Win.Spread.FpSpread grid, int row)
+        {
+            var handler = (Delegate)typeof(FarPoint.Win.Spread.FpSpread).GetField("CellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(grid);
+            handler.DynamicInvoke(grid, new FarPoint.Win.Spread.CellClickEventArgs(null, row, 0, 0, 0, MouseButtons.Left, false, false));
+        }
+
+        /// <summary>辅助明细账: after 设置 the item and subject combos come from the template (全部 first); 刷新 lists the item's posted lines on the template subjects with a running balance from its opening balance.</summary>
+        [Fact]
+        public void ElementDetailBookFromTemplate()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    h.ThenClick("OK");
+                    var f = Open<SEBookForm>(h, 80);
+                    Settings(h, f);
+                    Assert.Equal("R1 | 项目一", f.cboSubjEltSelect.Text);
+                    Assert.Equal(new[] { "0 | 全部", "1991 | 科目1991" }, f.cboSubjectList.Items.Cast<object>().Select(f.cboSubjectList.GetItemText).ToArray());
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "|||期初余额||.00|.00|借|300.00", "03|05| 9901||199101 科目199101|500.00|.00|借|800.00", "03|||本月合计||500.00|.00|借|800.00" }, Rows(f.grdReport).Take(3));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
+
+        /// <summary>
+        /// 辅助总账: opening, then per month 本月合计 and 本年累计; unposted lines count with 包括未记账凭证. Double-clicking a row of
+        /// 支出汇总表 split by subject shows that item's detail book on that subject alone.
+        /// </summary>
+        [Fact]
+        public void ElementGeneralBookAndDetailFromSummary()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    h.ThenClick("OK");
+                    var f = Open<SEBookForm>(h, 79);
+                    Settings(h, f);
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "|||期初余额|.00|.00|借|300.00", "03|||本月合计|500.00|.00|借|800.00", "03|||本年累计|500.00|.00|借|800.00",
+                        "04|||本月合计|.00|.00|借|800.00", "04|||本年累计|500.00|.00|借|800.00" }, Rows(f.grdReport));
+                    f.chkCredence.Checked = true;
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "04|||本月合计|.00|50.00|借|750.00", "04|||本年累计|500.00|50.00|借|750.00" }, Rows(f.grdReport).Skip(3));
+                    Host.Tool(f, "关闭");
+
+                    h.ThenClick("OK");
+                    var s = Open<AssSummaryForm>(h, 77);
+                    Settings(h, s);
+                    s.chkSubject.Checked = true;
+                    Host.Tool(s, "刷新");
+                    string[] shown = null;
+                    h.Then(d => d.BeginInvoke((Action)(() => { shown = Rows(((SEBookForm)d).grdReport); d.Close(); })));
+                    DoubleClick(s.grdBalance, 0);
+                    Assert.Equal(6, shown.Length);
+                    Assert.Equal(new[] { "|||期初余额||.00|.00|借|300.00", "03|05| 9901||199101 科目199101|500.00|.00|借|800.00" }, shown.Take(2));
+                    Host.Tool(s, "关闭");
                 });
             }
             finally { Host.Run(h => Clean()); }

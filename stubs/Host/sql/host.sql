@@ -180,3 +180,7 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (77, '支出汇总表', 'LANDANEX.FM.UI.BookReport.Forms.AssSummaryForm', 'LANDANEX.FM.UI.BookReport.UIC.AssPayOutSummaryUIC', 1, 77),
     (78, '收入汇总表', 'LANDANEX.FM.UI.BookReport.Forms.AssSummaryForm', 'LANDANEX.FM.UI.BookReport.UIC.AssRevenueSummaryUIC', 1, 78)
 on conflict do nothing;
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (79, '辅助总账', 'LANDANEX.FM.UI.BookReport.Forms.SEBookForm', 'LANDANEX.FM.UI.BookReport.UIC.SEBookTotalUIC', 1, 79),
+    (80, '辅助明细账', 'LANDANEX.FM.UI.BookReport.Forms.SEBookForm', 'LANDANEX.FM.UI.BookReport.UIC.SEBookDetailUIC', 1, 80)
+on conflict do nothing;

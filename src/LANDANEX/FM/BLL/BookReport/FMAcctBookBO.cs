@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using LANDANEX.FM.Model.BookReport;
 using LANDANEX.FM.Model.SubjElement;
 
@@ -124,22 +125,76 @@ namespace LANDANEX.FM.BLL.BookReport
 
         public DataTable GetElementGeneralBookData(int acctId, int userId, FMElementModel element, int itemId, int subjId, string dateBegin, string dateEnd, bool allCred, int cdtId)
         {
-            return Select("acctterm, sum(case when dc='借' then funds else 0 end) as jie, sum(case when dc='贷' then funds else 0 end) as dai",
-                " group by acctterm order by acctterm", acctId, element, itemId, subjId, dateBegin, dateEnd, allCred);
+            return ElementLedger(acctId, element, itemId, subjId, dateBegin, dateEnd, allCred, cdtId, false);
         }
 
         public DataTable GetElementSubsidiaryBookData(int acctId, int userId, FMElementModel element, int itemId, int subjId, string dateBegin, string dateEnd, bool allCred, int cdtId)
         {
-            return Select("makedate, credno, abstname, subjcode, case when dc='借' then funds else 0 end as jie, case when dc='贷' then funds else 0 end as dai",
-                " order by makedate, credno, recono", acctId, element, itemId, subjId, dateBegin, dateEnd, allCred);
+            return ElementLedger(acctId, element, itemId, subjId, dateBegin, dateEnd, allCred, cdtId, true);
         }
 
-        private DataTable Select(string columns, string tail, int acctId, FMElementModel element, int itemId, int subjId, string dateBegin, string dateEnd, bool allCred)
+        /// <summary>
+        /// 一个核算项在科目 subjId（为 0 时模板 cdtId 的全部科目）及其下级上的账：期初余额（核算项初始余额加起始日前的发生额），
+        /// 每月 detail 时逐笔（带科目列），再本月合计、本年累计。方向取该科目（或模板第一个科目）的方向。
+        /// 月、日为两位文字，合计行的日与期初行的月、日为 "00"
+        /// </summary>
+        private DataTable ElementLedger(int acctId, FMElementModel element, int itemId, int subjId, string dateBegin, string dateEnd, bool allCred, int cdtId, bool detail)
         {
-            string s = BaseDAO.Schema;
-            return BaseDAO.SelectDataBySQL("select " + columns + " from " + s + "v_fmcredense where acctid=@p0 and \"" + element.REFFIELDCODE.ToLower() + "\"=@p1"
-                + " and subjcode like (select subjcode from " + s + "t_fmsubject where subjid=@p2) || '%' and makedate>=@p3 and makedate<=@p4 and (@p5 or credstatus=3)" + tail,
-                acctId, itemId, subjId, dateBegin, dateEnd, allCred);
+            string s = BaseDAO.Schema, f = "\"" + element.REFFIELDCODE.ToLower() + "\"";
+            string scope = "(select subjcode from " + s + "t_fmsubject where subjid=@p2 union select p.subjcode from " + s + "t_fmbpcdtsubject t join " + s
+                + "t_fmsubject p on p.subjid=t.subjid where @p2=0 and t.cdtid=@p3)";
+            DataTable t = Table("yue", typeof(string), "ri", typeof(string), "credno", typeof(string), "abstname", typeof(string));
+            if (detail) t.Columns.Add("subject");
+            foreach (string c in new[] { "jie", "dai" }) t.Columns.Add(c, typeof(decimal));
+            t.Columns.Add("dc");
+            t.Columns.Add("blc", typeof(decimal));
+            string first = Convert.ToString(BaseDAO.ExecuteScalar("select min(subjcode) from " + scope + " q", acctId, itemId, subjId, cdtId));
+            if (first == "") return t;
+            bool debit = first.StartsWith("1") || first.StartsWith("5");
+            string side = debit ? "借" : "贷";
+            decimal blc = Convert.ToDecimal(BaseDAO.ExecuteScalar("select coalesce(sum(case when b.blcdc=@p4 then b.blcvalue else -b.blcvalue end), 0) from " + s + "t_fmsubjeltinitblc b join "
+                + s + "t_fmsubject c on c.subjid=b.subjid where c.acctid=@p0 and b." + f + "=@p1 and exists (select 1 from " + scope + " q where c.subjcode like q.subjcode || '%')",
+                acctId, itemId, subjId, cdtId, side));
+            DataTable items = BaseDAO.SelectDataBySQL("select v.makedate, coalesce(y.credtypename, '') || ' ' || v.credno as credno, v.abstname, v.subjcode || ' ' || v.subjname as subject,"
+                + " case when v.dc='借' then v.funds else 0 end as jie, case when v.dc='贷' then v.funds else 0 end as dai from " + s + "v_fmcredense v"
+                + " left join " + s + "t_fmcredtype y on y.credtypeid=v.credtypeid where v.acctid=@p0 and v." + f + "=@p1 and (@p6 or v.credstatus=3) and v.makedate<=@p5"
+                + " and exists (select 1 from " + scope + " q where v.subjcode like q.subjcode || '%') order by v.makedate, v.credno, v.recono",
+                acctId, itemId, subjId, cdtId, dateBegin, dateEnd, allCred);
+            foreach (DataRow r in items.Rows)
+                if (string.CompareOrdinal(r["makedate"].ToString(), dateBegin) < 0) blc += Net(debit, r);
+            t.Rows.Add(Values(detail, "00", "00", "", "期初余额", "", 0m, 0m, Side(debit, blc), Math.Abs(blc)));
+            DateTime month = new DateTime(int.Parse(dateBegin.Substring(0, 4)), int.Parse(dateBegin.Substring(5, 2)), 1);
+            for (; string.CompareOrdinal(month.ToString("yyyy-MM"), dateEnd.Substring(0, 7)) <= 0; month = month.AddMonths(1))
+            {
+                string ym = month.ToString("yyyy-MM"), mm = month.ToString("MM");
+                decimal jie = 0, dai = 0, yjie = 0, ydai = 0;
+                foreach (DataRow r in items.Rows)
+                {
+                    string day = r["makedate"].ToString();
+                    decimal j = Convert.ToDecimal(r["jie"]), d = Convert.ToDecimal(r["dai"]);
+                    if (day.StartsWith(month.Year + "-") && string.CompareOrdinal(day, ym + "-99") <= 0) { yjie += j; ydai += d; }
+                    if (!day.StartsWith(ym) || string.CompareOrdinal(day, dateBegin) < 0) continue;
+                    jie += j;
+                    dai += d;
+                    blc += Net(debit, r);
+                    if (detail) t.Rows.Add(Values(true, mm, day.Substring(8, 2), r["credno"], r["abstname"], r["subject"], j, d, Side(debit, blc), Math.Abs(blc)));
+                }
+                t.Rows.Add(Values(detail, mm, "00", "", "本月合计", "", jie, dai, Side(debit, blc), Math.Abs(blc)));
+                t.Rows.Add(Values(detail, mm, "00", "", "本年累计", "", yjie, ydai, Side(debit, blc), Math.Abs(blc)));
+            }
+            return t;
+        }
+
+        private static decimal Net(bool debit, DataRow r)
+        {
+            decimal j = Convert.ToDecimal(r["jie"]), d = Convert.ToDecimal(r["dai"]);
+            return debit ? j - d : d - j;
+        }
+
+        /// <summary>一行的值；没有科目列时去掉第 5 个</summary>
+        private static object[] Values(bool detail, params object[] v)
+        {
+            return detail ? v : v.Take(4).Concat(v.Skip(5)).ToArray();
         }
 
         public List<SubjBalance> GetSubjectBalanceByCloseDate(int acctId, List<int> subjIds, string closeDate, bool allCred)

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using LANDANEX.DC;
 using LANDANEX.FM.Model.BookReport;
+using LANDANEX.FM.Model.SubjElement;
 
 namespace LANDANEX.FM.BLL.BookReport
 {
@@ -105,5 +109,21 @@ namespace LANDANEX.FM.BLL.BookReport
             }
             return true;
         }
-    }
+    
+        public List<ElementItem> FindItemsListbyAccId(int acctId, FMElementModel element, int cdtId)
+        {
+            List<int> ids = BaseDAO.SelectDataBySQL("select itemid from " + BaseDAO.Schema + "t_fmbpcdtitem where cdtid=@p0 and fieldcode=@p1", cdtId, element.REFFIELDCODE)
+                .Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToList();
+            List<ElementItem> items = FMBOFactory.GetFMElementService().GetElementItemsByCode(element.ACCTELTCODE, -1, -1, acctId);
+            if (ids.Count > 0) items = items.FindAll(e => ids.Contains(e.ElementItemID));
+            items.Sort((a, b) => string.CompareOrdinal(a.ElementItemCode, b.ElementItemCode));
+            return items;
+        }
+
+        public List<FMSubjectModel> FindSubjectlistbyAccId(int acctId, int cdtId, string userId)
+        {
+            return BaseDAO.SelectList<FMSubjectModel>("select s.* from " + BaseDAO.Schema + "t_fmbpcdtsubject t join " + BaseDAO.Schema
+                + "t_fmsubject s on s.subjid=t.subjid where t.cdtid=@p0 and s.acctid=@p1 order by s.subjcode", cdtId, acctId);
+        }
+}
 }

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using LANDANEX.DC;
 using LANDANEX.FM.Model.BookReport;
+using LANDANEX.FM.Model.SubjElement;
 
 namespace LANDANEX.FM.BLL.BookReport
 {
@@ -24,5 +26,11 @@ namespace LANDANEX.FM.BLL.BookReport
 
         /// <summary>修改模板，信息项的选中值整体替换</summary>
         bool UpdateFMBpCdtConfig(FMBpCdtConfigModel model, ref string errMsg);
+
+        /// <summary>要素在模板中选定的值（按编码）；模板没有选定时为要素的全部值</summary>
+        List<ElementItem> FindItemsListbyAccId(int acctId, FMElementModel element, int cdtId);
+
+        /// <summary>模板选定的科目（按编码）</summary>
+        List<FMSubjectModel> FindSubjectlistbyAccId(int acctId, int cdtId, string userId);
     }
 }

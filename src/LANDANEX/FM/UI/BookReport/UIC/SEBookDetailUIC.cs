@@ -2,10 +2,8 @@ using System;
 using LANDANEX.DC;
 using LANDANEX.DC.Model.Element;
 
-using LANDANEX.FM.BLL.Report;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
-using LANDANEX.FM.Model.Report;
 using LANDANEX.FM.UI.BookReport.Forms;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.FM.Model.SubjElement;

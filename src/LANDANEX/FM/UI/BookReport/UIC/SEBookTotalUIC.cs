@@ -5,14 +5,10 @@ using System.Windows.Forms;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.Framework;
 using LANDANEX.DC;
-using LANDANEX.FM.Action.Query;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.DAL;
 using LANDANEX.FM.Model;
-using LANDANEX.FM.Model.Query;
 using LANDANEX.FM.Model.SubjElement;
-using LANDANEX.FM.Model.View;
-using LANDANEX.FM.Model.Workflow;
 using LANDANEX.FM.UI.BasicForm;
 using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.PlatTools.Control;
@@ -21,7 +17,6 @@ using Raltetec.Tools.Controls.DateTimeEx;
 
 using LANDANEX.FM.UI.ReportPrint;
 
-using LANDANEX.FM.Services;
 namespace LANDANEX.FM.UI.BookReport.UIC
 {
     class SEBookTotalUIC : SEBookBaseUIC
