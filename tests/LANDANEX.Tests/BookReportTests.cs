@@ -111,14 +111,14 @@ namespace LANDANEX.Tests
             return f;
         }
 
-        /// <summary>设置 with one element: the template of subject 1991 and item R1, saved from the dialog the screen opens.</summary>
-        static void Settings(Host h, Form f)
+        /// <summary>设置 with one element: the template of item R1 on subject 1991 (or the given ones), saved from the dialog the screen opens.</summary>
+        static void Settings(Host h, Form f, params string[] subjects)
         {
             h.Then(d => { var c = (BPCdtConfigForm)d; c.BeginInvoke((Action)(() =>
             {
                 Assert.Equal("自定义项1", c.cboSubjEltSelect.Text);
                 c.txtRpName.Text = "项目支出";
-                Tick(c.bpCdtConfigCtrl, 0, "1991");
+                Tick(c.bpCdtConfigCtrl, 0, subjects.Length == 0 ? new[] { "1991" } : subjects);
                 Tick(c.bpCdtConfigCtrl, 1, "R1");
                 Host.Press(c, "保存");
                 Host.Press(c, "关闭");
@@ -216,6 +216,27 @@ namespace LANDANEX.Tests
                     Assert.Equal(6, shown.Length);
                     Assert.Equal(new[] { "|||期初余额||.00|.00|借|300.00", "03|05| 9901||199101 科目199101|500.00|.00|借|800.00" }, shown.Take(2));
                     Host.Tool(s, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
+
+        /// <summary>科目分析表: one column per template subject, a row per item, 合计 adds income and subtracts subjects of class 1 and 5.</summary>
+        [Fact]
+        public void SubjectAnalysisColumnPerSubject()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    h.ThenClick("OK");
+                    var f = Open<SubAnalysisForm>(h, 81);
+                    Settings(h, f, "1991", "4991");
+                    Host.Tool(f, "刷新");
+                    Assert.Equal("自定义项1编码|自定义项1名称|[1991]科目1991|[4991]科目4991|合计", string.Join("|", Enumerable.Range(0, 5).Select(c => f.grdReport.ColumnHeader.Cells[0, c].Text)));
+                    Assert.Equal(new[] { "R1|项目一|500.00|.00|-500.00" }, Rows(f.grdReport));
+                    Host.Tool(f, "关闭");
                 });
             }
             finally { Host.Run(h => Clean()); }

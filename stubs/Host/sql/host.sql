@@ -184,3 +184,6 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (79, '辅助总账', 'LANDANEX.FM.UI.BookReport.Forms.SEBookForm', 'LANDANEX.FM.UI.BookReport.UIC.SEBookTotalUIC', 1, 79),
     (80, '辅助明细账', 'LANDANEX.FM.UI.BookReport.Forms.SEBookForm', 'LANDANEX.FM.UI.BookReport.UIC.SEBookDetailUIC', 1, 80)
 on conflict do nothing;
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (81, '科目分析表', 'LANDANEX.FM.UI.BookReport.Forms.SubAnalysisForm', 'LANDANEX.FM.UI.BookReport.UIC.AssSubAnalysisUIC', 1, 81)
+on conflict do nothing;

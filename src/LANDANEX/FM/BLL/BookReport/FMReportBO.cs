@@ -62,5 +62,30 @@ namespace LANDANEX.FM.BLL.BookReport
             t.DefaultView.Sort = bySubj ? "itemcode, subjcode" : "itemcode";
             return t.DefaultView.ToTable("dt");
         }
+
+        /// <summary>
+        /// 金额为核算项在科目（含下级）上按科目方向（1、5 开头借方，其余贷方）的净发生额；只计已记账凭证，allCred 时计全部
+        /// </summary>
+        public DataTable GetSubjAnalyzeData(int acctId, int userId, FMElementModel element, int itemId, int subjId, string dateBegin, string dateEnd, bool allCred, int cdtId, int units)
+        {
+            string s = BaseDAO.Schema, f = "v.\"" + element.REFFIELDCODE.ToLower() + "\"";
+            List<ElementItem> items = FMBOFactory.GetFMBpCdtConfigService().FindItemsListbyAccId(acctId, element, cdtId).FindAll(e => itemId == 0 || e.ElementItemID == itemId);
+            DataTable subjects = BaseDAO.SelectDataBySQL("select p.subjid, p.subjcode, p.subjname from " + s + "t_fmsubject p where p.subjid=@p0 or (@p0=0 and p.subjid in"
+                + " (select subjid from " + s + "t_fmbpcdtsubject where cdtid=@p1)) order by p.subjcode", subjId, cdtId);
+            DataTable t = new DataTable("dt");
+            foreach (string c in new[] { "subjcode", "subjname", "itemcode", "itemname" }) t.Columns.Add(c);
+            t.Columns.Add("amount", typeof(decimal));
+            foreach (DataRow p in subjects.Rows)
+            {
+                foreach (ElementItem e in items)
+                {
+                    object amount = BaseDAO.ExecuteScalar("select coalesce(sum(case when v.dc = @p5 then v.funds else -v.funds end), 0) / @p6 from " + s + "v_fmcredense v"
+                        + " where v.acctid=@p0 and " + f + "=@p1 and v.subjcode like @p2 || '%' and v.makedate>=@p3 and v.makedate<=@p4 and (@p7 or v.credstatus=3)",
+                        acctId, e.ElementItemID, p["subjcode"], dateBegin, dateEnd, "15".Contains(p["subjcode"].ToString().Substring(0, 1)) ? "借" : "贷", (decimal)units, allCred);
+                    t.Rows.Add(p["subjcode"], p["subjname"], e.ElementItemCode, e.ElemnetItemName, Convert.ToDecimal(amount));
+                }
+            }
+            return t;
+        }
 }
 }

@@ -10,7 +10,6 @@ using LANDANEX.FM.BLL;
 using System.Windows.Forms;
 using FarPoint.Excel;
 using LANDANEX.FM.Model.SubjElement;
-using LANDANEX.FM.Model.BasicSetting;
 using Raltetec.Tools.Controls.DateTimeEx;
 using LANDANEX.DC;
 using LANDANEX.FM.UI.ReportPrint;
