@@ -241,5 +241,37 @@ namespace LANDANEX.Tests
             }
             finally { Host.Run(h => Clean()); }
         }
+
+        /// <summary>资产负债表: level-1 subjects of classes 1/5 left and 2/3/4 right, balances at the year start and the term's month end, totals in the last row.</summary>
+        [Fact]
+        public void BalanceSheetByClass()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    var f = h.Open<AssetDebtForm>(82);
+                    Assert.Equal(new[] { "科目1991|1991|1000.00|1400.00|科目4991|4991|0.00|500.00", "|||||||", "资产部类合计||1000.00|1400.00|负债部类合计||0.00|500.00" }, Rows(f.fpSpread1.ActiveSheet));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
+
+        /// <summary>单位资产负债表 needs the budget-unit element in use.</summary>
+        [Fact]
+        public void UnitBalanceSheetNeedsBudgetUnits()
+        {
+            Host.Run(h =>
+            {
+                string said = null;
+                h.Then(m => { said = Host.Message(m); Host.Press(m, "OK"); });
+                var f = h.Open<AssetDebtForm>(83);
+                Assert.Equal("当前账套未设置预算单位辅助核算，无法按单位查询资产负债表！", said);
+                Assert.Equal("单位资产负债表", f.Text);
+                Host.Tool(f, "关闭");
+            });
+        }
 }
 }

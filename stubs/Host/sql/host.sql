@@ -187,3 +187,7 @@ on conflict do nothing;
 insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
     (81, '科目分析表', 'LANDANEX.FM.UI.BookReport.Forms.SubAnalysisForm', 'LANDANEX.FM.UI.BookReport.UIC.AssSubAnalysisUIC', 1, 81)
 on conflict do nothing;
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (82, '资产负债表', 'LANDANEX.FM.UI.BookReport.Forms.AssetDebtForm', 'LANDANEX.FM.UI.BookReport.UIC.AssetDebtUIC', 1, 82),
+    (83, '单位资产负债表', 'LANDANEX.FM.UI.BookReport.Forms.AssetDebtForm', 'LANDANEX.FM.UI.BookReport.UIC.AssetDebtEltUIC', 1, 83)
+on conflict do nothing;

@@ -87,5 +87,58 @@ namespace LANDANEX.FM.BLL.BookReport
             }
             return t;
         }
+
+        public DataTable GetBalanceSheetAssetsData(List<int> acctIds, string acctTerm)
+        {
+            return BalanceSheet(acctIds, acctTerm, "15", null, 0);
+        }
+
+        public DataTable GetBalanceSheetLiabilitiesData(List<int> acctIds, string acctTerm)
+        {
+            return BalanceSheet(acctIds, acctTerm, "234", null, 0);
+        }
+
+        public DataTable GetElementBalanceSheetAssetsData(int acctId, string acctTerm, FMElementModel element, int itemId)
+        {
+            return BalanceSheet(new List<int> { acctId }, acctTerm, "15", element, itemId);
+        }
+
+        public DataTable GetElementBalanceSheetLiabilitiesData(int acctId, string acctTerm, FMElementModel element, int itemId)
+        {
+            return BalanceSheet(new List<int> { acctId }, acctTerm, "234", element, itemId);
+        }
+
+        /// <summary>classes 中各类的一级科目（多个账套按编码合并）；element 不为空时只计该核算项</summary>
+        private DataTable BalanceSheet(List<int> acctIds, string acctTerm, string classes, FMElementModel element, int itemId)
+        {
+            string s = BaseDAO.Schema, f = element == null ? null : "\"" + element.REFFIELDCODE.ToLower() + "\"";
+            string yearBegin = acctTerm.Substring(0, 4) + "-01-01", end = acctTerm.Substring(0, 7) + "-31";
+            int[] accts = acctIds.ToArray();
+            DataTable t = new DataTable("dt");
+            t.Columns.Add("name");
+            t.Columns.Add("code");
+            t.Columns.Add("yearblc", typeof(decimal));
+            t.Columns.Add("endblc", typeof(decimal));
+            decimal yearSum = 0, endSum = 0;
+            foreach (DataRow p in BaseDAO.SelectDataBySQL("select subjcode, min(subjname) as subjname from " + s + "t_fmsubject where acctid = any(@p0) and levelno = 1"
+                + " and strpos(@p1, substr(subjcode, 1, 1)) > 0 group by subjcode order by subjcode", accts, classes).Rows)
+            {
+                string code = p["subjcode"].ToString(), side = "15".Contains(code.Substring(0, 1)) ? "借" : "贷";
+                string init = f == null
+                    ? "select coalesce(sum(case when initdc = @p2 then initvalue else -initvalue end), 0) from " + s + "t_fmsubject where acctid = any(@p0) and subjcode = @p1"
+                    : "select coalesce(sum(case when b.blcdc = @p2 then b.blcvalue else -b.blcvalue end), 0) from " + s + "t_fmsubjeltinitblc b join " + s
+                        + "t_fmsubject c on c.subjid = b.subjid where c.acctid = any(@p0) and c.subjcode like @p1 || '%' and b." + f + " = @p3";
+                string lines = "select coalesce(sum(case when dc = @p2 then funds else -funds end), 0) from " + s + "v_fmcredense where acctid = any(@p0) and subjcode like @p1 || '%'"
+                    + " and credstatus = 3 and makedate >= @p4 and makedate < @p5" + (f == null ? "" : " and " + f + " = @p3");
+                decimal opening = Convert.ToDecimal(BaseDAO.ExecuteScalar(init, accts, code, side, itemId));
+                decimal year = opening + Convert.ToDecimal(BaseDAO.ExecuteScalar(lines, accts, code, side, itemId, "", yearBegin));
+                decimal close = year + Convert.ToDecimal(BaseDAO.ExecuteScalar(lines, accts, code, side, itemId, yearBegin, end));
+                t.Rows.Add(p["subjname"], code, year, close);
+                yearSum += year;
+                endSum += close;
+            }
+            t.Rows.Add("合计", "", yearSum, endSum);
+            return t;
+        }
 }
 }

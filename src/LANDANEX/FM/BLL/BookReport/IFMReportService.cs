@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data;
 using LANDANEX.FM.Model.SubjElement;
 
@@ -19,6 +20,20 @@ namespace LANDANEX.FM.BLL.BookReport
         /// 各科目的核算项行相同（画面按科目分列）。列：科目编码、名称，核算项编码、名称，金额（decimal）
         /// </summary>
         DataTable GetSubjAnalyzeData(int acctId, int userId, FMElementModel element, int itemId, int subjId, string dateBegin, string dateEnd, bool allCred, int cdtId, int units);
+
+        /// <summary>
+        /// 资产负债表的资产部类（资产类 1、支出类 5）：每个一级科目一行（名称、编码、年初数、期末数，decimal），按科目方向的余额；
+        /// 最后一行为合计。年初为期间所在年 1 月 1 日前，期末为期间月末；只计已记账凭证
+        /// </summary>
+        DataTable GetBalanceSheetAssetsData(List<int> acctIds, string acctTerm);
+
+        /// <summary>负债部类（负债类 2、净资产类 3、收入类 4），形状同资产部类</summary>
+        DataTable GetBalanceSheetLiabilitiesData(List<int> acctIds, string acctTerm);
+
+        /// <summary>一个预算单位（核算项）的资产部类：期初取该核算项的科目初始余额，发生额取带该核算项的分录</summary>
+        DataTable GetElementBalanceSheetAssetsData(int acctId, string acctTerm, FMElementModel element, int itemId);
+
+        DataTable GetElementBalanceSheetLiabilitiesData(int acctId, string acctTerm, FMElementModel element, int itemId);
 
         DataTable GetElementcollectData(int acctId, int userId, FMElementModel element, bool bySubj, bool withChildSubj, string dateBegin, string dateEnd, bool allCred, int cdtId, int units);
     }
