@@ -273,5 +273,72 @@ namespace LANDANEX.Tests
                 Host.Tool(f, "关闭");
             });
         }
+
+        /// <summary>设置 with several items (the 自定义设置 dialog): 账务科目 1991 and 自定义项1 R1.</summary>
+        static void AutoSettings(Host h, Form f)
+        {
+            h.Then(d => { var c = (BPCdtAutoDefineForm)d; c.BeginInvoke((Action)(() =>
+            {
+                c.treElementCode.SelectedIndex = Names(c.treElementCode).ToList().IndexOf("自定义项1");
+                Host.Press(c, "↓");
+                c.txtRpName.Text = "科目项目";
+                Tick(c.bpCdtConfigCtrl, 0, "1991");
+                Tick(c.bpCdtConfigCtrl, 1, "R1");
+                Host.Press(c, "保存");
+                Host.Press(c, "关闭");
+            })); }).ThenClick("OK");
+            Host.Tool(f, "设置");
+        }
+
+        /// <summary>
+        /// 自定义汇总表: 设置 builds a code/name column pair per item; 刷新 gives each combination's opening (element balance and earlier
+        /// lines), debits, credits and closing; 匹配下级科目 groups by the line's subject and clears 显示零值 (and the other way round).
+        /// </summary>
+        [Fact]
+        public void AutoQueryByItemCombination()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    h.ThenClick("OK");
+                    var f = Open<BPCdtAutoQueryForm>(h, 84);
+                    AutoSettings(h, f);
+                    Assert.Equal("科目编码|科目名称|自定义项1编码|自定义项1名称", string.Join("|", Enumerable.Range(0, 4).Select(c => f.grdReport.ColumnHeader.Cells[0, c].Text)));
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "1991|科目1991|R1|项目一|借|300.00|500.00|.00|借|800.00" }, Rows(f.grdReport));
+                    f.chkWithZero.Checked = true;
+                    f.chkWithChildSubj.Checked = true;
+                    Assert.False(f.chkWithZero.Checked);
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "199101|科目199101|R1|项目一|借|300.00|500.00|.00|借|800.00" }, Rows(f.grdReport));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
+
+        /// <summary>自定义交叉表: the first item's values become column blocks of the six balance columns.</summary>
+        [Fact]
+        public void CrossQueryBlocksPerSubject()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    h.ThenClick("OK");
+                    var f = Open<BPCdtCrossQueryForm>(h, 85);
+                    AutoSettings(h, f);
+                    Host.Tool(f, "刷新");
+                    Assert.Equal("[1991]科目1991", f.grdReport.ColumnHeader.Cells[0, 2].Text);
+                    Assert.Equal("自定义项1编码", f.grdReport.ColumnHeader.Cells[1, 0].Text);
+                    Assert.Equal(new[] { "R1|项目一|借|300.00|500.00|.00|借|800.00" }, Rows(f.grdReport));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
 }
 }

@@ -191,3 +191,7 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (82, '资产负债表', 'LANDANEX.FM.UI.BookReport.Forms.AssetDebtForm', 'LANDANEX.FM.UI.BookReport.UIC.AssetDebtUIC', 1, 82),
     (83, '单位资产负债表', 'LANDANEX.FM.UI.BookReport.Forms.AssetDebtForm', 'LANDANEX.FM.UI.BookReport.UIC.AssetDebtEltUIC', 1, 83)
 on conflict do nothing;
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (84, '自定义汇总表', 'LANDANEX.FM.UI.BookReport.Forms.BPCdtAutoQueryForm', 'LANDANEX.FM.UI.BookReport.UIC.BPCdtAutoQueryUIC', 1, 84),
+    (85, '自定义交叉表', 'LANDANEX.FM.UI.BookReport.Forms.BPCdtCrossQueryForm', 'LANDANEX.FM.UI.BookReport.UIC.BPCdtCrossQueryUIC', 1, 85)
+on conflict do nothing;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using LANDANEX.DC;
 using LANDANEX.FM.Model.SubjElement;
@@ -139,6 +140,77 @@ namespace LANDANEX.FM.BLL.BookReport
             }
             t.Rows.Add("合计", "", yearSum, endSum);
             return t;
+        }
+
+        public DataTable GetElementAutoDefineData(int acctId, int userId, List<FMElementModel> elements, bool withChildSubj, bool withZero, string dateBegin, string dateEnd, bool allCred, int cdtId, int units)
+        {
+            DataTable t = Combinations(acctId, elements, withChildSubj, dateBegin, dateEnd, allCred, cdtId, units);
+            if (!withZero)
+                foreach (DataRow r in t.Select("期初余额 = 0 and 借方 = 0 and 贷方 = 0 and 期末余额 = 0")) t.Rows.Remove(r);
+            return t;
+        }
+
+        public DataTable GetElementCrossDefineData(int acctId, int userId, List<FMElementModel> elements, string dateBegin, string dateEnd, bool allCred, int cdtId, int units)
+        {
+            DataTable t = Combinations(acctId, elements, false, dateBegin, dateEnd, allCred, cdtId, units), x = t.Clone();
+            int keys = elements.Count * 2;
+            Func<DataRow, int, int, string> key = (r, from, to) => string.Join("\u0001", Enumerable.Range(from, to - from).Select(c => r[c].ToString()));
+            List<DataRow> firsts = t.Rows.Cast<DataRow>().GroupBy(r => key(r, 0, 2)).Select(g => g.First()).ToList();
+            List<DataRow> rests = t.Rows.Cast<DataRow>().GroupBy(r => key(r, 2, keys)).Select(g => g.First()).OrderBy(r => key(r, 2, keys), StringComparer.Ordinal).ToList();
+            foreach (DataRow f in firsts)
+                foreach (DataRow rest in rests)
+                {
+                    DataRow found = t.Rows.Cast<DataRow>().FirstOrDefault(r => key(r, 0, 2) == key(f, 0, 2) && key(r, 2, keys) == key(rest, 2, keys));
+                    DataRow n = x.Rows.Add(found == null ? Enumerable.Range(0, keys).Select(c => c < 2 ? f[c] : rest[c]).Concat(new object[] { "平", 0m, 0m, 0m, "平", 0m }).ToArray() : found.ItemArray);
+                }
+            return x;
+        }
+
+        /// <summary>
+        /// 值组合的期初（初始余额加起始日前的发生额）、借贷方发生额与期末；余额以借方为正，方向按正负（零为平），金额除以金额单位
+        /// </summary>
+        private DataTable Combinations(int acctId, List<FMElementModel> elements, bool withChildSubj, string dateBegin, string dateEnd, bool allCred, int cdtId, int units)
+        {
+            string s = BaseDAO.Schema;
+            bool bySubj = elements.Exists(e => e.ACCTELTCODE == "ACCTSUBJECT");
+            List<string> keys = elements.ConvertAll(e => e.ACCTELTCODE == "ACCTSUBJECT" ? (withChildSubj ? "g.subjcode" : "p.subjcode") : "x.\"" + e.REFFIELDCODE.ToLower() + "\"");
+            string cols = string.Join(", ", keys.Select((k, i) => k + " as k" + i));
+            string filter = string.Concat(elements.Where(e => e.ACCTELTCODE != "ACCTSUBJECT").Select(e => " and x.\"" + e.REFFIELDCODE.ToLower() + "\" in (select itemid from " + s
+                + "t_fmbpcdtitem where cdtid = @p0 and fieldcode = '" + e.REFFIELDCODE.Replace("'", "") + "')"));
+            string subj = bySubj ? " join " + s + "t_fmbpcdtsubject t on t.cdtid = @p0 join " + s + "t_fmsubject p on p.subjid = t.subjid and g.subjcode like p.subjcode || '%'" : "";
+            DataTable sums = BaseDAO.SelectDataBySQL("select " + string.Join(", ", keys.Select((k, i) => "k" + i)) + ", sum(o) / @p5 as o, sum(j) / @p5 as j, sum(d) / @p5 as d from ("
+                + "select " + cols + ", case when x.blcdc = '借' then x.blcvalue else -x.blcvalue end as o, 0 as j, 0 as d from " + s + "t_fmsubjeltinitblc x join " + s
+                + "t_fmsubject g on g.subjid = x.subjid" + subj + " where g.acctid = @p1" + filter
+                + " union all select " + cols + ", case when x.makedate < @p2 then (case when x.dc = '借' then x.funds else -x.funds end) else 0 end,"
+                + " case when x.makedate >= @p2 and x.dc = '借' then x.funds else 0 end, case when x.makedate >= @p2 and x.dc = '贷' then x.funds else 0 end from "
+                + s + "v_fmcredense x join " + s + "t_fmsubject g on g.subjid = x.subjid" + subj + " where x.acctid = @p1 and x.makedate <= @p3 and (@p4 or x.credstatus = 3)" + filter
+                + ") u group by " + string.Join(", ", keys.Select((k, i) => "k" + i)), cdtId, acctId, dateBegin, dateEnd, allCred, (decimal)units);
+            List<Dictionary<string, string[]>> names = elements.ConvertAll(e =>
+                e.ACCTELTCODE == "ACCTSUBJECT"
+                    ? BaseDAO.SelectDataBySQL("select subjcode, subjname from " + s + "t_fmsubject where acctid = @p0", acctId).Rows.Cast<DataRow>().ToDictionary(r => r[0].ToString(), r => new[] { r[0].ToString(), r[1].ToString() })
+                    : FMBOFactory.GetFMElementService().GetElementItemsByCode(e.ACCTELTCODE, -1, -1, acctId).ToDictionary(i => i.ElementItemID.ToString(), i => new[] { i.ElementItemCode, i.ElemnetItemName }));
+            DataTable t = new DataTable("dt");
+            for (int i = 0; i < elements.Count; i++)
+            {
+                t.Columns.Add("code" + i);
+                t.Columns.Add("name" + i);
+            }
+            foreach (string c in new[] { "期初方向", "期初余额", "借方", "贷方", "期末方向", "期末余额" }) t.Columns.Add(c, c.EndsWith("方向") ? typeof(string) : typeof(decimal));
+            foreach (DataRow r in sums.Rows)
+            {
+                List<object> v = new List<object>();
+                for (int i = 0; i < elements.Count; i++)
+                {
+                    string[] n;
+                    if (r["k" + i] == DBNull.Value || !names[i].TryGetValue(r["k" + i].ToString(), out n)) n = new[] { "", "" };
+                    v.AddRange(n);
+                }
+                decimal o = Convert.ToDecimal(r["o"]), j = Convert.ToDecimal(r["j"]), d = Convert.ToDecimal(r["d"]), e = o + j - d;
+                v.AddRange(new object[] { o == 0 ? "平" : o > 0 ? "借" : "贷", Math.Abs(o), j, d, e == 0 ? "平" : e > 0 ? "借" : "贷", Math.Abs(e) });
+                t.Rows.Add(v.ToArray());
+            }
+            t.DefaultView.Sort = string.Join(", ", Enumerable.Range(0, elements.Count).Select(i => "code" + i));
+            return t.DefaultView.ToTable("dt");
         }
 }
 }

@@ -35,6 +35,15 @@ namespace LANDANEX.FM.BLL.BookReport
 
         DataTable GetElementBalanceSheetLiabilitiesData(int acctId, string acctTerm, FMElementModel element, int itemId);
 
+        /// <summary>
+        /// 自定义汇总表：按模板各信息项（科目为模板科目，withChildSubj 时为分录的科目）的值组合汇总，模板选定的值以外的不计。
+        /// 列：每个信息项的编码、名称，期初方向、期初余额、借方、贷方、期末方向、期末余额（decimal）。全为零的行 withZero 时才列出
+        /// </summary>
+        DataTable GetElementAutoDefineData(int acctId, int userId, List<FMElementModel> elements, bool withChildSubj, bool withZero, string dateBegin, string dateEnd, bool allCred, int cdtId, int units);
+
+        /// <summary>自定义交叉表：形状同上，按第一个信息项分组，每组列出其余信息项的同样的值组合（没有发生的为零）</summary>
+        DataTable GetElementCrossDefineData(int acctId, int userId, List<FMElementModel> elements, string dateBegin, string dateEnd, bool allCred, int cdtId, int units);
+
         DataTable GetElementcollectData(int acctId, int userId, FMElementModel element, bool bySubj, bool withChildSubj, string dateBegin, string dateEnd, bool allCred, int cdtId, int units);
     }
 }

@@ -10,7 +10,6 @@ using LANDANEX.FM.UI.BasicUIC;
 using LANDANEX.FM.BLL.SubjElement;
 using LANDANEX.FM.BLL.BookReport;
 using LANDANEX.FM.Model.SubjElement;
-using LANDANEX.FM.UI.BasicDialog;
 using LANDANEX.FM.UI.BookReport.Forms;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
