@@ -340,5 +340,43 @@ namespace LANDANEX.Tests
             }
             finally { Host.Run(h => Clean()); }
         }
+
+        /// <summary>
+        /// 手工查询表: the load opens the account's first stored Excel template with the report functions; 刷新 recalculates for
+        /// the chosen dates; 保存 (after a confirmation) stores the sheet as shown back under the same code.
+        /// </summary>
+        [Fact]
+        public void ManualQueryTemplateRecalculatesAndSaves()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    Scalar("delete from t_fmmenualreport where acctid=1");
+                    var sheet = new FarPoint.Win.Spread.SheetView { RowCount = 1, ColumnCount = 2 };
+                    var book = new FarPoint.Win.Spread.FpSpread();
+                    book.Sheets.Add(sheet);
+                    sheet.Cells[0, 0].Formula = "FMTermInitValue(\"1991\")";
+                    var ms = new System.IO.MemoryStream();
+                    book.SaveExcel(ms);
+                    Scalar("insert into t_fmmenualreport (acctid, userid, menualname, menualcode, report) values (1, 1, '期初', 'QC', @p0)", ms.ToArray());
+                    var f = h.Open<MenualQueryForm>(86);
+                    f.datStart.Value = DateTime.Parse("2026-04-01");
+                    f.datEnd.Value = DateTime.Parse("2026-04-30");
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(1500m, Convert.ToDecimal(f.grdBalance.Sheets[0].Cells[0, 0].Value));
+                    f.grdBalance.Sheets[0].Cells[0, 1].Text = "备注";
+                    h.ThenClick("OK").ThenClick("OK");
+                    Host.Tool(f, "保存");
+                    Assert.Equal(1L, Scalar("select count(*) from t_fmmenualreport where acctid=1 and menualcode='QC'"));
+                    Host.Tool(f, "关闭");
+                    f = h.Open<MenualQueryForm>(86);
+                    Assert.Equal("备注", f.grdBalance.Sheets[0].Cells[0, 1].Text);
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => { Clean(); Scalar("delete from t_fmmenualreport where acctid=1"); }); }
+        }
 }
 }

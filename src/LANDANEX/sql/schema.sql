@@ -454,3 +454,13 @@ create table if not exists t_fmbpcdtitem (
     itemid int not null,
     primary key (cdtid, fieldcode, itemid)
 );
+-- 手工查询模板 (book report area): Excel templates of an account set
+create table if not exists t_fmmenualreport (
+    menualid serial primary key,
+    acctid int not null,
+    userid int,
+    menualname varchar(100),
+    menualcode varchar(100),
+    menualtype int default 1,
+    report bytea
+);

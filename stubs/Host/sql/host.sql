@@ -195,3 +195,6 @@ insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) val
     (84, '自定义汇总表', 'LANDANEX.FM.UI.BookReport.Forms.BPCdtAutoQueryForm', 'LANDANEX.FM.UI.BookReport.UIC.BPCdtAutoQueryUIC', 1, 84),
     (85, '自定义交叉表', 'LANDANEX.FM.UI.BookReport.Forms.BPCdtCrossQueryForm', 'LANDANEX.FM.UI.BookReport.UIC.BPCdtCrossQueryUIC', 1, 85)
 on conflict do nothing;
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (86, '手工查询表', 'LANDANEX.FM.UI.BookReport.Forms.MenualQueryForm', 'LANDANEX.FM.UI.BookReport.UIC.MenualQueryUIC', 1, 86)
+on conflict do nothing;

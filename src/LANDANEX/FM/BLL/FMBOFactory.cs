@@ -140,6 +140,11 @@ namespace LANDANEX.FM.BLL
             return new FMPayImpConfigBO();
         }
 
+        public static LANDANEX.FM.BLL.Common.IFMMenualReportService GetFMMenualReportService()
+        {
+            return new LANDANEX.FM.BLL.Common.FMMenualReportBO();
+        }
+
         public static IFMBpCdtConfigService GetFMBpCdtConfigService()
         {
             return new FMBpCdtConfigBO();

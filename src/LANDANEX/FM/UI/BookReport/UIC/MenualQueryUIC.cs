@@ -7,8 +7,6 @@ using LANDANEX.FM.BLL;
 using LANDANEX.FM.BLL.Common;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using Infragistics.Win.UltraWinTree;
-using LANDANEX.FM.DataAccess;
-using LANDANEX.FM.DataAccess.Base;
 using LANDANEX.FM.UI.BookReport.Forms;
 using LANDANEX.FM.Model.Common;
 using System.IO;
