@@ -378,5 +378,55 @@ namespace LANDANEX.Tests
             }
             finally { Host.Run(h => { Clean(); Scalar("delete from t_fmmenualreport where acctid=1"); }); }
         }
+
+        static byte[] Book(string text)
+        {
+            var sheet = new FarPoint.Win.Spread.SheetView { RowCount = 1, ColumnCount = 1 };
+            var book = new FarPoint.Win.Spread.FpSpread();
+            book.Sheets.Add(sheet);
+            sheet.Cells[0, 0].Text = text;
+            var ms = new System.IO.MemoryStream();
+            book.SaveExcel(ms);
+            return ms.ToArray();
+        }
+
+        /// <summary>手工查询表 模版: the list shows the own templates; double-clicking one opens it on the screen; 删除 asks and removes the selected one.</summary>
+        [Fact]
+        public void ManualQueryTemplateListOpensAndDeletes()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Scalar("delete from t_fmmenualreport where acctid=1");
+                    Scalar("insert into t_fmmenualreport (acctid, userid, menualname, menualcode, report) values (1, 1, '一', 'A', @p0), (1, 1, '二', 'B', @p1)", Book("一"), Book("二"));
+                    var f = h.Open<MenualQueryForm>(86);
+                    Assert.Equal("一", f.grdBalance.Sheets[0].Cells[0, 0].Text);
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var lv = ((FMBPCdtMouldListForm)d).lsvOwnerMain;
+                        Assert.Equal(new[] { "一", "二" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text));
+                        lv.Items[1].Selected = true;
+                        var at = lv.Items[1].Bounds;
+                        typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(lv, new object[] { new MouseEventArgs(MouseButtons.Left, 2, at.X + 2, at.Y + 2, 0) });
+                    })));
+                    Host.Tool(f, "模版");
+                    Assert.Equal("二", f.grdBalance.Sheets[0].Cells[0, 0].Text);
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var l = (FMBPCdtMouldListForm)d;
+                        l.lsvOwnerMain.Items[0].Selected = true;
+                        Host.Tool(l, "删除");
+                        Assert.Equal(new[] { "二" }, l.lsvOwnerMain.Items.Cast<ListViewItem>().Select(i => i.Text));
+                        Host.Tool(l, "关闭");
+                    }))).ThenClick("Yes").ThenClick("OK");
+                    Host.Tool(f, "模版");
+                    Assert.Equal("B", Scalar("select string_agg(menualcode, ',') from t_fmmenualreport where acctid=1"));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Scalar("delete from t_fmmenualreport where acctid=1")); }
+        }
 }
 }

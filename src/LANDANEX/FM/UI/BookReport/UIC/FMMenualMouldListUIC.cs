@@ -7,7 +7,6 @@ using LANDANEX.FM.Model.Common;
 using LANDANEX.FM.BLL.Common;
 using LANDANEX.FM.BLL;
 using System.IO;
-using LANDANEX.FM.BLL.FMModel;
 using FarPoint.Win.Spread;
 
 namespace LANDANEX.FM.UI.BookReport.UIC
