@@ -276,3 +276,28 @@ on conflict do nothing;
 insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
     (56, '人行日报生成凭证', 'LANDANEX.FM.UI.Credense.BankRepImp.Forms.FMBankRepImpForm', 'LANDANEX.FM.UI.Credense.BankRepImp.UIC.FMBankRepImpUIC', 0, 56)
 on conflict do nothing;
+
+-- 辅助账表 (auxiliary book reports)
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (76, '结余汇总表', 'LANDANEX.FM.UI.BookReport.Forms.AssSummaryForm', 'LANDANEX.FM.UI.BookReport.UIC.AssBalanceSummaryUIC', 1, 76),
+    (77, '支出汇总表', 'LANDANEX.FM.UI.BookReport.Forms.AssSummaryForm', 'LANDANEX.FM.UI.BookReport.UIC.AssPayOutSummaryUIC', 1, 77),
+    (78, '收入汇总表', 'LANDANEX.FM.UI.BookReport.Forms.AssSummaryForm', 'LANDANEX.FM.UI.BookReport.UIC.AssRevenueSummaryUIC', 1, 78)
+on conflict do nothing;
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (79, '辅助总账', 'LANDANEX.FM.UI.BookReport.Forms.SEBookForm', 'LANDANEX.FM.UI.BookReport.UIC.SEBookTotalUIC', 1, 79),
+    (80, '辅助明细账', 'LANDANEX.FM.UI.BookReport.Forms.SEBookForm', 'LANDANEX.FM.UI.BookReport.UIC.SEBookDetailUIC', 1, 80)
+on conflict do nothing;
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (81, '科目分析表', 'LANDANEX.FM.UI.BookReport.Forms.SubAnalysisForm', 'LANDANEX.FM.UI.BookReport.UIC.AssSubAnalysisUIC', 1, 81)
+on conflict do nothing;
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (82, '资产负债表', 'LANDANEX.FM.UI.BookReport.Forms.AssetDebtForm', 'LANDANEX.FM.UI.BookReport.UIC.AssetDebtUIC', 1, 82),
+    (83, '单位资产负债表', 'LANDANEX.FM.UI.BookReport.Forms.AssetDebtForm', 'LANDANEX.FM.UI.BookReport.UIC.AssetDebtEltUIC', 1, 83)
+on conflict do nothing;
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (84, '自定义汇总表', 'LANDANEX.FM.UI.BookReport.Forms.BPCdtAutoQueryForm', 'LANDANEX.FM.UI.BookReport.UIC.BPCdtAutoQueryUIC', 1, 84),
+    (85, '自定义交叉表', 'LANDANEX.FM.UI.BookReport.Forms.BPCdtCrossQueryForm', 'LANDANEX.FM.UI.BookReport.UIC.BPCdtCrossQueryUIC', 1, 85)
+on conflict do nothing;
+insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
+    (86, '手工查询表', 'LANDANEX.FM.UI.BookReport.Forms.MenualQueryForm', 'LANDANEX.FM.UI.BookReport.UIC.MenualQueryUIC', 1, 86)
+on conflict do nothing;

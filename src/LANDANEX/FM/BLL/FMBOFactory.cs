@@ -156,6 +156,11 @@ namespace LANDANEX.FM.BLL
             return new LANDANEX.FM.BLL.Rule.RuleManageBO();
         }
 
+        public static LANDANEX.FM.BLL.Common.IFMMenualReportService GetFMMenualReportService()
+        {
+            return new LANDANEX.FM.BLL.Common.FMMenualReportBO();
+        }
+
         public static IFMBpCdtConfigService GetFMBpCdtConfigService()
         {
             return new FMBpCdtConfigBO();
