@@ -85,8 +85,9 @@ namespace LANDANEX.Shell
         }
 
         /// <summary>
-        /// Creates the form, sets MdiParent (MDI rows), MenuID, Para4 = controller class (and Para1/Para2
-        /// when given), FormIdentity (MENU<id>) where the form has it, then calls its ShowForm hook.
+        /// Creates the form, sets MdiParent (MDI rows), MenuID, Para1/Para2 when given (a controller may read
+        /// them when Para4 builds it), Para4 = controller class, FormIdentity (MENU<id>) where the form has it,
+        /// then calls its ShowForm hook.
         /// </summary>
         private void OpenScreen(MenuEntry m)
         {
@@ -99,10 +100,6 @@ namespace LANDANEX.Shell
                     form.MdiParent = this;
                 }
                 SetProperty(form, "MenuID", m.MenuID);
-                if (m.UicClass != null)
-                {
-                    SetProperty(form, "Para4", m.UicClass);
-                }
                 if (m.Para1 != null)
                 {
                     SetProperty(form, "Para1", m.Para1);
@@ -110,6 +107,10 @@ namespace LANDANEX.Shell
                 if (m.Para2 != null)
                 {
                     SetProperty(form, "Para2", m.Para2);
+                }
+                if (m.UicClass != null)
+                {
+                    SetProperty(form, "Para4", m.UicClass);
                 }
                 PropertyInfo identity = type.GetProperty("FormIdentity");
                 if (identity != null && identity.CanWrite)
