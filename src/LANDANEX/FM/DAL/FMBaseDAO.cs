@@ -104,6 +104,12 @@ namespace LANDANEX.FM.DAL
             return list;
         }
 
+        public T SelectFirst<T>(string sql, params object[] values) where T : class, new()
+        {
+            List<T> list = SelectList<T>(sql, values);
+            return list.Count == 0 ? null : list[0];
+        }
+
         public int ExecuteSQL(string sql, params object[] values)
         {
             using (NpgsqlConnection conn = OpenConnection())

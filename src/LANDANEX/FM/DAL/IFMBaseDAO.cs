@@ -19,6 +19,11 @@ namespace LANDANEX.FM.DAL
 
         List<T> SelectList<T>(string sql, params object[] values) where T : new();
 
+        /// <summary>
+        /// 第一行的模型，没有行时为 null
+        /// </summary>
+        T SelectFirst<T>(string sql, params object[] values) where T : class, new();
+
         int ExecuteSQL(string sql, params object[] values);
 
         object ExecuteScalar(string sql, params object[] values);

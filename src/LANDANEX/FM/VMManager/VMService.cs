@@ -13,8 +13,7 @@ namespace LANDANEX.FM.VMManager
 
         public VmVoucherDefine GetSingleVoucherDefineByID(int voucherId)
         {
-            List<VmVoucherDefine> list = BaseDAO.SelectList<VmVoucherDefine>(DefineColumns + BaseDAO.Schema + "t_vmvoucherdefine where voucherid=@p0", voucherId);
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<VmVoucherDefine>(DefineColumns + BaseDAO.Schema + "t_vmvoucherdefine where voucherid=@p0", voucherId);
         }
 
         public List<VmVoucherDefine> GetAllVmVoucherDefine()

@@ -20,8 +20,7 @@ namespace LANDANEX.FM.BLL.Account
 
         public FMSysAcctModel FindAccount(int acctId)
         {
-            List<FMSysAcctModel> list = BaseDAO.SelectList<FMSysAcctModel>("select " + Columns + " from " + BaseDAO.Schema + "t_fmsysacct where acctid=@p0", acctId);
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<FMSysAcctModel>("select " + Columns + " from " + BaseDAO.Schema + "t_fmsysacct where acctid=@p0", acctId);
         }
 
         public List<FMSysAcctModel> FindAllAccount()

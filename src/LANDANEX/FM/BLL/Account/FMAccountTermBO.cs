@@ -22,14 +22,12 @@ namespace LANDANEX.FM.BLL.Account
         /// </summary>
         public FMAcctTermModel FindAccountTerm(int acctId, DateTime date)
         {
-            List<FMAcctTermModel> list = BaseDAO.SelectList<FMAcctTermModel>("select " + Columns + " from " + BaseDAO.Schema + "t_fmacctterm where acctid=@p0 and termcode=@p1", acctId, date.ToString("yyyy-MM"));
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<FMAcctTermModel>("select " + Columns + " from " + BaseDAO.Schema + "t_fmacctterm where acctid=@p0 and termcode=@p1", acctId, date.ToString("yyyy-MM"));
         }
 
         internal FMAcctTermModel FindTerm(int termId)
         {
-            List<FMAcctTermModel> list = BaseDAO.SelectList<FMAcctTermModel>("select " + Columns + " from " + BaseDAO.Schema + "t_fmacctterm where termid=@p0", termId);
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<FMAcctTermModel>("select " + Columns + " from " + BaseDAO.Schema + "t_fmacctterm where termid=@p0", termId);
         }
 
         public bool UpdateAccountTerm(int termId, string termName, ref string errMsg)

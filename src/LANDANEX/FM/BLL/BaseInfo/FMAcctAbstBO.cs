@@ -18,8 +18,7 @@ namespace LANDANEX.FM.BLL.BaseInfo
 
         public FMAcctAbstModel FindByAbstID(int abstId)
         {
-            List<FMAcctAbstModel> list = BaseDAO.SelectList<FMAcctAbstModel>("select " + Columns + " from " + BaseDAO.Schema + "t_fmacctabst where abstid=@p0", abstId);
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<FMAcctAbstModel>("select " + Columns + " from " + BaseDAO.Schema + "t_fmacctabst where abstid=@p0", abstId);
         }
 
         /// <summary>

@@ -51,8 +51,7 @@ namespace LANDANEX.FM.BLL.BookReport
 
         public FMBpCdtConfigModel FindByRpName(int acctId, int userId, int menuId, int cdtId, string rpName, ref string errMsg)
         {
-            List<FMBpCdtConfigModel> list = BaseDAO.SelectList<FMBpCdtConfigModel>(Select + BaseDAO.Schema + "t_fmbpcdtconfig where acctid=@p0 and userid=@p1 and menuid=@p2 and cdtid<>@p3 and rpname=@p4", acctId, userId, menuId, cdtId, rpName);
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<FMBpCdtConfigModel>(Select + BaseDAO.Schema + "t_fmbpcdtconfig where acctid=@p0 and userid=@p1 and menuid=@p2 and cdtid<>@p3 and rpname=@p4", acctId, userId, menuId, cdtId, rpName);
         }
 
         public bool CreateFMBpCdtConfig(FMBpCdtConfigModel model, ref string errMsg)

@@ -10,8 +10,7 @@ namespace LANDANEX.FM.BLL.CAUser
     {
         public CAUserModel FindUser(int userId)
         {
-            List<CAUserModel> list = BaseDAO.SelectList<CAUserModel>("select userid, usercode as code, username as name, password from " + BaseDAO.Schema + "t_causer where userid=@p0", userId);
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<CAUserModel>("select userid, usercode as code, username as name, password from " + BaseDAO.Schema + "t_causer where userid=@p0", userId);
         }
 
         public string FindCaAccountSql(int userId)

@@ -13,8 +13,7 @@ namespace LANDANEX.FM.BLL.Common
 
         public FMMenualReportModel FindMenulReport(int menualId)
         {
-            List<FMMenualReportModel> list = BaseDAO.SelectList<FMMenualReportModel>("select * from " + BaseDAO.Schema + "t_fmmenualreport where menualid=@p0", menualId);
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<FMMenualReportModel>("select * from " + BaseDAO.Schema + "t_fmmenualreport where menualid=@p0", menualId);
         }
 
         public bool Exists(FMBusinessParameters paras, string menualCode)

@@ -41,8 +41,7 @@ namespace LANDANEX.FM.BLL.OwnFund
 
         public FMOwnFundTypeModel FindOwnFundTypeModel(int ownFundTypeId)
         {
-            List<FMOwnFundTypeModel> list = BaseDAO.SelectList<FMOwnFundTypeModel>("select ownfundtypeid, " + Cols + " from " + T("t_fmownfundtype") + " where ownfundtypeid=@p0", ownFundTypeId);
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<FMOwnFundTypeModel>("select ownfundtypeid, " + Cols + " from " + T("t_fmownfundtype") + " where ownfundtypeid=@p0", ownFundTypeId);
         }
 
         public bool CreateFMOwnFundType(FMOwnFundTypeModel m, ref string errMsg)

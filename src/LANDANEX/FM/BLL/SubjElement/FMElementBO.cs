@@ -53,14 +53,12 @@ namespace LANDANEX.FM.BLL.SubjElement
 
         public FMElementModel FindFMElement(int acctId, string fieldCode)
         {
-            List<FMElementModel> list = BaseDAO.SelectList<FMElementModel>("select * from " + BaseDAO.Schema + "t_fmelement where acctid=@p0 and reffieldcode=@p1", acctId, fieldCode);
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<FMElementModel>("select * from " + BaseDAO.Schema + "t_fmelement where acctid=@p0 and reffieldcode=@p1", acctId, fieldCode);
         }
 
         public FMElementModel FindFMElement(int acctEltId)
         {
-            List<FMElementModel> list = BaseDAO.SelectList<FMElementModel>("select * from " + BaseDAO.Schema + "t_fmelement where accteltid=@p0", acctEltId);
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<FMElementModel>("select * from " + BaseDAO.Schema + "t_fmelement where accteltid=@p0", acctEltId);
         }
 
         /// <summary>

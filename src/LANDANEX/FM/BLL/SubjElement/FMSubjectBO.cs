@@ -80,14 +80,12 @@ namespace LANDANEX.FM.BLL.SubjElement
 
         public FMSubjectModel FindFMSubject(int subjId)
         {
-            List<FMSubjectModel> list = BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where subjid=@p0", subjId);
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<FMSubjectModel>("select * from " + Table + " where subjid=@p0", subjId);
         }
 
         public FMSubjectModel FindFMSubject(int acctId, string subjCode)
         {
-            List<FMSubjectModel> list = BaseDAO.SelectList<FMSubjectModel>("select * from " + Table + " where acctid=@p0 and subjcode=@p1", acctId, subjCode);
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<FMSubjectModel>("select * from " + Table + " where acctid=@p0 and subjcode=@p1", acctId, subjCode);
         }
 
         /// <summary>

@@ -28,8 +28,7 @@ namespace LANDANEX.FM.BLL.SubjElement
 
         public FMSubjectBlcModel FindFMSubjectBlc(int subjId)
         {
-            List<FMSubjectBlcModel> list = BaseDAO.SelectList<FMSubjectBlcModel>(Select + "where s.subjid=@p0", subjId);
-            return list.Count == 0 ? null : list[0];
+            return BaseDAO.SelectFirst<FMSubjectBlcModel>(Select + "where s.subjid=@p0", subjId);
         }
 
         public List<FMSubjectBlcModel> FindAllFMSubjectBlc(int acctId)
