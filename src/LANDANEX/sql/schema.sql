@@ -242,11 +242,6 @@ create table if not exists t_fmcreditem (
 create sequence if not exists s_fmcredense;
 create sequence if not exists s_fmcreditem;
 
-create or replace view v_fmcredense as
-    select c.acctid, c.credid, c.credtypeid, c.credno, c.credstatus, c.isauto, c.maker, c.makedate, c.acctterm,
-           i.recoid, i.recono, i.subjid, s.subjcode, s.subjname, i.abstname, i.dc, i.funds,
-           i.bdgagency, i.expfunc, i.expeconomic, i.fm_e01
-    from t_fmcredense c join t_fmcreditem i on i.credid = c.credid left join t_fmsubject s on s.subjid = i.subjid;
 
 -- 凭证规则与模板 (voucher screens: 凭证规则, 凭证模板)
 create table if not exists t_fmcredrule (
@@ -538,7 +533,7 @@ create table if not exists t_fmownfundcarditem (
 -- 打印格式号：本机模板设置 FM_PrintFile_<printid> 按它区分
 alter table t_fmprintconfig add column if not exists printid serial;
 
--- 支付数据对账 (paycheck): voucher lines carry their type name
+-- 凭证分录视图 (books and reports; 支付数据对账 reads the voucher type name)
 create or replace view v_fmcredense as
     select c.acctid, c.credid, c.credtypeid, c.credno, c.credstatus, c.isauto, c.maker, c.makedate, c.acctterm,
            i.recoid, i.recono, i.subjid, s.subjcode, s.subjname, i.abstname, i.dc, i.funds,
