@@ -130,6 +130,7 @@ namespace LANDANEX.Tests
         [Fact]
         public void PayOutSummaryByItemAndSubject()
         {
+            var made = BookTests.ProgramTemplates("fzhzb2");
             try
             {
                 Host.Run(h =>
@@ -148,10 +149,14 @@ namespace LANDANEX.Tests
                     f.chkWithChildSubj.Checked = true;
                     Host.Tool(f, "刷新");
                     Assert.Equal(new[] { "R1|项目一|199101|科目199101|500.00" }, Rows(f.grdReport));
+                    string[] shown = null;
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Host.Tool(f, "预览");
+                    Assert.Equal(new[] { "项目支出", "单位：示例单位    日期：2026-03-01 至 2026-04-30    制表：" + LANDANEX.Framework.ApplicationContext.BusinessParameters.UserName }, shown.Take(2));
                     Host.Tool(f, "关闭");
                 });
             }
-            finally { Host.Run(h => Clean()); }
+            finally { Host.Run(h => Clean()); made.ForEach(System.IO.File.Delete); }
         }
 
         static void DoubleClick(FarPoint.Win.Spread.FpSpread grid, int row)
@@ -189,6 +194,7 @@ namespace LANDANEX.Tests
         [Fact]
         public void ElementGeneralBookAndDetailFromSummary()
         {
+            var made = BookTests.ProgramTemplates("fzzzA4");
             try
             {
                 Host.Run(h =>
@@ -200,6 +206,10 @@ namespace LANDANEX.Tests
                     Host.Tool(f, "刷新");
                     Assert.Equal(new[] { "|||期初余额|.00|.00|借|300.00", "03|||本月合计|500.00|.00|借|800.00", "03|||本年累计|500.00|.00|借|800.00",
                         "04|||本月合计|.00|.00|借|800.00", "04|||本年累计|500.00|.00|借|800.00" }, Rows(f.grdReport));
+                    string[] shown = null;
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Host.Tool(f, "预览");
+                    Assert.Equal(new[] { f.lblTitle.Text, "单位：示例单位    2026年    " + f.lbSelectEltName.Text + f.cboSubjEltSelect.Text + "    制表：" + LANDANEX.Framework.ApplicationContext.BusinessParameters.UserName }, shown.Take(2));
                     f.chkCredence.Checked = true;
                     Host.Tool(f, "刷新");
                     Assert.Equal(new[] { "04|||本月合计|.00|50.00|借|750.00", "04|||本年累计|500.00|50.00|借|750.00" }, Rows(f.grdReport).Skip(3));
@@ -210,7 +220,6 @@ namespace LANDANEX.Tests
                     Settings(h, s);
                     s.chkSubject.Checked = true;
                     Host.Tool(s, "刷新");
-                    string[] shown = null;
                     h.Then(d => d.BeginInvoke((Action)(() => { shown = Rows(((SEBookForm)d).grdReport); d.Close(); })));
                     DoubleClick(s.grdBalance, 0);
                     Assert.Equal(6, shown.Length);
@@ -218,13 +227,14 @@ namespace LANDANEX.Tests
                     Host.Tool(s, "关闭");
                 });
             }
-            finally { Host.Run(h => Clean()); }
+            finally { Host.Run(h => Clean()); made.ForEach(System.IO.File.Delete); }
         }
 
         /// <summary>科目分析表: one column per template subject, a row per item, 合计 adds income and subtracts subjects of class 1 and 5.</summary>
         [Fact]
         public void SubjectAnalysisColumnPerSubject()
         {
+            var made = BookTests.ProgramTemplates("kmfxbA4");
             try
             {
                 Host.Run(h =>
@@ -236,16 +246,22 @@ namespace LANDANEX.Tests
                     Host.Tool(f, "刷新");
                     Assert.Equal("自定义项1编码|自定义项1名称|[1991]科目1991|[4991]科目4991|合计", string.Join("|", Enumerable.Range(0, 5).Select(c => f.grdReport.ColumnHeader.Cells[0, c].Text)));
                     Assert.Equal(new[] { "R1|项目一|500.00|.00|-500.00" }, Rows(f.grdReport));
+                    string[] shown = null;
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Host.Tool(f, "预览");
+                    Assert.Equal("科目分析表", shown[0]);
+                    Assert.Contains("R1|项目一|500.00|0.00|-500.00", shown);
                     Host.Tool(f, "关闭");
                 });
             }
-            finally { Host.Run(h => Clean()); }
+            finally { Host.Run(h => Clean()); made.ForEach(System.IO.File.Delete); }
         }
 
         /// <summary>资产负债表: level-1 subjects of classes 1/5 left and 2/3/4 right, balances at the year start and the term's month end, totals in the last row.</summary>
         [Fact]
         public void BalanceSheetByClass()
         {
+            var made = BookTests.ProgramTemplates("zcfzbA4");
             try
             {
                 Host.Run(h =>
@@ -253,10 +269,15 @@ namespace LANDANEX.Tests
                     Setup();
                     var f = h.Open<AssetDebtForm>(82);
                     Assert.Equal(new[] { "科目1991|1991|1000.00|1400.00|科目4991|4991|0.00|500.00", "|||||||", "资产部类合计||1000.00|1400.00|负债部类合计||0.00|500.00" }, Rows(f.fpSpread1.ActiveSheet));
+                    string[] shown = null;
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Host.Tool(f, "预览");
+                    Assert.Equal("资产负债表", shown[0]);
+                    Assert.Contains("资产合计：1000.00  1400.00    负债合计：0.00  500.00", shown[1]);
                     Host.Tool(f, "关闭");
                 });
             }
-            finally { Host.Run(h => Clean()); }
+            finally { Host.Run(h => Clean()); made.ForEach(System.IO.File.Delete); }
         }
 
         /// <summary>单位资产负债表 needs the budget-unit element in use.</summary>

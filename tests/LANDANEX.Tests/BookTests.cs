@@ -15,12 +15,12 @@ namespace LANDANEX.Tests
         static readonly string[] Templates = { "SubTotalA4", "SubTotalDetailA4", "SubDetailA4", "TotalBalanceA4", "ReportNameA4" };
 
         /// <summary>The screens read their templates from the program folder, which under the test host is not the build output.</summary>
-        static List<string> ProgramTemplates()
+        internal static List<string> ProgramTemplates(params string[] templates)
         {
             string dir = Path.Combine(Application.StartupPath, "report");
             Directory.CreateDirectory(dir);
             var made = new List<string>();
-            foreach (string t in Templates)
+            foreach (string t in templates)
             {
                 string to = Path.Combine(dir, t + ".frx");
                 if (File.Exists(to)) continue;
@@ -56,7 +56,7 @@ namespace LANDANEX.Tests
         public void TotalBookRefreshDetailPreviewAndExport()
         {
             string file = Path.Combine(Path.GetTempPath(), "总账" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".xls");
-            List<string> made = ProgramTemplates();
+            List<string> made = ProgramTemplates(Templates);
             try
             {
                 Host.Run(h =>
@@ -126,7 +126,7 @@ namespace LANDANEX.Tests
         [Fact]
         public void BalanceBookPeriodsAndLevels()
         {
-            List<string> made = ProgramTemplates();
+            List<string> made = ProgramTemplates(Templates);
             try
             {
                 Host.Run(h =>
@@ -190,7 +190,7 @@ namespace LANDANEX.Tests
         [Fact]
         public void PrintAllPreviewsCoverAndLedger()
         {
-            List<string> made = ProgramTemplates();
+            List<string> made = ProgramTemplates(Templates);
             try
             {
                 Host.Run(h =>
