@@ -208,8 +208,9 @@ namespace FM
 		}
 
 		/// <summary>
-		/// Unavailable features and non-instances always count as valid. An invalid editable
-		/// feature clears CanBeValid on the diagram, so validation has a side effect.
+		/// Unavailable features and non-instances always count as valid. An invalid read-only
+		/// feature (bound before the instance's time) clears CanBeValid on the diagram, so
+		/// validation has a side effect.
 		/// </summary>
 		override public bool Validate() 
 		{
@@ -240,7 +241,7 @@ namespace FM
 			}
 			else 
 			{
-				if(!ReadOnly) 
+				if(ReadOnly) 
 				{
 					this.Diagram.CanBeValid=false;
 				}

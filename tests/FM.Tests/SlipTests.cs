@@ -115,5 +115,24 @@ namespace FM.Tests
             });
             ed.Click("aditionalInformationToolStripMenuItem");
         });
+
+        [Fact]
+        public void AnInvalidEditableFeature_CanStillBeMadeValid_AReadOnlyOneCannot() => Run(ed =>
+        {
+            ed.BindingTimes(new[] { "a", "b" });
+            foreach (string bike in new[] { "Bike", "Trike" })
+                ed.Project.AddDiagram(bike).AddNode("feature", "Frame");   // 1..1, bound at a
+            ed.Redraw();
+            ed.Select("Bike");
+            ed.MakeInstance("a", "Ia");
+            ed.Node("Bike", "Ia", "Frame").Checked = false;                 // editable at a
+            ed.Select("Bike", "Ia");
+            ed.ThenClick("OK").Click("validateCardinalityDependencies");
+            ed.Select("Trike");
+            ed.MakeInstance("b", "Ib");                                      // read-only and unselected at b
+            ed.Select("Trike", "Ib");
+            ed.ThenClick("OK").Click("validateCardinalityDependencies");
+            Assert.Equal(new[] { "Validation unsucessful", "Make Instance", "Invalid instance" }, ed.Shown.Skip(ed.Shown.Count - 3));
+        });
     }
 }
