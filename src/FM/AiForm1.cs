@@ -250,7 +250,8 @@ namespace FM
                         BindingTimeAiItem = selectableAiItems.GetAi(af2.selectableAiName.Text);
                         BTset = true;     
                     }
-                    else if (! af2.BTcheckBox.Checked) 
+                    // an unchecked new item leaves another item's binding time in place
+                    else if (BindingTimeAiItem != null && BindingTimeAiItem.Key == af2.selectableAiName.Text) 
                     {
                         BindingTimeAiItem = null;
                         BTset = false;

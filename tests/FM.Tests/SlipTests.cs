@@ -134,5 +134,17 @@ namespace FM.Tests
             ed.ThenClick("OK").Click("validateCardinalityDependencies");
             Assert.Equal(new[] { "Validation unsucessful", "Make Instance", "Invalid instance" }, ed.Shown.Skip(ed.Shown.Count - 3));
         });
+
+        [Fact]
+        public void AddingAnotherProjectItem_KeepsTheBindingTime() => Run(ed =>
+        {
+            ed.BindingTimes(new[] { "a", "b" }, ai =>
+            {
+                AiTree(ai).SelectedNode = AiTree(ai).Nodes["Project"];
+                ed.Then(f2 => FillAiForm2(f2, "Cost", new[] { "low" }, "Submit"));
+                Menu(ai, "addNewSelectableAiItemToolStripMenuItem");
+            });
+            Assert.Equal("Phase", ed.Project.BindingTime.Key);
+        });
     }
 }
