@@ -402,6 +402,10 @@ namespace FM
                     if (selectedNodeInTreeView != null)
                     {
                         dFeatureTag.LastAddedFeature.ShowTreeControl(selectedNodeInTreeView.Nodes);
+                        // the model inserts the clone right after its source; the view follows
+                        System.Windows.Forms.TreeNode added = selectedNodeInTreeView.LastNode;
+                        added.Remove();
+                        selectedNodeInTreeView.Nodes.Insert(e.Node.Index + 1, added);
                     }
                 }
             }

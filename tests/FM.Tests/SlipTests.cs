@@ -146,5 +146,18 @@ namespace FM.Tests
             });
             Assert.Equal("Phase", ed.Project.BindingTime.Key);
         });
+
+        [Fact]
+        public void ANewSlot_IsShownRightAfterItsSource() => Run(ed =>
+        {
+            Diagram bus = ed.Project.AddDiagram("Bus");
+            ((DFeature)bus.AddNode("feature", "Seat")).Cardinality.SetCardinality(0, 3);
+            ((DFeature)bus.AddNode("feature", "Horn")).Cardinality.SetCardinality(0, 1);
+            ed.Redraw();
+            ed.Select("Bus");
+            ed.MakeInstance("sourceTime", "MyBus");
+            ed.Node("Bus", "MyBus", "Seat").Checked = true;
+            Assert.Equal(new[] { "Seat", "Seat", "Horn" }, Texts(ed.Node("Bus", "MyBus")));
+        });
     }
 }
