@@ -113,6 +113,26 @@ namespace LANDANEX.Tests
             Assert.Equal("保存成功!", messages.Last());
         }
 
+        /// <summary>冲账 (红字冲销) saves a voucher of the same lines with negated amounts under the next number, and the screen shows it.</summary>
+        [Fact]
+        public void SetOffMakesTheRedVoucherAndShowsIt()
+        {
+            var messages = new List<string>();
+            WithData("活动", () => Host.Run(h =>
+            {
+                var f = h.Open<FMCredenseForm>(31);
+                Enter(h, f, 100, 100, messages);
+                h.Then(d => d.BeginInvoke((Action)(() => Host.Press(d, "确定")))).ThenClick("OK")
+                    .Then(m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); });
+                Host.Tool(f, "冲账");
+                Assert.Equal("冲销凭证成功！", messages.Last());
+                Assert.Equal(new object[] { 1, 2 }, Voucher(2));
+                Assert.Equal(-200m, Convert.ToDecimal(Host.Scalar("select sum(funds) from t_fmcreditem i join t_fmcredense c on c.credid=i.credid where c.acctid=1 and c.acctterm=@p0 and c.credno=2", Term)));
+                Assert.Equal("2", f.lblCredNo.Text.Trim());
+                Host.Tool(f, "关闭");
+            }));
+        }
+
         [Fact]
         public void LogListsTheVoucherOperations()
         {

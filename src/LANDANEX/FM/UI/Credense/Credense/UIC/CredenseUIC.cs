@@ -596,6 +596,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                     FMCredSetOffForm frmSetOff = new FMCredSetOffForm();
                     frmSetOff.lsCredense = this.fmCredenseModel;
                     CredSetOffUIC uicSetOff = new CredSetOffUIC(frmSetOff);
+                    frmSetOff.CredenseSetOffed += new FMCredSetOffForm.CredenseSetOffEvent(frmSetOff_CredenseSetOffed);
                     frmSetOff.ShowDialog(MFMCREDENSEFORM);
                 }
                 else
