@@ -165,7 +165,7 @@ namespace LANDANEX.Tests
             }, 2, 3);
         }
 
-        /// <summary>An open import screen reloads its rule list when a rule is saved; once closed it is left alone.</summary>
+        /// <summary>An open import screen reloads its rule list when a rule is saved; once closed it is left alone (deleting the last rule shows no 没有单据信息).</summary>
         [Fact]
         public void RuleSaveRefreshesOnlyAnOpenImportScreen()
         {
@@ -178,9 +178,9 @@ namespace LANDANEX.Tests
                 Host.Tool(rules, "保存");
                 Assert.Equal("直接支付2", f.grdVoucher.ActiveSheet.Cells[0, 0].Text);
                 f.Close();
-                Host.Tool(rules, "修改");
-                h.ThenClick("OK");
-                Host.Tool(rules, "保存");
+                h.ThenClick("OK").ThenClick("OK");   // no 没有单据信息 from the closed screen
+                Host.Tool(rules, "删除");
+                Assert.Equal(0L, Host.Scalar("select count(*) from t_fmpayimpconfig"));
             }, 2);
         }
 

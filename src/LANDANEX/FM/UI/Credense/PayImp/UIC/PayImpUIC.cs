@@ -134,6 +134,7 @@ namespace LANDANEX.FM.UI.Credense.PayImp.UIC
             PayImpForm.radImp.CheckedChanged += new EventHandler(this.radImp_CheckedChanged);
             
             mPayImpForm.PayImpUIC = this;
+            mPayImpForm.FormClosing += new FormClosingEventHandler(PayImpForm_FormClosing);
             RegisterEvent();
         }
         #endregion
