@@ -133,6 +133,45 @@ namespace LANDANEX.Tests
             }));
         }
 
+        /// <summary>首张/后张/末张/前张 step through the period's vouchers, 查找 shows the one asked for, 预览 prints its lines
+        /// on the chosen voucher form, 删除 removes it and the later ones move up.</summary>
+        [Fact]
+        public void BrowseFindPreviewAndDelete()
+        {
+            var made = BookTests.ProgramTemplates("ReportB5");
+            var seen = new List<string>();
+            string[] preview = null;
+            try
+            {
+                WithData("活动", () =>
+                {
+                    foreach (string day in new[] { "01", "02", "03" }) Save(day);
+                    Host.Run(h =>
+                    {
+                        var f = h.Open<FMCredenseForm>(31);
+                        foreach (string tool in new[] { "首张", "后张", "末张", "前张" })
+                        {
+                            Host.Tool(f, tool);
+                            seen.Add(f.lblCredNo.Text.Trim());
+                        }
+                        h.Then(d => d.BeginInvoke((Action)(() => { ((FMCredFindForm)d).txtCredNO.Text = "1"; Host.Press(d, "确定"); })));
+                        Host.Tool(f, "查找");
+                        seen.Add(f.lblCredNo.Text.Trim());
+                        h.Then(d => d.BeginInvoke((Action)(() => { Host.All<RadioButton>(d).First().Checked = true; Host.Press(d, "确定(O)"); })))
+                            .Then(p => { preview = PrintTests.Preview(p).ToArray(); p.Close(); });
+                        Host.Tool(f, "预览");
+                        h.ThenClick("OK").ThenClick("OK");
+                        Host.Tool(f, "删除");
+                        Assert.Null(Voucher(3));      // the later ones move up a number
+                        Assert.Equal(2L, Host.Scalar("select count(*) from t_fmcredense where acctid=1 and acctterm=@p0", Term));
+                    });
+                });
+            }
+            finally { made.ForEach(System.IO.File.Delete); }
+            Assert.Equal(new[] { "1", "2", "3", "2", "1" }, seen);
+            Assert.Contains(preview, l => l.Contains("10.00"));
+        }
+
         [Fact]
         public void LogListsTheVoucherOperations()
         {
