@@ -172,6 +172,34 @@ namespace LANDANEX.Tests
             Assert.Contains(preview, l => l.Contains("10.00"));
         }
 
+        /// <summary>修改: new amounts on both lines, a line added (增行) and taken out again (删行), 保存 keeps two lines with the new amounts.</summary>
+        [Fact]
+        public void ModifyAmountsAddAndDeleteALine()
+        {
+            var messages = new List<string>();
+            WithData("活动", () =>
+            {
+                Save("01");
+                Host.Run(h =>
+                {
+                    var f = h.Open<FMCredenseForm>(31);
+                    Host.Tool(f, "修改");
+                    var sheet = f.grdCred.ActiveSheet;
+                    sheet.Cells[0, 2].Value = 30m;
+                    sheet.Cells[1, 3].Value = 30m;
+                    sheet.ActiveRowIndex = 0;
+                    Host.Tool(f, "增行");
+                    sheet.ActiveRowIndex = 1;
+                    Host.Tool(f, "删行");
+                    h.Then(m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); });
+                    Host.Tool(f, "保存");
+                });
+                Assert.Equal(new object[] { 1, 2 }, Voucher(1));
+                Assert.Equal(60m, Convert.ToDecimal(Host.Scalar("select sum(funds) from t_fmcreditem i join t_fmcredense c on c.credid=i.credid where c.acctid=1 and c.acctterm=@p0", Term)));
+            });
+            Assert.Equal("保存成功!", messages.Last());
+        }
+
         [Fact]
         public void LogListsTheVoucherOperations()
         {
