@@ -58,7 +58,7 @@ namespace LANDANEX.Tests
             return Enumerable.Range(0, f.grdMainVoucher.ActiveSheet.RowCount).Select(r => f.grdMainVoucher.ActiveSheet.Cells[r, 2].Text).ToArray();
         }
 
-        /// <summary>查询 lists the documents of 财政局本级; 全选, 制证 makes one voucher per document, a debit/credit pair (9901/9902) per detail row (一贷一借), and links it.</summary>
+        /// <summary>查询 lists the documents of 财政局本级; 全选, 制证 makes one voucher per document, a debit/credit pair (9901/9902) per detail row (一贷一借), and links it; the voucher's 来源 shows it.</summary>
         [Fact]
         public void ImportMakesOneVoucherPerDocument()
         {
@@ -75,6 +75,12 @@ namespace LANDANEX.Tests
                 Assert.Equal("ZF001:9901 借 60.00,9902 贷 60.00,9901 借 40.00,9902 贷 40.00;ZF003:9901 借 80.00,9902 贷 80.00", Host.Scalar("select string_agg(r.voucherno || ':' || (select string_agg(s.subjcode || ' ' || i.dc || ' ' || i.funds, ',' order by i.recono)"
                     + " from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid where i.credid=r.credid), ';' order by r.voucherno) from t_fmpayimpreco r where r.acctid=1 and r.vouchertypeid=1"));
                 Assert.Empty(Docs(f));
+
+                var c = h.Open<FM.UI.Credense.Credense.Forms.FMCredenseForm>(31);   // 来源 of the last voucher: its document
+                int rows = 0;
+                h.Then(d => { rows = ((FM.UI.Credense.Credense.Forms.CredenseSourceForm)d).DataSource.Rows.Count; d.Close(); });
+                Host.Tool(c, "来源");
+                Assert.Equal(1, rows);
             }, 2);
         }
 

@@ -355,11 +355,12 @@ namespace LANDANEX.FM.BLL.Credense.Credense
         }
 
         /// <summary>
-        /// 凭证的来源：组成它的分录
+        /// 自动凭证的来源：支付数据导入的单据与银行日报导入的日报；手工凭证没有来源
         /// </summary>
         public DataTable GetCredenseSource(int credId)
         {
-            return BaseDAO.SelectDataBySQL("select recono, subjcode, subjname, abstname, dc, funds from " + T("v_fmcredense") + " where credid=@p0 order by recono", credId);
+            return BaseDAO.SelectDataBySQL("select voucherno, vouchername from " + T("t_fmpayimpreco") + " where credid=@p0"
+                + " union all select reportcode, reportdate from " + T("t_fmbankrepimp") + " where credid=@p0 order by 1", credId);
         }
 
         public DataTable FindDataBySQL(string sql)
