@@ -159,7 +159,7 @@ namespace LANDANEX.Tests
             finally { Host.Run(h => Clean()); made.ForEach(System.IO.File.Delete); }
         }
 
-        static void DoubleClick(FarPoint.Win.Spread.FpSpread grid, int row)
+        internal static void DoubleClick(FarPoint.Win.Spread.FpSpread grid, int row)
         {
             var handler = (Delegate)typeof(FarPoint.Win.Spread.FpSpread).GetField("CellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(grid);
             handler.DynamicInvoke(grid, new FarPoint.Win.Spread.CellClickEventArgs(null, row, 0, 0, 0, MouseButtons.Left, false, false));

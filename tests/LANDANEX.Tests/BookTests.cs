@@ -95,7 +95,7 @@ namespace LANDANEX.Tests
             }
         }
 
-        /// <summary>明细账: every entry with its running balance, posted vouchers only unless 包括未记账凭证 is checked.</summary>
+        /// <summary>明细账: every entry with its running balance, posted vouchers only unless 包括未记账凭证 is checked; a double-click shows the entry's voucher.</summary>
         [Fact]
         public void DetailBookPostedOnlyOrAll()
         {
@@ -106,13 +106,18 @@ namespace LANDANEX.Tests
                     var f = Open(h, 71);
                     Assert.Equal("科目明细账", f.Text);
                     Assert.Equal("[1991]科目1991", f.txtSubjectDetail.Text);
+                    Host.Scalar("update t_fmcredense set credtypeid=(select credtypeid from t_fmcredtype where acctid=1 and credtypecode='01') where credid=9901");
                     Dates(f.datStartDetail, f.datEndDetail, "2026-03-01", "2026-03-31");
                     Host.Tool(f, "刷新");
-                    Assert.Equal(new[] { "|||期初余额|||借|1,000.00", "3|5| 9901||500.00||借|1,500.00", "3|||本月合计|500.00||借|1,500.00",
+                    Assert.Equal(new[] { "|||期初余额|||借|1,000.00", "3|5|收款凭证 9901||500.00||借|1,500.00", "3|||本月合计|500.00||借|1,500.00",
                         "3|||本年累计|500.00||借|1,500.00" }, Rows(f.grdDetail, 0, 1, 2, 3, 4, 5, 6, 7));
+                    string opened = null;   // double-clicking an entry shows its voucher
+                    h.Then(d => { opened = ((FM.UI.Credense.Credense.Forms.FMCredenseForm)d).lblCredNo.Text.Trim(); d.Close(); });
+                    BookReportTests.DoubleClick(f.grdDetail, 1);
+                    Assert.Equal("9901", opened);
                     f.chkCredenceDetail.Checked = true;
                     Host.Tool(f, "刷新");
-                    Assert.Equal(new[] { "5| 9901||1,500.00", "10| 9902||1,700.00", "||本月合计|1,700.00", "||本年累计|1,700.00" }, Rows(f.grdDetail, 1, 2, 3, 7).Skip(1));
+                    Assert.Equal(new[] { "5|收款凭证 9901||1,500.00", "10| 9902||1,700.00", "||本月合计|1,700.00", "||本年累计|1,700.00" }, Rows(f.grdDetail, 1, 2, 3, 7).Skip(1));
                     Host.Tool(f, "关闭");
                 });
             }

@@ -195,6 +195,8 @@ namespace LANDANEX.FM.BLL.Credense.Credense
 
         public FMCredenseModel SelectCred(int acctId, string credTypeName, string credNo, string acctTerm)
         {
+            // 账簿按月号给出期间（如 2026-3），凭证存 yyyy-MM
+            acctTerm = DateTime.ParseExact(acctTerm, "yyyy-M", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyy-MM");
             object id = BaseDAO.ExecuteScalar("select c.credid from " + T("t_fmcredense") + " c join " + T("t_fmcredtype") + " t on t.credtypeid=c.credtypeid"
                 + " where c.acctid=@p0 and t.credtypename=@p1 and c.credno=@p2 and c.acctterm=@p3", acctId, credTypeName, Convert.ToInt32(credNo), acctTerm);
             return id == null ? null : SelectCred(Convert.ToInt32(id));

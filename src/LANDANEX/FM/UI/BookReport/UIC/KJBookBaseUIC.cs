@@ -86,6 +86,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
             mKJTempForm.btnSelectTotal.Click += new EventHandler(btnSelectTotal_Click);
             mKJTempForm.btnSelectDetail.Click += new EventHandler(btnSelectDetail_Click);
             mKJTempForm.chkAllSubject.CheckedChanged+=new EventHandler(chkAllSubject_CheckedChanged);
+            mKJTempForm.grdDetail.CellDoubleClick += new CellClickEventHandler(grdDetail_CellDoubleClick);
             mKJTempForm.chkDetailTotal.CheckedChanged+=new EventHandler(chkTotalSubject_Click);
         }
 

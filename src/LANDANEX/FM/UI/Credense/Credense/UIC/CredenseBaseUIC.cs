@@ -205,10 +205,10 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
             try
             {
                 FMCredenseForm form = new FMCredenseForm();
-                // This names the UIC class the form uses, which makes the opened voucher a
-                // read-only view.
-                form.Para4 = "LANDANEX.FM.UI.Credense.Credense.UIC.CredenseViewUIC";
                 form.CredID = credID;
+                // This names the UIC class the form uses, which makes the opened voucher a
+                // read-only view; it is built here and reads the voucher set above.
+                form.Para4 = "LANDANEX.FM.UI.Credense.Credense.UIC.CredenseViewUIC";
                 form.StartPosition = FormStartPosition.CenterScreen;
                 form.ShowDialog();
             }
@@ -247,7 +247,6 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                         return;
                     }
                     FMCredenseForm form = new FMCredenseForm();
-                    form.Para4 = "LANDANEX.FM.UI.Credense.Credense.UIC.CredenseViewUIC";
                     form.CredTypeName = credTypeName;
                     form.CredNo = credNo;
                     // The year comes from the first four characters of the account book's begin
@@ -255,6 +254,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                     // e.g. begin date "2023-01-01" and month "05" give "2023-05". A begin date
                     // shorter than four characters throws here.
                     form.AcctTerm = ApplicationContext.BusinessParameters.AcctBeginDate.Substring(0, 4) + "-" + acctTermMonth;
+                    form.Para4 = "LANDANEX.FM.UI.Credense.Credense.UIC.CredenseViewUIC";
                     form.StartPosition = FormStartPosition.CenterScreen;
                     form.ShowDialog();
                 }
@@ -280,12 +280,12 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                     return;
                 }
                 FMCredenseForm form = new FMCredenseForm();
-                form.Para4 = "LANDANEX.FM.UI.Credense.Credense.UIC.CredenseViewUIC";
                 form.CredTypeName = credTypeName;
                 form.CredNo = credNO;
                 // Unlike the two-argument overload, the year here is taken from the current
                 // accounting term, not the account book's begin date.
                 form.AcctTerm = ApplicationContext.BusinessParameters.AcctTerm.Substring(0, 4) + "-" + acctTermMonth;
+                form.Para4 = "LANDANEX.FM.UI.Credense.Credense.UIC.CredenseViewUIC";
                 form.StartPosition = FormStartPosition.CenterScreen;
                 form.ShowDialog();
 
