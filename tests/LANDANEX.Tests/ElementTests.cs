@@ -92,5 +92,25 @@ namespace LANDANEX.Tests
             }
             Assert.Contains("没有关联的科目信息", warning);
         }
+
+        /// <summary>The list holds the system elements, without the custom FM_ ones, whatever their order.</summary>
+        [Fact]
+        public void ListsTheSystemElementsWithoutTheCustomOnes()
+        {
+            string[] codes = null;
+            try
+            {
+                Host.Scalar("insert into t_fmsyselement (eltfieldcode, eltfieldname, sourceelement, sourcetable, eltcodetype, eltlevel, isused) values ('PROJECT', '项目', 'PROJECT', 't_dicproject', 2, 0, 1)");
+                Host.Run(h =>
+                {
+                    var f = Open(h);
+                    var s = f.fpSpreadDicElement.ActiveSheet;
+                    codes = Enumerable.Range(0, s.RowCount).Select(r => (string)s.Cells[r, 1].Value).ToArray();
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Scalar("delete from t_fmsyselement where eltfieldcode='PROJECT'"); }
+            Assert.Equal(new[] { "BDGAGENCY", "EXPFUNC", "PROJECT" }, codes);
+        }
     }
 }

@@ -208,10 +208,7 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
             try
             {
                 // RowCount starts at the full list size and drops by one for each item whose code
-                // begins with "FM_". Rows are still written at the source index, so skipped items
-                // leave rows at the end that shift out of range. For example, with 5 items where
-                // item 1 is "FM_x", RowCount becomes 4 and item 4 is written to row 4, which is
-                // outside 0 to 3.
+                // begins with "FM_"; the other items fill the rows in order.
                 FMElementForm.fpSpreadDicElement.Sheets[0].RowCount = accountCheckList.Count;
                 FMElementForm.fpSpreadDicElement.Sheets[0].Columns[0].CellType = new CheckBoxCellType();
                 for (Int32 rowindex = 0; rowindex < accountCheckList.Count; rowindex++)
@@ -223,9 +220,10 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                     }
                     else
                     {
-                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[rowindex, 0].Value = false;
-                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[rowindex, 1].Value = model.ELTFIELDCODE;
-                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[rowindex, 2].Value = model.ELTFIELDNAME;
+                        int row = rowindex - (accountCheckList.Count - FMElementForm.fpSpreadDicElement.Sheets[0].RowCount);
+                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[row, 0].Value = false;
+                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[row, 1].Value = model.ELTFIELDCODE;
+                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[row, 2].Value = model.ELTFIELDNAME;
                         String caption = "";
                         caption = "系统";
                         // FIELDELTTYPE 0 gives "系统文本项"; any other value gives "系统要素项".
@@ -237,15 +235,15 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                         {
                             caption += "要素项";
                         }
-                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[rowindex, 3].Value = caption;
-                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[rowindex, 4].Value = 0;
-                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[rowindex, 0].Tag = model;
-                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[rowindex, 0].Locked = false;
-                        this.FMElementForm.fpSpreadDicElement.Sheets[0].Rows[rowindex].Tag = model.ELTFIELDCODE;
+                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[row, 3].Value = caption;
+                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[row, 4].Value = 0;
+                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[row, 0].Tag = model;
+                        FMElementForm.fpSpreadDicElement.Sheets[0].Cells[row, 0].Locked = false;
+                        this.FMElementForm.fpSpreadDicElement.Sheets[0].Rows[row].Tag = model.ELTFIELDCODE;
                         //判断该行是否屏蔽
                         if (model.ISUSED == 0)
                         {
-                            this.FMElementForm.fpSpreadDicElement.Sheets[0].Rows[rowindex].Visible = false;
+                            this.FMElementForm.fpSpreadDicElement.Sheets[0].Rows[row].Visible = false;
                         }
 
                     }
