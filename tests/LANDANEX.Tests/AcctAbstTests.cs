@@ -1,6 +1,9 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using FarPoint.Win.Spread.Model;
 using LANDANEX.FM.UI.BaseInfomaiton;
 using LANDANEX.FM.UI.BasicUIC;
 using Xunit;
@@ -101,6 +104,41 @@ namespace LANDANEX.Tests
                 Assert.Equal("", f.txtABSTVALUE.Text);
                 Host.Tool(f, "取消");
             });
+        }
+
+        /// <summary>否 clears and locks the formula fields; the flags are saved; a row picked in the grid is shown.</summary>
+        [Fact]
+        public void UseFlagLocksTheFormulaAndAPickedRowIsShown()
+        {
+            Host.Run(h =>
+            {
+                var f = h.Open<AcctAbstForm>(1);
+                foreach (string c in new[] { "A", "B" })
+                {
+                    Host.Tool(f, "新建");
+                    f.txtABSTCODE.Text = Code + c;
+                    f.txtABSTNAME.Text = c;
+                    f.txtABSTTAIL.Text = "尾";
+                    f.chkABSTINMONTH.Checked = true;
+                    if (c == "B")
+                    {
+                        f.comISUSEABST.SelectedIndex = 1;
+                        Assert.Equal("", f.txtABSTTAIL.Text);
+                        Assert.True(f.txtABSTVALUE.ReadOnly && !f.btnAdd.Enabled && !f.chkABSTINMONTH.Enabled);
+                    }
+                    h.ThenClick("OK");
+                    Host.Tool(f, "保存");
+                }
+                Assert.Equal("1尾1|00", Host.Scalar("select string_agg(isuseabst || coalesce(absttail, '') || abstinmonth, '|' order by abstcode) from t_fmacctabst where abstcode like @p0", Code + "_"));
+                var s = f.fpBankSubject.ActiveSheet;
+                int row = Enumerable.Range(0, s.RowCount).First(r => s.Cells[r, 2].Text == Code + "A");
+                s.SetActiveCell(row, 2);
+                typeof(FpSpread).GetMethod("Select", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(SheetView), typeof(CellRange) }, null)
+                    .Invoke(f.fpBankSubject, new object[] { s, new CellRange(row, -1, 1, -1) });
+                Assert.Equal(new[] { "A", "是", "尾" }, new[] { f.txtABSTNAME.Text, f.txtISUSEABST.Text, f.txtABSTTAIL.Text });
+                Assert.True(f.chkABSTINMONTH.Checked);
+            });
+            Host.Scalar("delete from t_fmacctabst where abstcode like @p0", Code + "_");
         }
     }
 }

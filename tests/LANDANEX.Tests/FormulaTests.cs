@@ -115,5 +115,26 @@ namespace LANDANEX.Tests
             }
             finally { Host.Run(h => Clean()); }
         }
+
+        [Fact]
+        public void YearValueElementClosingAndElementSideSums()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Vouchers();
+                    Scalar("update t_fmsubject set yearblc=250, yeardc='贷' where subjcode='1991'");
+                    SheetView s = Sheet(new FMQueryParameters { RqBegin = "2026-03-01", RqEnd = "2026-03-31" },
+                        "FMSubjYearValue(\"1991\")",
+                        "FMTermEltEndValue(\"1991\", \"FM_E01\", \"R1\")",
+                        "FMTermEltEndValue2(\"199101\", \"2026-02\", \"FM_E01\", \"R1\")",
+                        "FMTermEltDcSumValue(\"1991\", \"借\", \"FM_E01\", \"R1\")",
+                        "FMTermEltDcSumValue2(\"1991\", \"贷\", \"2026-03\", \"2026-04\", \"FM_E01\", \"R1\")");
+                    Assert.Equal(new object[] { -250m, 800m, 300m, 500m, 0m }, Values(s));
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
     }
 }
