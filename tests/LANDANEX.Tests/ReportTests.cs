@@ -212,5 +212,38 @@ namespace LANDANEX.Tests
             }
             finally { Host.Run(h => Clean()); }
         }
+
+        /// <summary>模版: the list shows the menu's templates; double-clicking one makes it the screen's template.</summary>
+        [Fact]
+        public void TemplateListSwitchesTheTemplate()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    FormulaTests.Vouchers();
+                    Template(40, "本月收入", "4991");
+                    Template(40, "其他", "1991");
+                    Scalar("update t_fmbpcdtconfig set isdefault=0 where rpname='其他'");
+                    var f = Open(h, 40, "2026-03-01", "2026-04-30");
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var lv = ((FMBPCdtMouldListForm)d).lsvOwnerMain;
+                        Assert.Equal(new[] { "本月收入", "其他" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text));
+                        lv.Items[1].Selected = true;
+                        var at = lv.Items[1].Bounds;
+                        typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(lv, new object[] { new MouseEventArgs(MouseButtons.Left, 2, at.X + 2, at.Y + 2, 0) });
+                    })));
+                    Host.Tool(f, "模版");
+                    Assert.Equal("其他", f.lblTitle.Text);
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "1991 600" }, Rows(f));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
+        }
 }
 }
