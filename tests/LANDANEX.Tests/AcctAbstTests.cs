@@ -106,6 +106,37 @@ namespace LANDANEX.Tests
             });
         }
 
+        /// <summary>The column picker: the locate box filters by code prefix or by name, ↓ moves the selection and Enter picks.</summary>
+        [Fact]
+        public void PickerLocatesByCodeOrNameAndTakesKeys()
+        {
+            Host.Run(h =>
+            {
+                var f = h.Open<AcctAbstForm>(1);
+                Host.Tool(f, "新建");
+                string[] shown = null;
+                h.Then(d =>
+                {
+                    ListView list = Host.All<ListView>(d).Single();
+                    TextBox box = Host.All<TextBox>(d).Single(t => t.Visible);
+                    Func<string[]> items = () => list.Items.Cast<ListViewItem>().Select(i => i.Text + (i.Selected ? "*" : "")).ToArray();
+                    Action<Keys> key = k => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(k) });
+                    box.Text = "d";
+                    shown = items();
+                    box.Text = "";
+                    key(Keys.Down);
+                    Assert.Equal("EXPFUNC*", items()[1]);
+                    Host.All<RadioButton>(d).Single(r => r.Text.Contains("名称")).Checked = true;
+                    box.Text = "用途";
+                    key(Keys.Return);
+                });
+                f.btnAdd.PerformClick();
+                Assert.Equal(new[] { "DIGEST*" }, shown);
+                Assert.Equal("{APPROCON}", f.txtABSTVALUE.Text);
+                Host.Tool(f, "取消");
+            });
+        }
+
         /// <summary>否 clears and locks the formula fields; the flags are saved; a row picked in the grid is shown.</summary>
         [Fact]
         public void UseFlagLocksTheFormulaAndAPickedRowIsShown()
