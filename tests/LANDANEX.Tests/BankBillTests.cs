@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using LANDANEX.FM.UI.Credense.BankBill.Forms;
 using Xunit;
 
@@ -62,6 +63,18 @@ namespace LANDANEX.Tests
             Host.Tool(f, "设置");
         }
 
+        /// <summary>导出 through the save dialog to a temp file; the screen's message goes to messages.</summary>
+        static void Export(Host h, Form f, List<string> messages)
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bankexport.xls");
+            System.IO.File.Delete(file);
+            h.Then(s => { Host.All<ComboBox>(s).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(s, "Save"); })
+                .Then(m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); });
+            Host.Tool(f, "导出");
+            Assert.True(new System.IO.FileInfo(file).Length > 0);
+            System.IO.File.Delete(file);
+        }
+
         [Fact]
         public void AddABankSubject()
         {
@@ -108,10 +121,12 @@ namespace LANDANEX.Tests
         public void LoadPostedVoucherLinesIntoTheJournal()
         {
             string message = null;
-            WithData(subj => { Subject(subj); Voucher(900001, 3, subj, "借", 500); Voucher(900002, 1, subj, "贷", 700); Host.Run(h =>
+            bool range = false;
+            WithData(subj => { Subject(subj); Voucher(900001, 3, subj, "借", 500); Voucher(900002, 1, subj, "贷", 700); Voucher(900003, 3, subj, "借", 40); Host.Run(h =>
             {
                 var f = h.Open<FMBankBillCredenseForm>(52);
-                h.Then(d => { ((FMBankBillCredSelectForm)d).cmbDate.SelectedIndex = 0; Host.Press(d, "确定(O)"); })
+                // a voucher type opens the number range: only no. 1
+                h.Then(d => { var c = (FMBankBillCredSelectForm)d; c.cmbDate.SelectedIndex = 0; c.cmbCredType.SelectedIndex = 1; range = c.udFrom.Enabled; c.udTo.Value = 1; Host.Press(d, "确定(O)"); })
                     .Then(m => { message = Host.Message(m); Host.Press(m, "OK"); });
                 Host.Tool(f, "装载");
                 Assert.Equal(1, f.grdCredense.ActiveSheet.RowCount);
@@ -120,6 +135,7 @@ namespace LANDANEX.Tests
                 Host.Tool(f, "关闭");
             }); });
             Assert.Equal("装载成功！", message);
+            Assert.True(range);
         }
 
         [Fact]
@@ -256,6 +272,154 @@ namespace LANDANEX.Tests
                 });
                 Assert.Equal("已经有业务发生，不能删除该银行科目！", msg);
             });
+        }
+
+        /// <summary>The picker chooses the accounting subject, the number box enters the opening balance; 修改 then 保存 updates, 删除 an unused subject.</summary>
+        [Fact]
+        public void PickModifyAndDeleteABankSubject()
+        {
+            var messages = new List<string>();
+            Action<Form> ok = m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); };
+            WithData(subj => Host.Run(h =>
+            {
+                var f = h.Open<FMBankBillSubjectForm>(50);
+                Host.Tool(f, "新建");
+                h.Then(d => { ((FM.UI.Common.SelectElementItemListForm)d).ListView.Items.Cast<ListViewItem>().First(i => i.Text == "9910").Selected = true; Host.Press(d, "确定"); });
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f.txtDSubject.Controls[0], new object[] { EventArgs.Empty });
+                Assert.Equal("9910 银行存款测试", f.txtBillSubjCode.Text + " " + f.txtBillSubjName.Text);
+                f.txtBankMc.Text = "工行"; f.txtBankAccount.Text = "622";
+                h.Then(ok);
+                Host.Tool(f, "保存");
+                Host.Tool(f, "修改");
+                typeof(Control).GetMethod("OnEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f.txtInitValue, new object[] { EventArgs.Empty });
+                f.utNumInput.Value = 1500;
+                typeof(Control).GetMethod("OnLostFocus", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f.utNumInput, new object[] { EventArgs.Empty });
+                h.Then(ok);
+                Host.Tool(f, "保存");
+                Assert.Equal("1500.00", Convert.ToString(Host.Scalar("select initvalue from t_fmbankbillsubject where acctid=1 and subjid=@p0", subj)));
+                h.ThenClick("Yes").Then(ok);
+                Host.Tool(f, "删除");
+                Assert.Equal(0, f.fpBankSubject.ActiveSheet.RowCount);
+                Host.Tool(f, "关闭");
+            }));
+            Assert.Equal(new[] { "数据保存成功！", "数据保存成功！", "数据删除成功！" }, messages);
+        }
+
+        /// <summary>银行日记账: 删除 one 未达 row, 导出 the rest; another status locks 删除; 全删 removes what 未达 shows.</summary>
+        [Fact]
+        public void DeleteExportAndDeleteAllJournalRows()
+        {
+            var messages = new List<string>();
+            Action<Form> ok = m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); };
+            WithData(subj => { Rows(Subject(subj), "借 500 记-1,贷 200 记-2,借 80 记-3", "借 1 C1"); Host.Run(h =>
+            {
+                var f = h.Open<FMBankBillCredenseForm>(52);
+                Host.Tool(f, "刷新");
+                var sheet = f.grdCredense.ActiveSheet;
+                Assert.Equal(3, sheet.RowCount);
+                sheet.ActiveRowIndex = 1;
+                h.ThenClick("Yes").Then(ok);
+                Host.Tool(f, "删除");
+                Assert.Equal(new[] { "借方合计：580.00", "贷方合计：0", "1580.00" }, new[] { f.lbJie.Text, f.lbDai.Text, f.txtBillInitValue.Text });
+                Export(h, f, messages);
+                f.cboZt.SetSelectedBm("已达");
+                Assert.False(f.tsToolStrip.Items["删除"].Enabled);
+                f.cboZt.SetSelectedBm("未达");
+                Host.Tool(f, "刷新");
+                h.ThenClick("Yes").Then(ok);
+                Host.Tool(f, "全删");
+                Assert.Equal(0, sheet.RowCount);
+                Host.Tool(f, "关闭");
+            }); });
+            Assert.Equal(new[] { "数据删除成功！", "导出成功！", "数据删除成功！" }, messages);
+            Assert.Equal(0L, Host.Scalar("select count(*) from t_fmbankbillcredense"));
+        }
+
+        /// <summary>期初银行日记账: 修改 moves a row to the credit side and 保存 updates it; 取消 after 修改 shows the saved row again.</summary>
+        [Fact]
+        public void ModifyAnOpeningJournalRow()
+        {
+            WithData(subj => { Host.Scalar("insert into t_fmbankbillcredense (banksubjid, makedate, credname, abstname, creddc, credfunds, maketype) values (@p0, '2026-01-05', '记-9', '期初', '借', 300, '期初')", Subject(subj)); Host.Run(h =>
+            {
+                var f = h.Open<FMBankBillCredenseForm>(51);
+                Host.Tool(f, "刷新");
+                var sheet = f.grdCredense.ActiveSheet;
+                sheet.ActiveRowIndex = 0;
+                Host.Tool(f, "修改");
+                sheet.Cells[0, 4].Text = "期初改"; sheet.Cells[0, 5].Text = ""; sheet.Cells[0, 6].Text = "350";
+                h.ThenClick("OK");
+                Host.Tool(f, "保存");
+                Assert.Equal("贷方合计：350.00", f.lbDai.Text);
+                Host.Tool(f, "修改");
+                sheet.Cells[0, 4].Text = "x";
+                Host.Tool(f, "取消");
+                Assert.Equal("期初改", sheet.Cells[0, 4].Text);
+                Assert.Equal("未达 期初 贷 350.00 期初改", Host.Scalar("select status||' '||maketype||' '||creddc||' '||credfunds||' '||abstname from t_fmbankbillcredense"));
+                Host.Tool(f, "关闭");
+            }); });
+        }
+
+        /// <summary>银行对账单: 新建 and 修改 lines are saved, 删除 removes one, 导出 writes the grid, 全删 removes the rest.</summary>
+        [Fact]
+        public void EditDeleteExportAndDeleteAllStatementLines()
+        {
+            var messages = new List<string>();
+            Action<Form> ok = m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); };
+            string kept = null;
+            WithData(subj => { Rows(Subject(subj), "借 1 记-1", "借 500 C1,贷 200 C2"); Host.Run(h =>
+            {
+                var f = h.Open<FMBankBillStateMentForm>(53);
+                Host.Tool(f, "刷新");
+                var sheet = f.grdStateMent.ActiveSheet;
+                Host.Tool(f, "新建");
+                string[] cells = { "T3", "B3", "未达", "2026-01-14", "手续费", "C3", "", "15" };
+                for (int c = 0; c < 8; c++) sheet.Cells[2, c].Text = cells[c];
+                h.Then(ok);
+                Host.Tool(f, "保存");
+                sheet.ActiveRowIndex = 2;
+                Host.Tool(f, "修改");
+                sheet.Cells[2, 7].Text = "25";
+                h.Then(ok);
+                Host.Tool(f, "保存");
+                Assert.Equal(new[] { "贷方合计：225.00", "1475.00" }, new[] { f.lbDai.Text, f.txtBankInitValue.Text });
+                sheet.ActiveRowIndex = 0;
+                h.ThenClick("Yes").Then(ok);
+                Host.Tool(f, "删除");
+                kept = (string)Host.Scalar("select string_agg(bankdc||' '||bankfunds||' '||certificateno, ',' order by statementid) from t_fmbankbillstatement");
+                Export(h, f, messages);
+                h.ThenClick("Yes").Then(ok);
+                Host.Tool(f, "全删");
+                Assert.Equal(0, sheet.RowCount);
+                Host.Tool(f, "关闭");
+            }); });
+            Assert.Equal("贷 200.00 C2,贷 25.00 C3", kept);
+            Assert.Equal(new[] { "数据保存成功！", "数据保存成功！", "数据删除成功！", "导出成功！", "数据删除成功！" }, messages);
+        }
+
+        /// <summary>检查 reports the balance of the rows marked 手工; a double-click on a journal row makes the statement row of its amount and side active.</summary>
+        [Fact]
+        public void CheckMarksAndLocateByDoubleClick()
+        {
+            string check = null;
+            WithData(subj => { Rows(Subject(subj), "借 500 记-1,贷 200 记-2", "借 500 C1,贷 200 C2,借 30 C3"); Host.Run(h =>
+            {
+                var f = h.Open<FMBankBillReconciliationForm>(54);
+                Configure(h, f, 1, 0);
+                // sorted by signed amount: journal 贷200, 借500; statement 贷200, 借30, 借500
+                f.grdCredense.ActiveSheet.SetActiveCell(1, 2);
+                var handler = (Delegate)typeof(FarPoint.Win.Spread.FpSpread).GetField("CellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f.grdCredense);
+                handler.DynamicInvoke(f.grdCredense, new FarPoint.Win.Spread.CellClickEventArgs(null, 1, 2, 0, 0, MouseButtons.Left, false, false));
+                Assert.Equal(2, f.grdStateMent.ActiveSheet.ActiveRowIndex);
+                f.grdCredense.ActiveSheet.Cells[1, 0].Value = true;
+                f.grdStateMent.ActiveSheet.Cells[2, 0].Value = true;
+                Host.Tool(f, "手工");
+                h.Then(m => { check = Host.Message(m); Host.Press(m, "OK"); });
+                Host.Tool(f, "检查");
+                Host.Tool(f, "取消");
+                Assert.Equal("未达,未达", Status("t_fmbankbillcredense"));
+                Host.Tool(f, "关闭");
+            }); });
+            Assert.StartsWith("日记账和对账单平衡！", check);
         }
     }
 }
