@@ -131,5 +131,66 @@ namespace LANDANEX.Tests
             Assert.Equal("0/1", afterDelete);
             Assert.Equal("1:借25.00,贷25.00,借25.00,贷25.00", lines);
         }
+
+        /// <summary>The debit is split over the leaf subjects in their grid (the total follows each edit); a summary template chosen by 使用摘要模板 names the lines.</summary>
+        [Fact]
+        public void SplitsTheDebitAndUsesASummaryTemplate()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bankrep3.xls");
+            var book = new FarPoint.Win.Spread.FpSpread();
+            book.Sheets.Add(new FarPoint.Win.Spread.SheetView { RowCount = 2, ColumnCount = 3 });
+            string[] row = { "9902", "100", "0" };
+            for (int c = 0; c < 3; c++) { book.Sheets[0].Cells[0, c].Text = "x"; book.Sheets[0].Cells[1, c].Text = row[c]; }
+            book.SaveExcel(file);
+            string total = null, lines = null;
+            bool enabled = false;
+            CredenseTests.WithData("活动", () =>
+            {
+                Host.Scalar("insert into t_fmsubject (acctid, subjcode, subjname, isleaf, levelno) values (1, '10198', '测试银行甲', 1, 2), (1, '10199', '测试银行乙', 1, 2);"
+                    + "insert into t_fmacctabst (acctid, abstcode, abstname, isuseabst, absthead, abstinmonth, absttail) values (1, '98', '日报', 1, '日报', 1, '收入')");
+                try
+                {
+                    Host.Run(h =>
+                    {
+                        h.Then(d => d.BeginInvoke((Action)(() =>
+                        {
+                            var f = (FMBankRepImpForm)d;
+                            h.Then(o => Choose(o, f.dlgFileOpen, file));
+                            Host.Tool(f, "导入");
+                            f.lsvReportNo.SetItemChecked(f.lsvReportNo.Items.Count - 1, true);
+                            f.lsvReportNo.SelectedIndex = f.lsvReportNo.Items.Count - 1;
+                            var leaf = f.fpsLeafSubject;
+                            foreach (var cell in new[] { Tuple.Create(1, "30"), Tuple.Create(0, "70") })
+                            {
+                                leaf.ActiveSheet.SetActiveCell(cell.Item1, 2);
+                                leaf.EditMode = true;
+                                Host.All<TextBox>(leaf).Single().Text = cell.Item2;
+                                leaf.EditMode = false;
+                                total += leaf.ActiveSheet.Cells[2, 2].Text + ",";
+                            }
+                            f.chkUseSpecialAbst.CheckState = CheckState.Checked;
+                            enabled = f.txtAbst.Enabled;
+                            h.Then(p => { ((FM.UI.Common.SelectElementItemListForm)p).ListView.Items.Cast<ListViewItem>().First(i => i.Text == "98").Selected = true; Host.Press(p, "确定"); });
+                            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f.txtAbst.Controls[0], new object[] { EventArgs.Empty });
+                            h.ThenClick("OK");
+                            Host.Tool(f, "制证");
+                            Host.Tool(f, "关闭");
+                        })));
+                        h.Main.OpenScreen(56);
+                        lines = Convert.ToString(Host.Scalar("select string_agg(dc || subjcode || ' ' || funds || ' ' || abstname, ';' order by recono) from v_fmcredense where acctid=1 and acctterm=@p0", CredenseTests.Term));
+                    });
+                }
+                finally
+                {
+                    Host.Scalar("delete from t_fmbankrepimpitem where reportid in (select reportid from t_fmbankrepimp where acctid=1); delete from t_fmbankrepimp where acctid=1;"
+                        + "delete from t_fmsubject where acctid=1 and subjcode like '1019_'; delete from t_fmoperatelog where menuid=56; delete from t_fmacctabst where abstcode='98'");
+                    System.IO.File.Delete(file);
+                }
+            });
+            string abst = "日报" + DateTime.Now.ToString("MM") + "月收入";
+            Assert.Equal("130.00,100.00,", total);
+            Assert.True(enabled);
+            Assert.Equal($"借10198 70.00 {abst};借10199 30.00 {abst};贷9902 100.00 {abst}", lines);
+        }
     }
 }

@@ -301,3 +301,6 @@ on conflict do nothing;
 insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
     (86, '手工查询表', 'LANDANEX.FM.UI.BookReport.Forms.MenualQueryForm', 'LANDANEX.FM.UI.BookReport.UIC.MenualQueryUIC', 1, 86)
 on conflict do nothing;
+-- bank-ownfund: the account set's summary templates (t_fmacctabst) as the element ACCTABST that the summary picker lists (人行日报 使用摘要模板)
+insert into t_dictable (tableid, tablecode, keycolumn, codecolumn, namecolumn) values (61, 't_fmacctabst', 'abstid', 'abstcode', 'abstname') on conflict do nothing;
+insert into t_dicelement (elementcode, elementname, codetype, tableid) values ('ACCTABST', '摘要', 1, 61) on conflict do nothing;
