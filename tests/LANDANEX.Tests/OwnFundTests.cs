@@ -391,5 +391,70 @@ namespace LANDANEX.Tests
             });
             Assert.Equal(new[] { "财政局基本户", "6222002", "工商银行城关支行", "102001" }, line);
         }
+
+        /// <summary>后张/末张/前张 move through the type's cards, 刷新 shows the last again; 导出 writes the lines shown.</summary>
+        [Fact]
+        public void BrowseRefreshAndExportCards()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ownfundexport.xls");
+            File.Delete(file);
+            var shown = new List<string>();
+            WithType(() =>
+            {
+                var cards = new[] { Card("9902", 10m), Card("9902", 20m), Card("9902", 30m) };
+                Host.Run(h =>
+                {
+                    var f = h.Open<OwnFundVoucherForm>(61);
+                    foreach (string tool in new[] { "首张", "后张", "末张", "前张", "刷新" })
+                    {
+                        Host.Tool(f, tool);
+                        shown.Add(f.lbFundCardNo.Text);
+                    }
+                    h.Then(s => { Host.All<ComboBox>(s).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(s, "Save"); }).Then(ok);
+                    Host.Tool(f, "导出");
+                    f.Close();
+                });
+                Assert.Equal(new[] { 0, 1, 2, 1, 2 }.Select(i => cards[i].FUNDCARDNO), shown);
+            });
+            Assert.True(new FileInfo(file).Length > 0);
+            File.Delete(file);
+            Assert.Equal(new[] { "导出成功！" }, messages);
+        }
+
+        /// <summary>制证: 全选 ticks every card, 全清 none; 打印 设置 lists the type's print formats for a template file.</summary>
+        [Fact]
+        public void SelectAllCardsAndPrintFormats()
+        {
+            string ticks = null, formats = null;
+            WithType(() =>
+            {
+                Card("9902", 10m); Card("9902", 20m);
+                Host.Run(h =>
+                {
+                    var f = h.Open<OwnFundVoucherForm>(61);
+                    Func<OwnFundMakeCredForm, string> ticked = m => string.Concat(Enumerable.Range(0, m.grdFund.ActiveSheet.RowCount).Select(r => Equals(m.grdFund.ActiveSheet.Cells[r, 0].Value, true) ? "1" : "0"));
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var m = (OwnFundMakeCredForm)d;
+                        m.btnSelectAll.PerformClick();
+                        ticks = ticked(m);
+                        m.btnReSet.PerformClick();
+                        ticks += "," + ticked(m);
+                        m.btnCancel.PerformClick();
+                    })));
+                    Host.Tool(f, "制证");
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        h.Then(c => { formats = string.Join(",", Host.All<ListBox>(c).Single().Items.Cast<object>()); c.Close(); });
+                        ((OwnFundPrintForm)d).btnSetConfig.PerformClick();
+                        ((OwnFundPrintForm)d).btnCancel.PerformClick();
+                    })));
+                    Host.Tool(f, "打印");
+                    f.Close();
+                });
+            });
+            Assert.Equal("11,00", ticks);
+            Assert.Equal("拨款凭证", formats);
+        }
     }
 }
