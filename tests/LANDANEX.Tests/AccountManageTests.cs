@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using LANDANEX.FM.BLL;
 using LANDANEX.FM.Model.Account;
@@ -109,6 +110,48 @@ namespace LANDANEX.Tests
                 Host.Scalar("delete from t_causer where userid=902");
             });
             Assert.Equal("当前用户没有修改该账套的权限，请以账套创建者“[902]他人”的身份登录后进行该操作！", refused);
+        }
+
+        /// <summary>Picks dir in Mono's folder dialog d and presses OK.</summary>
+        static void Folder(Form d, string dir)
+        {
+            object dialog = d.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
+            typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, dir);
+            Host.Press(d, "OK");
+        }
+
+        /// <summary>备份 writes the active set, 全备 every listed set, as folder\XZQHBM_CODE_NAME_date.fm.</summary>
+        [Fact]
+        public void BacksUpTheActiveSetAndAllSets()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "T9" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string[] one = null, all = null;
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    Host.Scalar("insert into t_fmsysacct (acctid, acctcode, acctname, acctprop, creater, acctstatus, xzqhbm) values (905, 'T905', '乙', 1, '1', 1, '41010000')");
+                    var f = Open(h);
+                    f.grdAccountInfo.ActiveSheet.ActiveRowIndex = 0;
+                    h.Then(d => Folder(d, dir)).ThenClick("OK");
+                    Host.Tool(f, "备份");
+                    one = Directory.GetFiles(dir).Select(Path.GetFileName).ToArray();
+                    h.Then(d => Folder(d, dir)).ThenClick("OK");
+                    Host.Tool(f, "全备");
+                    all = Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+                    f.Close();
+                });
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+                Clean();
+            }
+            string day = "_" + DateTime.Now.ToString("yyyyMMdd") + ".fm";
+            Assert.Equal(new[] { "41000000_001_示例账套" + day }, one);
+            Assert.Equal(new[] { "41000000_001_示例账套" + day, "41010000_T905_乙" + day }, all);
         }
 
         [Fact]
