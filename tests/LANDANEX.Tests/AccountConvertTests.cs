@@ -39,6 +39,7 @@ namespace LANDANEX.Tests
         static void Clean()
         {
             Host.Scalar("delete from t_fmsubject where acctid=1 and subjcode like '99%'; update t_fmsysacct set yearflag=0 where acctid=1");
+            NpgsqlConnection.ClearAllPools();  // the program's pooled connections to a dropped NEXT would fail
             Server("drop database if exists NEXT with (force)");
         }
 
@@ -75,6 +76,40 @@ namespace LANDANEX.Tests
                 Clean();
             }
             Assert.Equal(new[] { "贷300.00", "贷0.00", "2027-010", "2" }, result);
+        }
+
+        /// <summary>结转 in 账套管理 (menu 10) copies the set's structure, subjects with their auxiliary elements, into the next year's database.</summary>
+        [Fact]
+        public void TheManageScreenCarriesTheStructureForward()
+        {
+            string result = null;
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    Server("create database NEXT");
+                    Next(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../src/LANDANEX/sql/schema.sql")));
+                    Host.Scalar("delete from t_fmelement where acctid=1; insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode) values (1, 'FUNCSUBJECT', '功能科目', 'EXPFUNC');"
+                        + "insert into t_fmsubject (acctid, subjcode, subjname, initvalue) values (1, '9901', '资产', 100);"
+                        + "insert into t_fmsubjelt select subjid, (select accteltid from t_fmelement where acctid=1) from t_fmsubject where subjcode='9901'");
+                    h.Main.OpenScreen(10);
+                    Application.DoEvents();
+                    var f = Application.OpenForms.OfType<LANDANEX.FM.UI.Account.Forms.AccountManage.AccountManageForm>().Last();
+                    f.grdAccountInfo.ActiveSheet.ActiveRowIndex = 0;
+                    h.ThenClick("OK").ThenClick("OK");
+                    Host.Tool(f, "结转");
+                    f.Close();
+                    result = Next("select a.begindate || s.subjname || s.initvalue || e.reffieldcode from t_fmsysacct a join t_fmsubject s on s.acctid=a.acctid"
+                        + " join t_fmsubjelt j on j.subjid=s.subjid join t_fmelement e on e.accteltid=j.accteltid and e.acctid=a.acctid where a.acctcode='001'")?.ToString();
+                });
+            }
+            finally
+            {
+                Host.Scalar("delete from t_fmsubjelt where subjid in (select subjid from t_fmsubject where subjcode='9901'); delete from t_fmelement where acctid=1");
+                Clean();
+            }
+            Assert.Equal("2027-01资产0.00EXPFUNC", result);
         }
 
         [Fact]

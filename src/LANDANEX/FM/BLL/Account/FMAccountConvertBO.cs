@@ -107,6 +107,14 @@ namespace LANDANEX.FM.BLL.Account
                 {
                     Copy(conn, tran, t, BaseDAO.SelectDataBySQL("select * from " + s + t + " where acctid=@p0", acctInfo.ACCTID), newId, null);
                 }
+                // 不含余额；科目的辅助核算项按科目编码与核算项编码对应到新行
+                Run(conn, tran, "update " + s + "t_fmsubject set initvalue=0, yearblc=0, jietotal=0, daitotal=0, enddc=null, endblc=0 where acctid=@p0", false, newId);
+                foreach (DataRow r in BaseDAO.SelectDataBySQL("select s.subjcode, e.accteltcode from " + s + "t_fmsubjelt j join " + s + "t_fmsubject s on s.subjid=j.subjid join "
+                    + s + "t_fmelement e on e.accteltid=j.accteltid and e.acctid=s.acctid where s.acctid=@p0", acctInfo.ACCTID).Rows)
+                {
+                    Run(conn, tran, "insert into " + s + "t_fmsubjelt (subjid, accteltid) select s.subjid, e.accteltid from " + s + "t_fmsubject s, " + s
+                        + "t_fmelement e where s.acctid=@p0 and s.subjcode=@p1 and e.acctid=@p0 and e.accteltcode=@p2", false, newId, r["subjcode"], r["accteltcode"]);
+                }
                 tran.Commit();
             }
             return true;
@@ -125,7 +133,7 @@ namespace LANDANEX.FM.BLL.Account
         }
 
         /// <summary>
-        /// 把行写入下一年度库：新 ACCTID，去掉自增列（subjid、abstid），未建账、未年结，启动年月为下一年一月
+        /// 把行写入下一年度库：新 ACCTID，去掉自增列（subjid、abstid、accteltid），未建账、未年结，启动年月为下一年一月
         /// </summary>
         private void Copy(NpgsqlConnection conn, NpgsqlTransaction tran, string table, DataTable dt, int newId, string beginDate)
         {
@@ -137,7 +145,7 @@ namespace LANDANEX.FM.BLL.Account
                 foreach (DataColumn c in dt.Columns)
                 {
                     string col = c.ColumnName.ToLower();
-                    if (col == "subjid" || col == "abstid")
+                    if (col == "subjid" || col == "abstid" || col == "accteltid")
                     {
                         continue;
                     }
