@@ -191,6 +191,33 @@ namespace LANDANEX.Tests
             Assert.Equal(60m, parent);
         }
 
+        /// <summary>查找 (typed code, 确定) moves to the subject's row; 刷新 reloads the balances; 导出 saves the grid as .xls.</summary>
+        [Fact]
+        public void FindRefreshAndExport()
+        {
+            int found = -1, row = -2;
+            object reloaded = null;
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "initblc" + Guid.NewGuid().ToString("N") + ".xls");
+            Subjects();
+            Open((h, f) =>
+            {
+                f.fps.ActiveSheet.SetActiveCell(0, 0);
+                h.Then(d => { var s = (FMSelectSubjForm)d; s.txtSubjCode.Text = "990102"; s.btnOK.PerformClick(); });
+                Host.Tool(f, "查找");
+                found = f.fps.ActiveSheet.ActiveRowIndex;
+                row = Row(f.fps, "990102");
+                Scalar("update t_fmsubject set initvalue=5 where subjcode='990102'");
+                Host.Tool(f, "刷新");
+                reloaded = f.fps.ActiveSheet.Cells[Row(f.fps, "990102"), 7].Value;
+                h.Then(d => { Host.All<ComboBox>(d).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(d, "Save"); }).ThenClick("OK");
+                Host.Tool(f, "导出");
+            });
+            Assert.Equal(row, found);
+            Assert.Equal(5m, Convert.ToDecimal(reloaded));
+            Assert.True(new System.IO.FileInfo(file).Length > 0);
+            System.IO.File.Delete(file);
+        }
+
         [Fact]
         public void TrialBalanceComparesBothSidesAndListsLeavesWithoutBalance()
         {
