@@ -83,6 +83,35 @@ namespace LANDANEX.Tests
             }
         }
 
+        /// <summary>余额 opens the opening balances at the selected subject; 刷新 shows a subject added meanwhile.</summary>
+        [Fact]
+        public void BalancesOpenAtTheSubjectAndRefreshReloads()
+        {
+            string located = null;
+            bool shown = false;
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    Add("9901", 1, ""); Add("990101", 2, "9901"); Add("990102", 2, "9901");
+                    var f = h.Open<FMSubjectManageForm>(21);
+                    Select(f, "TP5", "9901", "990102");
+                    h.Then(d => { var v = (FMInitValueForm)d; located = (string)v.fps.ActiveSheet.Cells[v.fps.ActiveSheet.ActiveRowIndex, 0].Value; d.Close(); });
+                    Host.Tool(f, "余额");
+                    Add("9902", 1, "");
+                    Host.Tool(f, "刷新");
+                    shown = f.utSubject.Nodes["TP5"].Nodes.Exists("9902");
+                });
+            }
+            finally
+            {
+                Clean();
+            }
+            Assert.Equal("990102", located);
+            Assert.True(shown);
+        }
+
         [Fact]
         public void CodesFollowTheLevelLengthsAndDigits()
         {
