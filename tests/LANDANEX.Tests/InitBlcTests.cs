@@ -218,6 +218,27 @@ namespace LANDANEX.Tests
             System.IO.File.Delete(file);
         }
 
+        /// <summary>重设 in the element openings drops them and the subject's balance made of them.</summary>
+        [Fact]
+        public void ResetDropsTheElementOpenings()
+        {
+            object left = null;
+            decimal leaf = -1;
+            Subjects("990101:借:80");
+            Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname, eltcodetype, fieldelttype) values (1, 'FUNCSUBJECT', '功能科目', 'EXPFUNC', '功能科目', 2, 1)");
+            Scalar("insert into t_fmsubjelt select subjid, (select accteltid from t_fmelement where acctid=1) from t_fmsubject where subjcode='990101'");
+            Scalar("insert into t_fmsubjeltinitblc (subjid, blcdc, blcvalue, expfunc) select subjid, '借', 80, 1 from t_fmsubject where subjcode='990101'");
+            Open((h, f) =>
+            {
+                h.Then(d => d.BeginInvoke((Action)(() => { h.ThenClick("OK"); Host.Tool(d, "重设"); Host.Tool(d, "关闭"); })));
+                CredenseTests.Type(f.fps, Row(f.fps, "990101"), 7, "1");
+                left = Scalar("select count(*) from t_fmsubjeltinitblc where subjid=@p0", Column("subjid", "990101"));
+                leaf = Value("990101");
+            });
+            Assert.Equal(0L, Convert.ToInt64(left));
+            Assert.Equal(0m, leaf);
+        }
+
         [Fact]
         public void TrialBalanceComparesBothSidesAndListsLeavesWithoutBalance()
         {
