@@ -112,6 +112,58 @@ namespace LANDANEX.Tests
             Assert.True(shown);
         }
 
+        /// <summary>Save with 连续 ticked proposes the next code; a parent's elements, when asked, go down to its children.</summary>
+        [Fact]
+        public void SaveAndGoOnThenPushElementsDown()
+        {
+            string next = null, question = null;
+            object links = null;
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    Scalar("delete from t_fmelement where acctid=1; insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode) values (1, 'FUNCSUBJECT', '功能科目', 'EXPFUNC')");
+                    Add("9901", 1, "");
+                    var f = h.Open<FMSubjectManageForm>(21);
+                    Select(f, "TP5", "9901");
+                    h.Then(d =>
+                    {
+                        var a = (FMSubjectAddForm)d;
+                        a.chkSave.Checked = true;
+                        a.txtSubjCode.Text = "990101";
+                        a.txtSubjName.Text = "甲";
+                        a.BeginInvoke((Action)(() =>
+                        {
+                            a.btnSave.PerformClick();
+                            next = a.txtSubjCode.Text;
+                            a.txtSubjName.Text = "乙";
+                            a.btnSave.PerformClick();
+                            a.btnShut.PerformClick();
+                        }));
+                    }).ThenClick("OK").ThenClick("OK");
+                    Host.Tool(f, "增加");
+                    Select(f, "TP5", "9901");
+                    h.Then(d =>
+                    {
+                        var a = (FMSubjectAddForm)d;
+                        a.fpSpreadDicElement.ActiveSheet.Cells[0, 0].Value = true;
+                        a.BeginInvoke((Action)(() => a.btnSave.PerformClick()));
+                    }).Then(m => { question = Host.Message(m); Host.Press(m, "OK"); }).ThenClick("OK");
+                    Host.Tool(f, "修改");
+                    links = Scalar("select string_agg(s.subjcode, ',' order by s.subjcode) from t_fmsubjelt j join t_fmsubject s on s.subjid=j.subjid where s.subjcode like '99%'");
+                });
+            }
+            finally
+            {
+                Scalar("delete from t_fmsubjelt where subjid in (select subjid from t_fmsubject where subjcode like '99%'); delete from t_fmelement where acctid=1");
+                Clean();
+            }
+            Assert.Equal("990102", next);
+            Assert.Equal("是否同时设置科目[9901]所有下级科目的辅助核算项信息？", question);
+            Assert.Equal("9901,990101,990102", links);
+        }
+
         [Fact]
         public void CodesFollowTheLevelLengthsAndDigits()
         {
