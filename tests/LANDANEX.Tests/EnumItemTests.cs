@@ -51,8 +51,9 @@ namespace LANDANEX.Tests
         }
 
         [Fact]
-        public void EnableAddRenameModifyDeleteAndDisable()
+        public void EnableAddExportRenameModifyDeleteAndDisable()
         {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "enumitem" + Guid.NewGuid().ToString("N") + ".xls");
             try
             {
                 Host.Run(h =>
@@ -66,6 +67,9 @@ namespace LANDANEX.Tests
                     Pick(f.fpSpreadDicElement, Row(f, "FM_E01"));
                     Save(f, h, "添加", "01", "甲");
                     Assert.Equal("甲", f.grdSubjInfo.ActiveSheet.Cells[0, 2].Text);
+                    h.Then(d => { Host.All<System.Windows.Forms.ComboBox>(d).First(c => c.DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown).Text = file; Host.Press(d, "Save"); }).ThenClick("OK");
+                    Host.Tool(f, "导出");
+                    Assert.True(new System.IO.FileInfo(file).Length > 0);
 
                     h.Then(d => { Host.All<System.Windows.Forms.TextBox>(d).Single().Text = "项目"; Host.Press(d, "确定"); }).ThenClick("OK");
                     Host.Tool(f, "更名");
@@ -88,6 +92,7 @@ namespace LANDANEX.Tests
             finally
             {
                 Clean();
+                System.IO.File.Delete(file);
             }
         }
 
