@@ -191,6 +191,54 @@ namespace LANDANEX.Tests
             Assert.Equal(60m, parent);
         }
 
+        /// <summary>查找 (typed code, 确定) moves to the subject's row; 刷新 reloads the balances; 导出 saves the grid as .xls.</summary>
+        [Fact]
+        public void FindRefreshAndExport()
+        {
+            int found = -1, row = -2;
+            object reloaded = null;
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "initblc" + Guid.NewGuid().ToString("N") + ".xls");
+            Subjects();
+            Open((h, f) =>
+            {
+                f.fps.ActiveSheet.SetActiveCell(0, 0);
+                h.Then(d => { var s = (FMSelectSubjForm)d; s.txtSubjCode.Text = "990102"; s.btnOK.PerformClick(); });
+                Host.Tool(f, "查找");
+                found = f.fps.ActiveSheet.ActiveRowIndex;
+                row = Row(f.fps, "990102");
+                Scalar("update t_fmsubject set initvalue=5 where subjcode='990102'");
+                Host.Tool(f, "刷新");
+                reloaded = f.fps.ActiveSheet.Cells[Row(f.fps, "990102"), 7].Value;
+                h.Then(d => { Host.All<ComboBox>(d).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(d, "Save"); }).ThenClick("OK");
+                Host.Tool(f, "导出");
+            });
+            Assert.Equal(row, found);
+            Assert.Equal(5m, Convert.ToDecimal(reloaded));
+            Assert.True(new System.IO.FileInfo(file).Length > 0);
+            System.IO.File.Delete(file);
+        }
+
+        /// <summary>重设 in the element openings drops them and the subject's balance made of them.</summary>
+        [Fact]
+        public void ResetDropsTheElementOpenings()
+        {
+            object left = null;
+            decimal leaf = -1;
+            Subjects("990101:借:80");
+            Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname, eltcodetype, fieldelttype) values (1, 'FUNCSUBJECT', '功能科目', 'EXPFUNC', '功能科目', 2, 1)");
+            Scalar("insert into t_fmsubjelt select subjid, (select accteltid from t_fmelement where acctid=1) from t_fmsubject where subjcode='990101'");
+            Scalar("insert into t_fmsubjeltinitblc (subjid, blcdc, blcvalue, expfunc) select subjid, '借', 80, 1 from t_fmsubject where subjcode='990101'");
+            Open((h, f) =>
+            {
+                h.Then(d => d.BeginInvoke((Action)(() => { h.ThenClick("OK"); Host.Tool(d, "重设"); Host.Tool(d, "关闭"); })));
+                CredenseTests.Type(f.fps, Row(f.fps, "990101"), 7, "1");
+                left = Scalar("select count(*) from t_fmsubjeltinitblc where subjid=@p0", Column("subjid", "990101"));
+                leaf = Value("990101");
+            });
+            Assert.Equal(0L, Convert.ToInt64(left));
+            Assert.Equal(0m, leaf);
+        }
+
         [Fact]
         public void TrialBalanceComparesBothSidesAndListsLeavesWithoutBalance()
         {
