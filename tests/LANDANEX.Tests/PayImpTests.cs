@@ -84,6 +84,45 @@ namespace LANDANEX.Tests
             }, 2);
         }
 
+        /// <summary>A left mouse press (or double-click) on a cell of a grid.</summary>
+        static void Mouse(FarPoint.Win.Spread.FpSpread g, int row, int col, string what = "OnMouseDown")
+        {
+            var rc = g.GetCellRectangle(0, 0, row, col);
+            typeof(FarPoint.Win.Spread.FpSpread).GetMethod(what, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(g, new object[] { new MouseEventArgs(MouseButtons.Left, 1, rc.X + rc.Width / 2, rc.Y + rc.Height / 2, 0) });
+        }
+
+        /// <summary>
+        /// Ticking documents adds their rows below (unticking takes one off) and shows the ticked one's detail;
+        /// 合并生成一张凭证 makes one voucher of them; 已导入 shows its number; 全选/全清 on the rest.
+        /// </summary>
+        [Fact]
+        public void TickedDocumentsMakeOneVoucher()
+        {
+            WithRule((h, f) =>
+            {
+                Host.Tool(f, "查询");
+                foreach (int r in new[] { 0, 1, 2, 1 }) Mouse(f.grdMainVoucher, r, 0);
+                Assert.Equal("ZF001,ZF003", string.Join(",", Enumerable.Range(0, f.grdAddInfo.ActiveSheet.RowCount).Select(r => f.grdAddInfo.ActiveSheet.Cells[r, 0].Text)));
+                Assert.Equal(1, f.grdDetailVoucher.ActiveSheet.RowCount - 1);   // ZF002's line and the sum row
+                f.chkMakeOne.Checked = true;
+                Assert.False(f.grdAddInfo.ActiveSheet.Rows[1].Visible);
+                h.ThenClick("OK").ThenClick("OK");
+                Host.Tool(f, "制证");
+                Assert.Equal(1L, Host.Scalar("select count(distinct credid) from t_fmpayimpreco where voucherno in ('ZF001', 'ZF003')"));
+                Assert.Equal(new[] { "ZF002" }, Docs(f));
+                Host.Tool(f, "全选");
+                Host.Tool(f, "全清");
+                Assert.Equal(0, f.grdAddInfo.ActiveSheet.RowCount);
+                Assert.Equal("FALSE", f.grdMainVoucher.ActiveSheet.Cells[0, 0].Text.ToUpper());
+                f.radImp.Checked = true;
+                Host.Tool(f, "查询");
+                Assert.Equal(new[] { "ZF001", "ZF003" }, Docs(f));
+                string no = Host.Scalar("select t.credtypechar || '-' || c.credno from t_fmcredense c join t_fmcredtype t on t.credtypeid=c.credtypeid where c.credid=(select max(credid) from t_fmpayimpreco)").ToString();
+                Assert.Equal(new[] { no, no }, new[] { 0, 1 }.Select(r => f.grdMainVoucher.ActiveSheet.Cells[r, 0].Text));
+            }, 2, 3);
+        }
+
         /// <summary>Clicks the "..." button of an editor.</summary>
         static void Pick(Control editor)
         {
