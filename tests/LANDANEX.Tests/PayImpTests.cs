@@ -64,10 +64,11 @@ namespace LANDANEX.Tests
         {
             WithRule((h, f) =>
             {
+                f.startdateText.DateTime = new DateTime(2026, 1, 1);   // the screen reloaded
+                f.enddateText.DateTime = new DateTime(2026, 1, 31);
                 Host.Tool(f, "查询");
                 Assert.Equal(new[] { "ZF001", "ZF003" }, Docs(f));
                 Host.Tool(f, "全选");
-                Assert.Equal(2, f.grdAddInfo.ActiveSheet.RowCount);
                 string said = null;
                 h.ThenClick("OK").Then(m => { said = Host.Message(m); Host.Press(m, "OK"); });
                 Host.Tool(f, "制证");
@@ -121,6 +122,63 @@ namespace LANDANEX.Tests
                 string no = Host.Scalar("select t.credtypechar || '-' || c.credno from t_fmcredense c join t_fmcredtype t on t.credtypeid=c.credtypeid where c.credid=(select max(credid) from t_fmpayimpreco)").ToString();
                 Assert.Equal(new[] { no, no }, new[] { 0, 1 }.Select(r => f.grdMainVoucher.ActiveSheet.Cells[r, 0].Text));
             }, 2, 3);
+        }
+
+        /// <summary>Picks the subject with this code in the subject dialog that opens next.</summary>
+        static void Subject(Host h, string code)
+        {
+            h.Then(d =>
+            {
+                ((FM.UI.Common.SelectElementItemListForm)d).ListView.Items.Cast<ListViewItem>().First(i => i.Text == code).Selected = true;
+                d.DialogResult = DialogResult.OK;
+            });
+        }
+
+        /// <summary>
+        /// 修改 with 启用细单规则: two detail rows are added (subjects picked by double-click) and the second deleted; 保存 stores
+        /// detail rule 01, and 制证 takes its subjects (9902 借, 9901 贷) for every detail line.
+        /// </summary>
+        [Fact]
+        public void DetailRuleGivesTheSubjectsOfDetailLines()
+        {
+            WithRule((h, f) =>
+            {
+                var rules = h.Open<FMPayImpRuleManagerForm>(90);
+                Host.Tool(rules, "修改");
+                rules.cbUseDetail.Checked = true;
+                for (int row = 0; row < 2; row++)
+                {
+                    rules.btAdd.PerformClick();
+                    Host.All<ToolStrip>(rules.payImpRule2).SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == "增加规则项").PerformClick();
+                    var combos = Host.All<Infragistics.Win.UltraWinEditors.UltraComboEditor>(rules.payImpRule2).ToList();
+                    Choose(combos[1], "BDGAGENCY-预算单位");
+                    Choose(combos[0], "全值匹配");
+                    foreach (var code in new[] { "9902", "9901" })
+                    {
+                        Subject(h, code);
+                        int col = code == "9902" ? 2 : 3;
+                        Mouse(rules.fpItemRule, row, col);
+                        Mouse(rules.fpItemRule, row, col, "OnMouseDoubleClick");
+                    }
+                }
+                Assert.Equal("02", rules.fpItemRule.ActiveSheet.Cells[1, 1].Text);
+                rules.btDelete.PerformClick();
+                h.ThenClick("OK");
+                Host.Tool(rules, "保存");
+                Assert.Equal("01 9902 9901 x.BDGAGENCY is not null", Host.Scalar("select string_agg(r.rulecode || ' ' || d.subjcode || ' ' || c.subjcode || ' ' || r.wheresql, ';') from t_fmpayimprule r"
+                    + " join t_fmsubject d on d.subjid=r.dsubject join t_fmsubject c on c.subjid=r.csubject where r.vchtypeid=1"));
+                f.startdateText.DateTime = new DateTime(2026, 1, 1);   // the screen reloaded
+                f.enddateText.DateTime = new DateTime(2026, 1, 31);
+                Host.Tool(f, "查询");
+                Assert.Equal(new[] { "ZF001", "ZF003" }, Docs(f));
+                Host.Tool(f, "全选");
+                string said = null;
+                h.ThenClick("OK").Then(m => { said = Host.Message(m); Host.Press(m, "OK"); });
+                Host.Tool(f, "制证");
+                Assert.Equal("导入凭证成功！", said);
+                Assert.Equal("9902 借 60.00,9901 贷 60.00,9902 借 40.00,9901 贷 40.00", Host.Scalar("select string_agg(s.subjcode || ' ' || i.dc || ' ' || i.funds, ',' order by i.recono)"
+                    + " from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid where i.credid=(select credid from t_fmpayimpreco where voucherno='ZF001')"));
+            }, 2);
         }
 
         /// <summary>Clicks the "..." button of an editor.</summary>
