@@ -236,6 +236,47 @@ namespace LANDANEX.Tests
         }
 
         /// <summary>
+        /// In 新增 the document is found by its code and taken by double-click, the subjects picked, a condition added
+        /// twice and one removed; 取消 shows the stored rule again. 关闭 while editing asks first.
+        /// </summary>
+        [Fact]
+        public void RuleEditIsCancelledAndClosed()
+        {
+            WithRule((h, f) =>
+            {
+                var rules = h.Open<FMPayImpRuleManagerForm>(90);
+                Host.Tool(rules, "新增");
+                h.Then(d =>
+                {
+                    var sel = (FMVoucherSelForm)d;
+                    sel.txtCode.Text = "030101";
+                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sel.tvVmVoucher, new object[] { EventArgs.Empty });
+                });
+                Pick(rules.txtVoucherSel);
+                Subject(h, "9901");
+                Pick(rules.txtDSubject);
+                Subject(h, "9902");
+                Pick(rules.txtCSubject);
+                Assert.Equal("[1]直接支付申请书 [9901]测试借 [9902]测试贷", string.Join(" ", rules.txtVoucherSel.Text, rules.txtDSubject.Text, rules.txtCSubject.Text));
+                Assert.Equal(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode='9902'"), rules.txtCSubject.Tag);
+                Host.Tool(rules, "增加规则项");
+                Host.Tool(rules, "增加规则项");
+                Host.Tool(rules, "删除规则项");
+                Assert.Single(Host.All<FM.UI.Credense.PayImplRule.Forms.Controls.PayImpRuleDomainCtrl>(rules.payImpRule1));
+                Host.Tool(rules, "取消");
+                Assert.Equal("R1", rules.txtRuleCode.Text);
+                Assert.False(rules.txtRuleCode.Enabled);
+                Host.Tool(rules, "修改");
+                h.ThenClick("Cancel");
+                Host.Tool(rules, "关闭");
+                Assert.False(rules.IsDisposed);
+                h.ThenClick("OK");
+                Host.Tool(rules, "关闭");
+                Assert.True(rules.IsDisposed);
+            }, 2);
+        }
+
+        /// <summary>
         /// 排除 marks the documents; they leave the 未导入 view and show under 排除; 制证 there lifts the
         /// mark and makes the vouchers. In a closed period 查询 is refused.
         /// </summary>
