@@ -88,6 +88,7 @@ namespace LANDANEX.Tests
         /// <summary>A left mouse press (or double-click) on a cell of a grid.</summary>
         static void Mouse(FarPoint.Win.Spread.FpSpread g, int row, int col, string what = "OnMouseDown")
         {
+            g.ShowColumn(0, col, FarPoint.Win.Spread.HorizontalPosition.Nearest);
             var rc = g.GetCellRectangle(0, 0, row, col);
             typeof(FarPoint.Win.Spread.FpSpread).GetMethod(what, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(g, new object[] { new MouseEventArgs(MouseButtons.Left, 1, rc.X + rc.Width / 2, rc.Y + rc.Height / 2, 0) });
@@ -232,6 +233,43 @@ namespace LANDANEX.Tests
             finally
             {
                 Cleanup();
+            }
+        }
+
+        /// <summary>
+        /// A summary template picked for all ({BILLCODE} filled from the document, the month added) and, for the
+        /// second document, subjects picked in its row (9902 借, 9901 贷) make its voucher lines; then 关闭.
+        /// </summary>
+        [Fact]
+        public void SummaryAndRowSubjectsArePicked()
+        {
+            Host.Scalar("insert into t_dictable (tableid, tablecode, keycolumn, codecolumn, namecolumn) values (61, 't_fmacctabst', 'abstid', 'abstcode', 'abstname') on conflict do nothing;"
+                + " insert into t_dicelement (elementcode, elementname, codetype, tableid) values ('ACCTABST', '摘要', 1, 61) on conflict do nothing;"
+                + " insert into t_fmacctabst (acctid, abstcode, abstname, isuseabst, absthead, abstinmonth) values (1, 'T9', '付款', 1, '付{BILLCODE}款', 1)");
+            try
+            {
+                WithRule((h, f) =>
+                {
+                    Subject(h, "T9");
+                    Pick(f.txtAbst);
+                    Host.Tool(f, "查询");
+                    Host.Tool(f, "全选");
+                    Subject(h, "9902");
+                    Mouse(f.grdAddInfo, 1, 6);
+                    Subject(h, "9901");
+                    Mouse(f.grdAddInfo, 1, 7);
+                    Assert.Equal("付款 [9902]测试贷 [9901]测试借", string.Join(" ", new[] { 5, 6, 7 }.Select(c => f.grdAddInfo.ActiveSheet.Cells[1, c].Text)));
+                    h.ThenClick("OK").ThenClick("OK");
+                    Host.Tool(f, "制证");
+                    Assert.Equal("付ZF003款" + DateTime.Now.ToString("MM") + "月 9902 借,付ZF003款" + DateTime.Now.ToString("MM") + "月 9901 贷", Host.Scalar("select string_agg(i.abstname || ' ' || s.subjcode || ' ' || i.dc, ',' order by i.recono)"
+                        + " from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid where i.credid=(select credid from t_fmpayimpreco where voucherno='ZF003')"));
+                    Host.Tool(f, "关闭");
+                    Assert.True(f.IsDisposed);
+                }, 2);
+            }
+            finally
+            {
+                Host.Scalar("delete from t_fmacctabst where abstcode='T9'");
             }
         }
 
