@@ -51,6 +51,58 @@ namespace LANDANEX.Tests
             }
         }
 
+        /// <summary>
+        /// Rules of one document show once; 选择 switches to another document; 增加 refuses a subject already
+        /// chosen and adds another, 清空 clears; 按单据对账 shows its sheet; 导出 saves the result as .xls.
+        /// </summary>
+        [Fact]
+        public void DocumentSubjectsViewAndExport()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "paycheck" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".xls");
+            Host.Scalar("insert into t_vmvoucherdefine values (2, 1, '030102', '授权支付申请书', 2, 9, 10)");
+            try
+            {
+                string msg = "";
+                foreach (var c in new[] { "R2:2", "R3:1" })
+                    Assert.True(FM.BLL.FMBOFactory.GetFMPayImpConfigService().CreateFMPayImpConfig(new FMPayImpConfigModel { ACCTID = 1, CONFIGCODE = c.Split(':')[0], VOUCHERID = int.Parse(c.Split(':')[1]),
+                        FMPAYIMPQUERYRULE = new FMPayImpRuleModel { FMPAYIMPRULEELTLIST = new System.Collections.Generic.List<FMPayImpRuleEltModel>() } }, ref msg), msg);
+                With((h, f) =>
+                {
+                    Assert.Equal(2, f.grdVoucher.ActiveSheet.RowCount);
+                    h.Then(d => { Host.All<ListBox>(d).Single().SelectedIndex = 1; Host.Press(d, "确定"); });
+                    f.btnSelect.PerformClick();
+                    Assert.Equal("[030102]授权支付申请书", f.txtVmList.Text);
+                    var said = new System.Collections.Generic.List<string>();
+                    foreach (var code in new[] { "9901", "9902" })
+                    {
+                        h.Then(d =>
+                        {
+                            ((FM.UI.Common.SelectElementItemListForm)d).ListView.Items.Cast<ListViewItem>().First(i => i.Text == code).Selected = true;
+                            d.DialogResult = DialogResult.OK;
+                        });
+                        if (code == "9901") h.Then(m => { said.Add(Host.Message(m)); Host.Press(m, "OK"); });
+                        f.btnAdd.PerformClick();
+                    }
+                    Assert.Equal(new[] { "该科目的父级节点已经选择过！" }, said);
+                    Assert.Equal("[9901]测试借,[9902]测试贷 9901,9902", f.txtSubjList.Text + " " + f.txtSubjList.Tag);
+                    f.btnClear.PerformClick();
+                    Assert.Equal("", f.txtSubjList.Text);
+                    f.rbOnebyOne.Checked = true;
+                    Assert.True(f.grdResultVoucher.Sheets[0].Visible && !f.grdResultVoucher.Sheets[1].Visible);
+                    h.Then(d => { Host.All<ComboBox>(d).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(d, "Save"); })
+                        .Then(m => { said.Add(Host.Message(m)); Host.Press(m, "OK"); });
+                    Host.Tool(f, "导出");
+                    Assert.Equal("导出成功！", said.Last());
+                });
+                Assert.True(new FileInfo(file).Length > 0);
+            }
+            finally
+            {
+                File.Delete(file);
+                Host.Scalar("delete from t_vmvoucherdefine where voucherid=2");
+            }
+        }
+
         [Fact]
         public void SubjectIsRequired()
         {
