@@ -111,7 +111,8 @@ namespace LANDANEX.Tests
                 Assert.False(f.grdAddInfo.ActiveSheet.Rows[1].Visible);
                 h.ThenClick("OK").ThenClick("OK");
                 Host.Tool(f, "制证");
-                Assert.Equal(1L, Host.Scalar("select count(distinct credid) from t_fmpayimpreco where voucherno in ('ZF001', 'ZF003')"));
+                Assert.Equal("1 6", Host.Scalar("select count(distinct r.credid) || ' ' || (select count(*) from t_fmcreditem i where i.credid=max(r.credid)) from t_fmpayimpreco r where r.voucherno in ('ZF001', 'ZF003')"));   // 3 detail lines, 借 and 贷
+                Assert.Equal("ZF001,ZF001,ZF001,ZF001,ZF003,ZF003", Host.Scalar("select string_agg(voucherno, ',' order by voucherno) from t_fmpayimprecoitem"));
                 Assert.Equal(new[] { "ZF002" }, Docs(f));
                 Host.Tool(f, "全选");
                 Host.Tool(f, "全清");
