@@ -64,11 +64,10 @@ namespace LANDANEX.Tests
         {
             WithRule((h, f) =>
             {
-                f.startdateText.DateTime = new DateTime(2026, 1, 1);   // the screen reloaded
-                f.enddateText.DateTime = new DateTime(2026, 1, 31);
                 Host.Tool(f, "查询");
                 Assert.Equal(new[] { "ZF001", "ZF003" }, Docs(f));
                 Host.Tool(f, "全选");
+                Assert.Equal(2, f.grdAddInfo.ActiveSheet.RowCount);
                 string said = null;
                 h.ThenClick("OK").Then(m => { said = Host.Message(m); Host.Press(m, "OK"); });
                 Host.Tool(f, "制证");
@@ -244,6 +243,7 @@ namespace LANDANEX.Tests
         [Fact]
         public void SummaryAndRowSubjectsArePicked()
         {
+            // the summary picker lists the element ACCTABST (t_fmacctabst), as the bank area's host.sql block registers it
             Host.Scalar("insert into t_dictable (tableid, tablecode, keycolumn, codecolumn, namecolumn) values (61, 't_fmacctabst', 'abstid', 'abstcode', 'abstname') on conflict do nothing;"
                 + " insert into t_dicelement (elementcode, elementname, codetype, tableid) values ('ACCTABST', '摘要', 1, 61) on conflict do nothing;"
                 + " insert into t_fmacctabst (acctid, abstcode, abstname, isuseabst, absthead, abstinmonth) values (1, 'T9', '付款', 1, '付{BILLCODE}款', 1)");
