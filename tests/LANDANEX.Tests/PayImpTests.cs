@@ -84,6 +84,104 @@ namespace LANDANEX.Tests
             }, 2);
         }
 
+        /// <summary>A left mouse press (or double-click) on a cell of a grid.</summary>
+        static void Mouse(FarPoint.Win.Spread.FpSpread g, int row, int col, string what = "OnMouseDown")
+        {
+            g.ShowColumn(0, col, FarPoint.Win.Spread.HorizontalPosition.Nearest);
+            var rc = g.GetCellRectangle(0, 0, row, col);
+            typeof(FarPoint.Win.Spread.FpSpread).GetMethod(what, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(g, new object[] { new MouseEventArgs(MouseButtons.Left, 1, rc.X + rc.Width / 2, rc.Y + rc.Height / 2, 0) });
+        }
+
+        /// <summary>
+        /// Ticking documents adds their rows below (unticking takes one off) and shows the ticked one's detail;
+        /// 合并生成一张凭证 makes one voucher of them; 已导入 shows its number; 全选/全清 on the rest.
+        /// </summary>
+        [Fact]
+        public void TickedDocumentsMakeOneVoucher()
+        {
+            WithRule((h, f) =>
+            {
+                Host.Tool(f, "查询");
+                foreach (int r in new[] { 0, 1, 2, 1 }) Mouse(f.grdMainVoucher, r, 0);
+                Assert.Equal("ZF001,ZF003", string.Join(",", Enumerable.Range(0, f.grdAddInfo.ActiveSheet.RowCount).Select(r => f.grdAddInfo.ActiveSheet.Cells[r, 0].Text)));
+                Assert.Equal(1, f.grdDetailVoucher.ActiveSheet.RowCount - 1);   // ZF002's line and the sum row
+                f.chkMakeOne.Checked = true;
+                Assert.False(f.grdAddInfo.ActiveSheet.Rows[1].Visible);
+                h.ThenClick("OK").ThenClick("OK");
+                Host.Tool(f, "制证");
+                Assert.Equal("1 6", Host.Scalar("select count(distinct r.credid) || ' ' || (select count(*) from t_fmcreditem i where i.credid=max(r.credid)) from t_fmpayimpreco r where r.voucherno in ('ZF001', 'ZF003')"));   // 3 detail lines, 借 and 贷
+                Assert.Equal("ZF001,ZF001,ZF001,ZF001,ZF003,ZF003", Host.Scalar("select string_agg(voucherno, ',' order by voucherno) from t_fmpayimprecoitem"));
+                Assert.Equal(new[] { "ZF002" }, Docs(f));
+                Host.Tool(f, "全选");
+                Host.Tool(f, "全清");
+                Assert.Equal(0, f.grdAddInfo.ActiveSheet.RowCount);
+                Assert.Equal("FALSE", f.grdMainVoucher.ActiveSheet.Cells[0, 0].Text.ToUpper());
+                f.radImp.Checked = true;
+                Host.Tool(f, "查询");
+                Assert.Equal(new[] { "ZF001", "ZF003" }, Docs(f));
+                string no = Host.Scalar("select t.credtypechar || '-' || c.credno from t_fmcredense c join t_fmcredtype t on t.credtypeid=c.credtypeid where c.credid=(select max(credid) from t_fmpayimpreco)").ToString();
+                Assert.Equal(new[] { no, no }, new[] { 0, 1 }.Select(r => f.grdMainVoucher.ActiveSheet.Cells[r, 0].Text));
+            }, 2, 3);
+        }
+
+        /// <summary>Picks the subject with this code in the subject dialog that opens next.</summary>
+        static void Subject(Host h, string code)
+        {
+            h.Then(d =>
+            {
+                ((FM.UI.Common.SelectElementItemListForm)d).ListView.Items.Cast<ListViewItem>().First(i => i.Text == code).Selected = true;
+                d.DialogResult = DialogResult.OK;
+            });
+        }
+
+        /// <summary>
+        /// 修改 with 启用细单规则: two detail rows are added (subjects picked by double-click) and the second deleted; 保存 stores
+        /// detail rule 01, and 制证 takes its subjects (9902 借, 9901 贷) for every detail line.
+        /// </summary>
+        [Fact]
+        public void DetailRuleGivesTheSubjectsOfDetailLines()
+        {
+            WithRule((h, f) =>
+            {
+                var rules = h.Open<FMPayImpRuleManagerForm>(90);
+                Host.Tool(rules, "修改");
+                rules.cbUseDetail.Checked = true;
+                for (int row = 0; row < 2; row++)
+                {
+                    rules.btAdd.PerformClick();
+                    Host.All<ToolStrip>(rules.payImpRule2).SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == "增加规则项").PerformClick();
+                    var combos = Host.All<Infragistics.Win.UltraWinEditors.UltraComboEditor>(rules.payImpRule2).ToList();
+                    Choose(combos[1], "BDGAGENCY-预算单位");
+                    Choose(combos[0], "全值匹配");
+                    foreach (var code in new[] { "9902", "9901" })
+                    {
+                        Subject(h, code);
+                        int col = code == "9902" ? 2 : 3;
+                        Mouse(rules.fpItemRule, row, col);
+                        Mouse(rules.fpItemRule, row, col, "OnMouseDoubleClick");
+                    }
+                }
+                Assert.Equal("02", rules.fpItemRule.ActiveSheet.Cells[1, 1].Text);
+                rules.btDelete.PerformClick();
+                h.ThenClick("OK");
+                Host.Tool(rules, "保存");
+                Assert.Equal("01 9902 9901 x.BDGAGENCY is not null", Host.Scalar("select string_agg(r.rulecode || ' ' || d.subjcode || ' ' || c.subjcode || ' ' || r.wheresql, ';') from t_fmpayimprule r"
+                    + " join t_fmsubject d on d.subjid=r.dsubject join t_fmsubject c on c.subjid=r.csubject where r.vchtypeid=1"));
+                f.startdateText.DateTime = new DateTime(2026, 1, 1);   // the screen reloaded
+                f.enddateText.DateTime = new DateTime(2026, 1, 31);
+                Host.Tool(f, "查询");
+                Assert.Equal(new[] { "ZF001", "ZF003" }, Docs(f));
+                Host.Tool(f, "全选");
+                string said = null;
+                h.ThenClick("OK").Then(m => { said = Host.Message(m); Host.Press(m, "OK"); });
+                Host.Tool(f, "制证");
+                Assert.Equal("导入凭证成功！", said);
+                Assert.Equal("9902 借 60.00,9901 贷 60.00,9902 借 40.00,9901 贷 40.00", Host.Scalar("select string_agg(s.subjcode || ' ' || i.dc || ' ' || i.funds, ',' order by i.recono)"
+                    + " from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid where i.credid=(select credid from t_fmpayimpreco where voucherno='ZF001')"));
+            }, 2);
+        }
+
         /// <summary>Clicks the "..." button of an editor.</summary>
         static void Pick(Control editor)
         {
@@ -136,6 +234,85 @@ namespace LANDANEX.Tests
             {
                 Cleanup();
             }
+        }
+
+        /// <summary>
+        /// A summary template picked for all ({BILLCODE} filled from the document, the month added) and, for the
+        /// second document, subjects picked in its row (9902 借, 9901 贷) make its voucher lines; then 关闭.
+        /// </summary>
+        [Fact]
+        public void SummaryAndRowSubjectsArePicked()
+        {
+            // the summary picker lists the element ACCTABST (t_fmacctabst), as the bank area's host.sql block registers it
+            Host.Scalar("insert into t_dictable (tableid, tablecode, keycolumn, codecolumn, namecolumn) values (61, 't_fmacctabst', 'abstid', 'abstcode', 'abstname') on conflict do nothing;"
+                + " insert into t_dicelement (elementcode, elementname, codetype, tableid) values ('ACCTABST', '摘要', 1, 61) on conflict do nothing;"
+                + " insert into t_fmacctabst (acctid, abstcode, abstname, isuseabst, absthead, abstinmonth) values (1, 'T9', '付款', 1, '付{BILLCODE}款', 1)");
+            try
+            {
+                WithRule((h, f) =>
+                {
+                    Subject(h, "T9");
+                    Pick(f.txtAbst);
+                    Host.Tool(f, "查询");
+                    Host.Tool(f, "全选");
+                    Subject(h, "9902");
+                    Mouse(f.grdAddInfo, 1, 6);
+                    Subject(h, "9901");
+                    Mouse(f.grdAddInfo, 1, 7);
+                    Assert.Equal("付款 [9902]测试贷 [9901]测试借", string.Join(" ", new[] { 5, 6, 7 }.Select(c => f.grdAddInfo.ActiveSheet.Cells[1, c].Text)));
+                    h.ThenClick("OK").ThenClick("OK");
+                    Host.Tool(f, "制证");
+                    Assert.Equal("付ZF003款" + DateTime.Now.ToString("MM") + "月 9902 借,付ZF003款" + DateTime.Now.ToString("MM") + "月 9901 贷", Host.Scalar("select string_agg(i.abstname || ' ' || s.subjcode || ' ' || i.dc, ',' order by i.recono)"
+                        + " from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid where i.credid=(select credid from t_fmpayimpreco where voucherno='ZF003')"));
+                    Host.Tool(f, "关闭");
+                    Assert.True(f.IsDisposed);
+                }, 2);
+            }
+            finally
+            {
+                Host.Scalar("delete from t_fmacctabst where abstcode='T9'");
+            }
+        }
+
+        /// <summary>
+        /// In 新增 the document is found by its code and taken by double-click, the subjects picked, a condition added
+        /// twice and one removed; 取消 shows the stored rule again. 关闭 while editing asks first.
+        /// </summary>
+        [Fact]
+        public void RuleEditIsCancelledAndClosed()
+        {
+            WithRule((h, f) =>
+            {
+                var rules = h.Open<FMPayImpRuleManagerForm>(90);
+                Host.Tool(rules, "新增");
+                h.Then(d =>
+                {
+                    var sel = (FMVoucherSelForm)d;
+                    sel.txtCode.Text = "030101";
+                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sel.tvVmVoucher, new object[] { EventArgs.Empty });
+                });
+                Pick(rules.txtVoucherSel);
+                Subject(h, "9901");
+                Pick(rules.txtDSubject);
+                Subject(h, "9902");
+                Pick(rules.txtCSubject);
+                Assert.Equal("[1]直接支付申请书 [9901]测试借 [9902]测试贷", string.Join(" ", rules.txtVoucherSel.Text, rules.txtDSubject.Text, rules.txtCSubject.Text));
+                Assert.Equal(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode='9902'"), rules.txtCSubject.Tag);
+                Host.Tool(rules, "增加规则项");
+                Host.Tool(rules, "增加规则项");
+                Host.Tool(rules, "删除规则项");
+                Assert.Single(Host.All<FM.UI.Credense.PayImplRule.Forms.Controls.PayImpRuleDomainCtrl>(rules.payImpRule1));
+                Host.Tool(rules, "取消");
+                Assert.Equal("R1", rules.txtRuleCode.Text);
+                Assert.False(rules.txtRuleCode.Enabled);
+                Host.Tool(rules, "修改");
+                h.ThenClick("Cancel");
+                Host.Tool(rules, "关闭");
+                Assert.False(rules.IsDisposed);
+                h.ThenClick("OK");
+                Host.Tool(rules, "关闭");
+                Assert.True(rules.IsDisposed);
+            }, 2);
         }
 
         /// <summary>
