@@ -243,10 +243,7 @@ namespace LANDANEX.Tests
         [Fact]
         public void SummaryAndRowSubjectsArePicked()
         {
-            // the summary picker lists the element ACCTABST (t_fmacctabst), as the bank area's host.sql block registers it
-            Host.Scalar("insert into t_dictable (tableid, tablecode, keycolumn, codecolumn, namecolumn) values (61, 't_fmacctabst', 'abstid', 'abstcode', 'abstname') on conflict do nothing;"
-                + " insert into t_dicelement (elementcode, elementname, codetype, tableid) values ('ACCTABST', '摘要', 1, 61) on conflict do nothing;"
-                + " insert into t_fmacctabst (acctid, abstcode, abstname, isuseabst, absthead, abstinmonth) values (1, 'T9', '付款', 1, '付{BILLCODE}款', 1)");
+            Host.Scalar("insert into t_fmacctabst (acctid, abstcode, abstname, isuseabst, absthead, abstinmonth) values (1, 'T9', '付款', 1, '付{BILLCODE}款', 1)");
             try
             {
                 WithRule((h, f) =>
