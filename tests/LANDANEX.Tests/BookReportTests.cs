@@ -187,6 +187,42 @@ namespace LANDANEX.Tests
             finally { Host.Run(h => Clean()); }
         }
 
+        /// <summary>辅助明细账: a double-click shows the line's voucher; 预览 prints the book (on the B5 template once B5 is chosen); 导出 writes the grid.</summary>
+        [Fact]
+        public void ElementDetailBookVoucherPreviewAndExport()
+        {
+            var made = BookTests.ProgramTemplates("fzmxzA4", "fzmxz5");
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "辅助" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".xls");
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    h.ThenClick("OK");
+                    var f = Open<SEBookForm>(h, 80);
+                    Settings(h, f);
+                    Scalar("update t_fmcredense set credtypeid=(select credtypeid from t_fmcredtype where acctid=1 and credtypecode='01') where credid=9901");
+                    Host.Tool(f, "刷新");
+                    string opened = null;
+                    h.Then(d => { opened = ((FM.UI.Credense.Credense.Forms.FMCredenseForm)d).lblCredNo.Text.Trim(); d.Close(); });
+                    DoubleClick(f.grdBalance, 1);
+                    Assert.Equal("9901", opened);
+                    f.b5ToolStripMenuItem.PerformClick();
+                    Assert.False(f.a4ToolStripMenuItem.Checked);
+                    string[] shown = null;
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Host.Tool(f, "预览");
+                    Assert.Equal("项目支出", shown[0]);
+                    Assert.Contains(shown, l => l.Contains("9901") && l.Contains("500.00"));
+                    h.Then(save => { Host.All<ComboBox>(save).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(save, "Save"); }).ThenClick("OK");
+                    Host.Tool(f, "导出");
+                    Host.Tool(f, "关闭");
+                });
+                Assert.True(new System.IO.FileInfo(file).Length > 0);
+            }
+            finally { Host.Run(h => Clean()); made.ForEach(System.IO.File.Delete); System.IO.File.Delete(file); }
+        }
+
         /// <summary>
         /// 辅助总账: opening, then per month 本月合计 and 本年累计; unposted lines count with 包括未记账凭证. Double-clicking a row of
         /// 支出汇总表 split by subject shows that item's detail book on that subject alone.
