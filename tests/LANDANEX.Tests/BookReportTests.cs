@@ -114,16 +114,69 @@ namespace LANDANEX.Tests
         /// <summary>设置 with one element: the template of item R1 on subject 1991 (or the given ones), saved from the dialog the screen opens.</summary>
         static void Settings(Host h, Form f, params string[] subjects)
         {
-            h.Then(d => { var c = (BPCdtConfigForm)d; c.BeginInvoke((Action)(() =>
+            h.Then(Config("项目支出", subjects)).ThenClick("OK");
+            Host.Tool(f, "设置");
+        }
+
+        static Action<Form> Config(string name, params string[] subjects)
+        {
+            return d => { var c = (BPCdtConfigForm)d; c.BeginInvoke((Action)(() =>
             {
                 Assert.Equal("自定义项1", c.cboSubjEltSelect.Text);
-                c.txtRpName.Text = "项目支出";
+                c.txtRpName.Text = name;
                 Tick(c.bpCdtConfigCtrl, 0, subjects.Length == 0 ? new[] { "1991" } : subjects);
                 Tick(c.bpCdtConfigCtrl, 1, "R1");
                 Host.Press(c, "保存");
                 Host.Press(c, "关闭");
-            })); }).ThenClick("OK");
-            Host.Tool(f, "设置");
+            })); };
+        }
+
+        static string[] Texts(ListView lv) { return lv.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); }
+
+        static void DoubleClick(ListView lv, int i)
+        {
+            lv.Items[i].Selected = true;
+            var at = lv.Items[i].Bounds;
+            typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(lv, new object[] { new MouseEventArgs(MouseButtons.Left, 2, at.X + 2, at.Y + 2, 0) });
+        }
+
+        /// <summary>模版 of a query screen: 新建 adds a template to the list, a double-click puts it on the screen, 删除 (after Yes) removes the selected one.</summary>
+        [Fact]
+        public void TemplateListAddsChoosesAndDeletes()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    h.ThenClick("OK");
+                    var f = Open<AssSummaryForm>(h, 77);
+                    Settings(h, f);
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var l = (FMBPCdtMouldListForm)d;
+                        Assert.Equal(new[] { "项目支出" }, Texts(l.lsvOwnerMain));
+                        Host.Tool(l, "新建");
+                        Assert.Equal(new[] { "项目支出", "项目二" }, Texts(l.lsvOwnerMain));
+                        DoubleClick(l.lsvOwnerMain, 1);
+                    }))).Then(Config("项目二", "4991")).ThenClick("OK");
+                    Host.Tool(f, "模版");
+                    Assert.Equal("项目二", f.lblTitle.Text);
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var l = (FMBPCdtMouldListForm)d;
+                        l.lsvOwnerMain.Items[0].Selected = true;
+                        Host.Tool(l, "删除");
+                        Assert.Equal(new[] { "项目二" }, Texts(l.lsvOwnerMain));
+                        Host.Tool(l, "关闭");
+                    }))).ThenClick("Yes").ThenClick("OK");
+                    Host.Tool(f, "模版");
+                    Assert.Equal("项目二", Scalar("select string_agg(rpname, ',') from t_fmbpcdtconfig where menuid=77"));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
         }
 
         /// <summary>支出汇总表: 设置 makes the template; 刷新 sums the item's lines on the template subjects, by subject when 分预算科目 (the template subject, or the line's with 匹配下级科目).</summary>
@@ -462,11 +515,8 @@ namespace LANDANEX.Tests
                     h.Then(d => d.BeginInvoke((Action)(() =>
                     {
                         var lv = ((FMBPCdtMouldListForm)d).lsvOwnerMain;
-                        Assert.Equal(new[] { "一", "二" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text));
-                        lv.Items[1].Selected = true;
-                        var at = lv.Items[1].Bounds;
-                        typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                            .Invoke(lv, new object[] { new MouseEventArgs(MouseButtons.Left, 2, at.X + 2, at.Y + 2, 0) });
+                        Assert.Equal(new[] { "一", "二" }, Texts(lv));
+                        DoubleClick(lv, 1);
                     })));
                     Host.Tool(f, "模版");
                     Assert.Equal("二", f.grdBalance.Sheets[0].Cells[0, 0].Text);
