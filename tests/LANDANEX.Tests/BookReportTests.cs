@@ -500,6 +500,60 @@ namespace LANDANEX.Tests
             return ms.ToArray();
         }
 
+        /// <summary>Answers the next file dialog with this path.</summary>
+        static Host Choose(Host h, string path, string button)
+        {
+            return h.Then(d => { Host.All<ComboBox>(d).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path; Host.Press(d, button); });
+        }
+
+        /// <summary>
+        /// 手工查询表 设置 and the list's 新建 store a chosen .xls under its file name (设置 over one of the same name after OK) and
+        /// 设置 shows it; 导出 of the screen and of the list write the sheet.
+        /// </summary>
+        [Fact]
+        public void ManualQueryTemplateImportAndExport()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "手工" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            System.IO.Directory.CreateDirectory(dir);
+            Func<string, string> at = n => System.IO.Path.Combine(dir, n + ".xls");
+            System.IO.File.WriteAllBytes(at("new"), Book("二"));
+            try
+            {
+                Host.Run(h =>
+                {
+                    Scalar("delete from t_fmmenualreport where acctid=1");
+                    var f = h.Open<MenualQueryForm>(86);
+                    foreach (string text in new[] { "甲", "乙" })
+                    {
+                        System.IO.File.WriteAllBytes(at("imp"), Book(text));
+                        Choose(h, at("imp"), "Open");
+                        if (text == "乙") h.ThenClick("OK");
+                        h.ThenClick("OK");
+                        Host.Tool(f, "设置");
+                        Assert.Equal(text, f.grdBalance.Sheets[0].Cells[0, 0].Text);
+                    }
+                    Choose(h, at("屏"), "Save").ThenClick("OK");
+                    Host.Tool(f, "导出");
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var l = (FMBPCdtMouldListForm)d;
+                        Host.Tool(l, "新建");
+                        Assert.Equal(new[] { "imp", "new" }, Texts(l.lsvOwnerMain));
+                        l.lsvOwnerMain.Items[1].Selected = true;
+                        Host.Tool(l, "导出");
+                        Host.Tool(l, "关闭");
+                    })));
+                    Choose(h, at("new"), "Open").ThenClick("OK");
+                    Choose(h, at("表"), "Save").ThenClick("OK");
+                    Host.Tool(f, "模版");
+                    Assert.Equal("new,imp", Scalar("select string_agg(menualcode, ',' order by menualcode desc) from t_fmmenualreport where acctid=1"));
+                });
+                Assert.True(new System.IO.FileInfo(at("屏")).Length > 0);
+                Assert.True(new System.IO.FileInfo(at("表")).Length > 0);
+            }
+            finally { Host.Run(h => Scalar("delete from t_fmmenualreport where acctid=1")); System.IO.Directory.Delete(dir, true); }
+        }
+
         /// <summary>手工查询表 模版: the list shows the own templates; double-clicking one opens it on the screen; 删除 asks and removes the selected one.</summary>
         [Fact]
         public void ManualQueryTemplateListOpensAndDeletes()
