@@ -124,6 +124,56 @@ namespace LANDANEX.Tests
             finally { Host.Run(h => FormulaTests.Clean()); }
         }
 
+        /// <summary>明细账: the subject button picks the subject; 预览 prints its ledger; 全打 预览 shows the cover, then the ledger of the first leaf under the start subject.</summary>
+        [Fact]
+        public void DetailBookPickPreviewAndPrintAll()
+        {
+            List<string> made = ProgramTemplates(Templates);
+            try
+            {
+                Host.Run(h =>
+                {
+                    var f = Open(h, 71);
+                    Host.Scalar("update t_fmsubject set superitemcode='1991' where acctid=1 and subjcode='199101'");
+                    Host.Scalar("update t_fmsubject set isleaf=0 where acctid=1 and subjcode='1991'");
+                    h.Then(d => { ((FM.UI.Common.SelectElementItemListForm)d).ListView.Items.Cast<ListViewItem>().First(i => i.Text == "199101").Selected = true; d.DialogResult = DialogResult.OK; });
+                    f.btnSelectDetail.PerformClick();
+                    Assert.Equal("[199101]科目199101", f.txtSubjectDetail.Text);
+                    Dates(f.datStartDetail, f.datEndDetail, "2026-03-01", "2026-04-30");
+                    Host.Tool(f, "刷新");
+                    string[] shown = null, cover = null;
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Host.Tool(f, "预览");
+                    Assert.Equal("科目1991明细账", shown[0]);
+                    Assert.Contains(shown, l => l.Contains("一级明细[01 科目199101]"));
+                    Assert.Contains(shown, l => l.Contains("9901") && l.Contains("500.00"));
+                    h.Then(d =>
+                    {
+                        var p = (FM.UI.BookReport.Forms.KJBookPrintForm)d;
+                        Assert.Equal("科目明细账打印", p.txtTitle.Text);
+                        p.txtSubjectCodeStart.Text = "1991";
+                        p.txtSubjectCodeEnd.Text = "4991";
+                        p.txtName.Text = "明细账册";
+                        p.BeginInvoke(new Action(() =>
+                        {
+                            h.Then(c => { cover = PrintTests.Preview(c).ToArray(); c.Close(); }).Then(c => { shown = PrintTests.Preview(c).ToArray(); c.Close(); });
+                            Host.Press(p, "预览");
+                            Host.Press(p, "取消");
+                        }));
+                    });
+                    Host.Tool(f, "全打");
+                    Assert.Equal(new[] { "明细账册" }, cover);
+                    Assert.Contains(shown, l => l.Contains("一级明细[01 科目199101]"));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally
+            {
+                Host.Run(h => FormulaTests.Clean());
+                made.ForEach(File.Delete);
+            }
+        }
+
         /// <summary>
         /// 余额表: opening at the start date (initial balance and earlier postings, children included), turnover of the period,
         /// turnover since the year began, closing balance on its side; 全部科目 lists every subject, 只显示总账科目 level 1 only.
