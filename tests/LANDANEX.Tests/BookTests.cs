@@ -241,6 +241,69 @@ namespace LANDANEX.Tests
             finally { Host.Run(h => FormulaTests.Clean()); }
         }
 
+        /// <summary>Clicks the item of this strip, or of the strips inside this pane, as Host.Tool does.</summary>
+        static void Click(Control c, string text)
+        {
+            ToolStrip[] strips = c is ToolStrip s ? new[] { s } : Host.All<ToolStrip>(c).ToArray();
+            ToolStripItem item = strips.SelectMany(x => x.Items.Cast<ToolStripItem>()).First(i => i.Text == text);
+            typeof(ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(item.Owner, new object[] { new ToolStripItemClickedEventArgs(item) });
+            item.PerformClick();
+        }
+
+        /// <summary>
+        /// 会计账簿 (73): 预览 and 导出 of the general ledger; 科目明细账 and 总账余额表 fill their panes from the criteria of 刷新 (the balance with the subject's children),
+        /// each pane previews its book, and a double-click on the detail shows the voucher.
+        /// </summary>
+        [Fact]
+        public void AccountBookPanesPreviewVoucherAndExport()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "账簿" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".xls");
+            List<string> made = ProgramTemplates(Templates);
+            try
+            {
+                Host.Run(h =>
+                {
+                    FormulaTests.Vouchers();
+                    Host.Scalar("update t_fmcredense set credtypeid=(select credtypeid from t_fmcredtype where acctid=1 and credtypecode='01') where credid=9901");
+                    var f = h.Open<FM.UI.BookReport.Forms.KJTempTotalForm>(73);
+                    Dates(f.datStart, f.datEnd, "2026-03-01", "2026-03-31");
+                    Click(f.tsToolStrip, "刷新");
+                    string[] shown = null;
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Click(f.tsToolStrip, "预览");
+                    Assert.Equal("科目1991总账", shown[0]);
+                    h.Then(save => { Host.All<ComboBox>(save).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(save, "Save"); }).ThenClick("OK");
+                    Click(f.tsToolStrip, "导出");
+
+                    f.tsmTotalDetail.PerformClick();
+                    Assert.True(f.pnlDetail.Visible);
+                    string opened = null;
+                    h.Then(d => { opened = ((FM.UI.Credense.Credense.Forms.FMCredenseForm)d).lblCredNo.Text.Trim(); d.Close(); });
+                    BookReportTests.DoubleClick(f.grdDetail, Array.IndexOf(Rows(f.grdDetail, 2), "收款凭证 9901"));
+                    Assert.Equal("9901", opened);
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Click(f.pnlDetail, "预览");
+                    Assert.Equal("科目1991明细账", shown[0]);
+
+                    f.chkAllBalance.Checked = true;
+                    f.tsmTotalBalance.PerformClick();
+                    Assert.Equal(new[] { "1991", "199101" }, Rows(f.grdTlBalance, 0));
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Click(f.pnlTotalBalance, "预览");
+                    Assert.Equal("总账余额表", shown[0]);
+                    Click(f.tsToolStrip, "关闭");
+                });
+                Assert.True(new FileInfo(file).Length > 0);
+            }
+            finally
+            {
+                Host.Run(h => FormulaTests.Clean());
+                File.Delete(file);
+                made.ForEach(File.Delete);
+            }
+        }
+
         /// <summary>全打 of 科目总账: 预览 checks both subject codes, then shows the cover and the first subject's ledger.</summary>
         [Fact]
         public void PrintAllPreviewsCoverAndLedger()
