@@ -304,6 +304,38 @@ namespace LANDANEX.Tests
             }
         }
 
+        /// <summary>总账余额表 (75): 全部 lists the subjects with amounts (显示零值 the others too); a selected row's subject goes to the panes, a double-click shows its detail ledger.</summary>
+        [Fact]
+        public void BalanceScreenZeroRowsAndDetailOfSelectedRow()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    FormulaTests.Vouchers();
+                    var f = h.Open<FM.UI.BookReport.Forms.KJTempTotalBalanceForm>(75);
+                    Dates(f.datStart, f.datEnd, "2026-01-01", "2026-01-31");
+                    f.chkAllSubject.Checked = true;
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "1991" }, Rows(f.grdTotalBalance, 0));
+                    f.chkShowZero.Checked = true;
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "1991", "199101", "4991" }, Rows(f.grdTotalBalance, 0));
+                    Dates(f.datStart, f.datEnd, "2026-03-01", "2026-03-31");
+                    Host.Tool(f, "刷新");
+                    f.grdTotalBalance.ActiveSheet.ActiveRowIndex = Array.IndexOf(Rows(f.grdTotalBalance, 0), "199101");
+                    var changed = (Delegate)typeof(FpSpread).GetField("SelectionChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f.grdTotalBalance);
+                    changed.DynamicInvoke(f.grdTotalBalance, new SelectionChangedEventArgs(null, null));
+                    Assert.Equal("[199101]科目199101", f.txtSubjectDetail.Text);
+                    BookReportTests.DoubleClick(f.grdTotalBalance, f.grdTotalBalance.ActiveSheet.ActiveRowIndex);
+                    Assert.True(f.pnlDetail.Visible);
+                    Assert.Contains(" 9901|500.00", Rows(f.grdDetail, 2, 4));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => FormulaTests.Clean()); }
+        }
+
         /// <summary>全打 of 科目总账: 预览 checks both subject codes, then shows the cover and the first subject's ledger.</summary>
         [Fact]
         public void PrintAllPreviewsCoverAndLedger()
