@@ -384,6 +384,39 @@ namespace LANDANEX.Tests
             });
         }
 
+        /// <summary>单位资产负债表: the chosen budget unit's initial balances and voucher lines by class (the first unit at load); 导出 writes the sheet.</summary>
+        [Fact]
+        public void UnitBalanceSheetOfChosenUnit()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "单位" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".xls");
+            const string unit = "(select accteltid from t_fmelement where acctid=1 and reffieldcode='BDGAGENCY')";
+            try
+            {
+                Host.Run(h =>
+                {
+                    FormulaTests.Vouchers();
+                    Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname) values (1, 'UNITINFO', '预算单位', 'BDGAGENCY', '预算单位')");
+                    Scalar("insert into t_fmsubjelt (subjid, accteltid) select subjid, " + unit + " from t_fmsubject where acctid=1 and subjcode='1991'");
+                    Scalar("insert into t_fmsubjeltinitblc (subjid, blcdc, blcvalue, bdgagency) select subjid, '借', 70, 1 from t_fmsubject where acctid=1 and subjcode='1991'");
+                    Scalar("update t_fmcreditem set bdgagency=3 where credid=9901");
+                    var f = h.Open<AssetDebtForm>(83);
+                    Assert.Equal("科目1991|1991|70.00|70.00|科目4991|4991||", Rows(f.fpSpread1.ActiveSheet)[0]);
+                    f.cboSubjEltSelect.SetSelectedBm("3");
+                    Host.Tool(f, "刷新");
+                    Assert.Equal("科目1991|1991||500.00|科目4991|4991||500.00", Rows(f.fpSpread1.ActiveSheet)[0]);
+                    h.Then(save => { Host.All<ComboBox>(save).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(save, "Save"); }).ThenClick("OK");
+                    Host.Tool(f, "导出");
+                    Host.Tool(f, "关闭");
+                });
+                Assert.True(new System.IO.FileInfo(file).Length > 0);
+            }
+            finally
+            {
+                Host.Run(h => { Scalar("delete from t_fmsubjelt where accteltid=" + unit); Scalar("delete from t_fmelement where acctid=1 and reffieldcode='BDGAGENCY'"); FormulaTests.Clean(); });
+                System.IO.File.Delete(file);
+            }
+        }
+
         /// <summary>设置 with several items (the 自定义设置 dialog): 账务科目 1991 and 自定义项1 R1.</summary>
         static void AutoSettings(Host h, Form f)
         {

@@ -53,7 +53,8 @@ namespace LANDANEX.FM.BLL.SubjElement
 
         public FMElementModel FindFMElement(int acctId, string fieldCode)
         {
-            return BaseDAO.SelectFirst<FMElementModel>("select * from " + BaseDAO.Schema + "t_fmelement where acctid=@p0 and reffieldcode=@p1", acctId, fieldCode);
+            // With ISUSED (subjects that use it), which callers check before offering the element.
+            return FindAllFMElement(acctId).Find(e => e.REFFIELDCODE == fieldCode);
         }
 
         public FMElementModel FindFMElement(int acctEltId)
