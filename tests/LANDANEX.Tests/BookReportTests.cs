@@ -114,16 +114,69 @@ namespace LANDANEX.Tests
         /// <summary>设置 with one element: the template of item R1 on subject 1991 (or the given ones), saved from the dialog the screen opens.</summary>
         static void Settings(Host h, Form f, params string[] subjects)
         {
-            h.Then(d => { var c = (BPCdtConfigForm)d; c.BeginInvoke((Action)(() =>
+            h.Then(Config("项目支出", subjects)).ThenClick("OK");
+            Host.Tool(f, "设置");
+        }
+
+        static Action<Form> Config(string name, params string[] subjects)
+        {
+            return d => { var c = (BPCdtConfigForm)d; c.BeginInvoke((Action)(() =>
             {
                 Assert.Equal("自定义项1", c.cboSubjEltSelect.Text);
-                c.txtRpName.Text = "项目支出";
+                c.txtRpName.Text = name;
                 Tick(c.bpCdtConfigCtrl, 0, subjects.Length == 0 ? new[] { "1991" } : subjects);
                 Tick(c.bpCdtConfigCtrl, 1, "R1");
                 Host.Press(c, "保存");
                 Host.Press(c, "关闭");
-            })); }).ThenClick("OK");
-            Host.Tool(f, "设置");
+            })); };
+        }
+
+        static string[] Texts(ListView lv) { return lv.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); }
+
+        static void DoubleClick(ListView lv, int i)
+        {
+            lv.Items[i].Selected = true;
+            var at = lv.Items[i].Bounds;
+            typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(lv, new object[] { new MouseEventArgs(MouseButtons.Left, 2, at.X + 2, at.Y + 2, 0) });
+        }
+
+        /// <summary>模版 of a query screen: 新建 adds a template to the list, a double-click puts it on the screen, 删除 (after Yes) removes the selected one.</summary>
+        [Fact]
+        public void TemplateListAddsChoosesAndDeletes()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    h.ThenClick("OK");
+                    var f = Open<AssSummaryForm>(h, 77);
+                    Settings(h, f);
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var l = (FMBPCdtMouldListForm)d;
+                        Assert.Equal(new[] { "项目支出" }, Texts(l.lsvOwnerMain));
+                        Host.Tool(l, "新建");
+                        Assert.Equal(new[] { "项目支出", "项目二" }, Texts(l.lsvOwnerMain));
+                        DoubleClick(l.lsvOwnerMain, 1);
+                    }))).Then(Config("项目二", "4991")).ThenClick("OK");
+                    Host.Tool(f, "模版");
+                    Assert.Equal("项目二", f.lblTitle.Text);
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var l = (FMBPCdtMouldListForm)d;
+                        l.lsvOwnerMain.Items[0].Selected = true;
+                        Host.Tool(l, "删除");
+                        Assert.Equal(new[] { "项目二" }, Texts(l.lsvOwnerMain));
+                        Host.Tool(l, "关闭");
+                    }))).ThenClick("Yes").ThenClick("OK");
+                    Host.Tool(f, "模版");
+                    Assert.Equal("项目二", Scalar("select string_agg(rpname, ',') from t_fmbpcdtconfig where menuid=77"));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => Clean()); }
         }
 
         /// <summary>支出汇总表: 设置 makes the template; 刷新 sums the item's lines on the template subjects, by subject when 分预算科目 (the template subject, or the line's with 匹配下级科目).</summary>
@@ -185,6 +238,42 @@ namespace LANDANEX.Tests
                 });
             }
             finally { Host.Run(h => Clean()); }
+        }
+
+        /// <summary>辅助明细账: a double-click shows the line's voucher; 预览 prints the book (on the B5 template once B5 is chosen); 导出 writes the grid.</summary>
+        [Fact]
+        public void ElementDetailBookVoucherPreviewAndExport()
+        {
+            var made = BookTests.ProgramTemplates("fzmxzA4", "fzmxz5");
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "辅助" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".xls");
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    h.ThenClick("OK");
+                    var f = Open<SEBookForm>(h, 80);
+                    Settings(h, f);
+                    Scalar("update t_fmcredense set credtypeid=(select credtypeid from t_fmcredtype where acctid=1 and credtypecode='01') where credid=9901");
+                    Host.Tool(f, "刷新");
+                    string opened = null;
+                    h.Then(d => { opened = ((FM.UI.Credense.Credense.Forms.FMCredenseForm)d).lblCredNo.Text.Trim(); d.Close(); });
+                    DoubleClick(f.grdBalance, 1);
+                    Assert.Equal("9901", opened);
+                    f.b5ToolStripMenuItem.PerformClick();
+                    Assert.False(f.a4ToolStripMenuItem.Checked);
+                    string[] shown = null;
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Host.Tool(f, "预览");
+                    Assert.Equal("项目支出", shown[0]);
+                    Assert.Contains(shown, l => l.Contains("9901") && l.Contains("500.00"));
+                    h.Then(save => { Host.All<ComboBox>(save).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(save, "Save"); }).ThenClick("OK");
+                    Host.Tool(f, "导出");
+                    Host.Tool(f, "关闭");
+                });
+                Assert.True(new System.IO.FileInfo(file).Length > 0);
+            }
+            finally { Host.Run(h => Clean()); made.ForEach(System.IO.File.Delete); System.IO.File.Delete(file); }
         }
 
         /// <summary>
@@ -293,6 +382,39 @@ namespace LANDANEX.Tests
                 Assert.Equal("单位资产负债表", f.Text);
                 Host.Tool(f, "关闭");
             });
+        }
+
+        /// <summary>单位资产负债表: the chosen budget unit's initial balances and voucher lines by class (the first unit at load); 导出 writes the sheet.</summary>
+        [Fact]
+        public void UnitBalanceSheetOfChosenUnit()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "单位" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".xls");
+            const string unit = "(select accteltid from t_fmelement where acctid=1 and reffieldcode='BDGAGENCY')";
+            try
+            {
+                Host.Run(h =>
+                {
+                    FormulaTests.Vouchers();
+                    Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname) values (1, 'UNITINFO', '预算单位', 'BDGAGENCY', '预算单位')");
+                    Scalar("insert into t_fmsubjelt (subjid, accteltid) select subjid, " + unit + " from t_fmsubject where acctid=1 and subjcode='1991'");
+                    Scalar("insert into t_fmsubjeltinitblc (subjid, blcdc, blcvalue, bdgagency) select subjid, '借', 70, 1 from t_fmsubject where acctid=1 and subjcode='1991'");
+                    Scalar("update t_fmcreditem set bdgagency=3 where credid=9901");
+                    var f = h.Open<AssetDebtForm>(83);
+                    Assert.Equal("科目1991|1991|70.00|70.00|科目4991|4991||", Rows(f.fpSpread1.ActiveSheet)[0]);
+                    f.cboSubjEltSelect.SetSelectedBm("3");
+                    Host.Tool(f, "刷新");
+                    Assert.Equal("科目1991|1991||500.00|科目4991|4991||500.00", Rows(f.fpSpread1.ActiveSheet)[0]);
+                    h.Then(save => { Host.All<ComboBox>(save).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(save, "Save"); }).ThenClick("OK");
+                    Host.Tool(f, "导出");
+                    Host.Tool(f, "关闭");
+                });
+                Assert.True(new System.IO.FileInfo(file).Length > 0);
+            }
+            finally
+            {
+                Host.Run(h => { Scalar("delete from t_fmsubjelt where accteltid=" + unit); Scalar("delete from t_fmelement where acctid=1 and reffieldcode='BDGAGENCY'"); FormulaTests.Clean(); });
+                System.IO.File.Delete(file);
+            }
         }
 
         /// <summary>设置 with several items (the 自定义设置 dialog): 账务科目 1991 and 自定义项1 R1.</summary>
@@ -411,6 +533,60 @@ namespace LANDANEX.Tests
             return ms.ToArray();
         }
 
+        /// <summary>Answers the next file dialog with this path.</summary>
+        static Host Choose(Host h, string path, string button)
+        {
+            return h.Then(d => { Host.All<ComboBox>(d).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path; Host.Press(d, button); });
+        }
+
+        /// <summary>
+        /// 手工查询表 设置 and the list's 新建 store a chosen .xls under its file name (设置 over one of the same name after OK) and
+        /// 设置 shows it; 导出 of the screen and of the list write the sheet.
+        /// </summary>
+        [Fact]
+        public void ManualQueryTemplateImportAndExport()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "手工" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            System.IO.Directory.CreateDirectory(dir);
+            Func<string, string> at = n => System.IO.Path.Combine(dir, n + ".xls");
+            System.IO.File.WriteAllBytes(at("new"), Book("二"));
+            try
+            {
+                Host.Run(h =>
+                {
+                    Scalar("delete from t_fmmenualreport where acctid=1");
+                    var f = h.Open<MenualQueryForm>(86);
+                    foreach (string text in new[] { "甲", "乙" })
+                    {
+                        System.IO.File.WriteAllBytes(at("imp"), Book(text));
+                        Choose(h, at("imp"), "Open");
+                        if (text == "乙") h.ThenClick("OK");
+                        h.ThenClick("OK");
+                        Host.Tool(f, "设置");
+                        Assert.Equal(text, f.grdBalance.Sheets[0].Cells[0, 0].Text);
+                    }
+                    Choose(h, at("屏"), "Save").ThenClick("OK");
+                    Host.Tool(f, "导出");
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var l = (FMBPCdtMouldListForm)d;
+                        Host.Tool(l, "新建");
+                        Assert.Equal(new[] { "imp", "new" }, Texts(l.lsvOwnerMain));
+                        l.lsvOwnerMain.Items[1].Selected = true;
+                        Host.Tool(l, "导出");
+                        Host.Tool(l, "关闭");
+                    })));
+                    Choose(h, at("new"), "Open").ThenClick("OK");
+                    Choose(h, at("表"), "Save").ThenClick("OK");
+                    Host.Tool(f, "模版");
+                    Assert.Equal("new,imp", Scalar("select string_agg(menualcode, ',' order by menualcode desc) from t_fmmenualreport where acctid=1"));
+                });
+                Assert.True(new System.IO.FileInfo(at("屏")).Length > 0);
+                Assert.True(new System.IO.FileInfo(at("表")).Length > 0);
+            }
+            finally { Host.Run(h => Scalar("delete from t_fmmenualreport where acctid=1")); System.IO.Directory.Delete(dir, true); }
+        }
+
         /// <summary>手工查询表 模版: the list shows the own templates; double-clicking one opens it on the screen; 删除 asks and removes the selected one.</summary>
         [Fact]
         public void ManualQueryTemplateListOpensAndDeletes()
@@ -426,11 +602,8 @@ namespace LANDANEX.Tests
                     h.Then(d => d.BeginInvoke((Action)(() =>
                     {
                         var lv = ((FMBPCdtMouldListForm)d).lsvOwnerMain;
-                        Assert.Equal(new[] { "一", "二" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text));
-                        lv.Items[1].Selected = true;
-                        var at = lv.Items[1].Bounds;
-                        typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                            .Invoke(lv, new object[] { new MouseEventArgs(MouseButtons.Left, 2, at.X + 2, at.Y + 2, 0) });
+                        Assert.Equal(new[] { "一", "二" }, Texts(lv));
+                        DoubleClick(lv, 1);
                     })));
                     Host.Tool(f, "模版");
                     Assert.Equal("二", f.grdBalance.Sheets[0].Cells[0, 0].Text);

@@ -124,6 +124,56 @@ namespace LANDANEX.Tests
             finally { Host.Run(h => FormulaTests.Clean()); }
         }
 
+        /// <summary>明细账: the subject button picks the subject; 预览 prints its ledger; 全打 预览 shows the cover, then the ledger of the first leaf under the start subject.</summary>
+        [Fact]
+        public void DetailBookPickPreviewAndPrintAll()
+        {
+            List<string> made = ProgramTemplates(Templates);
+            try
+            {
+                Host.Run(h =>
+                {
+                    var f = Open(h, 71);
+                    Host.Scalar("update t_fmsubject set superitemcode='1991' where acctid=1 and subjcode='199101'");
+                    Host.Scalar("update t_fmsubject set isleaf=0 where acctid=1 and subjcode='1991'");
+                    h.Then(d => { ((FM.UI.Common.SelectElementItemListForm)d).ListView.Items.Cast<ListViewItem>().First(i => i.Text == "199101").Selected = true; d.DialogResult = DialogResult.OK; });
+                    f.btnSelectDetail.PerformClick();
+                    Assert.Equal("[199101]科目199101", f.txtSubjectDetail.Text);
+                    Dates(f.datStartDetail, f.datEndDetail, "2026-03-01", "2026-04-30");
+                    Host.Tool(f, "刷新");
+                    string[] shown = null, cover = null;
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Host.Tool(f, "预览");
+                    Assert.Equal("科目1991明细账", shown[0]);
+                    Assert.Contains(shown, l => l.Contains("一级明细[01 科目199101]"));
+                    Assert.Contains(shown, l => l.Contains("9901") && l.Contains("500.00"));
+                    h.Then(d =>
+                    {
+                        var p = (FM.UI.BookReport.Forms.KJBookPrintForm)d;
+                        Assert.Equal("科目明细账打印", p.txtTitle.Text);
+                        p.txtSubjectCodeStart.Text = "1991";
+                        p.txtSubjectCodeEnd.Text = "4991";
+                        p.txtName.Text = "明细账册";
+                        p.BeginInvoke(new Action(() =>
+                        {
+                            h.Then(c => { cover = PrintTests.Preview(c).ToArray(); c.Close(); }).Then(c => { shown = PrintTests.Preview(c).ToArray(); c.Close(); });
+                            Host.Press(p, "预览");
+                            Host.Press(p, "取消");
+                        }));
+                    });
+                    Host.Tool(f, "全打");
+                    Assert.Equal(new[] { "明细账册" }, cover);
+                    Assert.Contains(shown, l => l.Contains("一级明细[01 科目199101]"));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally
+            {
+                Host.Run(h => FormulaTests.Clean());
+                made.ForEach(File.Delete);
+            }
+        }
+
         /// <summary>
         /// 余额表: opening at the start date (initial balance and earlier postings, children included), turnover of the period,
         /// turnover since the year began, closing balance on its side; 全部科目 lists every subject, 只显示总账科目 level 1 only.
@@ -185,6 +235,101 @@ namespace LANDANEX.Tests
                     Host.Tool(f, "刷新");
                     FpSpread grid = d.grdTotalBalance;
                     Assert.Contains(row, Rows(grid, Enumerable.Range(0, grid.ActiveSheet.ColumnCount).ToArray()));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => FormulaTests.Clean()); }
+        }
+
+        /// <summary>Clicks the item of this strip, or of the strips inside this pane, as Host.Tool does.</summary>
+        static void Click(Control c, string text)
+        {
+            ToolStrip[] strips = c is ToolStrip s ? new[] { s } : Host.All<ToolStrip>(c).ToArray();
+            ToolStripItem item = strips.SelectMany(x => x.Items.Cast<ToolStripItem>()).First(i => i.Text == text);
+            typeof(ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(item.Owner, new object[] { new ToolStripItemClickedEventArgs(item) });
+            item.PerformClick();
+        }
+
+        /// <summary>
+        /// 会计账簿 (73): 预览 and 导出 of the general ledger; 科目明细账 and 总账余额表 fill their panes from the criteria of 刷新 (the balance with the subject's children),
+        /// each pane previews its book, and a double-click on the detail shows the voucher.
+        /// </summary>
+        [Fact]
+        public void AccountBookPanesPreviewVoucherAndExport()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "账簿" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".xls");
+            List<string> made = ProgramTemplates(Templates);
+            try
+            {
+                Host.Run(h =>
+                {
+                    FormulaTests.Vouchers();
+                    Host.Scalar("update t_fmcredense set credtypeid=(select credtypeid from t_fmcredtype where acctid=1 and credtypecode='01') where credid=9901");
+                    var f = h.Open<FM.UI.BookReport.Forms.KJTempTotalForm>(73);
+                    Dates(f.datStart, f.datEnd, "2026-03-01", "2026-03-31");
+                    Click(f.tsToolStrip, "刷新");
+                    string[] shown = null;
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Click(f.tsToolStrip, "预览");
+                    Assert.Equal("科目1991总账", shown[0]);
+                    h.Then(save => { Host.All<ComboBox>(save).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(save, "Save"); }).ThenClick("OK");
+                    Click(f.tsToolStrip, "导出");
+
+                    f.tsmTotalDetail.PerformClick();
+                    Assert.True(f.pnlDetail.Visible);
+                    string opened = null;
+                    h.Then(d => { opened = ((FM.UI.Credense.Credense.Forms.FMCredenseForm)d).lblCredNo.Text.Trim(); d.Close(); });
+                    BookReportTests.DoubleClick(f.grdDetail, Array.IndexOf(Rows(f.grdDetail, 2), "收款凭证 9901"));
+                    Assert.Equal("9901", opened);
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Click(f.pnlDetail, "预览");
+                    Assert.Equal("科目1991明细账", shown[0]);
+
+                    f.chkAllBalance.Checked = true;
+                    f.tsmTotalBalance.PerformClick();
+                    Assert.Equal(new[] { "1991", "199101" }, Rows(f.grdTlBalance, 0));
+                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
+                    Click(f.pnlTotalBalance, "预览");
+                    Assert.Equal("总账余额表", shown[0]);
+                    Click(f.tsToolStrip, "关闭");
+                });
+                Assert.True(new FileInfo(file).Length > 0);
+            }
+            finally
+            {
+                Host.Run(h => FormulaTests.Clean());
+                File.Delete(file);
+                made.ForEach(File.Delete);
+            }
+        }
+
+        /// <summary>总账余额表 (75): 全部 lists the subjects with amounts (显示零值 the others too); a selected row's subject goes to the panes, a double-click shows its detail ledger.</summary>
+        [Fact]
+        public void BalanceScreenZeroRowsAndDetailOfSelectedRow()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    FormulaTests.Vouchers();
+                    var f = h.Open<FM.UI.BookReport.Forms.KJTempTotalBalanceForm>(75);
+                    Dates(f.datStart, f.datEnd, "2026-01-01", "2026-01-31");
+                    f.chkAllSubject.Checked = true;
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "1991" }, Rows(f.grdTotalBalance, 0));
+                    f.chkShowZero.Checked = true;
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "1991", "199101", "4991" }, Rows(f.grdTotalBalance, 0));
+                    Dates(f.datStart, f.datEnd, "2026-03-01", "2026-03-31");
+                    Host.Tool(f, "刷新");
+                    f.grdTotalBalance.ActiveSheet.ActiveRowIndex = Array.IndexOf(Rows(f.grdTotalBalance, 0), "199101");
+                    var changed = (Delegate)typeof(FpSpread).GetField("SelectionChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f.grdTotalBalance);
+                    changed.DynamicInvoke(f.grdTotalBalance, new SelectionChangedEventArgs(null, null));
+                    Assert.Equal("[199101]科目199101", f.txtSubjectDetail.Text);
+                    BookReportTests.DoubleClick(f.grdTotalBalance, f.grdTotalBalance.ActiveSheet.ActiveRowIndex);
+                    Assert.True(f.pnlDetail.Visible);
+                    Assert.Contains(" 9901|500.00", Rows(f.grdDetail, 2, 4));
                     Host.Tool(f, "关闭");
                 });
             }
