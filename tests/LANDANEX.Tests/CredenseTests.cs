@@ -172,6 +172,33 @@ namespace LANDANEX.Tests
             Assert.Contains(preview, l => l.Contains("10.00"));
         }
 
+        /// <summary>打印: the range dialog starts on the shown voucher; numbers 2..3 of its type, 预览 prints both.</summary>
+        [Fact]
+        public void PrintARangeOfVouchers()
+        {
+            var made = BookTests.ProgramTemplates("ReportB5");
+            string[] preview = null;
+            string range = null;
+            try
+            {
+                WithData("活动", () =>
+                {
+                    foreach (string day in new[] { "01", "02", "03" }) Save(day);
+                    Host.Run(h =>
+                    {
+                        var f = h.Open<FMCredenseForm>(31);
+                        h.Then(d => d.BeginInvoke((Action)(() => { var p = (FMCredPrintForm)d; range = p.udFrom.Value + "-" + p.udTo.Value; p.udFrom.Value = 2; Host.Press(d, "预览"); })))
+                            .Then(d => d.BeginInvoke((Action)(() => { Host.All<RadioButton>(d).First().Checked = true; Host.Press(d, "确定(O)"); })))
+                            .Then(p => { preview = PrintTests.Preview(p).ToArray(); p.Close(); });
+                        Host.Tool(f, "打印");
+                    });
+                });
+            }
+            finally { made.ForEach(System.IO.File.Delete); }
+            Assert.Equal("3-3", range);
+            Assert.Equal(new[] { "收款凭证2", "收款凭证3" }, preview.Where(l => l.Contains("|收款凭证")).Select(l => l.Split('|')[14]).Distinct());
+        }
+
         /// <summary>修改: new amounts on both lines, a line added (增行) and taken out again (删行), 保存 keeps two lines with the new amounts.</summary>
         [Fact]
         public void ModifyAmountsAddAndDeleteALine()
@@ -344,6 +371,37 @@ namespace LANDANEX.Tests
             });
             Assert.Equal("审核成功！", message);
             Assert.Equal(new object[] { "批审核 凭证：收字第1号（" + Term + "）", "批审核 凭证：收字第2号（" + Term + "）" }, log);
+        }
+
+        /// <summary>刷新 shows a voucher stored meanwhile; on 审核 the 已审核/未审核 options list by status and turn
+        /// 批审核 into 批销审, which takes the ticked vouchers back to 未审核.</summary>
+        [Fact]
+        public void RefreshStatusOptionsAndBatchUnaudit()
+        {
+            var seen = new List<string>();
+            WithData("活动", () =>
+            {
+                var first = Save("01");
+                Host.Run(h =>
+                {
+                    var f = h.Open<FMCredenseForm>(31);
+                    Save("02");
+                    Host.Tool(f, "刷新");
+                    seen.Add(f.lblCredNo.Text.Trim());
+                    string msg = "";
+                    Assert.True(FM.BLL.FMBOFactory.GetFMCredenseService().DealCred(1, Paras, first, 2, ref msg));
+                    var a = h.Open<FMCredenseForm>(32);
+                    seen.Add(a.lblCredNo.Text.Trim());
+                    a.rdbDoneOpt.PerformClick();
+                    seen.Add(a.lblCredNo.Text.Trim());
+                    h.Then(d => d.BeginInvoke((Action)(() => { Host.Tool(d, "全选"); Host.Tool(d, "确定"); Host.Tool(d, "关闭"); }))).ThenClick("OK");
+                    Host.Tool(a, "批销审");
+                    a.rdbUndoOpt.PerformClick();
+                    seen.Add(a.tsToolStrip.Items["批审核"].Text);
+                });
+                Assert.Equal(new object[] { 1, 2 }, Voucher(1));
+            });
+            Assert.Equal(new[] { "2", "2", "1", "批审核" }, seen);
         }
 
         /// <summary>凭证规则 (menu 34): 允许插入凭证 set to 否 makes the voucher screen refuse an earlier-dated voucher.</summary>
