@@ -467,6 +467,7 @@ namespace FarPoint.Win.Spread
             if (list == rows && activeRow >= index && rows.Count > count) activeRow += count;
             Dirty = true;
             Changed();
+            if (list == rows) RowChanged?.Invoke(this, new SheetViewEventArgs(index, -1));   // rows added
         }
 
         internal void DeleteRows(List<Row> list, int index, int count)
@@ -483,6 +484,7 @@ namespace FarPoint.Win.Spread
             }
             Dirty = true;
             Changed();
+            if (list == rows) RowChanged?.Invoke(this, new SheetViewEventArgs(index, -1));   // rows removed
         }
 
         public void AddRows(int row, int count) => InsertRows(rows, Rows.Default, row, count);

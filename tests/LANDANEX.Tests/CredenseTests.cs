@@ -227,6 +227,46 @@ namespace LANDANEX.Tests
             Assert.Equal("保存成功!", messages.Last());
         }
 
+        static void Click(Control c) => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+
+        /// <summary>The grid's 选择 button: 摘要 from the summary list, 科目 from the subject dialog; Enter on the
+        /// last amount adds the balancing line.</summary>
+        [Fact]
+        public void PickersAndEnterFillTheLines()
+        {
+            int abst = Convert.ToInt32(Host.Scalar("insert into t_fmacctabst (acctid, abstcode, abstname) values (1, '98', '提现') returning abstid"));
+            object[] lines = null;
+            try
+            {
+                WithData("活动", () =>
+                {
+                    Host.Scalar("update t_fmsubject set subjtypeid=1 where acctid=1 and subjcode like '990_'");
+                    Host.Run(h =>
+                    {
+                        var f = h.Open<FMCredenseForm>(31);
+                        Host.Tool(f, "新建");
+                        var sheet = f.grdCred.ActiveSheet;
+                        sheet.SetActiveCell(0, 0);
+                        h.Then(d => { Host.All<ListView>(d).Single().Items.Cast<ListViewItem>().First(i => i.Text == "98").Selected = true; Host.Press(d, "确定"); });
+                        Click(f.btnSelect);
+                        sheet.SetActiveCell(0, 1);
+                        h.Then(d => { ((FM.UI.SubjElement.SubjectManage.Forms.FMSelectSubjForm)d).txtSubjCode.Text = "9901"; Host.Press(d, "确定"); });
+                        Click(f.btnSelect);
+                        sheet.Cells[0, 2].Value = 25m;
+                        sheet.SetActiveCell(0, 2);
+                        typeof(FpSpread).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f.grdCred, new object[] { Keys.Enter });
+                        Type(f.grdCred, 1, 1, "9902");
+                        h.ThenClick("OK");
+                        Host.Tool(f, "保存");
+                    });
+                    lines = FM.DAL.FMDAOFactory.GetFMBaseDAO().SelectDataBySQL("select i.abstname || ' ' || s.subjcode || i.dc || i.funds from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid order by i.recono")
+                        .Rows.Cast<System.Data.DataRow>().Select(r => r[0]).ToArray();
+                });
+            }
+            finally { Host.Scalar("delete from t_fmacctabst where abstid=@p0", abst); }
+            Assert.Equal(new object[] { "提现 9901借25.00", "提现 9902贷25.00" }, lines);
+        }
+
         [Fact]
         public void LogListsTheVoucherOperations()
         {

@@ -301,3 +301,6 @@ on conflict do nothing;
 insert into t_pubmenu (menuid, caption, formclass, uicclass, ismdi, orderno) values
     (86, '手工查询表', 'LANDANEX.FM.UI.BookReport.Forms.MenualQueryForm', 'LANDANEX.FM.UI.BookReport.UIC.MenualQueryUIC', 1, 86)
 on conflict do nothing;
+-- 凭证 (audit-cred): the summary list (element ACCTABST) behind the voucher grid's and the template lines' summary pickers
+insert into t_dictable (tableid, tablecode, keycolumn, codecolumn, namecolumn) values (31, 't_fmacctabst', 'abstid', 'abstcode', 'abstname') on conflict do nothing;
+insert into t_dicelement (elementcode, elementname, codetype, tableid) values ('ACCTABST', '摘要', 1, 31) on conflict do nothing;

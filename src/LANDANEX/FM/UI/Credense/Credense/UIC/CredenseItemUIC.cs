@@ -771,7 +771,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                 // required, an empty cell opens the summary picker. In the subject column, an
                 // empty cell opens the subject picker. In the amount columns, a nonzero amount on
                 // the last entry row adds a new balancing row; otherwise the cursor moves on.
-                if (e.KeyCode.ToString() == "Return" && this.EditState != LANDANEX.FM.UI.BasicUIC.EditStates.View)
+                if (e.KeyCode == Keys.Return && this.EditState != LANDANEX.FM.UI.BasicUIC.EditStates.View)
                 {
                     switch (curColIndex)
                     {
@@ -1050,7 +1050,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
         {
             try
             {
-                if (e.KeyCode.ToString() == "Return" && this.EditState != LANDANEX.FM.UI.BasicUIC.EditStates.View)
+                if (e.KeyCode == Keys.Return && this.EditState != LANDANEX.FM.UI.BasicUIC.EditStates.View)
                 {
                     int curColIndex = MFMCREDENSEFORM.grdAuxi.ActiveSheet.ActiveColumnIndex;
                     // Moves focus off the auxiliary grid so its editor commits before the cell
