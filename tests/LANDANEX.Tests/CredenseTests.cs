@@ -267,6 +267,44 @@ namespace LANDANEX.Tests
             Assert.Equal(new object[] { "提现 9901借25.00", "提现 9902贷25.00" }, lines);
         }
 
+        /// <summary>A typed subject with an aux item asks for its value; the line stores the picked item and the aux grid shows it.</summary>
+        [Fact]
+        public void TypedSubjectAsksForItsAuxItem()
+        {
+            object stored = null, shown = null; int item = 0;
+            try
+            {
+                WithData("活动", () =>
+                {
+                    int elt = Convert.ToInt32(Host.Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname) values (1, 'FM_E01', '测试项', 'FM_E01', '测试项') returning accteltid"));
+                    Host.Scalar("insert into t_fmsubjelt select subjid, @p0 from t_fmsubject where acctid=1 and subjcode='9901'", elt);
+                    item = Convert.ToInt32(Host.Scalar("insert into t_fmenumitem (acctid, elementcode, itemcode, itemname) values (1, 'FM_E01', 'T01', '甲项') returning itemid"));
+                    Host.Run(h =>
+                    {
+                        var f = h.Open<FMCredenseForm>(31);
+                        Host.Tool(f, "新建");
+                        f.grdCred.ActiveSheet.Cells[0, 0].Text = "甲";
+                        h.Then(d => { Host.All<ListView>(d).Single().Items.Cast<ListViewItem>().First(i => i.Text == "T01").Selected = true; Host.Press(d, "确定"); });
+                        Type(f.grdCred, 0, 1, "9901");
+                        shown = f.grdAuxi.ActiveSheet.Cells[0, 0].Text;
+                        f.grdCred.ActiveSheet.Cells[0, 2].Value = 5m;
+                        f.grdCred.ActiveSheet.ActiveRowIndex = 0;
+                        Host.Tool(f, "增行");
+                        Type(f.grdCred, 1, 1, "9902");
+                        f.grdCred.ActiveSheet.Cells[1, 3].Value = 5m;
+                        h.ThenClick("OK");
+                        Host.Tool(f, "保存");
+                    });
+                    stored = Host.Scalar("select i.fm_e01 from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid where s.subjcode='9901'");
+                    Host.Scalar("delete from t_fmcreditem where credid in (select credid from t_fmcredense where acctid=1 and acctterm=@p0)", Term);
+                    Host.Scalar("delete from t_fmsubjelt where accteltid=@p0; delete from t_fmelement where accteltid=@p0", elt);
+                });
+            }
+            finally { Host.Scalar("delete from t_fmenumitem where itemid=@p0", item); }
+            Assert.Equal("[T01]甲项", shown);
+            Assert.Equal(item, Convert.ToInt32(stored));
+        }
+
         [Fact]
         public void LogListsTheVoucherOperations()
         {
