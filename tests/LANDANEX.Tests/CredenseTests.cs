@@ -133,6 +133,39 @@ namespace LANDANEX.Tests
             }));
         }
 
+        /// <summary>查找 lists only the chosen type's vouchers; 冲账 of the one found, by swapping 借/贷, adds its mirror under the next number.</summary>
+        [Fact]
+        public void FindByTypeAndSetOffBySwappingSides()
+        {
+            int visible = -1; string type = null; object lines = null;
+            WithData("活动", () =>
+            {
+                Save("01");
+                Host.Scalar("update t_fmcredense set credtypeid=(select credtypeid from t_fmcredtype where acctid=1 and credtypecode='02'), credno=1 where credid=@p0", Save("02").CREDID);
+                Host.Run(h =>
+                {
+                    var f = h.Open<FMCredenseForm>(31);
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var find = (FMCredFindForm)d;
+                        find.cmbCredType.SelectedIndex = 0;
+                        visible = Enumerable.Range(0, find.grdCred.ActiveSheet.RowCount).Count(i => find.grdCred.ActiveSheet.Rows[i].Visible);
+                        find.txtCredNO.Text = "1";
+                        Host.Press(d, "确定");
+                    })));
+                    Host.Tool(f, "查找");
+                    type = f.cmbCredType.Text + f.lblCredNo.Text.Trim();
+                    h.Then(d => d.BeginInvoke((Action)(() => { ((FMCredSetOffForm)d).rabSetofftype2.Checked = true; Host.Press(d, "确定"); }))).ThenClick("OK").ThenClick("OK");
+                    Host.Tool(f, "冲账");
+                });
+                lines = Host.Scalar("select string_agg(s.subjcode || i.dc || i.funds, ',' order by s.subjcode) from t_fmcreditem i join t_fmcredense c on c.credid=i.credid join t_fmsubject s on s.subjid=i.subjid"
+                    + " where c.acctid=1 and c.acctterm=@p0 and c.credno=2", Term);
+            });
+            Assert.Equal(1, visible);
+            Assert.Equal("收款凭证1", type);
+            Assert.Equal("9901贷10.00,9902借10.00", lines);
+        }
+
         /// <summary>首张/后张/末张/前张 step through the period's vouchers, 查找 shows the one asked for, 预览 prints its lines
         /// on the chosen voucher form, 删除 removes it and the later ones move up.</summary>
         [Fact]
