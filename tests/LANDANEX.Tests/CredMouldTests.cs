@@ -98,6 +98,43 @@ namespace LANDANEX.Tests
             Assert.Equal(new object[] { 1, 2 }, voucher);
         }
 
+        /// <summary>维护 in the template list opens the template screen; a name saved there shows in the list when it closes.</summary>
+        [Fact]
+        public void MaintainFromTheTemplateList()
+        {
+            string name = null, subject = null;
+            WithMoulds(() =>
+            {
+                var m = new FM.Model.Credense.CredMould.FMCredMouldModel { ACCTID = 1, CREDTYPEID = TypeID, CREDMOULDCODE = "001", CREDMOULDNAME = "拨款",
+                    FMCredMouldItems = new System.Collections.Generic.List<FM.Model.Credense.CredMould.FMCredMouldItemModel> { new FM.Model.Credense.CredMould.FMCredMouldItemModel { RECONO = 1, DC = "借",
+                        SUBJID = Convert.ToInt32(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode='9901'")) } } };
+                FM.BLL.FMBOFactory.GetFMCredMouldService().AddCredMould(m);
+                Host.Run(h =>
+                {
+                    var f = h.Open<FM.UI.Credense.Credense.Forms.FMCredenseForm>(31);
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        h.Then(g => g.BeginInvoke((Action)(() =>
+                        {
+                            ((FMCredMouldForm)g).drdCredMould_Sheet1.Cells[0, 2].Text = "拨款改";
+                            Host.Tool(g, "保存");
+                            Host.Tool(g, "关闭");
+                        }))).ThenClick("OK");
+                        Host.Tool(d, "维护");
+                        var list = ((FMCredMouldListForm)d).lsvMain;
+                        name = list.Items[0].Text;
+                        list.Items[0].Selected = true;
+                        Host.Tool(d, "导入");
+                    })));
+                    Host.Tool(f, "模板");
+                    subject = f.grdCred.ActiveSheet.Cells[0, 1].Text;
+                    Host.Tool(f, "取消");
+                });
+            });
+            Assert.Equal("拨款改", name);
+            Assert.StartsWith("[9901]", subject);
+        }
+
         /// <summary>制模 on the voucher screen: a template with the voucher's lines, coded after the highest code.</summary>
         [Fact]
         public void TemplateFromAVoucher()
