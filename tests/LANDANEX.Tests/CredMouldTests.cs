@@ -135,6 +135,49 @@ namespace LANDANEX.Tests
             Assert.StartsWith("[9901]", subject);
         }
 
+        /// <summary>In the lines: the select button on 摘要 picks from the summary list; 清除 deletes the stored lines at once and blanks them on screen.</summary>
+        [Fact]
+        public void PickASummaryThenClearTheLines()
+        {
+            int abst = Convert.ToInt32(Host.Scalar("insert into t_fmacctabst (acctid, abstcode, abstname) values (1, '98', '提现') returning abstid"));
+            var seen = new System.Collections.Generic.List<object>();
+            try
+            {
+                WithMoulds(() =>
+                {
+                    var m = new FM.Model.Credense.CredMould.FMCredMouldModel { ACCTID = 1, CREDTYPEID = TypeID, CREDMOULDCODE = "001", CREDMOULDNAME = "提现",
+                        FMCredMouldItems = new[] { "9901 借", "9902 贷" }.Select((x, i) => new FM.Model.Credense.CredMould.FMCredMouldItemModel { RECONO = i + 1, DC = x.Split(' ')[1],
+                            SUBJID = Convert.ToInt32(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode=@p0", x.Split(' ')[0])) }).ToList() };
+                    FM.BLL.FMBOFactory.GetFMCredMouldService().AddCredMould(m);
+                    Host.Run(h =>
+                    {
+                        h.Main.OpenScreen(35);
+                        var f = Application.OpenForms.OfType<FMCredMouldForm>().Single();
+                        f.drdCredMould_Sheet1.SetActiveCell(0, 2);
+                        h.Then(d => d.BeginInvoke((Action)(() =>
+                        {
+                            var g = (FMCredMouldItemForm)d;
+                            var sheet = g.drdCredMouldItem_Sheet1;
+                            g.drdCredMouldItem.EditMode = false;
+                            sheet.SetActiveCell(0, 4);
+                            h.Then(p => { Host.All<ListView>(p).Single().Items.Cast<ListViewItem>().First(i => i.Text == "98").Selected = true; Host.Press(p, "确定"); });
+                            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(g.btnSelect, new object[] { EventArgs.Empty });
+                            seen.Add(sheet.Cells[0, 4].Text);
+                            h.ThenClick("OK");
+                            Host.Tool(g, "清除");
+                            seen.Add(Host.Scalar("select count(*) from t_fmcredmoulditem"));
+                            seen.Add(sheet.RowCount + sheet.Cells[1, 0].Text + sheet.Cells[1, 3].Text);
+                            Host.Tool(g, "关闭");
+                        })));
+                        Host.Tool(f, "明细");
+                        Host.Tool(f, "关闭");
+                    });
+                });
+            }
+            finally { Host.Scalar("delete from t_fmacctabst where abstid=@p0", abst); }
+            Assert.Equal(new object[] { "提现", 0L, "20" }, seen);
+        }
+
         /// <summary>制模 on the voucher screen: a template with the voucher's lines, coded after the highest code.</summary>
         [Fact]
         public void TemplateFromAVoucher()
