@@ -338,6 +338,28 @@ namespace LANDANEX.Tests
             Assert.Equal(item, Convert.ToInt32(stored));
         }
 
+        /// <summary>Closing with unsaved lines asks first: Cancel keeps the screen; after 取消 it closes without asking.</summary>
+        [Fact]
+        public void ClosingAsksBeforeDroppingUnsavedLines()
+        {
+            var asked = new List<string>();
+            bool open = false;
+            WithData("活动", () => Host.Run(h =>
+            {
+                var f = h.Open<FMCredenseForm>(31);
+                Host.Tool(f, "新建");
+                Type(f.grdCred, 0, 1, "9901");
+                h.Then(m => { asked.Add(Host.Message(m)); Host.Press(m, "Cancel"); });
+                f.Close();
+                open = !f.IsDisposed && f.Visible;
+                h.ThenClick("OK");
+                Host.Tool(f, "取消");
+                f.Close();
+            }));
+            Assert.True(open);
+            Assert.Equal(new[] { "确定放弃当前尚未保存的数据吗?" }, asked);
+        }
+
         [Fact]
         public void LogListsTheVoucherOperations()
         {
