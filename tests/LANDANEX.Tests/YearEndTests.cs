@@ -94,6 +94,41 @@ namespace LANDANEX.Tests
             }));
         }
 
+        /// <summary>The source picker: a code and Enter moves its subject; a second pick offers only the subjects not yet
+        /// in the grid, which &gt; and &lt; move across; the grid keeps the earlier rows.</summary>
+        [Fact]
+        public void SourcePickerByCodeAndOneByOne()
+        {
+            var offered = new List<int>();
+            string rows = null;
+            WithData("活动", () => Host.Run(h =>
+            {
+                Voucher("1901", "4901", 100, 1);
+                Voucher("1901", "4902", 50, 1);
+                var f = h.Open<FMTransCredenseForm>(100);
+                h.Then(d => { var p = (FMTransSubjSelForm)d; p.ulSubjectInfo.Text = "4902"; PressEnter(p.ulSubjectInfo); Host.Press(d, "确定"); });
+                f.btnSelect.PerformClick();
+                h.Then(d =>
+                {
+                    var p = (FMTransSubjSelForm)d;
+                    offered.Add(p.lbAllSubject.Items.Count);
+                    p.lbAllSubject.SetSelected(0, true);
+                    Host.Press(d, ">");
+                    p.lbSelSubject.SetSelected(0, true);
+                    Host.Press(d, "<");
+                    offered.Add(p.lbSelSubject.Items.Count);
+                    p.lbAllSubject.SetSelected(0, true);
+                    Host.Press(d, ">");
+                    Host.Press(d, "确定");
+                });
+                f.btnSelect.PerformClick();
+                var sheet = f.fpSpread1.ActiveSheet;
+                rows = sheet.Cells[0, 1].Text + "," + sheet.Cells[1, 1].Text + "," + sheet.RowCount;
+            }));
+            Assert.Equal(new[] { 1, 0 }, offered);
+            Assert.Equal("4902,4901,2", rows);
+        }
+
         [Fact]
         public void TransferRulesTargetAuxItemsAndLineStyles()
         {
