@@ -138,5 +138,38 @@ namespace LANDANEX.Tests
             });
             Assert.Equal(new[] { id }, rows);
         }
+
+        /// <summary>A chosen subject offers its aux items as conditions: 科目 9901 AND 测试项 = T01 finds the one line carrying it.</summary>
+        [Fact]
+        public void AuxItemConditionOfTheChosenSubject()
+        {
+            string[] rows = null; string id = null; int item = 0;
+            Action<Control> click = t => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Host.All<Control>(t).Last(), new object[] { EventArgs.Empty });
+            Action<Form, string> pick = (d, code) => { ((FM.UI.Common.SelectElementItemListForm)d).ListView.Items.Cast<ListViewItem>().First(i => i.Text == code).Selected = true; d.DialogResult = DialogResult.OK; };
+            try
+            {
+                WithData("活动", () =>
+                {
+                    int elt = Convert.ToInt32(Host.Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname) values (1, 'FM_E01', '测试项', 'FM_E01', '测试项') returning accteltid"));
+                    Host.Scalar("insert into t_fmsubjelt select subjid, @p0 from t_fmsubject where acctid=1 and subjcode='9901'", elt);
+                    item = Convert.ToInt32(Host.Scalar("insert into t_fmenumitem (acctid, elementcode, itemcode, itemname) values (1, 'FM_E01', 'T01', '甲项') returning itemid"));
+                    Save("05"); id = Save("06").CREDID.ToString();
+                    Host.Scalar("update t_fmcreditem set fm_e01=@p0 where credid=@p1 and dc='借'", item, Convert.ToInt32(id));
+                    Host.Run(h => rows = Query(h, out var f, c =>
+                    {
+                        c.cboDetailCondList.SelectedIndex = 1;
+                        h.Then(d => pick(d, "9901"));
+                        click(c.txtDetailElementCondValue);
+                        c.cboElemetCondList.SelectedIndex = 1;
+                        h.Then(d => pick(d, "T01"));
+                        click(c.txtElementCondValue);
+                        Host.Tool(c, "增加");
+                    }));
+                    Host.Scalar("delete from t_fmsubjelt where accteltid=@p0; delete from t_fmelement where accteltid=@p0", elt);
+                });
+            }
+            finally { Host.Scalar("delete from t_fmenumitem where itemid=@p0", item); }
+            Assert.Equal(new[] { id }, rows);
+        }
     }
 }
