@@ -262,8 +262,8 @@ namespace LANDANEX.Tests
 
         static void Click(Control c) => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
 
-        /// <summary>The grid's 选择 button: 摘要 from the summary list, 科目 from the subject dialog; Enter on the
-        /// last amount adds the balancing line.</summary>
+        /// <summary>A new voucher of the second type: the grid's 选择 button picks 摘要 from the summary list and 科目
+        /// from the subject dialog; Enter on the last amount adds the balancing line.</summary>
         [Fact]
         public void PickersAndEnterFillTheLines()
         {
@@ -278,6 +278,7 @@ namespace LANDANEX.Tests
                     {
                         var f = h.Open<FMCredenseForm>(31);
                         Host.Tool(f, "新建");
+                        f.cmbCredType.SelectedIndex = 1;
                         var sheet = f.grdCred.ActiveSheet;
                         sheet.SetActiveCell(0, 0);
                         h.Then(d => { Host.All<ListView>(d).Single().Items.Cast<ListViewItem>().First(i => i.Text == "98").Selected = true; Host.Press(d, "确定"); });
@@ -292,12 +293,13 @@ namespace LANDANEX.Tests
                         h.ThenClick("OK");
                         Host.Tool(f, "保存");
                     });
-                    lines = FM.DAL.FMDAOFactory.GetFMBaseDAO().SelectDataBySQL("select i.abstname || ' ' || s.subjcode || i.dc || i.funds from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid order by i.recono")
+                    lines = FM.DAL.FMDAOFactory.GetFMBaseDAO().SelectDataBySQL("select t.credtypecode || c.credno || i.abstname || ' ' || s.subjcode || i.dc || i.funds from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid"
+                        + " join t_fmcredense c on c.credid=i.credid join t_fmcredtype t on t.credtypeid=c.credtypeid order by i.recono")
                         .Rows.Cast<System.Data.DataRow>().Select(r => r[0]).ToArray();
                 });
             }
             finally { Host.Scalar("delete from t_fmacctabst where abstid=@p0", abst); }
-            Assert.Equal(new object[] { "提现 9901借25.00", "提现 9902贷25.00" }, lines);
+            Assert.Equal(new object[] { "021提现 9901借25.00", "021提现 9902贷25.00" }, lines);
         }
 
         /// <summary>A typed subject with an aux item asks for its value; the line stores the picked item and the aux grid shows it.</summary>
