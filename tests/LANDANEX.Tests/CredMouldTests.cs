@@ -178,6 +178,29 @@ namespace LANDANEX.Tests
             Assert.Equal(new object[] { "提现", 0L, "20" }, seen);
         }
 
+        /// <summary>Typing a summary prefix switches the template's automatic summary on; 保存 stores both.</summary>
+        [Fact]
+        public void PrefixTurnsTheAutomaticSummaryOn()
+        {
+            object stored = null;
+            WithMoulds(() =>
+            {
+                Host.Scalar("insert into t_fmcredmould (acctid, credtypeid, credmouldcode, credmouldname, isuseabst) values (1, @p0, '001', '拨款', 0)", TypeID);
+                Host.Run(h =>
+                {
+                    h.Main.OpenScreen(35);
+                    var f = Application.OpenForms.OfType<FMCredMouldForm>().Single();
+                    Type(f.drdCredMould, 0, 5, "收");
+                    Assert.Equal("True", f.drdCredMould_Sheet1.Cells[0, 4].Text);
+                    h.ThenClick("OK");
+                    Host.Tool(f, "保存");
+                    Host.Tool(f, "关闭");
+                });
+                stored = Host.Scalar("select isuseabst || absthead from t_fmcredmould where acctid=1");
+            });
+            Assert.Equal("1收", stored);
+        }
+
         /// <summary>制模 on the voucher screen: a template with the voucher's lines, coded after the highest code.</summary>
         [Fact]
         public void TemplateFromAVoucher()
