@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using LANDANEX.FM.BLL;
@@ -95,7 +96,7 @@ namespace LANDANEX.Tests
         }
 
         /// <summary>The source picker: a code and Enter moves its subject; a second pick offers only the subjects not yet
-        /// in the grid, which &gt; and &lt; move across; the grid keeps the earlier rows.</summary>
+        /// in the grid, which &gt; and &lt; move across; the grid keeps the earlier rows. The target's button picks it from the list.</summary>
         [Fact]
         public void SourcePickerByCodeAndOneByOne()
         {
@@ -124,9 +125,13 @@ namespace LANDANEX.Tests
                 f.btnSelect.PerformClick();
                 var sheet = f.fpSpread1.ActiveSheet;
                 rows = sheet.Cells[0, 1].Text + "," + sheet.Cells[1, 1].Text + "," + sheet.RowCount;
+                h.Then(d => { ((FM.UI.Common.SelectElementItemListForm)d).ListView.Items.Cast<ListViewItem>().First(i => i.Text == "3901").Selected = true; d.DialogResult = DialogResult.OK; })
+                    .Then(m => { rows += "," + Host.Message(m); Host.Press(m, "OK"); });
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Host.All<Control>(f.txtConvrtSubj).Last(), new object[] { EventArgs.Empty });
+                Host.Tool(f, "制证");
             }));
             Assert.Equal(new[] { 1, 0 }, offered);
-            Assert.Equal("4902,4901,2", rows);
+            Assert.Equal("4902,4901,2,制证成功！", rows);
         }
 
         [Fact]
