@@ -302,18 +302,19 @@ namespace LANDANEX.Tests
             Assert.Equal(new object[] { "021提现 9901借25.00", "021提现 9902贷25.00" }, lines);
         }
 
-        /// <summary>A typed subject with an aux item asks for its value; the line stores the picked item and the aux grid shows it.</summary>
+        /// <summary>A typed subject with an aux item asks for its value and the aux grid shows it; a code typed there replaces
+        /// it, and the line stores that item.</summary>
         [Fact]
         public void TypedSubjectAsksForItsAuxItem()
         {
-            object stored = null, shown = null; int item = 0;
+            object stored = null, shown = null;
             try
             {
                 WithData("活动", () =>
                 {
                     int elt = Convert.ToInt32(Host.Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname) values (1, 'FM_E01', '测试项', 'FM_E01', '测试项') returning accteltid"));
                     Host.Scalar("insert into t_fmsubjelt select subjid, @p0 from t_fmsubject where acctid=1 and subjcode='9901'", elt);
-                    item = Convert.ToInt32(Host.Scalar("insert into t_fmenumitem (acctid, elementcode, itemcode, itemname) values (1, 'FM_E01', 'T01', '甲项') returning itemid"));
+                    Host.Scalar("insert into t_fmenumitem (acctid, elementcode, itemcode, itemname) values (1, 'FM_E01', 'T01', '甲项'), (1, 'FM_E01', 'T02', '乙项')");
                     Host.Run(h =>
                     {
                         var f = h.Open<FMCredenseForm>(31);
@@ -322,6 +323,8 @@ namespace LANDANEX.Tests
                         h.Then(d => { Host.All<ListView>(d).Single().Items.Cast<ListViewItem>().First(i => i.Text == "T01").Selected = true; Host.Press(d, "确定"); });
                         Type(f.grdCred, 0, 1, "9901");
                         shown = f.grdAuxi.ActiveSheet.Cells[0, 0].Text;
+                        Type(f.grdAuxi, 0, 0, "T02");
+                        shown += f.grdAuxi.ActiveSheet.Cells[0, 0].Text;
                         f.grdCred.ActiveSheet.Cells[0, 2].Value = 5m;
                         f.grdCred.ActiveSheet.ActiveRowIndex = 0;
                         Host.Tool(f, "增行");
@@ -330,14 +333,13 @@ namespace LANDANEX.Tests
                         h.ThenClick("OK");
                         Host.Tool(f, "保存");
                     });
-                    stored = Host.Scalar("select i.fm_e01 from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid where s.subjcode='9901'");
-                    Host.Scalar("delete from t_fmcreditem where credid in (select credid from t_fmcredense where acctid=1 and acctterm=@p0)", Term);
+                    stored = Host.Scalar("select e.itemcode from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid join t_fmenumitem e on e.itemid=i.fm_e01 where s.subjcode='9901'");
                     Host.Scalar("delete from t_fmsubjelt where accteltid=@p0; delete from t_fmelement where accteltid=@p0", elt);
                 });
             }
-            finally { Host.Scalar("delete from t_fmenumitem where itemid=@p0", item); }
-            Assert.Equal("[T01]甲项", shown);
-            Assert.Equal(item, Convert.ToInt32(stored));
+            finally { Host.Scalar("delete from t_fmenumitem where elementcode='FM_E01' and itemcode in ('T01', 'T02')"); }
+            Assert.Equal("[T01]甲项[T02]乙项", shown);
+            Assert.Equal("T02", stored);
         }
 
         /// <summary>Closing with unsaved lines asks first: Cancel keeps the screen; after 取消 it closes without asking.</summary>
