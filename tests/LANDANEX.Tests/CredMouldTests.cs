@@ -98,6 +98,109 @@ namespace LANDANEX.Tests
             Assert.Equal(new object[] { 1, 2 }, voucher);
         }
 
+        /// <summary>维护 in the template list opens the template screen; a name saved there shows in the list when it closes.</summary>
+        [Fact]
+        public void MaintainFromTheTemplateList()
+        {
+            string name = null, subject = null;
+            WithMoulds(() =>
+            {
+                var m = new FM.Model.Credense.CredMould.FMCredMouldModel { ACCTID = 1, CREDTYPEID = TypeID, CREDMOULDCODE = "001", CREDMOULDNAME = "拨款",
+                    FMCredMouldItems = new System.Collections.Generic.List<FM.Model.Credense.CredMould.FMCredMouldItemModel> { new FM.Model.Credense.CredMould.FMCredMouldItemModel { RECONO = 1, DC = "借",
+                        SUBJID = Convert.ToInt32(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode='9901'")) } } };
+                FM.BLL.FMBOFactory.GetFMCredMouldService().AddCredMould(m);
+                Host.Run(h =>
+                {
+                    var f = h.Open<FM.UI.Credense.Credense.Forms.FMCredenseForm>(31);
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        h.Then(g => g.BeginInvoke((Action)(() =>
+                        {
+                            ((FMCredMouldForm)g).drdCredMould_Sheet1.Cells[0, 2].Text = "拨款改";
+                            Host.Tool(g, "保存");
+                            Host.Tool(g, "关闭");
+                        }))).ThenClick("OK");
+                        Host.Tool(d, "维护");
+                        var list = ((FMCredMouldListForm)d).lsvMain;
+                        name = list.Items[0].Text;
+                        list.Items[0].Selected = true;
+                        Host.Tool(d, "导入");
+                    })));
+                    Host.Tool(f, "模板");
+                    subject = f.grdCred.ActiveSheet.Cells[0, 1].Text;
+                    Host.Tool(f, "取消");
+                });
+            });
+            Assert.Equal("拨款改", name);
+            Assert.StartsWith("[9901]", subject);
+        }
+
+        /// <summary>In the lines: the select button on 摘要 picks from the summary list; 清除 deletes the stored lines at once and blanks them on screen.</summary>
+        [Fact]
+        public void PickASummaryThenClearTheLines()
+        {
+            int abst = Convert.ToInt32(Host.Scalar("insert into t_fmacctabst (acctid, abstcode, abstname) values (1, '98', '提现') returning abstid"));
+            var seen = new System.Collections.Generic.List<object>();
+            try
+            {
+                WithMoulds(() =>
+                {
+                    var m = new FM.Model.Credense.CredMould.FMCredMouldModel { ACCTID = 1, CREDTYPEID = TypeID, CREDMOULDCODE = "001", CREDMOULDNAME = "提现",
+                        FMCredMouldItems = new[] { "9901 借", "9902 贷" }.Select((x, i) => new FM.Model.Credense.CredMould.FMCredMouldItemModel { RECONO = i + 1, DC = x.Split(' ')[1],
+                            SUBJID = Convert.ToInt32(Host.Scalar("select subjid from t_fmsubject where acctid=1 and subjcode=@p0", x.Split(' ')[0])) }).ToList() };
+                    FM.BLL.FMBOFactory.GetFMCredMouldService().AddCredMould(m);
+                    Host.Run(h =>
+                    {
+                        h.Main.OpenScreen(35);
+                        var f = Application.OpenForms.OfType<FMCredMouldForm>().Single();
+                        f.drdCredMould_Sheet1.SetActiveCell(0, 2);
+                        h.Then(d => d.BeginInvoke((Action)(() =>
+                        {
+                            var g = (FMCredMouldItemForm)d;
+                            var sheet = g.drdCredMouldItem_Sheet1;
+                            g.drdCredMouldItem.EditMode = false;
+                            sheet.SetActiveCell(0, 4);
+                            h.Then(p => { Host.All<ListView>(p).Single().Items.Cast<ListViewItem>().First(i => i.Text == "98").Selected = true; Host.Press(p, "确定"); });
+                            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(g.btnSelect, new object[] { EventArgs.Empty });
+                            seen.Add(sheet.Cells[0, 4].Text);
+                            h.ThenClick("OK");
+                            Host.Tool(g, "清除");
+                            seen.Add(Host.Scalar("select count(*) from t_fmcredmoulditem"));
+                            seen.Add(sheet.RowCount + sheet.Cells[1, 0].Text + sheet.Cells[1, 3].Text);
+                            Host.Tool(g, "关闭");
+                        })));
+                        Host.Tool(f, "明细");
+                        Host.Tool(f, "关闭");
+                    });
+                });
+            }
+            finally { Host.Scalar("delete from t_fmacctabst where abstid=@p0", abst); }
+            Assert.Equal(new object[] { "提现", 0L, "20" }, seen);
+        }
+
+        /// <summary>Typing a summary prefix switches the template's automatic summary on; 保存 stores both.</summary>
+        [Fact]
+        public void PrefixTurnsTheAutomaticSummaryOn()
+        {
+            object stored = null;
+            WithMoulds(() =>
+            {
+                Host.Scalar("insert into t_fmcredmould (acctid, credtypeid, credmouldcode, credmouldname, isuseabst) values (1, @p0, '001', '拨款', 0)", TypeID);
+                Host.Run(h =>
+                {
+                    h.Main.OpenScreen(35);
+                    var f = Application.OpenForms.OfType<FMCredMouldForm>().Single();
+                    Type(f.drdCredMould, 0, 5, "收");
+                    Assert.Equal("True", f.drdCredMould_Sheet1.Cells[0, 4].Text);
+                    h.ThenClick("OK");
+                    Host.Tool(f, "保存");
+                    Host.Tool(f, "关闭");
+                });
+                stored = Host.Scalar("select isuseabst || absthead from t_fmcredmould where acctid=1");
+            });
+            Assert.Equal("1收", stored);
+        }
+
         /// <summary>制模 on the voucher screen: a template with the voucher's lines, coded after the highest code.</summary>
         [Fact]
         public void TemplateFromAVoucher()

@@ -133,6 +133,39 @@ namespace LANDANEX.Tests
             }));
         }
 
+        /// <summary>查找 lists only the chosen type's vouchers; 冲账 of the one found, by swapping 借/贷, adds its mirror under the next number.</summary>
+        [Fact]
+        public void FindByTypeAndSetOffBySwappingSides()
+        {
+            int visible = -1; string type = null; object lines = null;
+            WithData("活动", () =>
+            {
+                Save("01");
+                Host.Scalar("update t_fmcredense set credtypeid=(select credtypeid from t_fmcredtype where acctid=1 and credtypecode='02'), credno=1 where credid=@p0", Save("02").CREDID);
+                Host.Run(h =>
+                {
+                    var f = h.Open<FMCredenseForm>(31);
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var find = (FMCredFindForm)d;
+                        find.cmbCredType.SelectedIndex = 0;
+                        visible = Enumerable.Range(0, find.grdCred.ActiveSheet.RowCount).Count(i => find.grdCred.ActiveSheet.Rows[i].Visible);
+                        find.txtCredNO.Text = "1";
+                        Host.Press(d, "确定");
+                    })));
+                    Host.Tool(f, "查找");
+                    type = f.cmbCredType.Text + f.lblCredNo.Text.Trim();
+                    h.Then(d => d.BeginInvoke((Action)(() => { ((FMCredSetOffForm)d).rabSetofftype2.Checked = true; Host.Press(d, "确定"); }))).ThenClick("OK").ThenClick("OK");
+                    Host.Tool(f, "冲账");
+                });
+                lines = Host.Scalar("select string_agg(s.subjcode || i.dc || i.funds, ',' order by s.subjcode) from t_fmcreditem i join t_fmcredense c on c.credid=i.credid join t_fmsubject s on s.subjid=i.subjid"
+                    + " where c.acctid=1 and c.acctterm=@p0 and c.credno=2", Term);
+            });
+            Assert.Equal(1, visible);
+            Assert.Equal("收款凭证1", type);
+            Assert.Equal("9901贷10.00,9902借10.00", lines);
+        }
+
         /// <summary>首张/后张/末张/前张 step through the period's vouchers, 查找 shows the one asked for, 预览 prints its lines
         /// on the chosen voucher form, 删除 removes it and the later ones move up.</summary>
         [Fact]
@@ -172,6 +205,33 @@ namespace LANDANEX.Tests
             Assert.Contains(preview, l => l.Contains("10.00"));
         }
 
+        /// <summary>打印: the range dialog starts on the shown voucher; numbers 2..3 of its type, 预览 prints both.</summary>
+        [Fact]
+        public void PrintARangeOfVouchers()
+        {
+            var made = BookTests.ProgramTemplates("ReportB5");
+            string[] preview = null;
+            string range = null;
+            try
+            {
+                WithData("活动", () =>
+                {
+                    foreach (string day in new[] { "01", "02", "03" }) Save(day);
+                    Host.Run(h =>
+                    {
+                        var f = h.Open<FMCredenseForm>(31);
+                        h.Then(d => d.BeginInvoke((Action)(() => { var p = (FMCredPrintForm)d; range = p.udFrom.Value + "-" + p.udTo.Value; p.udFrom.Value = 2; Host.Press(d, "预览"); })))
+                            .Then(d => d.BeginInvoke((Action)(() => { Host.All<RadioButton>(d).First().Checked = true; Host.Press(d, "确定(O)"); })))
+                            .Then(p => { preview = PrintTests.Preview(p).ToArray(); p.Close(); });
+                        Host.Tool(f, "打印");
+                    });
+                });
+            }
+            finally { made.ForEach(System.IO.File.Delete); }
+            Assert.Equal("3-3", range);
+            Assert.Equal(new[] { "收款凭证2", "收款凭证3" }, preview.Where(l => l.Contains("|收款凭证")).Select(l => l.Split('|')[14]).Distinct());
+        }
+
         /// <summary>修改: new amounts on both lines, a line added (增行) and taken out again (删行), 保存 keeps two lines with the new amounts.</summary>
         [Fact]
         public void ModifyAmountsAddAndDeleteALine()
@@ -198,6 +258,110 @@ namespace LANDANEX.Tests
                 Assert.Equal(60m, Convert.ToDecimal(Host.Scalar("select sum(funds) from t_fmcreditem i join t_fmcredense c on c.credid=i.credid where c.acctid=1 and c.acctterm=@p0", Term)));
             });
             Assert.Equal("保存成功!", messages.Last());
+        }
+
+        static void Click(Control c) => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+
+        /// <summary>A new voucher of the second type: the grid's 选择 button picks 摘要 from the summary list and 科目
+        /// from the subject dialog; Enter on the last amount adds the balancing line.</summary>
+        [Fact]
+        public void PickersAndEnterFillTheLines()
+        {
+            int abst = Convert.ToInt32(Host.Scalar("insert into t_fmacctabst (acctid, abstcode, abstname) values (1, '98', '提现') returning abstid"));
+            object[] lines = null;
+            try
+            {
+                WithData("活动", () =>
+                {
+                    Host.Scalar("update t_fmsubject set subjtypeid=1 where acctid=1 and subjcode like '990_'");
+                    Host.Run(h =>
+                    {
+                        var f = h.Open<FMCredenseForm>(31);
+                        Host.Tool(f, "新建");
+                        f.cmbCredType.SelectedIndex = 1;
+                        var sheet = f.grdCred.ActiveSheet;
+                        sheet.SetActiveCell(0, 0);
+                        h.Then(d => { Host.All<ListView>(d).Single().Items.Cast<ListViewItem>().First(i => i.Text == "98").Selected = true; Host.Press(d, "确定"); });
+                        Click(f.btnSelect);
+                        sheet.SetActiveCell(0, 1);
+                        h.Then(d => { ((FM.UI.SubjElement.SubjectManage.Forms.FMSelectSubjForm)d).txtSubjCode.Text = "9901"; Host.Press(d, "确定"); });
+                        Click(f.btnSelect);
+                        sheet.Cells[0, 2].Value = 25m;
+                        sheet.SetActiveCell(0, 2);
+                        typeof(FpSpread).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f.grdCred, new object[] { Keys.Enter });
+                        Type(f.grdCred, 1, 1, "9902");
+                        h.ThenClick("OK");
+                        Host.Tool(f, "保存");
+                    });
+                    lines = FM.DAL.FMDAOFactory.GetFMBaseDAO().SelectDataBySQL("select t.credtypecode || c.credno || i.abstname || ' ' || s.subjcode || i.dc || i.funds from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid"
+                        + " join t_fmcredense c on c.credid=i.credid join t_fmcredtype t on t.credtypeid=c.credtypeid order by i.recono")
+                        .Rows.Cast<System.Data.DataRow>().Select(r => r[0]).ToArray();
+                });
+            }
+            finally { Host.Scalar("delete from t_fmacctabst where abstid=@p0", abst); }
+            Assert.Equal(new object[] { "021提现 9901借25.00", "021提现 9902贷25.00" }, lines);
+        }
+
+        /// <summary>A typed subject with an aux item asks for its value and the aux grid shows it; a code typed there replaces
+        /// it, and the line stores that item.</summary>
+        [Fact]
+        public void TypedSubjectAsksForItsAuxItem()
+        {
+            object stored = null, shown = null;
+            try
+            {
+                WithData("活动", () =>
+                {
+                    int elt = Convert.ToInt32(Host.Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname) values (1, 'FM_E01', '测试项', 'FM_E01', '测试项') returning accteltid"));
+                    Host.Scalar("insert into t_fmsubjelt select subjid, @p0 from t_fmsubject where acctid=1 and subjcode='9901'", elt);
+                    Host.Scalar("insert into t_fmenumitem (acctid, elementcode, itemcode, itemname) values (1, 'FM_E01', 'T01', '甲项'), (1, 'FM_E01', 'T02', '乙项')");
+                    Host.Run(h =>
+                    {
+                        var f = h.Open<FMCredenseForm>(31);
+                        Host.Tool(f, "新建");
+                        f.grdCred.ActiveSheet.Cells[0, 0].Text = "甲";
+                        h.Then(d => { Host.All<ListView>(d).Single().Items.Cast<ListViewItem>().First(i => i.Text == "T01").Selected = true; Host.Press(d, "确定"); });
+                        Type(f.grdCred, 0, 1, "9901");
+                        shown = f.grdAuxi.ActiveSheet.Cells[0, 0].Text;
+                        Type(f.grdAuxi, 0, 0, "T02");
+                        shown += f.grdAuxi.ActiveSheet.Cells[0, 0].Text;
+                        f.grdCred.ActiveSheet.Cells[0, 2].Value = 5m;
+                        f.grdCred.ActiveSheet.ActiveRowIndex = 0;
+                        Host.Tool(f, "增行");
+                        Type(f.grdCred, 1, 1, "9902");
+                        f.grdCred.ActiveSheet.Cells[1, 3].Value = 5m;
+                        h.ThenClick("OK");
+                        Host.Tool(f, "保存");
+                    });
+                    stored = Host.Scalar("select e.itemcode from t_fmcreditem i join t_fmsubject s on s.subjid=i.subjid join t_fmenumitem e on e.itemid=i.fm_e01 where s.subjcode='9901'");
+                    Host.Scalar("delete from t_fmsubjelt where accteltid=@p0; delete from t_fmelement where accteltid=@p0", elt);
+                });
+            }
+            finally { Host.Scalar("delete from t_fmenumitem where elementcode='FM_E01' and itemcode in ('T01', 'T02')"); }
+            Assert.Equal("[T01]甲项[T02]乙项", shown);
+            Assert.Equal("T02", stored);
+        }
+
+        /// <summary>Closing with unsaved lines asks first: Cancel keeps the screen; after 取消 it closes without asking.</summary>
+        [Fact]
+        public void ClosingAsksBeforeDroppingUnsavedLines()
+        {
+            var asked = new List<string>();
+            bool open = false;
+            WithData("活动", () => Host.Run(h =>
+            {
+                var f = h.Open<FMCredenseForm>(31);
+                Host.Tool(f, "新建");
+                Type(f.grdCred, 0, 1, "9901");
+                h.Then(m => { asked.Add(Host.Message(m)); Host.Press(m, "Cancel"); });
+                f.Close();
+                open = !f.IsDisposed && f.Visible;
+                h.ThenClick("OK");
+                Host.Tool(f, "取消");
+                f.Close();
+            }));
+            Assert.True(open);
+            Assert.Equal(new[] { "确定放弃当前尚未保存的数据吗?" }, asked);
         }
 
         [Fact]
@@ -344,6 +508,37 @@ namespace LANDANEX.Tests
             });
             Assert.Equal("审核成功！", message);
             Assert.Equal(new object[] { "批审核 凭证：收字第1号（" + Term + "）", "批审核 凭证：收字第2号（" + Term + "）" }, log);
+        }
+
+        /// <summary>刷新 shows a voucher stored meanwhile; on 审核 the 已审核/未审核 options list by status and turn
+        /// 批审核 into 批销审, which takes the ticked vouchers back to 未审核.</summary>
+        [Fact]
+        public void RefreshStatusOptionsAndBatchUnaudit()
+        {
+            var seen = new List<string>();
+            WithData("活动", () =>
+            {
+                var first = Save("01");
+                Host.Run(h =>
+                {
+                    var f = h.Open<FMCredenseForm>(31);
+                    Save("02");
+                    Host.Tool(f, "刷新");
+                    seen.Add(f.lblCredNo.Text.Trim());
+                    string msg = "";
+                    Assert.True(FM.BLL.FMBOFactory.GetFMCredenseService().DealCred(1, Paras, first, 2, ref msg));
+                    var a = h.Open<FMCredenseForm>(32);
+                    seen.Add(a.lblCredNo.Text.Trim());
+                    a.rdbDoneOpt.PerformClick();
+                    seen.Add(a.lblCredNo.Text.Trim());
+                    h.Then(d => d.BeginInvoke((Action)(() => { Host.Tool(d, "全选"); Host.Tool(d, "确定"); Host.Tool(d, "关闭"); }))).ThenClick("OK");
+                    Host.Tool(a, "批销审");
+                    a.rdbUndoOpt.PerformClick();
+                    seen.Add(a.tsToolStrip.Items["批审核"].Text);
+                });
+                Assert.Equal(new object[] { 1, 2 }, Voucher(1));
+            });
+            Assert.Equal(new[] { "2", "2", "1", "批审核" }, seen);
         }
 
         /// <summary>凭证规则 (menu 34): 允许插入凭证 set to 否 makes the voucher screen refuse an earlier-dated voucher.</summary>

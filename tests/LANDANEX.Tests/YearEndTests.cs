@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using LANDANEX.FM.BLL;
@@ -92,6 +93,45 @@ namespace LANDANEX.Tests
                     + " from t_fmcreditem i join t_fmcredense c on c.credid=i.credid join t_fmsubject s on s.subjid=i.subjid where c.isauto=1 and c.acctid=1"));
                 Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd") + " 年终转账", Host.Scalar("select c.makedate || ' ' || min(i.abstname) from t_fmcredense c join t_fmcreditem i on i.credid=c.credid where c.isauto=1 and c.acctid=1 group by c.makedate"));
             }));
+        }
+
+        /// <summary>The source picker: a code and Enter moves its subject; a second pick offers only the subjects not yet
+        /// in the grid, which &gt; and &lt; move across; the grid keeps the earlier rows. The target's button picks it from the list.</summary>
+        [Fact]
+        public void SourcePickerByCodeAndOneByOne()
+        {
+            var offered = new List<int>();
+            string rows = null;
+            WithData("活动", () => Host.Run(h =>
+            {
+                Voucher("1901", "4901", 100, 1);
+                Voucher("1901", "4902", 50, 1);
+                var f = h.Open<FMTransCredenseForm>(100);
+                h.Then(d => { var p = (FMTransSubjSelForm)d; p.ulSubjectInfo.Text = "4902"; PressEnter(p.ulSubjectInfo); Host.Press(d, "确定"); });
+                f.btnSelect.PerformClick();
+                h.Then(d =>
+                {
+                    var p = (FMTransSubjSelForm)d;
+                    offered.Add(p.lbAllSubject.Items.Count);
+                    p.lbAllSubject.SetSelected(0, true);
+                    Host.Press(d, ">");
+                    p.lbSelSubject.SetSelected(0, true);
+                    Host.Press(d, "<");
+                    offered.Add(p.lbSelSubject.Items.Count);
+                    p.lbAllSubject.SetSelected(0, true);
+                    Host.Press(d, ">");
+                    Host.Press(d, "确定");
+                });
+                f.btnSelect.PerformClick();
+                var sheet = f.fpSpread1.ActiveSheet;
+                rows = sheet.Cells[0, 1].Text + "," + sheet.Cells[1, 1].Text + "," + sheet.RowCount;
+                h.Then(d => { ((FM.UI.Common.SelectElementItemListForm)d).ListView.Items.Cast<ListViewItem>().First(i => i.Text == "3901").Selected = true; d.DialogResult = DialogResult.OK; })
+                    .Then(m => { rows += "," + Host.Message(m); Host.Press(m, "OK"); });
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Host.All<Control>(f.txtConvrtSubj).Last(), new object[] { EventArgs.Empty });
+                Host.Tool(f, "制证");
+            }));
+            Assert.Equal(new[] { 1, 0 }, offered);
+            Assert.Equal("4902,4901,2,制证成功！", rows);
         }
 
         [Fact]
