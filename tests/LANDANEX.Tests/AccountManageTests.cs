@@ -27,7 +27,9 @@ namespace LANDANEX.Tests
 
         static void Clean()
         {
-            Host.Scalar("delete from t_fmsubject where acctid in (select acctid from t_fmsysacct where acctcode like 'T9%');"
+            Host.Scalar("delete from t_fmsubjelt where subjid in (select subjid from t_fmsubject where acctid in (select acctid from t_fmsysacct where acctcode like 'T9%'));"
+                + "delete from t_fmelement where acctid in (select acctid from t_fmsysacct where acctcode like 'T9%');"
+                + "delete from t_fmsubject where acctid in (select acctid from t_fmsysacct where acctcode like 'T9%');"
                 + "delete from t_fmsysacct where acctcode like 'T9%'");
         }
 
@@ -175,6 +177,8 @@ namespace LANDANEX.Tests
                 Host.Scalar("delete from t_fmsubject where acctid=1 and subjcode='9901'");
                 Assert.True(created);
                 Assert.Equal("测试科目", Host.Scalar("select subjname from t_fmsubject where acctid=@p0 and subjcode='9901'", dup.ACCTID));
+                Host.Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode) values (@p0, 'FUNCSUBJECT', '功能科目', 'EXPFUNC')", dup.ACCTID);
+                Host.Scalar("insert into t_fmsubjelt select s.subjid, e.accteltid from t_fmsubject s join t_fmelement e on e.acctid=s.acctid where s.acctid=@p0", dup.ACCTID);
                 Assert.True(FMBOFactory.GetFMAccountExpAndImpService().BackUpAccount(dup, file, ref msg));
                 var restored = new FMSysAcctModel { ACCTID = LANDANEX.FM.DAL.FMDAOFactory.GetAccountDAO().GetSNO("s_fmsysacct"), ACCTCODE = "T903" };
                 Assert.False(FMBOFactory.GetFMAccountExpAndImpService().RecoveryAccount(restored, file, ref msg));
@@ -182,6 +186,8 @@ namespace LANDANEX.Tests
                 restored.ACCTCODE = "T904";
                 Assert.True(FMBOFactory.GetFMAccountExpAndImpService().RecoveryAccount(restored, file, ref msg));
                 Assert.Equal("x测试科目", svc.FindAccount(restored.ACCTID).ACCTNAME + Host.Scalar("select subjname from t_fmsubject where acctid=@p0", restored.ACCTID));
+                // the subject keeps its auxiliary element, as a new element row of the restored set
+                Assert.Equal("9901 FUNCSUBJECT", Host.Scalar("select s.subjcode || ' ' || e.accteltcode from t_fmsubjelt j join t_fmsubject s on s.subjid=j.subjid join t_fmelement e on e.accteltid=j.accteltid where s.acctid=@p0 and e.acctid=@p0", restored.ACCTID));
                 Clean();
             });
             File.Delete(file);

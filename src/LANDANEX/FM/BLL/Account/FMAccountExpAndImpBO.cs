@@ -15,9 +15,9 @@ namespace LANDANEX.FM.BLL.Account
         internal const string Password = "LANDANEX";
 
         /// <summary>
-        /// 随账套备份的表，恢复时去掉的自增列
+        /// 随账套备份的表，恢复时去掉的自增列（科目的辅助核算项另按编码备份）
         /// </summary>
-        private static readonly string[,] Tables = { { "t_fmsysacct", "" }, { "t_fmacctterm", "termid" }, { "t_fmelement", "" }, { "t_fmsubject", "subjid" }, { "t_fmacctabst", "abstid" } };
+        private static readonly string[,] Tables = { { "t_fmsysacct", "" }, { "t_fmacctterm", "termid" }, { "t_fmelement", "accteltid" }, { "t_fmsubject", "subjid" }, { "t_fmacctabst", "abstid" } };
 
         private static void Add(ZipOutputStream zip, string table, DataTable dt)
         {
@@ -45,6 +45,9 @@ namespace LANDANEX.FM.BLL.Account
                 {
                     Add(zip, Tables[i, 0], BaseDAO.SelectDataBySQL("select * from " + BaseDAO.Schema + Tables[i, 0] + " where acctid=@p0", acctInfo.ACCTID));
                 }
+                // 科目的辅助核算项，按科目编码与核算项编码，恢复时对应到新行
+                Add(zip, "t_fmsubjelt", BaseDAO.SelectDataBySQL("select s.subjcode, e.accteltcode from " + BaseDAO.Schema + "t_fmsubjelt j join " + BaseDAO.Schema + "t_fmsubject s on s.subjid=j.subjid join "
+                    + BaseDAO.Schema + "t_fmelement e on e.accteltid=j.accteltid and e.acctid=s.acctid where s.acctid=@p0", acctInfo.ACCTID));
                 // 辅助核算类型（账套要素）与其项：恢复时据此设置对应
                 Add(zip, "t_fmcvdicelement", BaseDAO.SelectDataBySQL("select accteltcode as astcode, accteltname as astname from " + BaseDAO.Schema + "t_fmelement where acctid=@p0 order by accteltcode", acctInfo.ACCTID));
                 Add(zip, "t_fmcvdicnumitem", BaseDAO.SelectDataBySQL("select @p1::varchar as ztcode, astcode, refcode, refname, refid from " + BaseDAO.Schema + "t_fmcvitemmap where acctid=@p0", acctInfo.ACCTID, acctInfo.ACCTCODE));
@@ -104,6 +107,22 @@ namespace LANDANEX.FM.BLL.Account
                             }
                         }
                         sql.Add("insert into " + BaseDAO.Schema + Tables[i, 0] + " (" + string.Join(", ", cols) + ") values (" + string.Join(", ", ps) + ")");
+                    }
+                }
+                ZipEntry links = zip.GetEntry("data/T_FMSUBJELT.xml");
+                if (links != null)
+                {
+                    DataTable dt = new DataTable();
+                    using (Stream s = zip.GetInputStream(links))
+                    {
+                        dt.ReadXml(s);
+                    }
+                    foreach (DataRow r in dt.Rows)
+                    {
+                        sql.Add("insert into " + BaseDAO.Schema + "t_fmsubjelt (subjid, accteltid) select s.subjid, e.accteltid from " + BaseDAO.Schema + "t_fmsubject s, " + BaseDAO.Schema
+                            + "t_fmelement e where s.acctid=@p0 and s.subjcode=@p" + values.Count + " and e.acctid=@p0 and e.accteltcode=@p" + (values.Count + 1));
+                        values.Add(r["SUBJCODE"]);
+                        values.Add(r["ACCTELTCODE"]);
                     }
                 }
             }
