@@ -202,9 +202,7 @@ namespace LANDANEX.Tests
                     f.chkWithChildSubj.Checked = true;
                     Host.Tool(f, "刷新");
                     Assert.Equal(new[] { "R1|项目一|199101|科目199101|500.00" }, Rows(f.grdReport));
-                    string[] shown = null;
-                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
-                    Host.Tool(f, "预览");
+                    string[] shown = PrintTests.Previewed(h, () => Host.Tool(f, "预览"));
                     Assert.Equal(new[] { "项目支出", "单位：示例单位    日期：2026-03-01 至 2026-04-30    制表：" + LANDANEX.Framework.ApplicationContext.BusinessParameters.UserName }, shown.Take(2));
                     Host.Tool(f, "关闭");
                 });
@@ -262,9 +260,7 @@ namespace LANDANEX.Tests
                     Assert.Equal("9901", opened);
                     f.b5ToolStripMenuItem.PerformClick();
                     Assert.False(f.a4ToolStripMenuItem.Checked);
-                    string[] shown = null;
-                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
-                    Host.Tool(f, "预览");
+                    string[] shown = PrintTests.Previewed(h, () => Host.Tool(f, "预览"));
                     Assert.Equal("项目支出", shown[0]);
                     Assert.Contains(shown, l => l.Contains("9901") && l.Contains("500.00"));
                     h.Then(save => { Host.All<ComboBox>(save).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(save, "Save"); }).ThenClick("OK");
@@ -295,9 +291,7 @@ namespace LANDANEX.Tests
                     Host.Tool(f, "刷新");
                     Assert.Equal(new[] { "|||期初余额|.00|.00|借|300.00", "03|||本月合计|500.00|.00|借|800.00", "03|||本年累计|500.00|.00|借|800.00",
                         "04|||本月合计|.00|.00|借|800.00", "04|||本年累计|500.00|.00|借|800.00" }, Rows(f.grdReport));
-                    string[] shown = null;
-                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
-                    Host.Tool(f, "预览");
+                    string[] shown = PrintTests.Previewed(h, () => Host.Tool(f, "预览"));
                     Assert.Equal(new[] { f.lblTitle.Text, "单位：示例单位    2026年    " + f.lbSelectEltName.Text + f.cboSubjEltSelect.Text + "    制表：" + LANDANEX.Framework.ApplicationContext.BusinessParameters.UserName }, shown.Take(2));
                     f.chkCredence.Checked = true;
                     Host.Tool(f, "刷新");
@@ -335,9 +329,7 @@ namespace LANDANEX.Tests
                     Host.Tool(f, "刷新");
                     Assert.Equal("自定义项1编码|自定义项1名称|[1991]科目1991|[4991]科目4991|合计", string.Join("|", Enumerable.Range(0, 5).Select(c => f.grdReport.ColumnHeader.Cells[0, c].Text)));
                     Assert.Equal(new[] { "R1|项目一|500.00|.00|-500.00" }, Rows(f.grdReport));
-                    string[] shown = null;
-                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
-                    Host.Tool(f, "预览");
+                    string[] shown = PrintTests.Previewed(h, () => Host.Tool(f, "预览"));
                     Assert.Equal("科目分析表", shown[0]);
                     Assert.Contains("R1|项目一|500.00|0.00|-500.00", shown);
                     Host.Tool(f, "关闭");
@@ -358,9 +350,7 @@ namespace LANDANEX.Tests
                     Setup();
                     var f = h.Open<AssetDebtForm>(82);
                     Assert.Equal(new[] { "科目1991|1991|1000.00|1400.00|科目4991|4991|0.00|500.00", "|||||||", "资产部类合计||1000.00|1400.00|负债部类合计||0.00|500.00" }, Rows(f.fpSpread1.ActiveSheet));
-                    string[] shown = null;
-                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
-                    Host.Tool(f, "预览");
+                    string[] shown = PrintTests.Previewed(h, () => Host.Tool(f, "预览"));
                     Assert.Equal("资产负债表", shown[0]);
                     Assert.Contains("资产合计：1000.00  1400.00    负债合计：0.00  500.00", shown[1]);
                     Host.Tool(f, "关闭");

@@ -74,9 +74,7 @@ namespace LANDANEX.Tests
                     Host.Tool(f, "刷新");
                     Assert.Equal(new[] { "3|5| 9901|500.00|1,500.00", "4|2| 9903||1,400.00" }, Rows(f.grdTotal, 0, 1, 2, 4, 7).Where(r => r.Contains("99")));
 
-                    string[] shown = null;
-                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
-                    Host.Tool(f, "预览");
+                    string[] shown = PrintTests.Previewed(h, () => Host.Tool(f, "预览"));
                     Assert.Equal("科目1991总账", shown[0]);
                     Assert.Contains("单位：示例单位    2026年    科目：1991  科目1991", shown);
 
@@ -142,8 +140,7 @@ namespace LANDANEX.Tests
                     Dates(f.datStartDetail, f.datEndDetail, "2026-03-01", "2026-04-30");
                     Host.Tool(f, "刷新");
                     string[] shown = null, cover = null;
-                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
-                    Host.Tool(f, "预览");
+                    shown = PrintTests.Previewed(h, () => Host.Tool(f, "预览"));
                     Assert.Equal("科目1991明细账", shown[0]);
                     Assert.Contains(shown, l => l.Contains("一级明细[01 科目199101]"));
                     Assert.Contains(shown, l => l.Contains("9901") && l.Contains("500.00"));
@@ -201,9 +198,7 @@ namespace LANDANEX.Tests
                     Host.Tool(f, "刷新");
                     Assert.Equal(new[] { "1991", "4991" }, Rows(f.grdTlBalance, 0));
 
-                    string[] shown = null;
-                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
-                    Host.Tool(f, "预览");
+                    string[] shown = PrintTests.Previewed(h, () => Host.Tool(f, "预览"));
                     Assert.Equal("总账余额表", shown[0]);
                     Assert.Equal("4991|科目4991|贷|500.00||||500.00|贷|500.00", shown.Last());
                     Host.Tool(f, "关闭");
@@ -269,9 +264,7 @@ namespace LANDANEX.Tests
                     var f = h.Open<FM.UI.BookReport.Forms.KJTempTotalForm>(73);
                     Dates(f.datStart, f.datEnd, "2026-03-01", "2026-03-31");
                     Click(f.tsToolStrip, "刷新");
-                    string[] shown = null;
-                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
-                    Click(f.tsToolStrip, "预览");
+                    string[] shown = PrintTests.Previewed(h, () => Click(f.tsToolStrip, "预览"));
                     Assert.Equal("科目1991总账", shown[0]);
                     h.Then(save => { Host.All<ComboBox>(save).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file; Host.Press(save, "Save"); }).ThenClick("OK");
                     Click(f.tsToolStrip, "导出");
@@ -282,15 +275,13 @@ namespace LANDANEX.Tests
                     h.Then(d => { opened = ((FM.UI.Credense.Credense.Forms.FMCredenseForm)d).lblCredNo.Text.Trim(); d.Close(); });
                     BookReportTests.DoubleClick(f.grdDetail, Array.IndexOf(Rows(f.grdDetail, 2), "收款凭证 9901"));
                     Assert.Equal("9901", opened);
-                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
-                    Click(f.pnlDetail, "预览");
+                    shown = PrintTests.Previewed(h, () => Click(f.pnlDetail, "预览"));
                     Assert.Equal("科目1991明细账", shown[0]);
 
                     f.chkAllBalance.Checked = true;
                     f.tsmTotalBalance.PerformClick();
                     Assert.Equal(new[] { "1991", "199101" }, Rows(f.grdTlBalance, 0));
-                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
-                    Click(f.pnlTotalBalance, "预览");
+                    shown = PrintTests.Previewed(h, () => Click(f.pnlTotalBalance, "预览"));
                     Assert.Equal("总账余额表", shown[0]);
                     Click(f.tsToolStrip, "关闭");
                 });

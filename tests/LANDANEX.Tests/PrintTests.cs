@@ -26,6 +26,15 @@ namespace LANDANEX.Tests
             return lines;
         }
 
+        /// <summary>Runs open, which shows a preview window, and returns the preview's lines; the window is closed.</summary>
+        internal static string[] Previewed(Host h, System.Action open)
+        {
+            string[] shown = null;
+            h.Then(p => { shown = Preview(p).ToArray(); p.Close(); });
+            open();
+            return shown;
+        }
+
         static DataTable Table(string name, params object[] rows)
         {
             var t = new DataTable(name);

@@ -70,9 +70,7 @@ namespace LANDANEX.Tests
                     Host.Tool(f, "刷新");
                     Assert.Equal(new[] { "4991 500" }, Rows(f));
 
-                    string[] shown = null;
-                    h.Then(p => { shown = PrintTests.Preview(p).ToArray(); p.Close(); });
-                    Host.Tool(f, "预览");
+                    string[] shown = PrintTests.Previewed(h, () => Host.Tool(f, "预览"));
                     Assert.Equal("本月收入", shown[0]);
                     Assert.Contains("单位：示例单位    日期：2026-03-01 至 2026-04-30    金额单位：元", shown);
                     Assert.Equal("4991|科目4991|500.00", shown.Last());
