@@ -318,9 +318,9 @@ namespace FM
                 {
                     dFeature.Cardinality.SetCardinality(propertiesForm.cardMin, propertiesForm.cardMax);
                     
-                    // this can't be modified only through treeview1
+                    // the tick takes the tree's path (treeView1_AfterCheck)
                     if (dFeature.Diagram.IsInstance)
-                        dFeature.Selected = propertiesForm.featureSelected.Checked;
+                        treeView1.SelectedNode.Checked = propertiesForm.featureSelected.Checked;
                     else
                         dFeature.SetID(propertiesForm.name.Text);
                 }
@@ -687,7 +687,7 @@ namespace FM
                 return;
             }
 
-            if (e.KeyChar == '.' || e.KeyChar == 8)  // '.' or backspace char
+            if ((e.KeyChar == '.' || e.KeyChar == 8) && removeToolStripMenuItem.Enabled)  // '.' or backspace char, as the Remove item allows
             {
                 RemoveSelectedItem();
             }

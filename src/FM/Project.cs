@@ -46,11 +46,23 @@ namespace FM
         }
 
         /// <summary>
-        /// Replaces the project's own AiItems with clones of the template's Project items
+        /// Replaces the project's own AiItems with clones of the template's Project items, and
+        /// hands the new templates on to every diagram and feature below it
         /// </summary>
         public void ImportAiTemplate()
         {
             this.AiItems.ImportAiItems(nodeAiTemplates.ProjectAiItems);
+            ImportAiTemplate(this);
+        }
+
+        private static void ImportAiTemplate(TreeNode node)
+        {
+            foreach (TreeNode child in node.Children)
+            {
+                if (child.GetType() == typeof(Diagram)) ((Diagram)child).ImportAiTemplate();
+                if (child.GetType() == typeof(DFeature)) ((DFeature)child).ImportAiTemplate();
+                ImportAiTemplate(child);
+            }
         }
 
         /// <summary>

@@ -159,5 +159,42 @@ namespace FM.Tests
             ed.Node("Bus", "MyBus", "Seat").Checked = true;
             Assert.Equal(new[] { "Seat", "Seat", "Horn" }, Texts(ed.Node("Bus", "MyBus")));
         });
+
+        [Fact]
+        public void AiTemplatesAfterADiagram_ReachItsFeaturesSoAnInstanceCanBeMade() => Run(ed =>
+        {
+            ed.Car();
+            ed.BindingTimes(new[] { "design", "build" });
+            ed.Select("Car");
+            Assert.Equal("design", ed.MakeInstance("design", "MyCar").InstantiationTime);
+            Assert.True(ed.Node("Car", "MyCar", "Engine").Checked);
+        });
+
+        [Fact]
+        public void RemoveByKey_IsRefusedInAnInstanceAsTheMenuIs() => Run(ed =>
+        {
+            ed.Car();
+            ed.Select("Car");
+            ed.MakeInstance("sourceTime", "MyCar");
+            ed.Select("Car", "MyCar", "Radio");
+            ed.Invoke("treeView1_KeyPress", ed.Tree, new KeyPressEventArgs('.'));
+            Assert.Equal(new[] { "Engine", "Radio" }, Texts(ed.Node("Car", "MyCar")));
+        });
+
+        [Fact]
+        public void PropertiesSelection_TicksTheTreeAsTheTreeDoes() => Run(ed =>
+        {
+            ed.Car();
+            ed.Select("Car");
+            ed.MakeInstance("sourceTime", "MyCar");
+            foreach (string fuel in new[] { "Petrol", "Diesel" })   // untick Petrol, tick Diesel
+            {
+                ed.Select("Car", "MyCar", "Engine", "G: [1..1]", fuel);
+                ed.Then(f => { Control<CheckBox>(f, "featureSelected").Checked = fuel == "Diesel"; Press(f, "Submit"); }).Click("properties");
+            }
+            Assert.False(ed.Node("Car", "MyCar", "Engine", "G: [1..1]", "Petrol").Checked);
+            Assert.True(ed.Node("Car", "MyCar", "Engine", "G: [1..1]", "Diesel").Checked);
+            Assert.Equal(new[] { "Petrol", "Diesel", "Diesel" }, Texts(ed.Node("Car", "MyCar", "Engine", "G: [1..1]")));
+        });
     }
 }
