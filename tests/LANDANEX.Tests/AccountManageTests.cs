@@ -33,17 +33,23 @@ namespace LANDANEX.Tests
                 + "delete from t_fmsysacct where acctcode like 'T9%'");
         }
 
+        /// <summary>Adds T901 from the source set T906 (its subject keeps its aux element), renames it twice, stops,
+        /// starts and deletes it with all its data.</summary>
         [Fact]
         public void AddsRenamesStopsStartsAndDeletesASet()
         {
-            string[] added = null, renamed = null;
-            string stopped = null, started = null;
+            string[] added = null, renamed = null, left = null;
+            string stopped = null, started = null, linked = null, renamedAgain = null;
             int before = 0;
             try
             {
                 Host.Run(h =>
                 {
                     Clean();
+                    Host.Scalar("insert into t_fmsysacct (acctid, acctcode, acctname, acctprop, creater, acctstatus) values (906, 'T906', '来源', 1, '1', 1);"
+                        + "insert into t_fmsubject (acctid, subjcode, subjname) values (906, '9901', '测试科目');"
+                        + "insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode) values (906, 'FUNCSUBJECT', '功能科目', 'EXPFUNC');"
+                        + "insert into t_fmsubjelt select s.subjid, e.accteltid from t_fmsubject s join t_fmelement e on e.acctid=s.acctid where s.acctid=906");
                     var f = Open(h);
                     var sheet = f.grdAccountInfo.ActiveSheet;
                     before = sheet.RowCount;
@@ -54,28 +60,44 @@ namespace LANDANEX.Tests
                         a.txtAcctName.Text = "测试账套";
                         a.txtUnitCode.Text = "901";
                         a.txtUnitName.Text = "测试单位";
+                        a.cboParentAcct.SetSelectedBm("906");
                         a.BeginInvoke((Action)(() => { Host.Press(a, "确  定(O)"); Host.Press(a, "取  消(C)"); }));
                     }).ThenClick("OK");
                     Host.Tool(f, "添加");
                     added = Row(f, sheet.RowCount - 1);
+                    int id = Convert.ToInt32(Host.Scalar("select acctid from t_fmsysacct where acctcode='T901'"));
+                    linked = (string)Host.Scalar("select s.subjcode || ' ' || e.accteltcode from t_fmsubjelt j join t_fmsubject s on s.subjid=j.subjid join t_fmelement e on e.accteltid=j.accteltid where s.acctid=@p0 and e.acctid=@p0", id);
                     sheet.ActiveRowIndex = sheet.RowCount - 1;
-                    h.Then(d =>
+                    Action<Func<AccountRenameForm, TextBox>, string> rename = (box, text) =>
                     {
-                        var r = (AccountRenameForm)d;
-                        r.txtAcctName.Text = "改名账套";
-                        r.BeginInvoke((Action)(() => Host.Press(r, "确  定(O)")));
-                    }).ThenClick("OK");
-                    Host.Tool(f, "修改");
+                        h.Then(d =>
+                        {
+                            var r = (AccountRenameForm)d;
+                            box(r).Text = text;
+                            r.BeginInvoke((Action)(() => Host.Press(r, "确  定(O)")));
+                        }).ThenClick("OK");
+                        Host.Tool(f, "修改");
+                    };
+                    rename(r => r.txtAcctName, "改名账套");
                     renamed = Row(f, sheet.ActiveRowIndex);
+                    rename(r => r.txtUnitName, "新单位");
+                    renamedAgain = (string)Host.Scalar("select acctname || unitname from t_fmsysacct where acctid=@p0", id);
                     h.ThenClick("OK").ThenClick("OK");
                     Host.Tool(f, "停用");
                     stopped = sheet.Cells[sheet.ActiveRowIndex, 8].Text + Host.Scalar("select acctstatus from t_fmsysacct where acctcode='T901'");
                     h.ThenClick("OK").ThenClick("OK");
                     Host.Tool(f, "启用");
                     started = sheet.Cells[sheet.ActiveRowIndex, 8].Text + Host.Scalar("select acctstatus from t_fmsysacct where acctcode='T901'");
+                    Host.Scalar("insert into t_fmcredtype (acctid, credtypecode) values (@p0, '9'); insert into t_fmsubjectblc (subjid, acctid) select subjid, acctid from t_fmsubject where acctid=@p0;"
+                        + "insert into t_fmcredense (credid, acctid) values (nextval('s_fmcredense'), @p0); insert into t_fmcreditem (recoid, credid) select nextval('s_fmcreditem'), credid from t_fmcredense where acctid=@p0", id);
+                    int subj = Convert.ToInt32(Host.Scalar("select subjid from t_fmsubject where acctid=@p0", id)), cred = Convert.ToInt32(Host.Scalar("select credid from t_fmcredense where acctid=@p0", id));
                     h.ThenClick("OK").ThenClick("OK");
                     Host.Tool(f, "删除");
                     Assert.Equal(before, sheet.RowCount);
+                    left = FM.DAL.FMDAOFactory.GetFMBaseDAO().SelectDataBySQL("select c.table_name::text from information_schema.columns c join information_schema.tables t on t.table_name=c.table_name and t.table_schema=c.table_schema"
+                        + " where c.column_name='acctid' and c.table_schema=current_schema() and t.table_type='BASE TABLE'").Rows.Cast<System.Data.DataRow>().Select(r => (string)r[0])
+                        .Where(t => Convert.ToInt64(Host.Scalar("select count(*) from " + t + " where acctid=@p0", id)) > 0)
+                        .Concat(new[] { "t_fmsubjelt " + Host.Scalar("select count(*) from t_fmsubjelt where subjid=@p0", subj), "t_fmcreditem " + Host.Scalar("select count(*) from t_fmcreditem where credid=@p0", cred) }).ToArray();
                     f.Close();
                 });
             }
@@ -84,7 +106,10 @@ namespace LANDANEX.Tests
                 Clean();
             }
             Assert.Equal(new[] { "T901", "测试账套", "行政单位", "41000000", "901", "测试单位", DateTime.Now.ToString("yyyy") + "-01", "系统管理员", "启用" }, added);
+            Assert.Equal("9901 FUNCSUBJECT", linked);
             Assert.Equal("改名账套", renamed[1]);
+            Assert.Equal("改名账套新单位", renamedAgain);
+            Assert.Equal(new[] { "t_fmsubjelt 0", "t_fmcreditem 0" }, left);
             Assert.Equal("停用0", stopped);
             Assert.Equal("启用1", started);
             Assert.Null(Host.Scalar("select acctid from t_fmsysacct where acctcode='T901'"));

@@ -15,7 +15,7 @@ namespace LANDANEX.Tests
     {
         static void Reset(int flag)
         {
-            Host.Scalar("delete from t_fmacctterm where acctid=1; update t_fmsysacct set accountflag=@p0 where acctid=1; update t_causer set password='pw' where userid=1", flag);
+            Host.Scalar("delete from t_fmacctterm where acctid=1; update t_fmsysacct set accountflag=@p0 where acctid=1", flag);
         }
 
         static T Open<T>(Host h, int menu) where T : Form
@@ -34,7 +34,7 @@ namespace LANDANEX.Tests
         public void AddsRenamesClosesReopensAndDeletesPeriods()
         {
             string[] shown = null;
-            string closed = null, reopened = null, renamed = null;
+            string closed = null, reopened = null, renamed = null, prompt = null;
             Host.Run(h =>
             {
                 Reset(1);
@@ -44,21 +44,22 @@ namespace LANDANEX.Tests
                 Host.Tool(f, "添加");
                 Host.Tool(f, "添加");
                 shown = Enumerable.Range(0, 5).Select(c => sheet.Cells[1, c].Text).ToArray();
-                sheet.ActiveRowIndex = 0;
+                sheet.ActiveRowIndex = 1;
                 h.Then(d =>
                 {
-                    Host.All<TextBox>(d).First(t => t.Name == "txtNewName").Text = "一月";
+                    Host.All<TextBox>(d).First(t => t.Name == "txtNewName").Text = "二月";
                     Host.Press(d, "确  定(O)");
                 }).ThenClick("OK");
                 Host.Tool(f, "更名");
-                renamed = sheet.Cells[0, 1].Text + Host.Scalar("select termname from t_fmacctterm where acctid=1 and termcode='2026-01'");
+                renamed = sheet.Cells[1, 1].Text + Host.Scalar("select termname from t_fmacctterm where acctid=1 and termcode='2026-02'");
+                sheet.ActiveRowIndex = 0;
                 h.ThenClick("OK");
                 Host.Tool(f, "月结");
                 closed = sheet.Cells[0, 4].Text + Statuses();
                 h.ThenClick("OK");
                 Host.Tool(f, "反结");
                 reopened = sheet.Cells[0, 4].Text + Statuses();
-                h.ThenClick("OK").ThenClick("OK");
+                h.Then(m => { prompt = Host.Message(m); Host.Press(m, "OK"); }).ThenClick("OK");
                 Host.Tool(f, "删除");
                 Assert.Equal(1, sheet.RowCount);
                 Assert.Equal("2026-01活动", Statuses());
@@ -66,9 +67,37 @@ namespace LANDANEX.Tests
                 Reset(0);
             });
             Assert.Equal(new[] { "2026-02", "2026年02月", "2026-02-01", "2026-02-28", "活动" }, shown);
-            Assert.Equal("一月一月", renamed);
+            Assert.Equal("二月二月", renamed);
+            Assert.Equal("会计期间只能删除最大会计期间，确认删除会计期间[二月]吗？", prompt);
             Assert.Equal("结账2026-01结账,2026-02活动", closed);
             Assert.Equal("活动2026-01活动,2026-02活动", reopened);
+        }
+
+        /// <summary>全结 closes the open periods from the first on (the closed first one is passed over), 全反 reopens them from the last back.</summary>
+        [Fact]
+        public void ClosesAndReopensAllPeriods()
+        {
+            string closed = null, reopened = null;
+            Host.Run(h =>
+            {
+                Reset(1);
+                string msg = "";
+                var terms = FMBOFactory.GetFMAccountTermService();
+                for (int m = 1; m <= 3; m++) terms.CreateAccountTerm(new FMAcctTermModel { ACCTID = 1 }, ref msg);
+                FMBOFactory.GetFMAccountCreateAndCloseService().MonthCloseAccount(terms.FindAccountTermByAccountID(1)[0], ref msg);
+                var f = Open<AccountTermManageForm>(h, 11);
+                Func<string> shown = () => string.Join(",", Enumerable.Range(0, 3).Select(r => f.grdAccountTerm.ActiveSheet.Cells[r, 4].Text)) + " " + Statuses();
+                h.Then(m => { closed = Host.Message(m); Host.Press(m, "OK"); });
+                Host.Tool(f, "全结");
+                closed += shown();
+                h.Then(m => { reopened = Host.Message(m); Host.Press(m, "OK"); });
+                Host.Tool(f, "全反");
+                reopened += shown();
+                f.Close();
+                Reset(0);
+            });
+            Assert.Equal("全结成功！结账,结账,结账 2026-01结账,2026-02结账,2026-03结账", closed);
+            Assert.Equal("全反成功！活动,活动,活动 2026-01活动,2026-02活动,2026-03活动", reopened);
         }
 
         [Fact]
@@ -137,7 +166,7 @@ namespace LANDANEX.Tests
                 x.btnOK.PerformClick();
                 h.Then(m => { cancelled = Host.Message(m); Host.Press(m, "OK"); });
                 FMBOFactory.GetFMAccountCreateAndCloseService().CancelMonthColseAccount(terms[0], ref msg);
-                x.txtPWD.Text = "pw";
+                x.txtPWD.Text = "123456";
                 x.btnOK.PerformClick();
                 cancelled += Host.Scalar("select accountflag from t_fmsysacct where acctid=1");
                 x.Close();

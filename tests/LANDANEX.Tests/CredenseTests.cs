@@ -263,12 +263,13 @@ namespace LANDANEX.Tests
         static void Click(Control c) => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
 
         /// <summary>A new voucher of the second type: the grid's 选择 button picks 摘要 from the summary list and 科目
-        /// from the subject dialog; Enter on the last amount adds the balancing line.</summary>
+        /// from the subject dialog (the summary list holds the signed-in set's summaries only); Enter on the last amount adds the balancing line.</summary>
         [Fact]
         public void PickersAndEnterFillTheLines()
         {
-            int abst = Convert.ToInt32(Host.Scalar("insert into t_fmacctabst (acctid, abstcode, abstname) values (1, '98', '提现') returning abstid"));
+            Host.Scalar("insert into t_fmacctabst (acctid, abstcode, abstname) values (1, '98', '提现'), (902, '97', '他账套')");
             object[] lines = null;
+            string listed = null;
             try
             {
                 WithData("活动", () =>
@@ -281,7 +282,13 @@ namespace LANDANEX.Tests
                         f.cmbCredType.SelectedIndex = 1;
                         var sheet = f.grdCred.ActiveSheet;
                         sheet.SetActiveCell(0, 0);
-                        h.Then(d => { Host.All<ListView>(d).Single().Items.Cast<ListViewItem>().First(i => i.Text == "98").Selected = true; Host.Press(d, "确定"); });
+                        h.Then(d =>
+                        {
+                            var items = Host.All<ListView>(d).Single().Items.Cast<ListViewItem>();
+                            listed = string.Join(",", items.Select(i => i.Text));
+                            items.First(i => i.Text == "98").Selected = true;
+                            Host.Press(d, "确定");
+                        });
                         Click(f.btnSelect);
                         sheet.SetActiveCell(0, 1);
                         h.Then(d => { ((FM.UI.SubjElement.SubjectManage.Forms.FMSelectSubjForm)d).txtSubjCode.Text = "9901"; Host.Press(d, "确定"); });
@@ -298,7 +305,8 @@ namespace LANDANEX.Tests
                         .Rows.Cast<System.Data.DataRow>().Select(r => r[0]).ToArray();
                 });
             }
-            finally { Host.Scalar("delete from t_fmacctabst where abstid=@p0", abst); }
+            finally { Host.Scalar("delete from t_fmacctabst where abstcode in ('97', '98')"); }
+            Assert.Equal("98", listed);
             Assert.Equal(new object[] { "021提现 9901借25.00", "021提现 9902贷25.00" }, lines);
         }
 

@@ -14,9 +14,29 @@ namespace LANDANEX.FM.BLL.Account
         private const string Columns = "acctid, acctcode, acctname, unitcode, unitname, begindate, acctprop, acctstatus, xzqhbm, creater, parentacct";
 
         /// <summary>
-        /// 账套的数据表，删除账套时一并删除
+        /// 账套的数据表（有 acctid 列），删除账套时一并删除
         /// </summary>
-        private static readonly string[] AcctTables = { "t_fmacctterm", "t_fmsubject", "t_fmelement", "t_fmacctabst", "t_fmoperatelog", "t_fmcveltmap", "t_fmcvitemmap" };
+        private static readonly string[] AcctTables = { "t_fmacctterm", "t_fmsubject", "t_fmelement", "t_fmacctabst", "t_fmoperatelog", "t_fmcveltmap", "t_fmcvitemmap",
+            "t_fmsubjectblc", "t_fmenumitem", "t_fmcredtype", "t_fmcredense", "t_fmcredrule", "t_fmcredmould", "t_fmbpcdtconfig", "t_fmpayimpreco", "t_fmpayimprecoitem",
+            "t_fmpayimpexclude", "t_tmreportvoucher", "t_tmreportdata", "t_fmbankbillsubject", "t_fmpayimpconfig", "t_fmpayimprule", "t_fmownfundtype", "t_fmownfundcard",
+            "t_fmownfundcarditem", "t_fmbankrepimp", "t_fmmenualreport" };
+
+        /// <summary>
+        /// 只经上级行属于账套的表（{0} 为 Schema），在账套的数据表之前删除
+        /// </summary>
+        private static readonly string[] AcctChildTables = {
+            "delete from {0}t_fmsubjelt where subjid in (select subjid from {0}t_fmsubject where acctid=@p0)",
+            "delete from {0}t_fmsubjeltinitblc where subjid in (select subjid from {0}t_fmsubject where acctid=@p0)",
+            "delete from {0}t_fmcreditem where credid in (select credid from {0}t_fmcredense where acctid=@p0)",
+            "delete from {0}t_fmcredmoulditem where credmouldid in (select credmouldid from {0}t_fmcredmould where acctid=@p0)",
+            "delete from {0}t_fmbpcdtsubject where cdtid in (select cdtid from {0}t_fmbpcdtconfig where acctid=@p0)",
+            "delete from {0}t_fmbpcdtelt where cdtid in (select cdtid from {0}t_fmbpcdtconfig where acctid=@p0)",
+            "delete from {0}t_fmbpcdtitem where cdtid in (select cdtid from {0}t_fmbpcdtconfig where acctid=@p0)",
+            "delete from {0}t_fmbankbillcredense where banksubjid in (select banksubjid from {0}t_fmbankbillsubject where acctid=@p0)",
+            "delete from {0}t_fmbankbillstatement where banksubjid in (select banksubjid from {0}t_fmbankbillsubject where acctid=@p0)",
+            "delete from {0}t_fmpayimpruleitem where ruleeltid in (select e.ruleeltid from {0}t_fmpayimpruleelt e join {0}t_fmpayimprule r on r.ruleid=e.ruleid where r.acctid=@p0)",
+            "delete from {0}t_fmpayimpruleelt where ruleid in (select ruleid from {0}t_fmpayimprule where acctid=@p0)",
+            "delete from {0}t_fmbankrepimpitem where reportid in (select reportid from {0}t_fmbankrepimp where acctid=@p0)" };
 
         public FMSysAcctModel FindAccount(int acctId)
         {
@@ -52,7 +72,11 @@ namespace LANDANEX.FM.BLL.Account
                     + ";insert into " + s + "t_fmsubject (acctid, subjcode, subjname, superitemcode, isleaf, levelno, subjtypeid)"
                     + " select @p0, subjcode, subjname, superitemcode, isleaf, levelno, subjtypeid from " + s + "t_fmsubject where acctid=@p11 order by subjcode"
                     + ";insert into " + s + "t_fmacctabst (acctid, abstcode, abstname, elementcode, isuseabst, absthead, abstinmonth, abstinday, absttail)"
-                    + " select @p0, abstcode, abstname, elementcode, isuseabst, absthead, abstinmonth, abstinday, absttail from " + s + "t_fmacctabst where acctid=@p11 order by abstid";
+                    + " select @p0, abstcode, abstname, elementcode, isuseabst, absthead, abstinmonth, abstinday, absttail from " + s + "t_fmacctabst where acctid=@p11 order by abstid"
+                    // 科目的辅助核算项，按科目编码与核算项编码对应到新行
+                    + ";insert into " + s + "t_fmsubjelt (subjid, accteltid) select ns.subjid, ne.accteltid from " + s + "t_fmsubjelt j join " + s + "t_fmsubject s on s.subjid=j.subjid join "
+                    + s + "t_fmelement e on e.accteltid=j.accteltid and e.acctid=s.acctid join " + s + "t_fmsubject ns on ns.acctid=@p0 and ns.subjcode=s.subjcode join "
+                    + s + "t_fmelement ne on ne.acctid=@p0 and ne.accteltcode=e.accteltcode where s.acctid=@p11";
             }
             BaseDAO.ExecuteSQL(sql, acctInfo.ACCTID, acctInfo.ACCTCODE, acctInfo.ACCTNAME, acctInfo.UNITCODE, acctInfo.UNITNAME, acctInfo.BEGINDATE,
                 acctInfo.ACCTPROP, acctInfo.ACCTSTATUS, acctInfo.XZQHBM, acctInfo.CREATER, acctInfo.PARENTACCT, parentId);
@@ -67,6 +91,10 @@ namespace LANDANEX.FM.BLL.Account
                 return false;
             }
             string sql = "";
+            foreach (string c in AcctChildTables)
+            {
+                sql += string.Format(c, BaseDAO.Schema) + ";";
+            }
             foreach (string t in AcctTables)
             {
                 sql += "delete from " + BaseDAO.Schema + t + " where acctid=@p0;";

@@ -23,7 +23,7 @@ namespace LANDANEX.FM.BLL.SubjElement
 
         public List<ElementItem> GetElementItemsByCode(string elementCode, int userId, int menuId, int acctId)
         {
-            return GetElementItemsByCode(elementCode, userId, menuId);
+            return OfAccount(elementCode, acctId, GetElementItemsByCode(elementCode, userId, menuId));
         }
 
         public List<ElementItem> GetElementItemsByLevel(string elementCode, int levelNo, int userId, int menuId)
@@ -33,7 +33,25 @@ namespace LANDANEX.FM.BLL.SubjElement
 
         public List<ElementItem> GetElementItemsByLevel(string elementCode, int levelNo, int userId, int menuId, int acctId)
         {
-            return GetElementItemsByLevel(elementCode, levelNo, userId, menuId);
+            return OfAccount(elementCode, acctId, GetElementItemsByLevel(elementCode, levelNo, userId, menuId));
+        }
+
+        /// <summary>
+        /// 要素的表有 acctid 列时只留账套 acctId 的项（acctId 为 -1 时不分账套）
+        /// </summary>
+        private List<ElementItem> OfAccount(string elementCode, int acctId, List<ElementItem> items)
+        {
+            var table = acctId == -1 ? null : DCServiceFactory.GetDCService().GetSingleTableByElement(elementCode);
+            if (table == null || !BaseDAO.SelectDataBySQL("select * from " + table.TableCode + " where 1=0").Columns.Contains("acctid"))
+            {
+                return items;
+            }
+            List<int> ids = new List<int>();
+            foreach (DataRow r in BaseDAO.SelectDataBySQL("select " + table.KeyColumn + " from " + table.TableCode + " where acctid=@p0", acctId).Rows)
+            {
+                ids.Add(System.Convert.ToInt32(r[0]));
+            }
+            return items.FindAll(i => ids.Contains(i.ElementItemID));
         }
 
         public ElementItem GetSingleElementItem(string elementCode, int itemId)

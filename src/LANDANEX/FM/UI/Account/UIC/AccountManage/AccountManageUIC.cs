@@ -464,11 +464,12 @@ namespace LANDANEX.FM.UI.Account.UIC.AccountManage
                     FMSysAcctModel newSysAcctInfo = accountRenameForm.AccountRenameUIC.GetNewAccountInfo();
 
                     // Refreshes columns 0, 1, 4 and 5, using the column layout defined in
-                    // DisplayOneAccountInfoRow.
+                    // DisplayOneAccountInfoRow, and keeps the row's Tag on the new model.
                     this.AccountManageForm.grdAccountInfo.ActiveSheet.Cells[this.AccountManageForm.grdAccountInfo.ActiveSheet.ActiveRowIndex, 0].Text = newSysAcctInfo.ACCTCODE;
                     this.AccountManageForm.grdAccountInfo.ActiveSheet.Cells[this.AccountManageForm.grdAccountInfo.ActiveSheet.ActiveRowIndex, 1].Text = newSysAcctInfo.ACCTNAME;
                     this.AccountManageForm.grdAccountInfo.ActiveSheet.Cells[this.AccountManageForm.grdAccountInfo.ActiveSheet.ActiveRowIndex, 4].Text = newSysAcctInfo.UNITCODE;
                     this.AccountManageForm.grdAccountInfo.ActiveSheet.Cells[this.AccountManageForm.grdAccountInfo.ActiveSheet.ActiveRowIndex, 5].Text = newSysAcctInfo.UNITNAME;
+                    this.AccountManageForm.grdAccountInfo.ActiveSheet.ActiveRow.Tag = newSysAcctInfo;
                 }
             }
             catch (Exception ex)

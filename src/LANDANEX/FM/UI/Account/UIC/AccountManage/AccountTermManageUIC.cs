@@ -163,9 +163,10 @@ namespace LANDANEX.FM.UI.Account.UIC.AccountManage
                 {
                     ShowErrorMsg(errMsg); return;
                 }
-                // Column 1 holds the period name, matching DisplayOneAccountInfoRow; only the cell
-                // text changes, not the model in the row Tag.
+                // Column 1 holds the period name, matching DisplayOneAccountInfoRow; the model in
+                // the row Tag gets the new name too.
                 AccountTermManageForm.grdAccountTerm.ActiveSheet.Cells[AccountTermManageForm.grdAccountTerm.ActiveSheet.ActiveRowIndex, 1].Text = newName;
+                acctTerm.TERMNAME = newName;
                 ShowInformationMsg("会计期间名称修改成功！");
             }
             catch (System.Exception e)
@@ -282,24 +283,10 @@ namespace LANDANEX.FM.UI.Account.UIC.AccountManage
             {
                 if (AccountTermManageForm.grdAccountTerm.ActiveSheet.ActiveRow != null)
                 {
-                    FMAcctTermModel acctTerm = (FMAcctTermModel)AccountTermManageForm.grdAccountTerm.ActiveSheet.ActiveRow.Tag;
-                    if (acctTerm == null)
+                    if (CloseTerm(AccountTermManageForm.grdAccountTerm.ActiveSheet.ActiveRowIndex, true))
                     {
-                        ShowErrorMsg("无法取得会计期间信息！"); return;
+                        ShowInformationMsg("月结成功！");
                     }
-
-                    string errMsg = "";
-                    // The service may refuse to close and return the reason in errMsg, which is
-                    // shown as information instead of an error.
-                    if (!FMBOFactory.GetFMAccountCreateAndCloseService().MonthCloseAccount(acctTerm, ref errMsg))
-                    {
-                        ShowInformationMsg(errMsg); return;
-                    }
-                    // Model and cell are updated locally after success rather than by reloading
-                    // the grid.
-                    acctTerm.TERMSTATUS = "结账";
-                    AccountTermManageForm.grdAccountTerm.ActiveSheet.Cells[AccountTermManageForm.grdAccountTerm.ActiveSheet.ActiveRowIndex, 4].Text = acctTerm.TERMSTATUS;
-                    ShowInformationMsg("月结成功！");
                 }
                 else
                 {
@@ -322,23 +309,10 @@ namespace LANDANEX.FM.UI.Account.UIC.AccountManage
             {
                 if (AccountTermManageForm.grdAccountTerm.ActiveSheet.ActiveRow != null)
                 {
-                    FMAcctTermModel acctTerm = (FMAcctTermModel)AccountTermManageForm.grdAccountTerm.ActiveSheet.ActiveRow.Tag;
-                    if (acctTerm == null)
+                    if (CloseTerm(AccountTermManageForm.grdAccountTerm.ActiveSheet.ActiveRowIndex, false))
                     {
-                        ShowErrorMsg("无法取得会计期间信息！"); return;
+                        ShowInformationMsg("反结成功！");
                     }
-
-                    string errMsg = "";
-                    // Reopening uses the same create-and-close service as closing; a refusal
-                    // message is shown as information.
-                    if (!FMBOFactory.GetFMAccountCreateAndCloseService().CancelMonthColseAccount(acctTerm, ref errMsg))
-                    {
-                        ShowInformationMsg(errMsg); return;
-                    }
-                    // The status goes back to "活动" in both the model and column 4.
-                    acctTerm.TERMSTATUS = "活动";
-                    AccountTermManageForm.grdAccountTerm.ActiveSheet.Cells[AccountTermManageForm.grdAccountTerm.ActiveSheet.ActiveRowIndex, 4].Text = acctTerm.TERMSTATUS;
-                    ShowInformationMsg("反结成功！");
                 }
                 else
                 {
@@ -353,11 +327,37 @@ namespace LANDANEX.FM.UI.Account.UIC.AccountManage
         }
 
         /// <summary>
+        /// 月结（close 为 true）或反结 rowIndex 行的期间；不成时提示并返回 false
+        /// </summary>
+        private bool CloseTerm(int rowIndex, bool close)
+        {
+            FMAcctTermModel acctTerm = (FMAcctTermModel)AccountTermManageForm.grdAccountTerm.ActiveSheet.Rows[rowIndex].Tag;
+            if (acctTerm == null)
+            {
+                ShowErrorMsg("无法取得会计期间信息！"); return false;
+            }
+
+            string errMsg = "";
+            // The service may refuse and return the reason in errMsg, which is shown as
+            // information instead of an error. Reopening uses the same create-and-close service.
+            IFMAccountCreateAndCloseService service = FMBOFactory.GetFMAccountCreateAndCloseService();
+            if (!(close ? service.MonthCloseAccount(acctTerm, ref errMsg) : service.CancelMonthColseAccount(acctTerm, ref errMsg)))
+            {
+                ShowInformationMsg(errMsg); return false;
+            }
+            // Model and cell are updated locally after success rather than by reloading
+            // the grid: "结账" after closing, back to "活动" after reopening, in column 4.
+            acctTerm.TERMSTATUS = close ? "结账" : "活动";
+            AccountTermManageForm.grdAccountTerm.ActiveSheet.Cells[rowIndex, 4].Text = acctTerm.TERMSTATUS;
+            return true;
+        }
+
+        /// <summary>
         /// 全结
         /// </summary>
         private void AllClose()
         {
-
+            CloseAllTerms(true);
         }
 
         /// <summary>
@@ -365,7 +365,37 @@ namespace LANDANEX.FM.UI.Account.UIC.AccountManage
         /// </summary>
         private void AllCancel()
         {
+            CloseAllTerms(false);
+        }
 
+        /// <summary>
+        /// 全结（close 为 true）从第一个期间起逐个月结未结的期间，全反从最后一个期间起逐个反结已结的期间；遇到不成的期间即停
+        /// </summary>
+        private void CloseAllTerms(bool close)
+        {
+            string job = close ? "全结" : "全反";
+            try
+            {
+                int count = AccountTermManageForm.grdAccountTerm.ActiveSheet.RowCount;
+                for (int n = 0; n < count; n++)
+                {
+                    int i = close ? n : count - 1 - n;
+                    FMAcctTermModel acctTerm = (FMAcctTermModel)AccountTermManageForm.grdAccountTerm.ActiveSheet.Rows[i].Tag;
+                    if (acctTerm != null && (acctTerm.TERMSTATUS == "结账") == close)
+                    {
+                        continue;
+                    }
+                    if (!CloseTerm(i, close))
+                    {
+                        return;
+                    }
+                }
+                ShowInformationMsg(job + "成功！");
+            }
+            catch (Exception e)
+            {
+                ShowErrorMsg(job + "时出现异常!", e);
+            }
         }
     }
     #region 自定义事件参数
