@@ -9,7 +9,7 @@ namespace LANDANEX.Tests
     /// <summary>辅助核算 (menu 20): FMElementForm with SubElementUIC, the account set's auxiliary elements.</summary>
     public class ElementTests
     {
-        static FMElementForm Open(Host h)
+        internal static FMElementForm Open(Host h)
         {
             h.Main.OpenScreen(20);
             Application.DoEvents();

@@ -132,5 +132,73 @@ namespace LANDANEX.Tests
             Assert.Contains("已经被辅助核算期初余额引用", used);
             Assert.Contains("只有自定义项(FM_开头的项)可以改名", rename);
         }
+
+        /// <summary>辅助核算's 保存 (menu 20) leaves the custom element enabled here.</summary>
+        [Fact]
+        public void TheElementScreensSaveKeepsTheCustomElement()
+        {
+            string state = null;
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    var f = h.Open<FMEnumItemForm>(22);
+                    Tick(f, "FM_E01", h, "启用");
+                    Host.Tool(f, "关闭");
+                    var e = ElementTests.Open(h);
+                    h.ThenClick("OK");
+                    Host.Tool(e, "保存");
+                    Host.Tool(e, "关闭");
+                    f = h.Open<FMEnumItemForm>(22);
+                    state = f.fpSpreadDicElement.ActiveSheet.Cells[Row(f, "FM_E01"), 3].Text;
+                });
+            }
+            finally
+            {
+                Clean();
+            }
+            Assert.Equal("启用", state);
+        }
+
+        /// <summary>Enter in the name box saves as 保存 does and gives both grids back.</summary>
+        [Fact]
+        public void EnterInTheNameBoxSavesAndEnablesTheGrids()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    var f = h.Open<FMEnumItemForm>(22);
+                    Tick(f, "FM_E01", h, "启用");
+                    Pick(f.fpSpreadDicElement, Row(f, "FM_E01"));
+                    Host.Tool(f, "添加");
+                    f.txtItemCode.Text = "01";
+                    f.txtItemName.Text = "甲";
+                    h.ThenClick("Yes").ThenClick("OK");
+                    typeof(System.Windows.Forms.Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(f.txtItemName, new object[] { new System.Windows.Forms.KeyPressEventArgs('\r') });
+                    Assert.Equal("甲", f.grdSubjInfo.ActiveSheet.Cells[0, 2].Text);
+                    Assert.True(f.grdSubjInfo.Enabled && f.fpSpreadDicElement.Enabled);
+                });
+            }
+            finally
+            {
+                Clean();
+            }
+        }
+
+        /// <summary>The 名称 box lies within the form's client area as the shell opens it.</summary>
+        [Fact]
+        public void TheNameBoxIsWithinTheForm()
+        {
+            Host.Run(h =>
+            {
+                var f = h.Open<FMEnumItemForm>(22);
+                var box = f.RectangleToClient(f.txtItemName.Parent.RectangleToScreen(f.txtItemName.Bounds));
+                Assert.True(f.ClientRectangle.Contains(box), box.ToString());
+            });
+        }
     }
 }

@@ -253,5 +253,31 @@ namespace LANDANEX.Tests
             Assert.Contains("已有余额信息", warning);
             Assert.Contains("已有余额信息，不能删除科目[9901]", refused);
         }
+
+        /// <summary>A subject added under a credit type (负债) takes the type's direction, shown in 余额.</summary>
+        [Fact]
+        public void ANewSubjectTakesItsTypesDirection()
+        {
+            string dc = null;
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    var f = h.Open<FMSubjectManageForm>(21);
+                    Select(f, "TP2");
+                    Dialog(h, "9901", "应付款");
+                    Host.Tool(f, "增加");
+                    Select(f, "TP2", "9901");
+                    h.Then(d => { var v = (FMInitValueForm)d; dc = v.fps.ActiveSheet.Cells[v.fps.ActiveSheet.ActiveRowIndex, 6].Text; d.Close(); });
+                    Host.Tool(f, "余额");
+                });
+            }
+            finally
+            {
+                Clean();
+            }
+            Assert.Equal("贷", dc);
+        }
     }
 }

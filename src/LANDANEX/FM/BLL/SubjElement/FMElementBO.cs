@@ -104,7 +104,7 @@ namespace LANDANEX.FM.BLL.SubjElement
             List<string> keep = elements.ConvertAll(e => e.REFFIELDCODE);
             foreach (FMElementModel e in FindAllFMElement(acctId))
             {
-                if (e.ISUSED == 0 && !keep.Contains(e.REFFIELDCODE))
+                if (e.ISUSED == 0 && !keep.Contains(e.REFFIELDCODE) && !e.REFFIELDCODE.StartsWith("FM_"))
                 {
                     BaseDAO.ExecuteSQL("delete from " + BaseDAO.Schema + "t_fmelement where accteltid=@p0", e.ACCTELTID);
                 }

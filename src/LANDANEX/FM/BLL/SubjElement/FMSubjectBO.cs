@@ -176,6 +176,7 @@ namespace LANDANEX.FM.BLL.SubjElement
             model.SUBJID = Convert.ToInt32(BaseDAO.ExecuteScalar("insert into " + Table
                 + " (acctid, subjcode, subjname, superitemcode, isleaf, levelno, subjtypeid) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6) returning subjid",
                 model.ACCTID, model.SUBJCODE, model.SUBJNAME, model.SUPERITEMCODE ?? "", model.ISLEAF, model.LEVELNO, model.SUBJTYPEID));
+            BaseDAO.ExecuteSQL("update " + Table + " s set initdc=t.subjdc, yeardc=t.subjdc from " + BaseDAO.Schema + "t_fmsubjecttype t where s.subjid=@p0 and t.subjtypeid=s.subjtypeid and t.subjdc is not null", model.SUBJID);
             SaveElements(model.SUBJID, elements);
             if (!string.IsNullOrEmpty(model.SUPERITEMCODE))
             {

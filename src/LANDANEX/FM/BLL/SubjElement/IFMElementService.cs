@@ -48,7 +48,7 @@ namespace LANDANEX.FM.BLL.SubjElement
         List<FMElementModel> FindAllFMElement(int acctId);
 
         /// <summary>
-        /// 账套要素设为 elements 加上已被科目引用的要素
+        /// 账套要素设为 elements 加上已被科目引用的要素；自定义核算项（FM_）由其界面管理，不动
         /// </summary>
         bool CreateFMElement(int acctId, List<FMElementModel> elements, ref string errMsg);
 

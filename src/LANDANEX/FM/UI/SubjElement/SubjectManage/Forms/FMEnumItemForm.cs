@@ -59,12 +59,13 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.Forms
             tabFmelement.TabPages.Add("");
             tabFmelement.TabPages[0].Controls.Add(grdSubjInfo);
             tabFmelement.TabPages[0].Controls.Add(panel2);
-            SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 380 };
+            SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
             split.Panel1.Controls.Add(fpSpreadDicElement);
             split.Panel2.Controls.Add(tabFmelement);
             ClientSize = new Size(860, 520);
             Controls.Add(split);
             Controls.Add(tsToolStrip);
+            split.SplitterDistance = 380;
             Text = "自定义核算项";
         }
     }

@@ -64,17 +64,28 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                     {
                         if (SaveEnumItems())
                         {
-                            this.EditState = EditStates.View;
-                            SetcontrolState(false);
-                            // The refresh reloads the items, so a newly created item appears with
-                            // its ID.
-                            fpSpreadDicElement_SelectionChanged(this.mFMElementForm, null);
+                            EndEdit();
                         }
                     }
                 }
                
             }
             
+        }
+
+        /// <summary>
+        /// After a successful save (toolbar 保存 or Enter in the name box): back to View. Both grids
+        /// were disabled when editing began and are enabled again only here, so a failed save keeps
+        /// the user in edit mode. The refresh reloads the items, so a newly created item appears
+        /// with its ID.
+        /// </summary>
+        private void EndEdit()
+        {
+            this.EditState = EditStates.View;
+            SetcontrolState(false);
+            mFMElementForm.grdSubjInfo.Enabled = true;
+            mFMElementForm.fpSpreadDicElement.Enabled = true;
+            fpSpreadDicElement_SelectionChanged(this.mFMElementForm, null);
         }
 
         /// <summary>
@@ -241,15 +252,7 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                             }
                             if (SaveEnumItems())
                             {
-                                this.EditState = EditStates.View;
-                                SetcontrolState(false);
-                                // Both grids were disabled when editing began. They are enabled
-                                // again only after a successful save, so a failed save keeps the
-                                // user in edit mode.
-                                mFMElementForm.grdSubjInfo.Enabled = true;
-                                mFMElementForm.fpSpreadDicElement.Enabled = true;
-                                fpSpreadDicElement_SelectionChanged(this.mFMElementForm, null);
-
+                                EndEdit();
                             }
                         }
                         catch (Exception exx)
