@@ -404,7 +404,11 @@ namespace FarPoint.Win.Spread
         public StyleInfo SheetCornerStyle { get; } = new StyleInfo();
         public StyleInfo ColumnFooterSheetCornerStyle { get; } = new StyleInfo();
         public bool AutoUpdateNotes { get; set; }
-        public int FrozenRowCount { get; set; }
+        // FarPoint keeps the frozen rows above the scrolling viewport, so an unscrolled viewport
+        // starts just below them, and designers store that top row before the frozen count. The
+        // stand-in scrolls all rows together: such a top row is the unscrolled sheet, row 0 on top.
+        public int FrozenRowCount { get => frozenRows; set { frozenRows = value; if (TopRow <= value) TopRow = 0; } }
+        private int frozenRows;
         public int FrozenColumnCount { get; set; }
         public int FrozenTrailingRowCount { get; set; }
         public bool DataAutoCellTypes { get; set; } = true;

@@ -65,6 +65,52 @@ namespace LANDANEX.Tests
             System.IO.File.Delete(file);
         }
 
+        /// <summary>凭证 opens voucher 1 read-only, and its 预览 prints that voucher (not the period's last unaudited one).</summary>
+        [Fact]
+        public void ViewerPreviewsTheVoucherShown()
+        {
+            var made = BookTests.ProgramTemplates("ReportB5");
+            string[] preview = null;
+            try
+            {
+                WithData("活动", () =>
+                {
+                    foreach (string day in new[] { "01", "02", "03" }) Save(day);
+                    Host.Run(h =>
+                    {
+                        Query(h, out var f, c => AddNo(c, 2, 1));
+                        h.Then(d => d.BeginInvoke((Action)(() => { Host.Tool(d, "预览"); d.Close(); })))
+                            .Then(d => d.BeginInvoke((Action)(() => { Host.All<RadioButton>(d).First().Checked = true; Host.Press(d, "确定(O)"); })));
+                        preview = PrintTests.Previewed(h, () => Host.Tool(f, "凭证"));
+                    });
+                });
+            }
+            finally { made.ForEach(System.IO.File.Delete); }
+            Assert.Equal(new[] { "收款凭证1" }, preview.Where(l => l.Contains("|收款凭证")).Select(l => l.Split('|')[14]).Distinct());
+        }
+
+        /// <summary>冲账 of a posted voucher opened by 凭证: the new voucher has no auditor or poster, on screen and stored.</summary>
+        [Fact]
+        public void ViewerSetOffLeavesTheNewVoucherUnaudited()
+        {
+            string shown = null;
+            object stored = null;
+            WithData("活动", () =>
+            {
+                Host.Scalar("update t_fmcredense set credstatus=3, auditor=1, charper=1 where credid=@p0", Save("01").CREDID);
+                Host.Run(h =>
+                {
+                    Query(h, out var f, c => AddNo(c, 2, 1));
+                    h.Then(d => d.BeginInvoke((Action)(() => { Host.Tool(d, "冲账"); shown = ((FMCredenseForm)d).lblAuditor.Text + ((FMCredenseForm)d).lblCharPer.Text; d.Close(); })))
+                        .Then(d => d.BeginInvoke((Action)(() => Host.Press(d, "确定")))).ThenClick("OK").ThenClick("OK");
+                    Host.Tool(f, "凭证");
+                });
+                stored = Host.Scalar("select auditor + charper from t_fmcredense where acctid=1 and acctterm=@p0 and credno=2", Term);
+            });
+            Assert.Equal("", shown);
+            Assert.Equal(0, Convert.ToInt32(stored));
+        }
+
         /// <summary>The conditions the dialog joins: AND narrows, OR widens (also once the first
         /// condition is deleted), 摘要/金额/借贷方向 act on the lines, 清空 asks and then finds all.</summary>
         [Fact]

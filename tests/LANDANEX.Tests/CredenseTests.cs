@@ -260,6 +260,43 @@ namespace LANDANEX.Tests
             Assert.Equal("保存成功!", messages.Last());
         }
 
+        /// <summary>增行 right after 新建, with the totals row active, adds line 2 above the totals row.</summary>
+        [Fact]
+        public void AddLineRightAfterNew()
+        {
+            WithData("活动", () =>
+            {
+                Host.Run(h =>
+                {
+                    var f = h.Open<FMCredenseForm>(31);
+                    Host.Tool(f, "新建");
+                    Host.Tool(f, "增行");
+                    Assert.Equal("", f.grdCred.ActiveSheet.Cells[1, 1].Text);
+                    Type(f.grdCred, 0, 1, "9901");
+                    f.grdCred.ActiveSheet.Cells[0, 2].Value = 7m;
+                    Type(f.grdCred, 1, 1, "9902");
+                    f.grdCred.ActiveSheet.Cells[1, 3].Value = 7m;
+                    h.ThenClick("OK");
+                    Host.Tool(f, "保存");
+                });
+                Assert.Equal(new object[] { 1, 2 }, Voucher(1));
+            });
+        }
+
+        /// <summary>The voucher grid and its aux grid open unscrolled: line 1 sits right under the header.</summary>
+        [Fact]
+        public void GridsOpenWithLineOneInView()
+        {
+            var tops = new List<int>();
+            WithData("活动", () => { Save("01"); Host.Run(h =>
+            {
+                var f = h.Open<FMCredenseForm>(31);
+                foreach (FpSpread g in new[] { f.grdCred, f.grdAuxi })
+                    tops.Add(g.GetCellRectangle(0, 0, 0, 0).Top - (int)g.ActiveSheet.ColumnHeader.Rows[0].Height);
+            }); });
+            Assert.Equal(new[] { 0, 0 }, tops);
+        }
+
         static void Click(Control c) => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
 
         /// <summary>A new voucher of the second type: the grid's 选择 button picks 摘要 from the summary list and 科目
@@ -508,6 +545,28 @@ namespace LANDANEX.Tests
             });
             Assert.Equal("审核成功！", message);
             Assert.Equal(new object[] { "批审核 凭证：收字第1号（" + Term + "）", "批审核 凭证：收字第2号（" + Term + "）" }, log);
+        }
+
+        /// <summary>批审核: after 确定 the reloaded list starts unticked, so a second 确定 audits nothing more.</summary>
+        [Fact]
+        public void BatchAuditReloadsUnticked()
+        {
+            WithData("活动", () =>
+            {
+                Save("05"); Save("06");
+                Host.Run(h =>
+                {
+                    var f = h.Open<FMCredenseForm>(32);
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        ((FMCredBatchDeal)d).grdCred.ActiveSheet.Cells[0, 0].Value = true;
+                        Host.Tool(d, "确定"); Host.Tool(d, "确定"); Host.Tool(d, "关闭");
+                    }))).ThenClick("OK");
+                    Host.Tool(f, "批审核");
+                });
+                Assert.Equal(new object[] { 2, 2 }, Voucher(1));
+                Assert.Equal(new object[] { 1, 2 }, Voucher(2));
+            });
         }
 
         /// <summary>刷新 shows a voucher stored meanwhile; on 审核 the 已审核/未审核 options list by status and turn

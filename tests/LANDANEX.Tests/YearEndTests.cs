@@ -190,6 +190,32 @@ namespace LANDANEX.Tests
             });
         }
 
+        /// <summary>After 转账类型 changes, the subject picked for the new type shows its aux breakdown too.</summary>
+        [Fact]
+        public void AuxBreakdownFollowsATypeChange()
+        {
+            object[] shown = null;
+            WithData("活动", () =>
+            {
+                Element("3901");
+                int item = Convert.ToInt32(Host.Scalar("insert into t_fmenumitem (acctid, elementcode, itemcode, itemname) values (1, 'FM_E01', 'T01', '甲项') returning itemid"));
+                Voucher("1901", "4901", 100, 3);
+                Voucher("1901", "3901", 30, 3);
+                Host.Scalar("update t_fmcreditem set fm_e01=@p0 where abstname='测试'", item);
+                Host.Run(h =>
+                {
+                    var f = h.Open<FMTransCredenseForm>(100);
+                    h.Then(d => { Host.Press(d, ">>"); Host.Press(d, "确定"); }).Then(d => { Host.Press(d, ">>"); Host.Press(d, "确定"); });
+                    f.btnSelect.PerformClick();
+                    f.cmbType.SelectedIndex = 2;
+                    f.btnSelect.PerformClick();
+                    var lower = f.fpSpread2.ActiveSheet;
+                    shown = new object[] { lower.RowCount, lower.Cells[0, 0].Text, lower.Cells[0, 1].Text };
+                });
+            });
+            Assert.Equal(new object[] { 1, "3901", "[T01]甲项" }, shown);
+        }
+
         [Fact]
         public void YearCloseShowsBalancesClosesAndReopens()
         {

@@ -187,6 +187,8 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                        // back from the Tags, so rows must stay in step with the loaded list.
                        fmCredBatchDeal.grdCred.ActiveSheet.Rows[i].Tag = lsCred[i];
                        fmCredBatchDeal.grdCred.ActiveSheet.Cells[i, 0].Tag = lsCred[i].CREDID;
+                       // A reloaded list starts unticked: the row's cells may hold an earlier list's tick.
+                       fmCredBatchDeal.grdCred.ActiveSheet.Cells[i, 0].Value = false;
                        fmCredBatchDeal.grdCred.ActiveSheet.Cells[i, 1].Text = lsCred[i].ACCTTERM; 
                        // The voucher type list is fetched again for each row and matched by
                        // CREDTYPEID; if no type matches, column 2 keeps whatever text the cell had

@@ -95,6 +95,8 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                 m_cm.MAKEDATE = dt;
                 m_cm.ACCTTERM = frmCredFind.txtAcctTerm.Text;
                 m_cm.MAKER = ApplicationContext.BusinessParameters.UserID;
+                m_cm.AUDITOR = 0;
+                m_cm.CHARPER = 0;
                 m_cm.MAKETIME = this.CredenseService.GetServerData().ToString("hh:mm:ss");
                 // The new ID must be assigned before GetCredNo and before the items are relinked
                 // below.

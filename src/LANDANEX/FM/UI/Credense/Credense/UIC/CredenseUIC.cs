@@ -380,13 +380,14 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                             break;
                         }
                         // When there are at least two rows, a new row goes below the active one
-                        // and a blank entry is inserted at the same index, keeping CREDITEM in
-                        // step with the grid rows.
+                        // (above the totals row when that one is active) and a blank entry is
+                        // inserted at the same index, keeping CREDITEM in step with the grid rows.
                         if (this.MFMCREDENSEFORM.grdCred.ActiveSheet.RowCount >= 2)
                         {
-                            this.MFMCREDENSEFORM.grdCred.ActiveSheet.Rows.Add(this.MFMCREDENSEFORM.grdCred.ActiveSheet.ActiveRowIndex + 1, 1);
+                            int newRow = Math.Min(this.MFMCREDENSEFORM.grdCred.ActiveSheet.ActiveRowIndex + 1, this.MFMCREDENSEFORM.grdCred.ActiveSheet.RowCount - 1);
+                            this.MFMCREDENSEFORM.grdCred.ActiveSheet.Rows.Add(newRow, 1);
                             FMCredItemModel aheadCredItem = new FMCredItemModel();
-                            this.MCredenseItemUIC.FmCredenseModel.CREDITEM.Insert(this.MFMCREDENSEFORM.grdCred.ActiveSheet.ActiveRowIndex + 1, aheadCredItem);
+                            this.MCredenseItemUIC.FmCredenseModel.CREDITEM.Insert(newRow, aheadCredItem);
                             this.MFMCREDENSEFORM.btnSelect.Visible = false;
                         }
                         else
@@ -796,7 +797,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
         /// <summary>
         /// 根据状态改变按钮状态
         /// </summary>
-        private void SetButtonState()
+        protected void SetButtonState()
         {
             switch (this.EditState)
             {

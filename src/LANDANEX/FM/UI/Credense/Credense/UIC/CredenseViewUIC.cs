@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 using System.Windows.Forms;
 
@@ -56,6 +57,10 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                 ShowOneCredData(FmCredenseModel);
 
             }
+            // 预览 and 打印 act on the list's current voucher, which in the viewer is the one shown.
+            LsCredense = FmCredenseModel == null ? null : new List<FMCredenseModel> { FmCredenseModel };
+            CurCredNum = 0;
+            SetButtonState();
             for (int i = 0; i < MFMCREDENSEFORM.tsToolStrip.Items.Count; i++)
             {
                 /***只保留预览，打印，帮助，关闭，冲账***/

@@ -189,6 +189,7 @@ namespace LANDANEX.FM.UI.Credense.TransCredense.UIC
             // Changing the type discards the listed subjects and resets the breakdown grid to a
             // single blank column, because the subjects were picked for the previous type.
             fmTransCredenseForm.fpSpread1.ActiveSheet.RowCount = 0;
+            oldRowIndex = -1;
             fmTransCredenseForm.fpSpread2.ActiveSheet.RowCount = 0;
             fmTransCredenseForm.fpSpread2.ActiveSheet.ColumnCount = 1;
             fmTransCredenseForm.fpSpread2.ActiveSheet.Columns[0].Label = " ";
