@@ -211,6 +211,27 @@ namespace LANDANEX.Tests
             }
         }
 
+        /// <summary>科目总账: 纸张 B5 checks B5 alone; 账簿 科目明细账 shows the detail pane.</summary>
+        [Fact]
+        public void PaperAndBookDropDowns()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    var f = Open(h, 70);
+                    Func<string, string, ToolStripItem> item = (menu, text) => ((ToolStripDropDownButton)f.tsToolStrip.Items.Cast<ToolStripItem>().First(i => i.Text == menu))
+                        .DropDownItems.Cast<ToolStripItem>().First(i => i.Text == text);
+                    item("纸张", "B5").PerformClick();
+                    Assert.Equal(new[] { false, true }, new[] { f.a4ToolStripMenuItem.Checked, f.b5ToolStripMenuItem.Checked });
+                    item("账簿", "科目明细账").PerformClick();
+                    Assert.True(f.pnlSubjectDetail.Visible);
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => FormulaTests.Clean()); }
+        }
+
         /// <summary>会计账簿 (73 总账, 74 明细账, 75 余额表): 刷新 fills the screen's main grid from the subject and dates above it.</summary>
         [Theory]
         [InlineData(73, "3|||本月合计|500.00||借|1,500.00")]

@@ -31,8 +31,11 @@ namespace LANDANEX.FM.UI.BookReport.AcctBook.Forms
             tsmSubjectDetail = new ToolStripMenuItem("科目明细账");
             tsmTotalBalance = new ToolStripMenuItem("总账余额表");
             tsToolStrip = Strip("全打", "导出");
-            tsToolStrip.Items.Add(new ToolStripDropDownButton("纸张", null, a4ToolStripMenuItem, b5ToolStripMenuItem));
-            tsToolStrip.Items.Add(new ToolStripDropDownButton("账簿", null, tsmSubjectTotal, tsmSubjectDetail, tsmTotalBalance));
+            ToolStripDropDownButton paper = new ToolStripDropDownButton("纸张"), book = new ToolStripDropDownButton("账簿");
+            paper.DropDownItems.AddRange(new ToolStripItem[] { a4ToolStripMenuItem, b5ToolStripMenuItem });
+            book.DropDownItems.AddRange(new ToolStripItem[] { tsmSubjectTotal, tsmSubjectDetail, tsmTotalBalance });
+            tsToolStrip.Items.Add(paper);
+            tsToolStrip.Items.Add(book);
             tsToolStrip.Items.Add("关闭");
 
             string[] ledger = { "月", "日", "凭证号", "摘要", "借方金额", "贷方金额", "方向", "余额" };
