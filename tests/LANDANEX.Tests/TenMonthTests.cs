@@ -101,6 +101,19 @@ namespace LANDANEX.Tests
             }
         }
 
+        /// <summary>The 旬报 and 月报 choices, the 日期 label and the dates lie side by side, none covering the next.</summary>
+        [Fact]
+        public void ChoicesSideBySide()
+        {
+            Host.Run(h =>
+            {
+                var f = Open(h, new DateTime(2026, 3, 15));
+                var row = f.rbXun.Parent.Controls.Cast<System.Windows.Forms.Control>().OrderBy(c => c.Left).ToList();
+                for (int i = 1; i < row.Count; i++) Assert.True(row[i - 1].Right <= row[i].Left, row[i - 1].Text + " covers " + row[i].Text);
+                Host.Tool(f, "关闭");
+            });
+        }
+
         /// <summary>月报: switching loads template 1; 保存 answered Cancel stores nothing; the month's code ends in _0 with both column groups; saving again replaces it.</summary>
         [Fact]
         public void MonthlyReportSavesBothColumnGroupsAndReplacesTheMonth()

@@ -23,12 +23,12 @@ namespace LANDANEX.FM.UI.TenMonth.Forms
                 tsToolStrip.Items.Add(new ToolStripButton(text));
             }
             rbXun = new RadioButton { Text = "旬报", Left = 20, Top = 6, AutoSize = true, Checked = true };
-            rbYue = new RadioButton { Text = "月报", Left = 80, Top = 6, AutoSize = true };
-            datStart = new DateTimePickerEx { Left = 180, Top = 4, Width = 110 };
-            datEnd = new DateTimePickerEx { Left = 320, Top = 4, Width = 110 };
+            rbYue = new RadioButton { Text = "月报", Left = 130, Top = 6, AutoSize = true };
+            datStart = new DateTimePickerEx { Left = 300, Top = 4, Width = 110 };
+            datEnd = new DateTimePickerEx { Left = 450, Top = 4, Width = 110 };
             Panel query = new Panel { Dock = DockStyle.Top, Height = 30 };
-            query.Controls.AddRange(new Control[] { rbXun, rbYue, new Label { Text = "日期", Left = 145, Top = 8, AutoSize = true }, datStart,
-                new Label { Text = "至", Left = 298, Top = 8, AutoSize = true }, datEnd });
+            query.Controls.AddRange(new Control[] { rbXun, rbYue, new Label { Text = "日期", Left = 240, Top = 8, AutoSize = true }, datStart,
+                new Label { Text = "至", Left = 416, Top = 8, AutoSize = true }, datEnd });
             grdBalance = new FpSpread { Dock = DockStyle.Fill };
             Controls.Add(grdBalance);
             Controls.Add(query);
