@@ -512,7 +512,7 @@ namespace LANDANEX.Tests
             finally { Host.Run(h => { Clean(); Scalar("delete from t_fmmenualreport where acctid=1"); }); }
         }
 
-        static byte[] Book(string text)
+        internal static byte[] Book(string text)
         {
             var sheet = new FarPoint.Win.Spread.SheetView { RowCount = 1, ColumnCount = 1 };
             var book = new FarPoint.Win.Spread.FpSpread();
@@ -524,7 +524,7 @@ namespace LANDANEX.Tests
         }
 
         /// <summary>Answers the next file dialog with this path.</summary>
-        static Host Choose(Host h, string path, string button)
+        internal static Host Choose(Host h, string path, string button)
         {
             return h.Then(d => { Host.All<ComboBox>(d).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path; Host.Press(d, button); });
         }

@@ -114,6 +114,41 @@ namespace LANDANEX.Tests
             });
         }
 
+        /// <summary>设置's 模版 stores the chosen .xls as the template of the selected tab (月报 here) and shows it there.</summary>
+        [Fact]
+        public void ConfigUploadsTemplateOfSelectedTab()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "月报" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".xls");
+            File.WriteAllBytes(file, BookReportTests.Book("新月报"));
+            try
+            {
+                Host.Run(h =>
+                {
+                    Clean();
+                    var f = Open(h, new DateTime(2026, 3, 15));
+                    string shown = null;
+                    h.Then(d => d.BeginInvoke((Action)(() =>
+                    {
+                        var c = (TenMonthConfigForm)d;
+                        c.tabTenMonth.SelectedIndex = 1;
+                        Host.Tool(c, "模版");
+                        shown = c.fpSpread1.Sheets[0].Cells[0, 0].Text;
+                        Host.Tool(c, "关闭");
+                    })));
+                    BookReportTests.Choose(h, file, "Open").Then(m => { Assert.Equal("模板添加成功！", Host.Message(m)); Host.Press(m, "OK"); });
+                    Host.Tool(f, "设置");
+                    Assert.Equal("新月报", shown);
+                    Assert.Equal("1 1 月报", Scalar("select string_agg(modelid || ' ' || reporttype || ' ' || modelname, ',') from t_tmbasemodel"));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally
+            {
+                Host.Run(h => Clean());
+                File.Delete(file);
+            }
+        }
+
         /// <summary>月报: switching loads template 1; 保存 answered Cancel stores nothing; the month's code ends in _0 with both column groups; saving again replaces it.</summary>
         [Fact]
         public void MonthlyReportSavesBothColumnGroupsAndReplacesTheMonth()

@@ -69,12 +69,13 @@ namespace LANDANEX.FM.UI.TenMonth.UIC
                     case "关闭":
                         mForm.Close();
                         break;
-                    // Only "关闭" has an action. The other buttons are matched but do nothing.
+                    // "关闭" and "模版" have an action. "保存" and "导出" are matched but do nothing.
                     case "保存":
                         break;
                     case "导出":
                         break;
                     case "模版":
+                        SelectMould();
                         break;
                 }
             }
