@@ -210,6 +210,30 @@ namespace LANDANEX.Tests
             finally { Host.Run(h => Clean()); made.ForEach(System.IO.File.Delete); }
         }
 
+        /// <summary>结余汇总表: an item's balance is its income (4991, 贷 500) less its expense (5991, 借 120).</summary>
+        [Fact]
+        public void BalanceSummaryIsIncomeLessExpense()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    Scalar("update t_fmcreditem set fm_e01=(select fm_e01 from t_fmcreditem where recoid=99040) where credid=9901");
+                    Scalar("insert into t_fmsubject (acctid, subjcode, subjname, levelno) values (1, '5991', '科目5991', 1)");
+                    Scalar("insert into t_fmcredense (credid, acctid, credno, credstatus, makedate, acctterm) values (9905, 1, 9905, 3, '2026-03-20', '2026-03')");
+                    Scalar("insert into t_fmcreditem (recoid, credid, recono, subjid, dc, funds, fm_e01) select 99050, 9905, 0, s.subjid, '借', 120, i.itemid from t_fmsubject s, t_fmenumitem i where s.subjcode='5991' and i.itemcode='R1'");
+                    h.ThenClick("OK");
+                    var f = Open<AssSummaryForm>(h, 76);
+                    Settings(h, f, "4991", "5991");
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "R1|项目一|380.00" }, Rows(f.grdReport));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => { Clean(); Scalar("delete from t_fmsubject where acctid=1 and subjcode='5991'"); }); }
+        }
+
         internal static void DoubleClick(FarPoint.Win.Spread.FpSpread grid, int row)
         {
             var handler = (Delegate)typeof(FarPoint.Win.Spread.FpSpread).GetField("CellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(grid);

@@ -30,14 +30,15 @@ namespace LANDANEX.FM.BLL.BookReport
         }
     
         /// <summary>
-        /// 金额按分录科目的方向（1、5 开头借方，其余贷方）取净额；只计已记账凭证，allCred 时计全部；核算项只取模板中选定的
+        /// 金额按模板第一个科目的方向（1、5 开头借方，其余贷方）取净额，收支模板即收入减支出的结余；只计已记账凭证，allCred 时计全部；核算项只取模板中选定的
         /// </summary>
         public DataTable GetElementcollectData(int acctId, int userId, FMElementModel element, bool bySubj, bool withChildSubj, string dateBegin, string dateEnd, bool allCred, int cdtId, int units)
         {
             string s = BaseDAO.Schema, f = "v.\"" + element.REFFIELDCODE.ToLower() + "\"";
             string subj = !bySubj ? "" : withChildSubj ? ", g.subjcode, g.subjname" : ", p.subjcode, p.subjname";
             DataTable sums = BaseDAO.SelectDataBySQL("select " + f + " as itemid" + subj
-                + ", sum(case when v.dc = (case when substr(v.subjcode, 1, 1) in ('1', '5') then '借' else '贷' end) then v.funds else -v.funds end) / @p5 as amount"
+                + ", sum(case when v.dc = (case when (select substr(min(q.subjcode), 1, 1) from " + s + "t_fmbpcdtsubject c join " + s + "t_fmsubject q on q.subjid = c.subjid"
+                + " where c.cdtid = @p0) in ('1', '5') then '借' else '贷' end) then v.funds else -v.funds end) / @p5 as amount"
                 + " from " + s + "v_fmcredense v join " + s + "t_fmsubject g on g.subjid = v.subjid"
                 + " join " + s + "t_fmbpcdtsubject t on t.cdtid = @p0 join " + s + "t_fmsubject p on p.subjid = t.subjid and v.subjcode like p.subjcode || '%'"
                 + " where v.acctid = @p1 and v.makedate >= @p2 and v.makedate <= @p3 and (@p4 or v.credstatus = 3)"
