@@ -23,6 +23,7 @@ namespace LANDANEX.Tests
             Scalar("delete from t_fmbpcdtelt where cdtid in (select cdtid from t_fmbpcdtconfig where menuid between 76 and 89)");
             Scalar("delete from t_fmbpcdtconfig where menuid between 76 and 89");
             Scalar("delete from t_fmsubjelt where accteltid in (select accteltid from t_fmelement where acctid=1 and reffieldcode='FM_E01')");
+            Scalar("delete from t_fmenumitem where elementcode='FM_E01' and superitemcode='R1'");
             FormulaTests.Clean();
         }
 
@@ -240,7 +241,10 @@ namespace LANDANEX.Tests
             handler.DynamicInvoke(grid, new FarPoint.Win.Spread.CellClickEventArgs(null, row, 0, 0, 0, MouseButtons.Left, false, false));
         }
 
-        /// <summary>辅助明细账: after 设置 the item and subject combos come from the template (全部 first); 刷新 lists the item's posted lines on the template subjects with a running balance from its opening balance.</summary>
+        /// <summary>
+        /// 辅助明细账: after 设置 the item and subject combos come from the template (全部 first); 刷新 lists the item's posted lines on the template
+        /// subjects, its child item's (R101) too, with a running balance from its opening balance.
+        /// </summary>
         [Fact]
         public void ElementDetailBookFromTemplate()
         {
@@ -249,6 +253,8 @@ namespace LANDANEX.Tests
                 Host.Run(h =>
                 {
                     Setup();
+                    Scalar("update t_fmcreditem set fm_e01=(select itemid from t_fmenumitem where elementcode='FM_E01' and itemcode=@p0) where credid=9901 and fm_e01 is not null",
+                        Scalar("insert into t_fmenumitem (acctid, elementcode, itemcode, itemname, superitemcode, levelno) values (1, 'FM_E01', 'R101', '子项', 'R1', 2) returning itemcode"));
                     h.ThenClick("OK");
                     var f = Open<SEBookForm>(h, 80);
                     Settings(h, f);
@@ -398,7 +404,7 @@ namespace LANDANEX.Tests
             });
         }
 
-        /// <summary>单位资产负债表: the chosen budget unit's initial balances and voucher lines by class (the first unit at load); 导出 writes the sheet.</summary>
+        /// <summary>单位资产负债表: the chosen budget unit's initial balances and voucher lines by class (the first unit at load, 001, with those of its child 001001); 导出 writes the sheet.</summary>
         [Fact]
         public void UnitBalanceSheetOfChosenUnit()
         {
@@ -411,7 +417,7 @@ namespace LANDANEX.Tests
                     FormulaTests.Vouchers();
                     Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname) values (1, 'UNITINFO', '预算单位', 'BDGAGENCY', '预算单位')");
                     Scalar("insert into t_fmsubjelt (subjid, accteltid) select subjid, " + unit + " from t_fmsubject where acctid=1 and subjcode='1991'");
-                    Scalar("insert into t_fmsubjeltinitblc (subjid, blcdc, blcvalue, bdgagency) select subjid, '借', 70, 1 from t_fmsubject where acctid=1 and subjcode='1991'");
+                    Scalar("insert into t_fmsubjeltinitblc (subjid, blcdc, blcvalue, bdgagency) select subjid, '借', 70, 2 from t_fmsubject where acctid=1 and subjcode='1991'");
                     Scalar("update t_fmcreditem set bdgagency=3 where credid=9901");
                     var f = h.Open<AssetDebtForm>(83);
                     Assert.Equal("科目1991|1991|70.00|70.00|科目4991|4991||", Rows(f.fpSpread1.ActiveSheet)[0]);

@@ -134,7 +134,7 @@ namespace LANDANEX.FM.BLL.BookReport
         }
 
         /// <summary>
-        /// 一个核算项在科目 subjId（为 0 时模板 cdtId 的全部科目）及其下级上的账：期初余额（核算项初始余额加起始日前的发生额），
+        /// 一个核算项（含其下级）在科目 subjId（为 0 时模板 cdtId 的全部科目）及其下级上的账：期初余额（核算项初始余额加起始日前的发生额），
         /// 每月 detail 时逐笔（带科目列），再本月合计、本年累计。方向取该科目（或模板第一个科目）的方向。
         /// 月、日为两位文字，合计行的日与期初行的月、日为 "00"
         /// </summary>
@@ -152,14 +152,15 @@ namespace LANDANEX.FM.BLL.BookReport
             if (first == "") return t;
             bool debit = first.StartsWith("1") || first.StartsWith("5");
             string side = debit ? "借" : "贷";
+            int[] ids = FMReportBO.ItemWithChildren(element, itemId, acctId);
             decimal blc = Convert.ToDecimal(BaseDAO.ExecuteScalar("select coalesce(sum(case when b.blcdc=@p4 then b.blcvalue else -b.blcvalue end), 0) from " + s + "t_fmsubjeltinitblc b join "
-                + s + "t_fmsubject c on c.subjid=b.subjid where c.acctid=@p0 and b." + f + "=@p1 and exists (select 1 from " + scope + " q where c.subjcode like q.subjcode || '%')",
-                acctId, itemId, subjId, cdtId, side));
+                + s + "t_fmsubject c on c.subjid=b.subjid where c.acctid=@p0 and b." + f + "=any(@p1) and exists (select 1 from " + scope + " q where c.subjcode like q.subjcode || '%')",
+                acctId, ids, subjId, cdtId, side));
             DataTable items = BaseDAO.SelectDataBySQL("select v.makedate, coalesce(y.credtypename, '') || ' ' || v.credno as credno, v.abstname, v.subjcode || ' ' || v.subjname as subject,"
                 + " case when v.dc='借' then v.funds else 0 end as jie, case when v.dc='贷' then v.funds else 0 end as dai from " + s + "v_fmcredense v"
-                + " left join " + s + "t_fmcredtype y on y.credtypeid=v.credtypeid where v.acctid=@p0 and v." + f + "=@p1 and (@p6 or v.credstatus=3) and v.makedate<=@p5"
+                + " left join " + s + "t_fmcredtype y on y.credtypeid=v.credtypeid where v.acctid=@p0 and v." + f + "=any(@p1) and (@p6 or v.credstatus=3) and v.makedate<=@p5"
                 + " and exists (select 1 from " + scope + " q where v.subjcode like q.subjcode || '%') order by v.makedate, v.credno, v.recono",
-                acctId, itemId, subjId, cdtId, dateBegin, dateEnd, allCred);
+                acctId, ids, subjId, cdtId, dateBegin, dateEnd, allCred);
             foreach (DataRow r in items.Rows)
                 if (string.CompareOrdinal(r["makedate"].ToString(), dateBegin) < 0) blc += Net(debit, r);
             t.Rows.Add(Values(detail, "00", "00", "", "期初余额", "", 0m, 0m, Side(debit, blc), Math.Abs(blc)));
