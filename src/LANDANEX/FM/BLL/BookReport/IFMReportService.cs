@@ -30,7 +30,7 @@ namespace LANDANEX.FM.BLL.BookReport
         /// <summary>负债部类（负债类 2、净资产类 3、收入类 4），形状同资产部类</summary>
         DataTable GetBalanceSheetLiabilitiesData(List<int> acctIds, string acctTerm);
 
-        /// <summary>一个预算单位（核算项）的资产部类：期初取该核算项的科目初始余额，发生额取带该核算项的分录</summary>
+        /// <summary>一个预算单位（核算项）的资产部类：期初取该核算项（含其下级）的科目初始余额，发生额取带该核算项或其下级的分录</summary>
         DataTable GetElementBalanceSheetAssetsData(int acctId, string acctTerm, FMElementModel element, int itemId);
 
         DataTable GetElementBalanceSheetLiabilitiesData(int acctId, string acctTerm, FMElementModel element, int itemId);
