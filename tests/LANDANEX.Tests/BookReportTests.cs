@@ -23,6 +23,7 @@ namespace LANDANEX.Tests
             Scalar("delete from t_fmbpcdtelt where cdtid in (select cdtid from t_fmbpcdtconfig where menuid between 76 and 89)");
             Scalar("delete from t_fmbpcdtconfig where menuid between 76 and 89");
             Scalar("delete from t_fmsubjelt where accteltid in (select accteltid from t_fmelement where acctid=1 and reffieldcode='FM_E01')");
+            Scalar("delete from t_fmenumitem where elementcode='FM_E01' and superitemcode='R1'");
             FormulaTests.Clean();
         }
 
@@ -210,13 +211,40 @@ namespace LANDANEX.Tests
             finally { Host.Run(h => Clean()); made.ForEach(System.IO.File.Delete); }
         }
 
+        /// <summary>结余汇总表: an item's balance is its income (4991, 贷 500) less its expense (5991, 借 120).</summary>
+        [Fact]
+        public void BalanceSummaryIsIncomeLessExpense()
+        {
+            try
+            {
+                Host.Run(h =>
+                {
+                    Setup();
+                    Scalar("update t_fmcreditem set fm_e01=(select fm_e01 from t_fmcreditem where recoid=99040) where credid=9901");
+                    Scalar("insert into t_fmsubject (acctid, subjcode, subjname, levelno) values (1, '5991', '科目5991', 1)");
+                    Scalar("insert into t_fmcredense (credid, acctid, credno, credstatus, makedate, acctterm) values (9905, 1, 9905, 3, '2026-03-20', '2026-03')");
+                    Scalar("insert into t_fmcreditem (recoid, credid, recono, subjid, dc, funds, fm_e01) select 99050, 9905, 0, s.subjid, '借', 120, i.itemid from t_fmsubject s, t_fmenumitem i where s.subjcode='5991' and i.itemcode='R1'");
+                    h.ThenClick("OK");
+                    var f = Open<AssSummaryForm>(h, 76);
+                    Settings(h, f, "4991", "5991");
+                    Host.Tool(f, "刷新");
+                    Assert.Equal(new[] { "R1|项目一|380.00" }, Rows(f.grdReport));
+                    Host.Tool(f, "关闭");
+                });
+            }
+            finally { Host.Run(h => { Clean(); Scalar("delete from t_fmsubject where acctid=1 and subjcode='5991'"); }); }
+        }
+
         internal static void DoubleClick(FarPoint.Win.Spread.FpSpread grid, int row)
         {
             var handler = (Delegate)typeof(FarPoint.Win.Spread.FpSpread).GetField("CellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(grid);
             handler.DynamicInvoke(grid, new FarPoint.Win.Spread.CellClickEventArgs(null, row, 0, 0, 0, MouseButtons.Left, false, false));
         }
 
-        /// <summary>辅助明细账: after 设置 the item and subject combos come from the template (全部 first); 刷新 lists the item's posted lines on the template subjects with a running balance from its opening balance.</summary>
+        /// <summary>
+        /// 辅助明细账: after 设置 the item and subject combos come from the template (全部 first); 刷新 lists the item's posted lines on the template
+        /// subjects, its child item's (R101) too, with a running balance from its opening balance.
+        /// </summary>
         [Fact]
         public void ElementDetailBookFromTemplate()
         {
@@ -225,6 +253,8 @@ namespace LANDANEX.Tests
                 Host.Run(h =>
                 {
                     Setup();
+                    Scalar("update t_fmcreditem set fm_e01=(select itemid from t_fmenumitem where elementcode='FM_E01' and itemcode=@p0) where credid=9901 and fm_e01 is not null",
+                        Scalar("insert into t_fmenumitem (acctid, elementcode, itemcode, itemname, superitemcode, levelno) values (1, 'FM_E01', 'R101', '子项', 'R1', 2) returning itemcode"));
                     h.ThenClick("OK");
                     var f = Open<SEBookForm>(h, 80);
                     Settings(h, f);
@@ -374,7 +404,7 @@ namespace LANDANEX.Tests
             });
         }
 
-        /// <summary>单位资产负债表: the chosen budget unit's initial balances and voucher lines by class (the first unit at load); 导出 writes the sheet.</summary>
+        /// <summary>单位资产负债表: the chosen budget unit's initial balances and voucher lines by class (the first unit at load, 001, with those of its child 001001); 导出 writes the sheet.</summary>
         [Fact]
         public void UnitBalanceSheetOfChosenUnit()
         {
@@ -387,7 +417,7 @@ namespace LANDANEX.Tests
                     FormulaTests.Vouchers();
                     Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname) values (1, 'UNITINFO', '预算单位', 'BDGAGENCY', '预算单位')");
                     Scalar("insert into t_fmsubjelt (subjid, accteltid) select subjid, " + unit + " from t_fmsubject where acctid=1 and subjcode='1991'");
-                    Scalar("insert into t_fmsubjeltinitblc (subjid, blcdc, blcvalue, bdgagency) select subjid, '借', 70, 1 from t_fmsubject where acctid=1 and subjcode='1991'");
+                    Scalar("insert into t_fmsubjeltinitblc (subjid, blcdc, blcvalue, bdgagency) select subjid, '借', 70, 2 from t_fmsubject where acctid=1 and subjcode='1991'");
                     Scalar("update t_fmcreditem set bdgagency=3 where credid=9901");
                     var f = h.Open<AssetDebtForm>(83);
                     Assert.Equal("科目1991|1991|70.00|70.00|科目4991|4991||", Rows(f.fpSpread1.ActiveSheet)[0]);
@@ -512,7 +542,7 @@ namespace LANDANEX.Tests
             finally { Host.Run(h => { Clean(); Scalar("delete from t_fmmenualreport where acctid=1"); }); }
         }
 
-        static byte[] Book(string text)
+        internal static byte[] Book(string text)
         {
             var sheet = new FarPoint.Win.Spread.SheetView { RowCount = 1, ColumnCount = 1 };
             var book = new FarPoint.Win.Spread.FpSpread();
@@ -524,7 +554,7 @@ namespace LANDANEX.Tests
         }
 
         /// <summary>Answers the next file dialog with this path.</summary>
-        static Host Choose(Host h, string path, string button)
+        internal static Host Choose(Host h, string path, string button)
         {
             return h.Then(d => { Host.All<ComboBox>(d).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path; Host.Press(d, button); });
         }

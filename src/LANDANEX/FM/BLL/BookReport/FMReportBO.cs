@@ -30,14 +30,15 @@ namespace LANDANEX.FM.BLL.BookReport
         }
     
         /// <summary>
-        /// 金额按分录科目的方向（1、5 开头借方，其余贷方）取净额；只计已记账凭证，allCred 时计全部；核算项只取模板中选定的
+        /// 金额按模板第一个科目的方向（1、5 开头借方，其余贷方）取净额，收支模板即收入减支出的结余；只计已记账凭证，allCred 时计全部；核算项只取模板中选定的
         /// </summary>
         public DataTable GetElementcollectData(int acctId, int userId, FMElementModel element, bool bySubj, bool withChildSubj, string dateBegin, string dateEnd, bool allCred, int cdtId, int units)
         {
             string s = BaseDAO.Schema, f = "v.\"" + element.REFFIELDCODE.ToLower() + "\"";
             string subj = !bySubj ? "" : withChildSubj ? ", g.subjcode, g.subjname" : ", p.subjcode, p.subjname";
             DataTable sums = BaseDAO.SelectDataBySQL("select " + f + " as itemid" + subj
-                + ", sum(case when v.dc = (case when substr(v.subjcode, 1, 1) in ('1', '5') then '借' else '贷' end) then v.funds else -v.funds end) / @p5 as amount"
+                + ", sum(case when v.dc = (case when (select substr(min(q.subjcode), 1, 1) from " + s + "t_fmbpcdtsubject c join " + s + "t_fmsubject q on q.subjid = c.subjid"
+                + " where c.cdtid = @p0) in ('1', '5') then '借' else '贷' end) then v.funds else -v.funds end) / @p5 as amount"
                 + " from " + s + "v_fmcredense v join " + s + "t_fmsubject g on g.subjid = v.subjid"
                 + " join " + s + "t_fmbpcdtsubject t on t.cdtid = @p0 join " + s + "t_fmsubject p on p.subjid = t.subjid and v.subjcode like p.subjcode || '%'"
                 + " where v.acctid = @p1 and v.makedate >= @p2 and v.makedate <= @p3 and (@p4 or v.credstatus = 3)"
@@ -109,12 +110,12 @@ namespace LANDANEX.FM.BLL.BookReport
             return BalanceSheet(new List<int> { acctId }, acctTerm, "234", element, itemId);
         }
 
-        /// <summary>classes 中各类的一级科目（多个账套按编码合并）；element 不为空时只计该核算项</summary>
+        /// <summary>classes 中各类的一级科目（多个账套按编码合并）；element 不为空时只计该核算项（含其下级）</summary>
         private DataTable BalanceSheet(List<int> acctIds, string acctTerm, string classes, FMElementModel element, int itemId)
         {
             string s = BaseDAO.Schema, f = element == null ? null : "\"" + element.REFFIELDCODE.ToLower() + "\"";
             string yearBegin = acctTerm.Substring(0, 4) + "-01-01", end = acctTerm.Substring(0, 7) + "-31";
-            int[] accts = acctIds.ToArray();
+            int[] accts = acctIds.ToArray(), items = element == null ? new int[0] : ItemWithChildren(element, itemId, accts[0]);
             DataTable t = new DataTable("dt");
             t.Columns.Add("name");
             t.Columns.Add("code");
@@ -128,18 +129,31 @@ namespace LANDANEX.FM.BLL.BookReport
                 string init = f == null
                     ? "select coalesce(sum(case when initdc = @p2 then initvalue else -initvalue end), 0) from " + s + "t_fmsubject where acctid = any(@p0) and subjcode = @p1"
                     : "select coalesce(sum(case when b.blcdc = @p2 then b.blcvalue else -b.blcvalue end), 0) from " + s + "t_fmsubjeltinitblc b join " + s
-                        + "t_fmsubject c on c.subjid = b.subjid where c.acctid = any(@p0) and c.subjcode like @p1 || '%' and b." + f + " = @p3";
+                        + "t_fmsubject c on c.subjid = b.subjid where c.acctid = any(@p0) and c.subjcode like @p1 || '%' and b." + f + " = any(@p3)";
                 string lines = "select coalesce(sum(case when dc = @p2 then funds else -funds end), 0) from " + s + "v_fmcredense where acctid = any(@p0) and subjcode like @p1 || '%'"
-                    + " and credstatus = 3 and makedate >= @p4 and makedate < @p5" + (f == null ? "" : " and " + f + " = @p3");
-                decimal opening = Convert.ToDecimal(BaseDAO.ExecuteScalar(init, accts, code, side, itemId));
-                decimal year = opening + Convert.ToDecimal(BaseDAO.ExecuteScalar(lines, accts, code, side, itemId, "", yearBegin));
-                decimal close = year + Convert.ToDecimal(BaseDAO.ExecuteScalar(lines, accts, code, side, itemId, yearBegin, end));
+                    + " and credstatus = 3 and makedate >= @p4 and makedate < @p5" + (f == null ? "" : " and " + f + " = any(@p3)");
+                decimal opening = Convert.ToDecimal(BaseDAO.ExecuteScalar(init, accts, code, side, items));
+                decimal year = opening + Convert.ToDecimal(BaseDAO.ExecuteScalar(lines, accts, code, side, items, "", yearBegin));
+                decimal close = year + Convert.ToDecimal(BaseDAO.ExecuteScalar(lines, accts, code, side, items, yearBegin, end));
                 t.Rows.Add(p["subjname"], code, year, close);
                 yearSum += year;
                 endSum += close;
             }
             t.Rows.Add("合计", "", yearSum, endSum);
             return t;
+        }
+
+        /// <summary>核算项 itemId 及其各级下级的 id：上级值包含下级的行</summary>
+        internal static int[] ItemWithChildren(FMElementModel element, int itemId, int acctId)
+        {
+            List<ElementItem> all = FMBOFactory.GetFMElementService().GetElementItemsByCode(element.ACCTELTCODE, -1, -1, acctId);
+            List<int> ids = new List<int> { itemId };
+            for (int n = 0; n < ids.Count; n++)
+            {
+                string code = all.Find(i => i.ElementItemID == ids[n]).ElementItemCode;
+                ids.AddRange(all.FindAll(i => code != null && i.SuperItemCode == code).ConvertAll(i => i.ElementItemID));
+            }
+            return ids.ToArray();
         }
 
         public DataTable GetElementAutoDefineData(int acctId, int userId, List<FMElementModel> elements, bool withChildSubj, bool withZero, string dateBegin, string dateEnd, bool allCred, int cdtId, int units)
