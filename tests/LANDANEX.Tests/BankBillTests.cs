@@ -359,7 +359,7 @@ namespace LANDANEX.Tests
             }); });
         }
 
-        /// <summary>银行对账单: 新建 and 修改 lines are saved, 删除 removes one, 导出 writes the grid, 全删 removes the rest.</summary>
+        /// <summary>银行对账单: 新建 and 修改 lines typed into the grid are saved, 删除 removes one, 导出 writes the grid, 全删 removes the rest.</summary>
         [Fact]
         public void EditDeleteExportAndDeleteAllStatementLines()
         {
@@ -373,12 +373,12 @@ namespace LANDANEX.Tests
                 var sheet = f.grdStateMent.ActiveSheet;
                 Host.Tool(f, "新建");
                 string[] cells = { "T3", "B3", "未达", "2026-01-14", "手续费", "C3", "", "15" };
-                for (int c = 0; c < 8; c++) sheet.Cells[2, c].Text = cells[c];
+                for (int c = 0; c < 8; c++) if (c != 2) CredenseTests.Type(f.grdStateMent, 2, c, cells[c]);
                 h.Then(ok);
                 Host.Tool(f, "保存");
                 sheet.ActiveRowIndex = 2;
                 Host.Tool(f, "修改");
-                sheet.Cells[2, 7].Text = "25";
+                CredenseTests.Type(f.grdStateMent, 2, 7, "25");
                 h.Then(ok);
                 Host.Tool(f, "保存");
                 Assert.Equal(new[] { "贷方合计：225.00", "1475.00" }, new[] { f.lbDai.Text, f.txtBankInitValue.Text });

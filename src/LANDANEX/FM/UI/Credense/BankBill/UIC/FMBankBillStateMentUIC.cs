@@ -919,7 +919,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                     mFMBankBillStatementForm.tsToolStrip.Items["清空"].Enabled = false;
                     mFMBankBillStatementForm.tsToolStrip.Items["保存"].Enabled = true;
                     mFMBankBillStatementForm.tsToolStrip.Items["取消"].Enabled = true;
-                    mFMBankBillStatementForm.grdStateMent.ActiveSheet.OperationMode = OperationMode.SingleSelect;
+                    mFMBankBillStatementForm.grdStateMent.ActiveSheet.OperationMode = OperationMode.RowMode;
 
                     mFMBankBillStatementForm.cboBankbillNo.Enabled = false;
                     MFMBankBillStatementForm.cboZt.Enabled = false;
@@ -935,7 +935,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                     mFMBankBillStatementForm.tsToolStrip.Items["清空"].Enabled = false;
                     mFMBankBillStatementForm.tsToolStrip.Items["保存"].Enabled = true;
                     mFMBankBillStatementForm.tsToolStrip.Items["取消"].Enabled = true;
-                    mFMBankBillStatementForm.grdStateMent.ActiveSheet.OperationMode = OperationMode.SingleSelect;
+                    mFMBankBillStatementForm.grdStateMent.ActiveSheet.OperationMode = OperationMode.RowMode;
                     mFMBankBillStatementForm.cboBankbillNo.Enabled = false;
                     MFMBankBillStatementForm.cboZt.Enabled = false;
                     MFMBankBillStatementForm.cboSubjectList.Enabled = false;
@@ -950,7 +950,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                     mFMBankBillStatementForm.tsToolStrip.Items["清空"].Enabled = true;
                     mFMBankBillStatementForm.tsToolStrip.Items["保存"].Enabled = false;
                     mFMBankBillStatementForm.tsToolStrip.Items["取消"].Enabled = false;
-                    mFMBankBillStatementForm.grdStateMent.ActiveSheet.OperationMode = OperationMode.RowMode;
+                    mFMBankBillStatementForm.grdStateMent.ActiveSheet.OperationMode = OperationMode.SingleSelect;
                     mFMBankBillStatementForm.cboBankbillNo.Enabled = true;
                     MFMBankBillStatementForm.cboZt.Enabled = true;
                     MFMBankBillStatementForm.cboSubjectList.Enabled = true;
