@@ -122,16 +122,19 @@ namespace LANDANEX.Tests
         {
             string message = null;
             bool range = false;
-            WithData(subj => { Subject(subj); Voucher(900001, 3, subj, "借", 500); Voucher(900002, 1, subj, "贷", 700); Voucher(900003, 3, subj, "借", 40); Host.Run(h =>
+            WithData(subj => { Rows(Subject(subj), "贷 200 记-5", "借 1 C1"); Voucher(900001, 3, subj, "借", 500); Voucher(900002, 1, subj, "贷", 700); Voucher(900003, 3, subj, "借", 40); Host.Run(h =>
             {
                 var f = h.Open<FMBankBillCredenseForm>(52);
+                Host.Tool(f, "刷新");
                 // a voucher type opens the number range: only no. 1
                 h.Then(d => { var c = (FMBankBillCredSelectForm)d; c.cmbDate.SelectedIndex = 0; c.cmbCredType.SelectedIndex = 1; range = c.udFrom.Enabled; c.udTo.Value = 1; Host.Press(d, "确定(O)"); })
                     .Then(m => { message = Host.Message(m); Host.Press(m, "OK"); });
                 Host.Tool(f, "装载");
                 Assert.Equal(1, f.grdCredense.ActiveSheet.RowCount);
-                Assert.Equal("1500.00", f.txtBillInitValue.Text);
-                Assert.Equal("未达 凭证 借 500.00", Host.Scalar("select status||' '||maketype||' '||creddc||' '||credfunds from t_fmbankbillcredense"));
+                // the loaded row shows its own amount only, not the 贷 200 of the row shown before
+                Assert.Equal("500.00|", f.grdCredense.ActiveSheet.Cells[0, 7].Text + "|" + f.grdCredense.ActiveSheet.Cells[0, 8].Text);
+                Assert.Equal("1300.00", f.txtBillInitValue.Text);
+                Assert.Equal("未达 凭证 借 500.00", Host.Scalar("select status||' '||maketype||' '||creddc||' '||credfunds from t_fmbankbillcredense where recoid>0"));
                 Host.Tool(f, "关闭");
             }); });
             Assert.Equal("装载成功！", message);

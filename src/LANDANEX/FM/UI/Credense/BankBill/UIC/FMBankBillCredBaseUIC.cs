@@ -286,8 +286,8 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                 // old rows must go.
                 if (list == null || list.Count==0) { return; }
 
-                // Setting RowCount replaces every earlier row with list.Count empty rows before
-                // they are filled.
+                // The earlier rows are cleared, then list.Count empty rows are filled.
+                this.mFMBankBillCredenseForm.grdCredense.ActiveSheet.RowCount = 0;
                 this.mFMBankBillCredenseForm.grdCredense.ActiveSheet.RowCount = list.Count;
                 SheetView sheet1 = this.mFMBankBillCredenseForm.grdCredense.ActiveSheet;
                 for (int i = 0; i < list.Count; i++)
