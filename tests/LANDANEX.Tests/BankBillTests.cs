@@ -105,13 +105,15 @@ namespace LANDANEX.Tests
                 Assert.Equal("1000.00", f.txtBillInitValue.Text);
                 Host.Tool(f, "新建");
                 var sheet = f.grdCredense.ActiveSheet;
-                sheet.Cells[0, 2].Text = "2026-01-05"; sheet.Cells[0, 3].Text = "记-9"; sheet.Cells[0, 4].Text = "期初未达"; sheet.Cells[0, 5].Text = "300";
+                sheet.Cells[0, 2].Text = "2026-01-05"; sheet.Cells[0, 3].Text = "记-9"; sheet.Cells[0, 4].Text = "期初未达"; sheet.Cells[0, 5].Text = "300"; sheet.Cells[0, 8].Text = "Y-1";
                 h.Then(m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); });
                 Host.Tool(f, "保存");
                 Assert.Equal("借方合计：300.00", f.lbJie.Text);
                 // opening rows are already in the opening balance
                 Assert.Equal("1000.00", f.txtBillInitValue.Text);
-                Assert.Equal("未达 期初 借 300.00", Host.Scalar("select status||' '||maketype||' '||creddc||' '||credfunds from t_fmbankbillcredense"));
+                Assert.Equal("未达 期初 借 300.00 Y-1", Host.Scalar("select status||' '||maketype||' '||creddc||' '||credfunds||' '||voucherno from t_fmbankbillcredense"));
+                Host.Tool(f, "刷新");
+                Assert.Equal("Y-1", sheet.Cells[0, 8].Text);
                 Host.Tool(f, "关闭");
             }); });
             Assert.Equal(new[] { "数据保存成功！" }, messages);

@@ -166,7 +166,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
 
             // Column 5 is removed before column 3, so index 3 still points to the intended column.
             // After both removals, the code uses columns 0..6 as id, status, date, voucher number,
-            // summary, debit and credit.
+            // summary, debit and credit, and column 8 as the original document number.
             MFMBankBillCredenseForm.grdCredense.ActiveSheet.Columns.Remove(5, 1);
             MFMBankBillCredenseForm.grdCredense.ActiveSheet.Columns.Remove(3, 1);
         }
@@ -592,6 +592,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                         string szyy = dbfpSpread.ActiveSheet.Cells[i, 4].Text;
                         string debitje = dbfpSpread.ActiveSheet.Cells[i, 5].Text;
                         string creditje = dbfpSpread.ActiveSheet.Cells[i, 6].Text;
+                        string voucherNo = dbfpSpread.ActiveSheet.Cells[i, 8].Text;
                         if (status == "")
                         {
                             // All checks for one row are collected into errMsg. Validation stops
@@ -661,6 +662,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                         m.ABSTNAME = szyy;
                         m.STATUS = status;
                         m.RECONO = recoNo;
+                        m.VOUCHERNO = voucherNo;
                         
                         // The grid index is recorded so Save can write the result back to the same
                         // row.
@@ -803,6 +805,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                 {
                     sv.Cells[row, 6].Value = m.CREDFUNDS;
                 }
+                sv.Cells[row, 8].Value = m.VOUCHERNO;
                 sv.Rows[row].Tag = m;
 
             }
