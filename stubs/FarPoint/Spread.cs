@@ -751,7 +751,10 @@ namespace FarPoint.Win.Spread
                 if (typed != null || !EditModeReplace) box2.SelectionStart = box2.Text.Length;
                 else box2.SelectAll();
             }
+            object before = s.Data.Value(r, c);
             EditModeOn?.Invoke(this, EventArgs.Empty);
+            // a handler that writes the cell (a picker) wins over the typed key, as in the real grid
+            if (editor is TextBox shown && editSheet == s && editRow == r && editCol == c && !Equals(before, s.Data.Value(r, c))) { shown.Text = s.Data.Text(r, c); shown.SelectionStart = shown.Text.Length; }
             Invalidate();
         }
 

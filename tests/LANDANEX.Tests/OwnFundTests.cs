@@ -392,6 +392,33 @@ namespace LANDANEX.Tests
             Assert.Equal(new[] { "财政局基本户", "6222002", "工商银行城关支行", "102001" }, line);
         }
 
+        /// <summary>A key typed in the paying-account cell opens the picker: the picked account, not the key, is shown and saved.</summary>
+        [Fact]
+        public void TypingInAPickerCellKeepsThePick()
+        {
+            string shown = null;
+            WithType(() =>
+            {
+                Col("update t_fmownfundtype set accountshow=2 where ownfundtypecode='01'");
+                Host.Run(h =>
+                {
+                    var f = h.Open<OwnFundVoucherForm>(61);
+                    Host.Tool(f, "新建");
+                    f.grdCred.ActiveSheet.SetActiveCell(0, 10);
+                    h.Then(d => { ((LANDANEX.FM.UI.Common.SelectElementItemListForm)d).ListView.Items[1].Selected = true; Host.Press(d, "确定"); });
+                    typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f.grdCred, new object[] { new KeyPressEventArgs('x') });
+                    f.grdCred.EditMode = false;
+                    shown = f.grdCred.ActiveSheet.Cells[0, 10].Text;
+                    Line(f, 0, "拨款", 100m);
+                    h.Then(ok);
+                    Host.Tool(f, "保存");
+                    f.Close();
+                });
+                Assert.Equal(shown, Col("select payname from t_fmownfundcarditem"));
+            });
+            Assert.Equal("财政局基本户", shown);
+        }
+
         /// <summary>后张/末张/前张 move through the type's cards, 刷新 shows the last again; 导出 writes the lines shown.</summary>
         [Fact]
         public void BrowseRefreshAndExportCards()
