@@ -41,6 +41,11 @@ namespace LANDANEX.Shell
     {
         private readonly Dictionary<int, MenuEntry> entries = new Dictionary<int, MenuEntry>();
 
+        // The areas of the 功能 menu: t_pubmenu numbers its rows by area, and a screen goes under the
+        // last area that starts at or below its menu id (one submenu each, so the menu fits the screen).
+        private static readonly int[] areaStarts = { 0, 10, 20, 30, 40, 50, 60, 70, 90, 100 };
+        private static readonly string[] areaNames = { "基础设置", "账套", "科目", "凭证", "报表", "银行", "往来资金", "账簿", "支付数据", "年终" };
+
         public MainForm(List<MenuEntry> menus)
         {
             Text = "LANDANEX - " + BusinessParameters.AcctName;
@@ -50,11 +55,15 @@ namespace LANDANEX.Shell
 
             MenuStrip bar = new MenuStrip();
             ToolStripMenuItem screens = new ToolStripMenuItem("功能(&F)");
+            ToolStripMenuItem[] areas = new ToolStripMenuItem[areaStarts.Length];
             foreach (MenuEntry m in menus)
             {
                 MenuEntry entry = m;
                 entries[m.MenuID] = m;
-                screens.DropDownItems.Add(m.Caption, null, (s, e) => OpenScreen(entry));
+                int a = areaStarts.Length - 1;
+                while (a > 0 && areaStarts[a] > m.MenuID) a--;
+                if (areas[a] == null) screens.DropDownItems.Add(areas[a] = new ToolStripMenuItem(areaNames[a]));
+                areas[a].DropDownItems.Add(m.Caption, null, (s, e) => OpenScreen(entry));
             }
             screens.DropDownItems.Add(new ToolStripSeparator());
             screens.DropDownItems.Add("退出(&X)", null, (s, e) => Close());
