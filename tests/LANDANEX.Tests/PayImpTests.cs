@@ -93,6 +93,18 @@ namespace LANDANEX.Tests
                 .Invoke(g, new object[] { new MouseEventArgs(MouseButtons.Left, 1, rc.X + rc.Width / 2, rc.Y + rc.Height / 2, 0) });
         }
 
+        /// <summary>The rule list keeps its 260 px on the left; the document grids take the rest of the maximized screen.</summary>
+        [Fact]
+        public void DocumentGridsFillTheScreen()
+        {
+            WithRule((h, f) =>
+            {
+                f.WindowState = FormWindowState.Maximized;
+                Application.DoEvents();
+                Assert.InRange(f.grpMainVoucher.Width, f.ClientSize.Width - 300, f.ClientSize.Width);
+            }, 2);
+        }
+
         /// <summary>
         /// Ticking documents adds their rows below (unticking takes one off) and shows the ticked one's detail;
         /// 合并生成一张凭证 makes one voucher of them; 已导入 shows its number; 全选/全清 on the rest.

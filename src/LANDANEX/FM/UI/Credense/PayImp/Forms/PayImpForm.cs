@@ -110,7 +110,7 @@ namespace LANDANEX.FM.UI.Credense.PayImp.Forms
             this.radImp = new RadioButton { Text = "已导入", AutoSize = true };
             this.btnSelect = new Button { Text = "选择" };
 
-            FlowLayoutPanel dates = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 60 };
+            FlowLayoutPanel dates = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 90 };
             dates.Controls.AddRange(new Control[] { new Label { Text = "起始日期", AutoSize = true }, this.startdateText,
                 new Label { Text = "截止日期", AutoSize = true }, this.enddateText, this.radNotImp, this.radExclude, this.radImp });
             SplitContainer left = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
@@ -132,7 +132,7 @@ namespace LANDANEX.FM.UI.Credense.PayImp.Forms
             addInfo.Controls.Add(this.grdAddInfo);
             addInfo.Controls.Add(options);
 
-            SplitContainer main = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 260 };
+            SplitContainer main = new SplitContainer { Dock = DockStyle.Fill, Size = new Size(1000, 600), FixedPanel = FixedPanel.Panel1, SplitterDistance = 260 };
             main.Panel1.Controls.Add(left);
             main.Panel2.Controls.Add(this.grpMainVoucher);
             main.Panel2.Controls.Add(this.grpDetailVoucher);
