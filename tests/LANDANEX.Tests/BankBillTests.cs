@@ -105,13 +105,15 @@ namespace LANDANEX.Tests
                 Assert.Equal("1000.00", f.txtBillInitValue.Text);
                 Host.Tool(f, "新建");
                 var sheet = f.grdCredense.ActiveSheet;
-                sheet.Cells[0, 2].Text = "2026-01-05"; sheet.Cells[0, 3].Text = "记-9"; sheet.Cells[0, 4].Text = "期初未达"; sheet.Cells[0, 5].Text = "300";
+                sheet.Cells[0, 2].Text = "2026-01-05"; sheet.Cells[0, 3].Text = "记-9"; sheet.Cells[0, 4].Text = "期初未达"; sheet.Cells[0, 5].Text = "300"; sheet.Cells[0, 8].Text = "Y-1";
                 h.Then(m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); });
                 Host.Tool(f, "保存");
                 Assert.Equal("借方合计：300.00", f.lbJie.Text);
                 // opening rows are already in the opening balance
                 Assert.Equal("1000.00", f.txtBillInitValue.Text);
-                Assert.Equal("未达 期初 借 300.00", Host.Scalar("select status||' '||maketype||' '||creddc||' '||credfunds from t_fmbankbillcredense"));
+                Assert.Equal("未达 期初 借 300.00 Y-1", Host.Scalar("select status||' '||maketype||' '||creddc||' '||credfunds||' '||voucherno from t_fmbankbillcredense"));
+                Host.Tool(f, "刷新");
+                Assert.Equal("Y-1", sheet.Cells[0, 8].Text);
                 Host.Tool(f, "关闭");
             }); });
             Assert.Equal(new[] { "数据保存成功！" }, messages);
@@ -122,16 +124,19 @@ namespace LANDANEX.Tests
         {
             string message = null;
             bool range = false;
-            WithData(subj => { Subject(subj); Voucher(900001, 3, subj, "借", 500); Voucher(900002, 1, subj, "贷", 700); Voucher(900003, 3, subj, "借", 40); Host.Run(h =>
+            WithData(subj => { Rows(Subject(subj), "贷 200 记-5", "借 1 C1"); Voucher(900001, 3, subj, "借", 500); Voucher(900002, 1, subj, "贷", 700); Voucher(900003, 3, subj, "借", 40); Host.Run(h =>
             {
                 var f = h.Open<FMBankBillCredenseForm>(52);
+                Host.Tool(f, "刷新");
                 // a voucher type opens the number range: only no. 1
                 h.Then(d => { var c = (FMBankBillCredSelectForm)d; c.cmbDate.SelectedIndex = 0; c.cmbCredType.SelectedIndex = 1; range = c.udFrom.Enabled; c.udTo.Value = 1; Host.Press(d, "确定(O)"); })
                     .Then(m => { message = Host.Message(m); Host.Press(m, "OK"); });
                 Host.Tool(f, "装载");
                 Assert.Equal(1, f.grdCredense.ActiveSheet.RowCount);
-                Assert.Equal("1500.00", f.txtBillInitValue.Text);
-                Assert.Equal("未达 凭证 借 500.00", Host.Scalar("select status||' '||maketype||' '||creddc||' '||credfunds from t_fmbankbillcredense"));
+                // the loaded row shows its own amount only, not the 贷 200 of the row shown before
+                Assert.Equal("500.00|", f.grdCredense.ActiveSheet.Cells[0, 7].Text + "|" + f.grdCredense.ActiveSheet.Cells[0, 8].Text);
+                Assert.Equal("1300.00", f.txtBillInitValue.Text);
+                Assert.Equal("未达 凭证 借 500.00", Host.Scalar("select status||' '||maketype||' '||creddc||' '||credfunds from t_fmbankbillcredense where recoid>0"));
                 Host.Tool(f, "关闭");
             }); });
             Assert.Equal("装载成功！", message);
@@ -359,7 +364,7 @@ namespace LANDANEX.Tests
             }); });
         }
 
-        /// <summary>银行对账单: 新建 and 修改 lines are saved, 删除 removes one, 导出 writes the grid, 全删 removes the rest.</summary>
+        /// <summary>银行对账单: 新建 and 修改 lines typed into the grid are saved, 删除 removes one, 导出 writes the grid, 全删 removes the rest.</summary>
         [Fact]
         public void EditDeleteExportAndDeleteAllStatementLines()
         {
@@ -373,12 +378,12 @@ namespace LANDANEX.Tests
                 var sheet = f.grdStateMent.ActiveSheet;
                 Host.Tool(f, "新建");
                 string[] cells = { "T3", "B3", "未达", "2026-01-14", "手续费", "C3", "", "15" };
-                for (int c = 0; c < 8; c++) sheet.Cells[2, c].Text = cells[c];
+                for (int c = 0; c < 8; c++) if (c != 2) CredenseTests.Type(f.grdStateMent, 2, c, cells[c]);
                 h.Then(ok);
                 Host.Tool(f, "保存");
                 sheet.ActiveRowIndex = 2;
                 Host.Tool(f, "修改");
-                sheet.Cells[2, 7].Text = "25";
+                CredenseTests.Type(f.grdStateMent, 2, 7, "25");
                 h.Then(ok);
                 Host.Tool(f, "保存");
                 Assert.Equal(new[] { "贷方合计：225.00", "1475.00" }, new[] { f.lbDai.Text, f.txtBankInitValue.Text });
