@@ -77,6 +77,7 @@ namespace FarPoint.Win.Spread
             d.Formula = null;
             if (IsData) Sheet.Dirty = true;
             Sheet.Changed();
+            if (IsData) Sheet.Parent?.Written(Sheet, r, c);
         }
         public BaseCellType TypeOf(int r, int c)
         {

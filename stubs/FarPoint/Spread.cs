@@ -608,6 +608,17 @@ namespace FarPoint.Win.Spread
             }
         }
 
+        // Code that writes the cell being edited (a picker) shows its value in the editor, so ending the edit keeps it.
+        internal void Written(SheetView s, int r, int c)
+        {
+            if (editor is TextBox tb && editSheet == s && editRow == r && editCol == c)
+            {
+                object v = s.Data.Value(r, c);
+                tb.Text = s.Data.TypeOf(r, c) is NumberCellType && v != null ? Convert.ToString(v) : s.Data.Text(r, c);
+                tb.SelectionStart = tb.Text.Length;
+            }
+        }
+
         private void Step(SheetView s, int dr, int dc)
         {
             int r = s.ActiveRowIndex, c = s.ActiveColumnIndex;
@@ -633,8 +644,8 @@ namespace FarPoint.Win.Spread
             if (s == null || k != Keys.Enter && k != Keys.Tab && k != Keys.Escape) return base.ProcessDialogKey(keyData);
             if (editor is ComboBox open && open.DroppedDown) { open.DroppedDown = false; return true; }
             if (k == Keys.Escape && editor != null) { EndEdit(false); return true; }
-            if (editor != null) EndEdit(true);
             int r = s.ActiveRowIndex, c = s.ActiveColumnIndex;
+            if (editor != null) EndEdit(true);
             var args = new DialogKeyEventArgs(keyData);
             DialogKey?.Invoke(this, args);
             if (args.Handled || r != s.ActiveRowIndex || c != s.ActiveColumnIndex || s != ActiveSheet)
@@ -751,10 +762,7 @@ namespace FarPoint.Win.Spread
                 if (typed != null || !EditModeReplace) box2.SelectionStart = box2.Text.Length;
                 else box2.SelectAll();
             }
-            object before = s.Data.Value(r, c);
             EditModeOn?.Invoke(this, EventArgs.Empty);
-            // a handler that writes the cell (a picker) wins over the typed key, as in the real grid
-            if (editor is TextBox shown && editSheet == s && editRow == r && editCol == c && !Equals(before, s.Data.Value(r, c))) { shown.Text = s.Data.Text(r, c); shown.SelectionStart = shown.Text.Length; }
             Invalidate();
         }
 

@@ -154,6 +154,8 @@ namespace Infragistics.Win.UltraWinEditors
     {
         private string maskInput;
 
+        public UltraDateTimeEditor() { Format = DateTimePickerFormat.Short; }
+
         public DateTime DateTime
         {
             get { return base.Value; }

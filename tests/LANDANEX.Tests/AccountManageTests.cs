@@ -33,7 +33,7 @@ namespace LANDANEX.Tests
                 + "delete from t_fmsysacct where acctcode like 'T9%'");
         }
 
-        /// <summary>Adds T901 from the source set T906 (its subject keeps its aux element), renames it twice, stops,
+        /// <summary>Adds T901 from the source set T906 (its subject keeps its aux element and 贷 direction), renames it twice, stops,
         /// starts and deletes it with all its data.</summary>
         [Fact]
         public void AddsRenamesStopsStartsAndDeletesASet()
@@ -47,7 +47,7 @@ namespace LANDANEX.Tests
                 {
                     Clean();
                     Host.Scalar("insert into t_fmsysacct (acctid, acctcode, acctname, acctprop, creater, acctstatus) values (906, 'T906', '来源', 1, '1', 1);"
-                        + "insert into t_fmsubject (acctid, subjcode, subjname) values (906, '9901', '测试科目');"
+                        + "insert into t_fmsubject (acctid, subjcode, subjname, initdc, yeardc) values (906, '9901', '测试科目', '贷', '贷');"
                         + "insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode) values (906, 'FUNCSUBJECT', '功能科目', 'EXPFUNC');"
                         + "insert into t_fmsubjelt select s.subjid, e.accteltid from t_fmsubject s join t_fmelement e on e.acctid=s.acctid where s.acctid=906");
                     var f = Open(h);
@@ -66,7 +66,7 @@ namespace LANDANEX.Tests
                     Host.Tool(f, "添加");
                     added = Row(f, sheet.RowCount - 1);
                     int id = Convert.ToInt32(Host.Scalar("select acctid from t_fmsysacct where acctcode='T901'"));
-                    linked = (string)Host.Scalar("select s.subjcode || ' ' || e.accteltcode from t_fmsubjelt j join t_fmsubject s on s.subjid=j.subjid join t_fmelement e on e.accteltid=j.accteltid where s.acctid=@p0 and e.acctid=@p0", id);
+                    linked = (string)Host.Scalar("select s.subjcode || ' ' || e.accteltcode || ' ' || s.initdc || s.yeardc from t_fmsubjelt j join t_fmsubject s on s.subjid=j.subjid join t_fmelement e on e.accteltid=j.accteltid where s.acctid=@p0 and e.acctid=@p0", id);
                     sheet.ActiveRowIndex = sheet.RowCount - 1;
                     Action<Func<AccountRenameForm, TextBox>, string> rename = (box, text) =>
                     {
@@ -106,7 +106,7 @@ namespace LANDANEX.Tests
                 Clean();
             }
             Assert.Equal(new[] { "T901", "测试账套", "行政单位", "41000000", "901", "测试单位", DateTime.Now.ToString("yyyy") + "-01", "系统管理员", "启用" }, added);
-            Assert.Equal("9901 FUNCSUBJECT", linked);
+            Assert.Equal("9901 FUNCSUBJECT 贷贷", linked);
             Assert.Equal("改名账套", renamed[1]);
             Assert.Equal("改名账套新单位", renamedAgain);
             Assert.Equal(new[] { "t_fmsubjelt 0", "t_fmcreditem 0" }, left);

@@ -135,7 +135,7 @@ namespace LANDANEX.Tests
             Assert.StartsWith("[9901]", subject);
         }
 
-        /// <summary>In the lines: the select button on 摘要 picks from the summary list; 清除 deletes the stored lines at once and blanks them on screen.</summary>
+        /// <summary>In the lines: the select button on 摘要, in edit mode, picks from the summary list and 保存 keeps it; 清除 deletes the stored lines at once and blanks them on screen.</summary>
         [Fact]
         public void PickASummaryThenClearTheLines()
         {
@@ -158,11 +158,14 @@ namespace LANDANEX.Tests
                         {
                             var g = (FMCredMouldItemForm)d;
                             var sheet = g.drdCredMouldItem_Sheet1;
-                            g.drdCredMouldItem.EditMode = false;
                             sheet.SetActiveCell(0, 4);
+                            g.drdCredMouldItem.EditMode = true;
                             h.Then(p => { Host.All<ListView>(p).Single().Items.Cast<ListViewItem>().First(i => i.Text == "98").Selected = true; Host.Press(p, "确定"); });
                             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(g.btnSelect, new object[] { EventArgs.Empty });
-                            seen.Add(sheet.Cells[0, 4].Text);
+                            g.drdCredMouldItem.EditMode = false;
+                            h.ThenClick("OK");
+                            Host.Tool(g, "保存");
+                            seen.Add(sheet.Cells[0, 4].Text + Host.Scalar("select abstname from t_fmcredmoulditem where recono=1"));
                             h.ThenClick("OK");
                             Host.Tool(g, "清除");
                             seen.Add(Host.Scalar("select count(*) from t_fmcredmoulditem"));
@@ -175,7 +178,7 @@ namespace LANDANEX.Tests
                 });
             }
             finally { Host.Scalar("delete from t_fmacctabst where abstid=@p0", abst); }
-            Assert.Equal(new object[] { "提现", 0L, "20" }, seen);
+            Assert.Equal(new object[] { "提现提现", 0L, "20" }, seen);
         }
 
         /// <summary>Typing a summary prefix switches the template's automatic summary on; 保存 stores both.</summary>

@@ -260,7 +260,8 @@ namespace LANDANEX.Tests
             Assert.Equal("保存成功!", messages.Last());
         }
 
-        /// <summary>增行 right after 新建, with the totals row active, adds line 2 above the totals row.</summary>
+        /// <summary>增行 right after 新建, with the totals row active, adds line 2 above the totals row; Enter after a typed
+        /// subject leaves the cursor on that line's debit.</summary>
         [Fact]
         public void AddLineRightAfterNew()
         {
@@ -272,8 +273,12 @@ namespace LANDANEX.Tests
                     Host.Tool(f, "新建");
                     Host.Tool(f, "增行");
                     Assert.Equal("", f.grdCred.ActiveSheet.Cells[1, 1].Text);
-                    Type(f.grdCred, 0, 1, "9901");
-                    f.grdCred.ActiveSheet.Cells[0, 2].Value = 7m;
+                    f.grdCred.ActiveSheet.SetActiveCell(0, 1);
+                    f.grdCred.EditMode = true;
+                    Host.All<TextBox>(f.grdCred).Single().Text = "9901";
+                    typeof(FpSpread).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f.grdCred, new object[] { Keys.Enter });
+                    Assert.Equal("0,2", f.grdCred.ActiveSheet.ActiveRowIndex + "," + f.grdCred.ActiveSheet.ActiveColumnIndex);
+                    Host.All<TextBox>(f.grdCred).Single().Text = "7";
                     Type(f.grdCred, 1, 1, "9902");
                     f.grdCred.ActiveSheet.Cells[1, 3].Value = 7m;
                     h.ThenClick("OK");
@@ -608,7 +613,7 @@ namespace LANDANEX.Tests
             Assert.Equal(new[] { "2", "2", "1", "批审核" }, seen);
         }
 
-        /// <summary>凭证规则 (menu 34): 允许插入凭证 set to 否 makes the voucher screen refuse an earlier-dated voucher.</summary>
+        /// <summary>凭证规则 (menu 34): 允许插入凭证 set to 否 in its open combo and saved makes the voucher screen refuse an earlier-dated voucher.</summary>
         [Fact]
         public void RuleScreenSavesAndTheVoucherScreenFollowsIt()
         {
@@ -625,7 +630,9 @@ namespace LANDANEX.Tests
                         var sheet = r.grdCredRule.ActiveSheet;
                         int row = Enumerable.Range(0, sheet.RowCount).First(i => sheet.Cells[i, 0].Text == "ISALLOWINSERT");
                         Assert.Equal("是", sheet.Cells[row, 2].Text);
-                        sheet.Cells[row, 2].Value = "否";
+                        sheet.SetActiveCell(row, 2);
+                        r.grdCredRule.EditMode = true;
+                        Host.All<ComboBox>(r.grdCredRule).Single().SelectedIndex = 1;
                         h.Then(ok);
                         Host.Tool(r, "保存");
                         Host.Tool(r, "关闭");

@@ -165,6 +165,7 @@ namespace LANDANEX.Tests
                 h.Then(d => d.BeginInvoke((Action)(() =>
                 {
                     var e = (FMSubjEltInitBlcForm)d;
+                    Assert.True(e.fps.Width > e.utSubject.Width, e.fps.Width + " " + e.utSubject.Width);
                     e.utSubject.Nodes[0].Nodes[0].Selected = true;
                     h.Then(s => { var sel = (FMSubjEltSelectForm)s; sel.btnQuanRight.PerformClick(); sel.btnOK.PerformClick(); });
                     Host.Tool(e, "编辑");

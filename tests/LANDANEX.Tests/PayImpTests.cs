@@ -93,7 +93,7 @@ namespace LANDANEX.Tests
                 .Invoke(g, new object[] { new MouseEventArgs(MouseButtons.Left, 1, rc.X + rc.Width / 2, rc.Y + rc.Height / 2, 0) });
         }
 
-        /// <summary>The rule list keeps its 260 px on the left; the document grids take the rest of the maximized screen.</summary>
+        /// <summary>The rule list keeps its 260 px on the left; the document grids take the rest of the maximized screen; the date boxes show short dates.</summary>
         [Fact]
         public void DocumentGridsFillTheScreen()
         {
@@ -102,6 +102,7 @@ namespace LANDANEX.Tests
                 f.WindowState = FormWindowState.Maximized;
                 Application.DoEvents();
                 Assert.InRange(f.grpMainVoucher.Width, f.ClientSize.Width - 300, f.ClientSize.Width);
+                Assert.Equal(f.startdateText.DateTime.ToShortDateString(), f.startdateText.Text);
             }, 2);
         }
 

@@ -55,6 +55,7 @@ namespace LANDANEX.Tests
                 {
                     Clean();
                     var f = h.Open<FMSubjectManageForm>(21);
+                    Assert.True(f.fps.Width > f.utSubject.Width, f.fps.Width + " " + f.utSubject.Width);
                     Select(f, "TP5");
                     Dialog(h, "9901", "办公费");
                     Host.Tool(f, "增加");

@@ -69,8 +69,8 @@ namespace LANDANEX.FM.BLL.Account
             {
                 sql += ";insert into " + s + "t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname, sourcetable, eltcodetype, eltlevel, eltdatatype, eltaccttype, fieldelttype)"
                     + " select @p0, accteltcode, accteltname, reffieldcode, reffieldname, sourcetable, eltcodetype, eltlevel, eltdatatype, eltaccttype, fieldelttype from " + s + "t_fmelement where acctid=@p11"
-                    + ";insert into " + s + "t_fmsubject (acctid, subjcode, subjname, superitemcode, isleaf, levelno, subjtypeid)"
-                    + " select @p0, subjcode, subjname, superitemcode, isleaf, levelno, subjtypeid from " + s + "t_fmsubject where acctid=@p11 order by subjcode"
+                    + ";insert into " + s + "t_fmsubject (acctid, subjcode, subjname, superitemcode, isleaf, levelno, subjtypeid, initdc, yeardc)"
+                    + " select @p0, subjcode, subjname, superitemcode, isleaf, levelno, subjtypeid, initdc, yeardc from " + s + "t_fmsubject where acctid=@p11 order by subjcode"
                     + ";insert into " + s + "t_fmacctabst (acctid, abstcode, abstname, elementcode, isuseabst, absthead, abstinmonth, abstinday, absttail)"
                     + " select @p0, abstcode, abstname, elementcode, isuseabst, absthead, abstinmonth, abstinday, absttail from " + s + "t_fmacctabst where acctid=@p11 order by abstid"
                     // 科目的辅助核算项，按科目编码与核算项编码对应到新行

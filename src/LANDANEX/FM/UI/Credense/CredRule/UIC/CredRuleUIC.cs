@@ -43,6 +43,7 @@ namespace LANDANEX.FM.UI.Credense.CredRule.UIC
        {
            try
            {
+               MCREDRULEFORM.grdCredRule.EditMode = false;
                switch (e.ClickedItem.Text)
                {
                    case "保存":

@@ -60,10 +60,10 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.Forms
             split.Panel1.Controls.Add(utSubject);
             split.Panel2.Controls.Add(fps);
             ClientSize = new Size(820, 480);
-            split.SplitterDistance = 240;
             Controls.Add(split);
             Controls.Add(head);
             Controls.Add(tsToolStrip);
+            split.SplitterDistance = 240;
             StartPosition = FormStartPosition.CenterParent;
             Text = "辅助核算期初余额";
         }

@@ -73,12 +73,12 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.Forms
             fps.ActiveSheet.OperationMode = OperationMode.SingleSelect;
             split = new SplitContainer();
             split.Dock = DockStyle.Fill;
-            split.SplitterDistance = 260;
             split.Panel1.Controls.Add(utSubject);
             split.Panel2.Controls.Add(fps);
             ClientSize = new Size(820, 520);
             Controls.Add(split);
             Controls.Add(tsToolStrip);
+            split.SplitterDistance = 260;
             Text = "会计科目";
         }
     }
