@@ -806,7 +806,8 @@ namespace FarPoint.Win.Spread
                     d.HasResult = false;
                     s.Dirty = true;
                 }
-                else s.Data.SetText(r, c, ed.Text);
+                // a number cell takes no letters: text that is not a number leaves its value
+                else if (!(s.Data.TypeOf(r, c) is NumberCellType) || ed.Text.Trim() == "" || NumberCellType.TryNumber(ed.Text, out _)) s.Data.SetText(r, c, ed.Text);
                 if (!Equals(old, s.Data.Value(r, c)) || oldFormula != s.Data.Get(r, c, false)?.Formula) Changed(s, r, c);
             }
             bool focus = ed.Focused;

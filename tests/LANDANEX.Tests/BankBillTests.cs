@@ -239,7 +239,7 @@ namespace LANDANEX.Tests
         }
 
         /// <summary>Service rules: one bank subject per accounting subject; a subject with rows is neither changed nor deleted on the screen;
-        /// only 未达 rows are deleted; loading the same voucher again adds nothing, 覆盖 rewrites the 未达 row.</summary>
+        /// 新建 then 取消 shows the row again; only 未达 rows are deleted; loading the same voucher again adds nothing, 覆盖 rewrites the 未达 row.</summary>
         [Fact]
         public void SubjectAndJournalRules()
         {
@@ -273,6 +273,9 @@ namespace LANDANEX.Tests
                     Host.Tool(f, "修改");
                     Assert.False(f.txtDSubject.Enabled);
                     Host.Tool(f, "取消");
+                    Host.Tool(f, "新建");
+                    Host.Tool(f, "取消");
+                    Assert.Equal("9910", f.txtBillSubjCode.Text);
                     Host.Tool(f, "关闭");
                 });
                 Assert.Equal("已经有业务发生，不能删除该银行科目！", msg);

@@ -87,6 +87,8 @@ namespace LANDANEX.Tests
             {
                 CredenseTests.Type(f.fps, Row(f.fps, "990101"), 7, "100");
                 CredenseTests.Type(f.fps, Row(f.fps, "990102"), 7, "50");
+                CredenseTests.Type(f.fps, Row(f.fps, "990102"), 7, "abc");
+                Assert.Equal(50m, Convert.ToDecimal(f.fps.ActiveSheet.Cells[Row(f.fps, "990102"), 7].Value));
                 parent = f.fps.ActiveSheet.Cells[Row(f.fps, "9901"), 7].Value;
                 total = Value("9901");
                 logs = Convert.ToInt64(Scalar("select count(*) from t_fmoperatelog where menuid=23 and operatelog like '%[990101]现金：借 100.00'"));

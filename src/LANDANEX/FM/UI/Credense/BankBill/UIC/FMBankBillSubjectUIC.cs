@@ -293,11 +293,16 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                     return true;
                 }
                 // Cancel reloads the active row from its Tag, discarding what was typed, since the
-                // grid itself is only refreshed after a successful save or delete.
+                // grid itself is only refreshed after a successful save or delete. After 新建,
+                // which cleared the active row, it shows the last row, as loading does.
                 if (this.MFMBankBillSubjectForm.fpBankSubject.ActiveSheet.RowCount > 0)
                 {
                     EditState = EditStates.View;
                     this.SetTextBoxAndButtonState();
+                    if (this.MFMBankBillSubjectForm.fpBankSubject.ActiveSheet.ActiveRowIndex < 0)
+                    {
+                        this.MFMBankBillSubjectForm.fpBankSubject.ActiveSheet.ActiveRowIndex = this.MFMBankBillSubjectForm.fpBankSubject.ActiveSheet.RowCount - 1;
+                    }
                     this.disCurrentRowData(this.MFMBankBillSubjectForm.fpBankSubject.ActiveSheet.ActiveRowIndex);
                 }
                 else
@@ -541,8 +546,8 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
             {
                 EditState = EditStates.Add;
                 this.SetTextBoxAndButtonState();
-                // Clearing the active row index keeps a later Cancel or SelectionChanged from
-                // showing an old row while a new entry is being typed.
+                // Clearing the active row index keeps SelectionChanged from showing an old row
+                // while a new entry is being typed.
                 this.MFMBankBillSubjectForm.fpBankSubject.ActiveSheet.ActiveRowIndex = -1;
             }
             catch (Exception exception)

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
+using FarPoint.Win.Spread.CellType;
 using LANDANEX.FM.UI.BasicForm;
 
 namespace LANDANEX.FM.UI.SubjElement.SubjectManage.Forms
@@ -46,6 +47,10 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.Forms
             }
             fps = FMSubjectManageForm.Grid("科目编码", "科目名称", "年初方向", "年初余额", "借方累计", "贷方累计", "期初方向", "期初余额", "", "辅助核算", "末级");
             fps.ActiveSheet.Columns[1].Width = 200;
+            foreach (int i in new[] { 3, 4, 5, 7 })
+            {
+                fps.ActiveSheet.Columns[i].CellType = new NumberCellType();
+            }
             for (int i = 8; i < 11; i++)
             {
                 fps.ActiveSheet.Columns[i].Visible = false;
