@@ -613,11 +613,14 @@ namespace FarPoint.Win.Spread
         {
             if (editor is TextBox tb && editSheet == s && editRow == r && editCol == c)
             {
-                object v = s.Data.Value(r, c);
-                tb.Text = s.Data.TypeOf(r, c) is NumberCellType && v != null ? Convert.ToString(v) : s.Data.Text(r, c);
+                tb.Text = EditText(s, r, c);
                 tb.SelectionStart = tb.Text.Length;
             }
         }
+
+        // What the editor shows for a cell: a number unformatted, anything else as the cell shows it.
+        private static string EditText(SheetView s, int r, int c) =>
+            s.Data.TypeOf(r, c) is NumberCellType && s.Data.Value(r, c) != null ? Convert.ToString(s.Data.Value(r, c)) : s.Data.Text(r, c);
 
         private void Step(SheetView s, int dr, int dc)
         {
@@ -740,7 +743,7 @@ namespace FarPoint.Win.Spread
             }
             else
             {
-                var tb = new TextBox { BorderStyle = BorderStyle.None, Text = typed ?? (t is NumberCellType && s.Data.Value(r, c) != null ? Convert.ToString(s.Data.Value(r, c)) : s.Data.Text(r, c)) };
+                var tb = new TextBox { BorderStyle = BorderStyle.None, Text = typed ?? EditText(s, r, c) };
                 if (s.Data.Get(r, c, false)?.Formula != null && typed == null) tb.Text = "=" + s.Data.Get(r, c, false).Formula;
                 if (t is TextCellType tt && tt.MaxLength > 0) tb.MaxLength = tt.MaxLength;
                 tb.TextChanged += (o, e) => EditChange?.Invoke(this, new EditorNotifyEventArgs(editRow, editCol));
