@@ -560,6 +560,8 @@ namespace FarPoint.Win.Spread
 
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Invalidate(); }
         protected override void OnLostFocus(EventArgs e) { base.OnLostFocus(e); Invalidate(); }
+        // Focus moving to another control of the form ends the edit; a dialog opened from a cell leaves it open.
+        protected override void OnLeave(EventArgs e) { base.OnLeave(e); EndEdit(true, false); }
 
         // ---- selection and moving ----
         private static CellRange SelRange(SheetView s, int r1, int c1, int r2, int c2)
@@ -639,6 +641,9 @@ namespace FarPoint.Win.Spread
             }
             return base.IsInputKey(keyData);
         }
+
+        // A typed character goes to the cell (OnKeyPress starts its editor), not to a menu's mnemonic.
+        protected override bool IsInputChar(char charCode) => !char.IsControl(charCode) || base.IsInputChar(charCode);
 
         protected override bool ProcessDialogKey(Keys keyData)
         {
@@ -786,7 +791,7 @@ namespace FarPoint.Win.Spread
             editor.SetBounds(rc.X + 2, rc.Y + Math.Max(1, (rc.Height - editor.PreferredSize.Height) / 2), Math.Max(10, rc.Width - 4), Math.Max(10, rc.Height - 4));
         }
 
-        private void EndEdit(bool commit)
+        private void EndEdit(bool commit, bool refocus = true)
         {
             if (editor == null) return;
             CloseUp(editor);
@@ -816,7 +821,7 @@ namespace FarPoint.Win.Spread
             bool focus = ed.Focused;
             Controls.Remove(ed);
             ed.Dispose();
-            if (focus) Focus();
+            if (focus && refocus) Focus();
             EditModeOff?.Invoke(this, EventArgs.Empty);
             Invalidate();
         }

@@ -104,6 +104,8 @@ namespace LANDANEX.Tests
                 var f = h.Open<FMBankBillCredenseForm>(51);
                 Assert.Equal("1000.00", f.txtBillInitValue.Text);
                 Host.Tool(f, "新建");
+                var key = Message.Create(f.grdCredense.Handle, 0x102, (IntPtr)'f', IntPtr.Zero);   // WM_CHAR: a typed f is the cell's, not 功能(&F)'s
+                Assert.False(f.grdCredense.PreProcessMessage(ref key));
                 var sheet = f.grdCredense.ActiveSheet;
                 sheet.Cells[0, 2].Text = "2026-01-05"; sheet.Cells[0, 3].Text = "记-9"; sheet.Cells[0, 4].Text = "期初未达"; sheet.Cells[0, 5].Text = "300"; sheet.Cells[0, 8].Text = "Y-1";
                 h.Then(m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); });

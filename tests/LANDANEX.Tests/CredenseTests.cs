@@ -392,13 +392,15 @@ namespace LANDANEX.Tests
             Assert.Equal("T02", stored);
         }
 
-        /// <summary>Closing with unsaved lines asks first: Cancel keeps the screen; after 取消 it closes without asking.</summary>
+        /// <summary>Closing with unsaved lines asks first: Cancel keeps the screen; after 取消 it closes without asking.
+        /// A cell editor left open when 取消 shows the saved voucher is closed, so the next 新建 starts empty.</summary>
         [Fact]
         public void ClosingAsksBeforeDroppingUnsavedLines()
         {
             var asked = new List<string>();
             bool open = false;
-            WithData("活动", () => Host.Run(h =>
+            string debit = null;
+            WithData("活动", () => { Save("01"); Host.Run(h =>
             {
                 var f = h.Open<FMCredenseForm>(31);
                 Host.Tool(f, "新建");
@@ -407,11 +409,18 @@ namespace LANDANEX.Tests
                 f.Close();
                 open = !f.IsDisposed && f.Visible;
                 h.ThenClick("OK");
+                f.grdCred.ActiveSheet.SetActiveCell(0, 2);
+                f.grdCred.EditMode = true;
+                Host.Tool(f, "取消");
+                Host.Tool(f, "新建");
+                f.grdCred.ActiveSheet.SetActiveCell(0, 0);
+                debit = f.grdCred.ActiveSheet.Cells[0, 2].Text;
                 Host.Tool(f, "取消");
                 f.Close();
-            }));
+            }); });
             Assert.True(open);
             Assert.Equal(new[] { "确定放弃当前尚未保存的数据吗?" }, asked);
+            Assert.Equal("", debit);
         }
 
         [Fact]

@@ -103,6 +103,7 @@ namespace LANDANEX.Tests
                 Application.DoEvents();
                 Assert.InRange(f.grpMainVoucher.Width, f.ClientSize.Width - 300, f.ClientSize.Width);
                 Assert.Equal(f.startdateText.DateTime.ToShortDateString(), f.startdateText.Text);
+                Assert.Equal(f.dtpMakeDate.Value.ToShortDateString(), f.dtpMakeDate.Text);
             }, 2);
         }
 

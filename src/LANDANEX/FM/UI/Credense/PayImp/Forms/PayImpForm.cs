@@ -94,7 +94,7 @@ namespace LANDANEX.FM.UI.Credense.PayImp.Forms
 
             this.startdateText = new UltraDateTimeEditor { Width = 110 };
             this.enddateText = new UltraDateTimeEditor { Width = 110 };
-            this.dtpMakeDate = new DateTimePicker { Width = 110 };
+            this.dtpMakeDate = new DateTimePicker { Width = 110, Format = DateTimePickerFormat.Short };
             this.udAppNum = new NumericUpDown { Width = 50, Minimum = 1, Value = 1 };
             this.cmbCredType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 90 };
             this.cmbCredStyle = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 90 };
