@@ -537,7 +537,7 @@ namespace FarPoint.Win.Spread
                     if (dataOnly)
                     {
                         CellData d = Data.Get(toRow + i, toColumn + j, true);
-                        d.Value = src.Value; d.Formula = src.Formula; d.HasResult = false;
+                        d.Value = src.Value; d.Tag = src.Tag; d.Formula = src.Formula; d.HasResult = false;
                     }
                     else rows[toRow + i].Data[cols[toColumn + j]] = src;
                 }

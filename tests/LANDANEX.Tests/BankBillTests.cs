@@ -107,7 +107,8 @@ namespace LANDANEX.Tests
                 var key = Message.Create(f.grdCredense.Handle, 0x102, (IntPtr)'f', IntPtr.Zero);   // WM_CHAR: a typed f is the cell's, not 功能(&F)'s
                 Assert.False(f.grdCredense.PreProcessMessage(ref key));
                 var sheet = f.grdCredense.ActiveSheet;
-                sheet.Cells[0, 2].Text = "2026-01-05"; sheet.Cells[0, 3].Text = "记-9"; sheet.Cells[0, 4].Text = "期初未达"; sheet.Cells[0, 5].Text = "300"; sheet.Cells[0, 8].Text = "Y-1";
+                sheet.Cells[0, 2].Text = "2026-01-05"; sheet.Cells[0, 3].Text = "记-9"; sheet.Cells[0, 4].Text = "期初未达"; sheet.Cells[0, 8].Text = "Y-1";
+                CredenseTests.Typing(f.grdCredense, 0, 5, "300");
                 h.Then(m => { messages.Add(Host.Message(m)); Host.Press(m, "OK"); });
                 Host.Tool(f, "保存");
                 Assert.Equal("借方合计：300.00", f.lbJie.Text);
@@ -388,7 +389,7 @@ namespace LANDANEX.Tests
                 Host.Tool(f, "保存");
                 sheet.ActiveRowIndex = 2;
                 Host.Tool(f, "修改");
-                CredenseTests.Type(f.grdStateMent, 2, 7, "25");
+                CredenseTests.Typing(f.grdStateMent, 2, 7, "25");
                 h.Then(ok);
                 Host.Tool(f, "保存");
                 Assert.Equal(new[] { "贷方合计：225.00", "1475.00" }, new[] { f.lbDai.Text, f.txtBankInitValue.Text });

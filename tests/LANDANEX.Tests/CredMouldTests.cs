@@ -39,8 +39,8 @@ namespace LANDANEX.Tests
                 {
                     h.Main.OpenScreen(35);
                     var f = Application.OpenForms.OfType<FMCredMouldForm>().Single();
-                    f.drdCredMould_Sheet1.Cells[0, 2].Text = "收款";
                     f.drdCredMould_Sheet1.Cells[0, 3].Value = TypeID;
+                    CredenseTests.Typing(f.drdCredMould, 0, 2, "收款");
                     h.Then(d => d.BeginInvoke((Action)(() =>
                     {
                         var g = (FMCredMouldItemForm)d;

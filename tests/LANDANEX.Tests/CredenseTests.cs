@@ -33,10 +33,16 @@ namespace LANDANEX.Tests
         /// <summary>Types into a grid cell as the user does (edit mode, text, leave).</summary>
         internal static void Type(FpSpread grid, int row, int col, string text)
         {
+            Typing(grid, row, col, text);
+            grid.EditMode = false;
+        }
+
+        /// <summary>Types into a grid cell and leaves its editor open, as a user who then clicks a toolbar button.</summary>
+        internal static void Typing(FpSpread grid, int row, int col, string text)
+        {
             grid.ActiveSheet.SetActiveCell(row, col);
             grid.EditMode = true;
             Host.All<TextBox>(grid).Single().Text = text;
-            grid.EditMode = false;
         }
 
         /// <summary>新建, two lines (summary, subject by code, debit / credit), 保存.</summary>

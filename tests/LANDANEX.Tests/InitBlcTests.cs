@@ -86,7 +86,8 @@ namespace LANDANEX.Tests
             Open((h, f) =>
             {
                 CredenseTests.Type(f.fps, Row(f.fps, "990101"), 7, "100");
-                CredenseTests.Type(f.fps, Row(f.fps, "990102"), 7, "50");
+                CredenseTests.Typing(f.fps, Row(f.fps, "990102"), 7, "50");
+                Host.Tool(f, "保存");
                 CredenseTests.Type(f.fps, Row(f.fps, "990102"), 7, "abc");
                 Assert.Equal(50m, Convert.ToDecimal(f.fps.ActiveSheet.Cells[Row(f.fps, "990102"), 7].Value));
                 parent = f.fps.ActiveSheet.Cells[Row(f.fps, "9901"), 7].Value;
@@ -161,22 +162,26 @@ namespace LANDANEX.Tests
             object shown = null, items = null;
             Subjects();
             Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname, eltcodetype, fieldelttype) values (1, 'FUNCSUBJECT', '功能科目', 'EXPFUNC', '功能科目', 2, 1)");
-            Scalar("insert into t_fmsubjelt select subjid, (select accteltid from t_fmelement where acctid=1) from t_fmsubject where subjcode='990101'");
+            Scalar("insert into t_fmelement (acctid, accteltcode, accteltname, reffieldcode, reffieldname, eltcodetype, fieldelttype) values (1, 'UNITINFO', '预算单位', 'BDGAGENCY', '预算单位', 2, 1)");
+            Scalar("insert into t_fmsubjelt select subjid, accteltid from t_fmsubject s, t_fmelement e where subjcode='990101' and e.acctid=1");
             Open((h, f) =>
             {
                 h.Then(d => d.BeginInvoke((Action)(() =>
                 {
                     var e = (FMSubjEltInitBlcForm)d;
                     Assert.True(e.fps.Width > e.utSubject.Width, e.fps.Width + " " + e.utSubject.Width);
-                    e.utSubject.Nodes[0].Nodes[0].Selected = true;
-                    h.Then(s => { var sel = (FMSubjEltSelectForm)s; sel.btnQuanRight.PerformClick(); sel.btnOK.PerformClick(); });
-                    Host.Tool(e, "编辑");
+                    for (int n = 0; n < 2; n++)
+                    {
+                        e.utSubject.Nodes[0].Nodes[n].Selected = true;
+                        h.Then(s => { var sel = (FMSubjEltSelectForm)s; sel.btnQuanRight.PerformClick(); sel.btnOK.PerformClick(); });
+                        Host.Tool(e, "编辑");
+                    }
                     Host.Tool(e, "配置");
                     SheetView sheet = e.fps.ActiveSheet;
                     rows = sheet.RowCount;
                     sheet.Cells[0, sheet.ColumnCount - 1].Value = 80;
-                    sheet.Cells[1, sheet.ColumnCount - 1].Value = 20;
                     DoubleClick(e.fps, 1, sheet.ColumnCount - 2);
+                    CredenseTests.Typing(e.fps, 1, sheet.ColumnCount - 1, "20");
                     h.ThenClick("OK");
                     Host.Tool(e, "保存");
                     Host.Tool(e, "关闭");
@@ -185,10 +190,10 @@ namespace LANDANEX.Tests
                 shown = f.fps.ActiveSheet.Cells[Row(f.fps, "990101"), 7].Value;
                 leaf = Value("990101");
                 parent = Value("9901");
-                items = Scalar("select string_agg(blcdc || expfunc || ':' || blcvalue, ' ' order by expfunc) from t_fmsubjeltinitblc");
+                items = Scalar("select string_agg(blcdc || expfunc || bdgagency || ':' || blcvalue, ' ' order by expfunc) from t_fmsubjeltinitblc where blcvalue<>0");
             });
-            Assert.Equal(2, rows);
-            Assert.Equal("借1:80.00 贷2:20.00", items);
+            Assert.Equal(6, rows);
+            Assert.Equal("借11:80.00 贷21:20.00", items);
             Assert.Equal(60m, Convert.ToDecimal(shown));
             Assert.Equal(60m, leaf);
             Assert.Equal(60m, parent);

@@ -218,7 +218,7 @@ namespace LANDANEX.Tests
                     Assert.Equal(b.FUNDCARDNO, f.lbFundCardNo.Text);
                     Host.Tool(f, "新建");
                     Type(f.grdCred, 0, 14, "拨款");
-                    f.grdCred.ActiveSheet.Cells[0, 17].Value = 10m;
+                    CredenseTests.Typing(f.grdCred, 0, 17, "10");
                     h.Then(ok);
                     Host.Tool(f, "保存");
                     Host.Tool(f, "取消");

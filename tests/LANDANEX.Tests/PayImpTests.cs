@@ -132,10 +132,11 @@ namespace LANDANEX.Tests
                 Assert.Equal(0, f.grdAddInfo.ActiveSheet.RowCount);
                 Assert.Equal("FALSE", f.grdMainVoucher.ActiveSheet.Cells[0, 0].Text.ToUpper());
                 f.radImp.Checked = true;
+                CredenseTests.Typing(f.grdConditionList, 0, 1, "ZF003");   // 单据编号, not committed before 查询
                 Host.Tool(f, "查询");
-                Assert.Equal(new[] { "ZF001", "ZF003" }, Docs(f));
+                Assert.Equal(new[] { "ZF003" }, Docs(f));
                 string no = Host.Scalar("select t.credtypechar || '-' || c.credno from t_fmcredense c join t_fmcredtype t on t.credtypeid=c.credtypeid where c.credid=(select max(credid) from t_fmpayimpreco)").ToString();
-                Assert.Equal(new[] { no, no }, new[] { 0, 1 }.Select(r => f.grdMainVoucher.ActiveSheet.Cells[r, 0].Text));
+                Assert.Equal(no, f.grdMainVoucher.ActiveSheet.Cells[0, 0].Text);
             }, 2, 3);
         }
 

@@ -26,7 +26,7 @@ namespace LANDANEX.Tests
                     levels = f.grdSubjectLevel.ActiveSheet.RowCount;
                     types = f.grdSubjectType.ActiveSheet.RowCount;
                     f.numSubLevelCount.Value = 5;
-                    f.grdSubjectLevel.ActiveSheet.Cells[4, 1].Text = "3";
+                    CredenseTests.Typing(f.grdSubjectLevel, 4, 1, "3");
                     f.BeginInvoke((Action)(() => { Host.Tool(f, "保存"); Host.Tool(f, "关闭"); }));
                 }).ThenClick("OK");
                 h.Main.OpenScreen(2);

@@ -299,6 +299,7 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
         #region 工具栏
         void tsToolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
+            MFMOwnFundVoucherForm.grdCred.EditMode = false;
             switch (e.ClickedItem.Text)
             {
                 case "新建":

@@ -146,6 +146,7 @@ namespace LANDANEX.FM.UI.Account.UIC.SysInitInfo
         {
             try
             {
+                SysInitInfoForm.grdSubjectLevel.EditMode = false;
                 switch (e.ClickedItem.Text)
                 {
                     case "保存":

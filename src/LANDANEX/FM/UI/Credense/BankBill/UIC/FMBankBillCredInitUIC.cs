@@ -53,6 +53,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
         /// </summary>
         private void tsToolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
+            MFMBankBillCredenseForm.grdCredense.EditMode = false;
             // Buttons are dispatched by their display text, so renaming a toolbar item's text
             // silently disconnects it from its action.
             switch (e.ClickedItem.Text)

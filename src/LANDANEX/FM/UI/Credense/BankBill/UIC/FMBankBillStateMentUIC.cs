@@ -210,6 +210,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
         /// <param name="e"></param>
         private void tsToolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
+            MFMBankBillStatementForm.grdStateMent.EditMode = false;
             // Dispatch uses the visible button text, so renaming a toolbar item breaks its action
             // without any error.
             switch (e.ClickedItem.Text)

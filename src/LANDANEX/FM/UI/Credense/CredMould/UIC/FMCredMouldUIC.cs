@@ -778,6 +778,7 @@ namespace LANDANEX.FM.UI.Credense.CredMould.UIC
         {
             if (fpsCredMould.RowCount > 0)
             {
+                this.fpsCredMould.SetActiveCell(fpsCredMould.ActiveRowIndex, 0);
                 if (fpsCredMould.ActiveRow != null)
                 {
                     if (fpsCredMould.Cells[fpsCredMould.ActiveRowIndex, 2].Text == "")

@@ -833,6 +833,7 @@ namespace LANDANEX.FM.UI.Credense.PayImp.UIC
         /// <param name="e"></param>
         void ultManage_ToolClick(object sender, ToolStripItemClickedEventArgs e)
         {
+            PayImpForm.grdConditionList.EditMode = false;
             switch (e.ClickedItem.Text)
             {
                 case "查询":

@@ -521,6 +521,7 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
         {
             try
             {
+                InitValueForm.fps.EditMode = false;
                 // Menu items are matched by their displayed text, so renaming an item means
                 // changing the matching case here.
                 switch (e.ClickedItem.Text)

@@ -163,6 +163,7 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
         {
             try
             {
+                mFMSubjEltInitBlcForm.fps.EditMode = false;
                 // Dispatch goes by the visible item text, so renaming a toolbar button breaks its
                 // action.
                 switch (e.ClickedItem.Text)
