@@ -162,10 +162,7 @@ namespace LANDANEX.Tests
                             var leaf = f.fpsLeafSubject;
                             foreach (var cell in new[] { Tuple.Create(1, "30"), Tuple.Create(0, "70") })
                             {
-                                leaf.ActiveSheet.SetActiveCell(cell.Item1, 2);
-                                leaf.EditMode = true;
-                                Host.All<TextBox>(leaf).Single().Text = cell.Item2;
-                                leaf.EditMode = false;
+                                CredenseTests.Type(leaf, cell.Item1, 2, cell.Item2);
                                 total += leaf.ActiveSheet.Cells[2, 2].Text + ",";
                             }
                             f.chkUseSpecialAbst.CheckState = CheckState.Checked;

@@ -279,9 +279,7 @@ namespace LANDANEX.Tests
                     Host.Tool(f, "新建");
                     Host.Tool(f, "增行");
                     Assert.Equal("", f.grdCred.ActiveSheet.Cells[1, 1].Text);
-                    f.grdCred.ActiveSheet.SetActiveCell(0, 1);
-                    f.grdCred.EditMode = true;
-                    Host.All<TextBox>(f.grdCred).Single().Text = "9901";
+                    Typing(f.grdCred, 0, 1, "9901");
                     typeof(FpSpread).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f.grdCred, new object[] { Keys.Enter });
                     Assert.Equal("0,2", f.grdCred.ActiveSheet.ActiveRowIndex + "," + f.grdCred.ActiveSheet.ActiveColumnIndex);
                     Host.All<TextBox>(f.grdCred).Single().Text = "7";

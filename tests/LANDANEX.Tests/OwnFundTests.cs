@@ -47,22 +47,13 @@ namespace LANDANEX.Tests
             }
         }
 
-        /// <summary>Types into a grid cell as the user does (edit mode marks the row, leave).</summary>
-        static void Type(FpSpread grid, int row, int col, string text)
-        {
-            grid.ActiveSheet.SetActiveCell(row, col);
-            grid.EditMode = true;
-            Host.All<TextBox>(grid).Single().Text = text;
-            grid.EditMode = false;
-        }
-
         /// <summary>A card line: unit 教育局, summary, amount.</summary>
         static void Line(OwnFundVoucherForm f, int row, string digest, decimal amt)
         {
             var sheet = f.grdCred.ActiveSheet;
             sheet.Cells[row, 4].Text = "[002]教育局";
             sheet.Cells[row, 4].Tag = 3;
-            Type(f.grdCred, row, 14, digest);
+            CredenseTests.Type(f.grdCred, row, 14, digest);
             sheet.Cells[row, 17].Value = amt;
         }
 
@@ -217,7 +208,7 @@ namespace LANDANEX.Tests
                     var f = h.Open<OwnFundVoucherForm>(61);
                     Assert.Equal(b.FUNDCARDNO, f.lbFundCardNo.Text);
                     Host.Tool(f, "新建");
-                    Type(f.grdCred, 0, 14, "拨款");
+                    CredenseTests.Type(f.grdCred, 0, 14, "拨款");
                     CredenseTests.Typing(f.grdCred, 0, 17, "10");
                     h.Then(ok);
                     Host.Tool(f, "保存");
