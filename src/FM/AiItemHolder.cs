@@ -138,8 +138,9 @@ namespace FM
                 // direct children.
                 if (child.GetType() == typeof(DGroup))
                 {
-                    AiItemHolder childNode = child.GetChild(Id, last);
-                    if (childNode != null) return childNode;
+                    AiItemHolder childNode = child.GetChild(Id, startFromLabel ? null : last);
+                    if (childNode == last) startFromLabel = true;
+                    else if (childNode != null) return childNode;
                 }
 
                 if (child == last) startFromLabel = true;
