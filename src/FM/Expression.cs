@@ -285,6 +285,8 @@ namespace FM
             {
                 str_after_and = exp.Substring(last_and+own_and.Length).Trim();
                 str_before_and = exp.Substring(0,last_and).Trim();
+                if (str_after_and=="" || str_before_and=="")
+                    return "3 Error: Invalid AND operators";
                 b4 = str_before_and.Substring(str_before_and.Length-1,1);
                 str_before_and = str_before_and.Substring(0,str_before_and.Length-1).Trim();
                 af = str_after_and.Substring(0,1);
@@ -336,6 +338,8 @@ namespace FM
             {
                 str_after_or = exp.Substring(last_or+own_or.Length).Trim();
                 str_before_or = exp.Substring(0,last_or).Trim();
+                if (str_after_or=="" || str_before_or=="")
+                    return "3 Error: Invalid OR operators";
                 b4 = str_before_or.Substring(str_before_or.Length-1,1);
                 str_before_or = str_before_or.Substring(0,str_before_or.Length-1).Trim();
                 af = str_after_or.Substring(0,1);
@@ -368,7 +372,7 @@ namespace FM
             return exp;
         }
         /// <summary>
-        /// An undecided right side gives 2, and two equal sides give 1. 1 against 0 gives 0, and 2
+        /// An undecided side gives 2, and two equal sides give 1. 1 against 0 gives 0, and 2
         /// against 0 gives 2.
         /// </summary>
         private string EvaluateEq(string exp,string own_equivalence)
@@ -388,12 +392,14 @@ namespace FM
             {
                 str_after_eq = exp.Substring(last_eq+own_equivalence.Length).Trim();
                 str_before_eq = exp.Substring(0,last_eq).Trim();
+                if (str_after_eq=="" || str_before_eq=="")
+                    return "3 Error: Invalid EQUIVALENCE operators";
                 b4 = str_before_eq.Substring(str_before_eq.Length-1,1);
                 str_before_eq = str_before_eq.Substring(0,str_before_eq.Length-1).Trim();
                 af = str_after_eq.Substring(0,1);
                 str_after_eq = str_after_eq.Substring(1).Trim();
 
-                if (af == "2")
+                if (af == "2" || b4 == "2")
                 {
                     def = "2";
                 }
@@ -440,6 +446,8 @@ namespace FM
             {
                 str_after_imp = exp.Substring(last_imp+own_implication.Length).Trim();
                 str_before_imp = exp.Substring(0,last_imp).Trim();
+                if (str_after_imp=="" || str_before_imp=="")
+                    return "3 Error: Invalid IMPLICATION operators";
                 b4 = str_before_imp.Substring(str_before_imp.Length-1,1);
                 str_before_imp = str_before_imp.Substring(0,str_before_imp.Length-1).Trim();
                 af = str_after_imp.Substring(0,1);
