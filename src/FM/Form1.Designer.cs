@@ -380,7 +380,7 @@ namespace FM
             // 
             // saveFileDialog1
             // 
-            this.saveFileDialog1.DefaultExt = "*.soap";
+            this.saveFileDialog1.DefaultExt = "soap";
             // 
             // openFileDialog1
             // 
