@@ -330,11 +330,11 @@ namespace FM
 
             System.Windows.Forms.TreeNode cCnode = null;
 
-            // TopNode is the first visible node, so the match starts only if it is the root named
+            // The match starts only if the first root node of the view is the root named
             // in the path.
-            if (control.TopNode.Text == pathArr[0])
+            if (control.Nodes[0].Text == pathArr[0])
             {
-                cCnode = control.TopNode;
+                cCnode = control.Nodes[0];
             }
             else
             {
