@@ -161,9 +161,8 @@ namespace LANDANEX.FM.BLL.Credense.Credense
                 credense.ISAUTO = 1;
                 credense.MAKEDATE = fmmakecredModel.MAKEDATE;
                 credense.MAKER = ApplicationContext.BusinessParameters.UserID;
-                // "hh" is a 12-hour format with no AM/PM marker, so 1 PM and 1 AM record the same
-                // time.
-                credense.MAKETIME = iCredenseService.GetServerData().ToString("hh:mm:ss");
+                // "HH" is a 24-hour format, so 1 PM and 1 AM record different times.
+                credense.MAKETIME = iCredenseService.GetServerData().ToString("HH:mm:ss");
                 credense.LSPayImpRecoModel = fmmakecredModel.LSPayImpRecord;
                 int itemCount = 0;
                 itemCount = fmmakecredModel.LSFMBASEMODEL.Count;
@@ -261,14 +260,21 @@ namespace LANDANEX.FM.BLL.Credense.Credense
                         decimal totalFund2 = decimal.Zero;
                         int oldBdgAgency = 0;
 
-                        // The sort reorders LSFMBASEMODEL in place, but LSPayImpRecoItem is still
-                        // read by the same index i, so the pairing between the two lists only
-                        // holds if they were already in BDGAGENCY order or if the sort does not
-                        // move anything.
+                        // The sort reorders LSFMBASEMODEL in place, and the import records are put
+                        // in the same order in lsRecoSorted, so index i still pairs the two lists.
+                        List<FMCredBaseModel> lsBaseOrig = new List<FMCredBaseModel>(fmmakecredModel.LSFMBASEMODEL);
                         fmmakecredModel.LSFMBASEMODEL.Sort(delegate(FMCredBaseModel x, FMCredBaseModel y)
                         {
                             return Comparer<int>.Default.Compare(x.BDGAGENCY, y.BDGAGENCY);
                         });
+                        List<FMPayImpRecoItemModel> lsRecoSorted = new List<FMPayImpRecoItemModel>();
+                        for (int k = 0; k < itemCount; k++)
+                        {
+                            FMCredBaseModel sortedBase = fmmakecredModel.LSFMBASEMODEL[k];
+                            int origIdx = lsBaseOrig.FindIndex(delegate(FMCredBaseModel b) { return object.ReferenceEquals(b, sortedBase); });
+                            lsBaseOrig[origIdx] = null;
+                            lsRecoSorted.Add(fmmakecredModel.LSPayImpRecoItem[origIdx]);
+                        }
 
                         oldBdgAgency = fmmakecredModel.LSFMBASEMODEL[0].BDGAGENCY;
                         i = 0;
@@ -284,7 +290,7 @@ namespace LANDANEX.FM.BLL.Credense.Credense
                             // This overload takes VOUCHERNO from the base model rather than from
                             // the import record, and RECOID is set on the next line because it
                             // does not set one.
-                            FMPayImpRecoItemModel itmpdebit = GetCopyFromModel(fmmakecredModel.LSPayImpRecoItem[i], fmmakecredModel.LSFMBASEMODEL[i]);
+                            FMPayImpRecoItemModel itmpdebit = GetCopyFromModel(lsRecoSorted[i], fmmakecredModel.LSFMBASEMODEL[i]);
                             itmpdebit.RECOID = tmpItemModeldebit.RECOID;
                             LSPayImpRecoItem.Add(itmpdebit);
 
@@ -319,7 +325,7 @@ namespace LANDANEX.FM.BLL.Credense.Credense
                             totalFund2 += tmpItemModeldebit.FUNDS;
                             tmpItemModeldebit.RECONO = 2 * i + 1;
                             LSItem.Add(tmpItemModeldebit);
-                            Lstemp.Add(GetCopyFromModel(fmmakecredModel.LSPayImpRecoItem[i], fmmakecredModel.LSFMBASEMODEL[i]));
+                            Lstemp.Add(GetCopyFromModel(lsRecoSorted[i], fmmakecredModel.LSFMBASEMODEL[i]));
                         }
                         // This closes the last unit. i now equals itemCount, so record i - 1 is
                         // the last one and the credit RECONO is 2*itemCount.
@@ -368,10 +374,12 @@ namespace LANDANEX.FM.BLL.Credense.Credense
                             LSPayImpRecoItem.Add(itmpdebit);
                         }
                         // The merged debit row goes through the debit path, including the
-                        // extended-subject lookup, but its return value is ignored. A missing
-                        // debit subject therefore leaves this row without a proper SUBJID and the
-                        // voucher still saves.
-                        FillModel(tmpItemModelcredit3, fmmakecredModel.LSFMBASEMODEL[itemCount - 1], "借", ref errMsg);
+                        // extended-subject lookup, and a failure there stops the voucher.
+                        if (!FillModel(tmpItemModelcredit3, fmmakecredModel.LSFMBASEMODEL[itemCount - 1], "借", ref errMsg))
+                        {
+                            credense = new LANDANEX.FM.Model.Credense.Credense.FMCredenseModel();
+                            return false;
+                        }
                         tmpItemModelcredit3.RECONO = 1;
                         tmpItemModelcredit3.FUNDS = totalFund3;
 
@@ -525,8 +533,7 @@ namespace LANDANEX.FM.BLL.Credense.Credense
                 if (IsExtendSubject(fms))
                 {
                     ElementItem ei = DCServiceFactory.GetDCService().GetSingleElementItem("FUNCSUBJECT", fmBaseModel.EXPFUNC);
-                    // If no function code is found, SUBJID keeps whatever value the property copy
-                    // gave it and no error is raised.
+                    // If no function code is found, an error is returned.
                     if (ei.ElementItemCode != null)
                     {
                         returnabst = ei.ElementItemCode.Remove(0, 1);
@@ -541,6 +548,11 @@ namespace LANDANEX.FM.BLL.Credense.Credense
                             errMsg = "借方科目[" + no + "]不存在！";
                             return false;
                         }
+                    }
+                    else
+                    {
+                        errMsg = "功能科目[" + fmBaseModel.EXPFUNC + "]不存在！";
+                        return false;
                     }
 
                 }
