@@ -79,8 +79,8 @@ namespace LANDANEX.FM.BLL.Formula
 
                     if (strSubject == null || strSubject == "")
                     {
-                        // An empty or null code returns the integer -1, not the string "ERROR".
-                        return -1;
+                        // An empty or null code returns the string "ERROR".
+                        return "ERROR";
                     }
                     else
                     {
