@@ -120,6 +120,11 @@ namespace LANDANEX.FM.BLL.Formula
                 {
                     returnvalue = sumtoallvalue;
                 }
+                // Any side other than empty, "借" or "贷" is reported as "ERROR".
+                if (rs_dc != "" && rs_dc != "借" && rs_dc != "贷")
+                {
+                    return "ERROR";
+                }
                 if (rs_dc == "借")
                 {
                     returnvalue=jietotaovalue;
