@@ -164,7 +164,11 @@ namespace LANDANEX.FM.BLL.Formula
                 }
 
                 // A side argument of "借" or "贷" returns that side's gross total instead of the
-                // net. Any other value leaves returnvalue as it was from the previous call.
+                // net. Any other value is reported as "ERROR".
+                if (rs_dc != "" && rs_dc != "借" && rs_dc != "贷")
+                {
+                    return "ERROR";
+                }
                 if (rs_dc == "借")
                 {
                     returnvalue = jietotaovalue;
