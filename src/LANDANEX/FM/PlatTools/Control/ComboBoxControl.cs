@@ -105,8 +105,8 @@ namespace LANDANEX.FM.PlatTools.Control
                 }
 
                 DataRow newRow = dt.NewRow();
-                newRow["bm"] = bm;
-                newRow["mc"] = mc;
+                newRow[0] = bm;
+                newRow[1] = mc;
                 dt.Rows.Add(newRow);
                 datasouce = dt;
                 Items.Add(mc);
@@ -140,8 +140,8 @@ namespace LANDANEX.FM.PlatTools.Control
                 }
 
                 DataRow newRow = dt.NewRow();
-                newRow["bm"] = bm;
-                newRow["mc"] = mc;
+                newRow[0] = bm;
+                newRow[1] = mc;
                 dt.Rows.Add(newRow);
                 datasouce = dt;
                 Items.Add(mc);
@@ -475,9 +475,8 @@ namespace LANDANEX.FM.PlatTools.Control
                     for (int i = 0; i < this.Items.Count; i++)
                     {
                         string listItem = this.GetValue(i);
-                        // Only the typed text is uppercased, so names with lowercase letters only
-                        // match from an empty prefix; the first match in list order wins.
-                        if (listItem.StartsWith(this.Text.ToUpper()))
+                        // Matching ignores case; the first match in list order wins.
+                        if (listItem.StartsWith(this.Text, StringComparison.CurrentCultureIgnoreCase))
                         {
                             matchName = listItem;
                             matchCode = GetBm(i);
