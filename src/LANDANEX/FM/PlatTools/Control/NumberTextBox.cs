@@ -211,10 +211,11 @@ namespace LANDANEX.FM.PlatTools.Control
                     string s = (String)iData.GetData(DataFormats.StringFormat);                    
                     if (!m_bIsLetterOrDigit)
                     {
-                        // This accepts any mix of sign, dot and digit characters, so a paste such
-                        // as "1.2.3" or "--5" gets past the one-dot and one-minus rules enforced
-                        // on typing.
-                        if (System.Text.RegularExpressions.Regex.IsMatch(s, @"^([\-\+.0-9])+$"))
+                        // The text as it would read after the paste must keep the rules enforced
+                        // on typing: one leading minus, one dot and at most Digital decimals.
+                        string sNew = this.Text.Substring(0, this.SelectionStart) + s + this.Text.Substring(this.SelectionStart + this.SelectionLength);
+                        string sPattern = (m_withMinus ? @"^-?" : @"^") + @"[0-9]*" + (m_iDigital > 0 ? @"(\.[0-9]{0," + m_iDigital.ToString() + @"})?" : "") + @"$";
+                        if (s.Length > 0 && System.Text.RegularExpressions.Regex.IsMatch(sNew, sPattern))
                         {
                             base.WndProc(ref m);
                         }
