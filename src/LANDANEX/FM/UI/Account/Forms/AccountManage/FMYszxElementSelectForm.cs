@@ -335,15 +335,18 @@ namespace LANDANEX.FM.UI.Account.Forms.AccountManage
                         string sourceElementCode = record.SOURCEELEMENT;
                         for (int i = 0; i < this.fpfmelement.ActiveSheet.RowCount; i++)
                         {
-                            // Only the code cell (column 4) is required. Name and ID are copied as
-                            // they are, so a code typed by hand is saved with whatever ID column 6
-                            // holds.
-                            if (this.fpfmelement.ActiveSheet.Cells[i, 4].Text == null || this.fpfmelement.ActiveSheet.Cells[i, 4].Text == "")
+                            // The code cell (column 4) must name an item of the target element.
+                            // Name and ID are taken from that item, so a code typed by hand is
+                            // saved with its own ID.
+                            ElementItem typed = this.FMPTElementService.GetSingleElementItemByItemCode(sourceElementCode, this.fpfmelement.ActiveSheet.Cells[i, 4].Text);
+                            if (this.fpfmelement.ActiveSheet.Cells[i, 4].Text == null || this.fpfmelement.ActiveSheet.Cells[i, 4].Text == "" || typed.ElementItemID == 0)
                             {
                                 mOraYszxAccountConvertDAO.RollbackTranction();
                                 MessageBox.Show(string.Format("请先设置第{0}行的对应的辅助核算编码！", (i + 1)));
                                 return;
                             }
+                            this.fpfmelement.ActiveSheet.Cells[i, 5].Text = typed.ElemnetItemName;
+                            this.fpfmelement.ActiveSheet.Cells[i, 6].Text = typed.ElementItemID.ToString();
                         }
                     }
 
