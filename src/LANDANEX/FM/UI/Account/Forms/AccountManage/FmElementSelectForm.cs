@@ -558,6 +558,7 @@ namespace LANDANEX.FM.UI.Account.Forms.AccountManage
                         // Resetting the skip box raises chkIsPass_CheckedChanged, which can reload
                         // the grid before the rows are filtered below.
                         chkIsPass.Checked = false;
+                        comFmElement.Enabled = true;
                         comFmElement.Text = "";
 
                         //查找导入指定的辅助核算
@@ -569,9 +570,9 @@ namespace LANDANEX.FM.UI.Account.Forms.AccountManage
                             // which auto-matches items by code.
                             if (model.ELTFIELDCODE == strModelcode)
                             {
+                                this.numUserLevel.Value = model.ELTLEVEL;
                                 comFmElement.SelectedIndex = i;
                                 comFmElement.Text = model.ToString();
-                                this.numUserLevel.Value = model.ELTLEVEL;
                                 break;
                             }
                         }
@@ -842,6 +843,20 @@ namespace LANDANEX.FM.UI.Account.Forms.AccountManage
                                     MessageBox.Show(string.Format("请先设置第{0}行的对应的辅助核算编码！", i+1));
                                     return;
                                 }
+                                // A code typed by hand is saved with the ID and name of its own
+                                // item. A user row (CAUSER) holds a user id and stays as picked.
+                                if (strViewpoint != "CAUSER")
+                                {
+                                    ElementItem typed = this.FMPTElementService.GetSingleElementItemByItemCode(((FMSysElementModel)this.comFmElement.SelectedItem).SOURCEELEMENT, this.fpfmelement.ActiveSheet.Cells[i, 4].Text);
+                                    if (typed.ElementItemID == 0)
+                                    {
+                                        this.mAccountRecoveryDAO.RollbackTranction();
+                                        MessageBox.Show(string.Format("请先设置第{0}行的对应的辅助核算编码！", i+1));
+                                        return;
+                                    }
+                                    this.fpfmelement.ActiveSheet.Cells[i, 5].Text = typed.ElemnetItemName;
+                                    this.fpfmelement.ActiveSheet.Cells[i, 6].Text = typed.ElementItemID.ToString();
+                                }
                             }
                         }
                         sysElementModel = (FMSysElementModel)this.comFmElement.SelectedItem;
@@ -1021,15 +1036,16 @@ namespace LANDANEX.FM.UI.Account.Forms.AccountManage
         }
 
         /// <summary>
-        /// Checking skip empties the grid and disables the combo; unchecking reloads the type's
-        /// saved target element, level and item mappings.
+        /// Checking skip empties the grid and disables the combo; unchecking reloads the rows from
+        /// the archive and the type's saved target element and level. The tree's AfterSelect then
+        /// shows the type's rows with their saved item mappings.
         /// </summary>
         private void chkIsPass_CheckedChanged(object sender, EventArgs e)
         {
             if (chkIsPass.Checked == true)
             {
-                // Clearing all rows drops every type's rows, not just the current one's; only the
-                // saved rows of this type come back on uncheck.
+                // Clearing all rows drops every type's rows, not just the current one's; unchecking
+                // reloads them from the archive.
                 this.fpfmelement.ActiveSheet.RowCount = 0;
                 this.comFmElement.Text = "";
                 this.comFmElement.Enabled = false;
@@ -1037,6 +1053,10 @@ namespace LANDANEX.FM.UI.Account.Forms.AccountManage
             else
             {
                 this.comFmElement.Enabled = true;
+                if (this.fpfmelement.ActiveSheet.RowCount == 0)
+                {
+                    GetFmCvdicnumitemFromFile();
+                }
 
                 if (this.utYszxAstTree.ActiveNode != null)
                 {
@@ -1059,29 +1079,6 @@ namespace LANDANEX.FM.UI.Account.Forms.AccountManage
                             }
                         }
                         this.numUserLevel.Value = Convert.ToInt32(dt.Rows[0]["ELTLEVEL"].ToString());
-                    }
-
-                    // Rebuilds the grid from the saved item list, so after unchecking only this
-                    // type's rows exist, and they stay visible.
-                    dt = this.mAccountRecoveryDAO.GetAllAstItemList(this.recovery_acctid, this.ZtCode, strViewpoint);
-                    if (dt != null && dt.Rows.Count > 0 && chkIsPass.Checked == false)
-                    {
-                        this.fpfmelement.ActiveSheet.RowCount = dt.Rows.Count;
-                        for (int i = 0; i < dt.Rows.Count; i++)
-                        {
-                            this.fpfmelement.ActiveSheet.Cells[i, 0].Text = dt.Rows[i]["ZTCODE"].ToString();
-                            this.fpfmelement.ActiveSheet.Cells[i, 1].Text = dt.Rows[i]["ASTCODE"].ToString();
-                            this.fpfmelement.ActiveSheet.Cells[i, 2].Text = dt.Rows[i]["REFCODE"].ToString();
-                            this.fpfmelement.ActiveSheet.Cells[i, 3].Text = dt.Rows[i]["REFNAME"].ToString();
-                            //查询转换关系
-                            DataTable elttCVDt =this.mAccountRecoveryDAO.GetZtCvItemList(this.recovery_acctid,ztcode, strViewpoint, dt.Rows[i]["REFCODE"].ToString());
-                            if (elttCVDt != null && elttCVDt.Rows.Count > 0)
-                            {
-                                this.fpfmelement.ActiveSheet.Cells[i, 6].Text = elttCVDt.Rows[0]["NEWITEMID"].ToString();
-                                this.fpfmelement.ActiveSheet.Cells[i, 4].Text = elttCVDt.Rows[0]["NEWITEMCODE"].ToString();
-                                this.fpfmelement.ActiveSheet.Cells[i, 5].Text = elttCVDt.Rows[0]["NEWITEMNAME"].ToString();
-                            }
-                        }
                     }
 
                 }
