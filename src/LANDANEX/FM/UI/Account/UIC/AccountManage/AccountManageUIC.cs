@@ -701,7 +701,7 @@ namespace LANDANEX.FM.UI.Account.UIC.AccountManage
                 this.AccountManageForm.grdAccountInfo.ActiveSheet.Cells[rowIndex, 6].Text = accountInfo.BEGINDATE;
 
                 //判断是否为整数
-                if (System.Text.RegularExpressions.Regex.IsMatch(accountInfo.CREATER, @"^[+-]?\d*$"))
+                if (System.Text.RegularExpressions.Regex.IsMatch(accountInfo.CREATER, @"^[+-]?\d+$"))
                 {
                     //查找用户对象
                     CAUserModel userInfo = CAService.FindUser(Convert.ToInt32(accountInfo.CREATER));
