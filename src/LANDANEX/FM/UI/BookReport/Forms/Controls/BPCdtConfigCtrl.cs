@@ -187,13 +187,14 @@ namespace LANDANEX.FM.UI.BookReport.Forms.Controls
                         AddBPCdtConfigDomainCtrlDomain(FieldItemList[0]);
                     }
                 }
-                // Each pass removes the current editor, not necessarily the last one, and then
-                // moves focus to a neighbour. After an add, the current editor is the last, so
-                // repeated removals take editors from the end.
+                // Each pass makes current an editor whose field is no longer listed, or else the
+                // last one, and removes it, so the editors that stay keep their conditions.
                 if (FieldItemList.Count < bpCdtConfigDomainCtrls.Count)
                 {
                     while (bpCdtConfigDomainCtrls.Count - FieldItemList.Count > 0)
                     {
+                        int removeIndex = bpCdtConfigDomainCtrls.FindIndex(delegate(BPCdtConfigDomainCtrl ctrl) { return !FieldItemList.Exists(delegate(FMElementModel f) { return f.REFFIELDCODE == ctrl.FieldItem.REFFIELDCODE; }); });
+                        SetCurrentBPConfigDomain(removeIndex < 0 ? bpCdtConfigDomainCtrls.Count - 1 : removeIndex);
                         RemoveBPCdtConfigDomainCtrlDomain();
                     }
                 }
