@@ -220,6 +220,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// </summary>
         private void a4ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            isA4 = false;
             PrintByA4OrB5();
         }
 
@@ -228,6 +229,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// </summary>
         private void b5ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            isA4 = true;
             PrintByA4OrB5();
         }
 
@@ -867,9 +869,9 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// </summary>
         private void PrintByA4OrB5()
         {
-            // Both the A4 and the B5 menu items call this, and each click flips the current size,
-            // so clicking A4 while A4 is already active switches to B5; the check marks then
-            // follow the new value.
+            // Both the A4 and the B5 menu items call this after setting the opposite size, and
+            // each call flips the current size, so a click always ends on the size picked; the
+            // check marks then follow the new value.
             if (isA4) isA4 = false;
             else isA4 = true;
             if (isA4)
