@@ -177,9 +177,9 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// </summary>
         private void PrintByA4OrB5()
         {
-            // Both the A4 and the B5 menu items call this, and it always flips the current size
-            // rather than selecting the one clicked, so clicking A4 while A4 is already active
-            // switches to B5. The check marks are then set to match the new value of isA4.
+            // Both the A4 and the B5 menu items call this, and it always flips the current size,
+            // so each menu handler first sets isA4 to the opposite of the size clicked. The check
+            // marks are then set to match the new value of isA4.
             if (isA4 == true)
             {
                 isA4 = false;
@@ -209,6 +209,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// <param name="e">事件</param>
         private void a4ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            isA4 = false;
             PrintByA4OrB5();
         }
 
@@ -219,6 +220,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// <param name="e">事件</param>
         private void b5ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            isA4 = true;
             PrintByA4OrB5();
         }
 
