@@ -331,6 +331,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
                     if (this.FMMenualReportService.InsertFMMenualReport(menual, ref msg))
                     {
                        ShowInformationMsg("自动添加该文件为查询模板成功！");
+                       open_menualid = menual.MENUALID.ToString();
                        bpqueryparameters.AllCred = this.bpcdtautoqueryform.chkCredence.Checked;
                        bpqueryparameters.RqBegin = bpcdtautoqueryform.datStart.Value.ToString();
                        bpqueryparameters.RqEnd = bpcdtautoqueryform.datEnd.Value.ToString();
