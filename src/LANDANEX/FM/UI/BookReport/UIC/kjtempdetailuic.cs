@@ -153,6 +153,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// <param name="e">事件参数</param>
         private void a4ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            isA4 = false;
             PrintByA4OrB5();
         }
 
@@ -163,6 +164,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// <param name="e">事件参数</param>
         private void b5ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            isA4 = true;
             PrintByA4OrB5();
         }
 
