@@ -484,6 +484,7 @@ namespace LANDANEX.FM.UI.Common
                 ListViewItem li = new ListViewItem(ei.ElementItemCode);
                 li.SubItems.Add(ei.ElemnetItemName);
                 li.Tag = ei;
+                li.Checked = listView.CheckBoxes && selectedItemList.Contains(ei);
                 listView.Items.Add(li);
             }
             if (listView.Items.Count > 0)
