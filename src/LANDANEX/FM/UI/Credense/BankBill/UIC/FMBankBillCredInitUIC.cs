@@ -796,15 +796,18 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                 sv.Cells[row, 2].Value = m.MAKEDATE;
                 sv.Cells[row, 3].Value = m.CREDNAME;
                 sv.Cells[row, 4].Value = m.ABSTNAME;
-                // Only one amount column is written, depending on the debit/credit flag. The row's
+                // Only one amount column holds a value, depending on the debit/credit flag; the
+                // other is cleared. The row's
                 // Tag is reset to this DTO so later edits and deletes use it.
                 if (m.CREDDC=="借")
                 {
                     sv.Cells[row, 5].Value = m.CREDFUNDS;
+                    sv.Cells[row, 6].Value = null;
                 }
                 else
                 {
                     sv.Cells[row, 6].Value = m.CREDFUNDS;
+                    sv.Cells[row, 5].Value = null;
                 }
                 sv.Cells[row, 8].Value = m.VOUCHERNO;
                 sv.Rows[row].Tag = m;
