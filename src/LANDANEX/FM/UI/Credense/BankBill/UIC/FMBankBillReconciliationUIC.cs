@@ -955,7 +955,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                     break;
                     //不处于编辑状态
                 case EditStates.View :
-                    mFMBankBillReconciliationForm.tsToolStrip.Items["对账"].Enabled = true;
+                    mFMBankBillReconciliationForm.tsToolStrip.Items["对账"].Enabled = mFMBankBillReconciliationForm.cboZt.GetBm() == "未达";
                     mFMBankBillReconciliationForm.tsToolStrip.Items["手工"].Enabled = true;
                     mFMBankBillReconciliationForm.tsToolStrip.Items["检查"].Enabled = false;
                     mFMBankBillReconciliationForm.tsToolStrip.Items["刷新"].Enabled = true;
@@ -1074,10 +1074,9 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                         }
                         else if (FM_BankBillCheckField == "原始单据号+金额")
                         {
-                            // The statement row's own certificate number is compared untrimmed
-                            // against the other row's trimmed one, so a trailing space on m can
-                            // make it fail to count even itself and drop the count to 0.
-                            if (m.CERTIFICATENO.Equals(StateMentlist[j].CERTIFICATENO.Trim()))
+                            // Both certificate numbers are compared trimmed, so trailing spaces
+                            // do not affect the match.
+                            if (m.CERTIFICATENO.Trim().Equals(StateMentlist[j].CERTIFICATENO.Trim()))
                             {
                                 count++;
                                 startindex = j;
