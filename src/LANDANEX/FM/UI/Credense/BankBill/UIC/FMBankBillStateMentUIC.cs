@@ -745,9 +745,10 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                         // The two grid columns become one direction and one amount. An empty debit
                         // means credit. For example, debit "" and credit "80" give 贷 80, and debit
                         // "80" gives 借 80. If the debit is "0" and the credit non-zero, the line
-                        // is still stored as 借 0.
-                        dto.BANKDC = _BANKDC == "" ? "贷" : "借";
-                        string _bankfunds = _BANKDC == "" ? _BANKFUNDS : _BANKDC;
+                        // is stored as 贷 with the credit amount.
+                        bool _isCredit = _BANKDC == "" || (base.GetDecimal(_BANKDC) == 0 && base.GetDecimal(_BANKFUNDS) != 0);
+                        dto.BANKDC = _isCredit ? "贷" : "借";
+                        string _bankfunds = _isCredit ? _BANKFUNDS : _BANKDC;
                         dto.BANKFUNDS = Convert.ToDecimal(_bankfunds);
                         dto.CurRowIndex = i;
                         dto.DataState = DetailRowState.Added;
