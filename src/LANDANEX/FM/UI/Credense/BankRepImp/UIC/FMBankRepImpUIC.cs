@@ -149,6 +149,10 @@ namespace LANDANEX.FM.UI.Credense.BankRepImp.UIC
                             {
                                 ShowInformationMsg(errMsg);
                             }
+                            if (MFMBankRepImpForm.lsvReportNo.SelectedItem != null)
+                            {
+                                DisplayCredenseToGrid((FMBankRepImpModel)MFMBankRepImpForm.lsvReportNo.SelectedItem);
+                            }
                             
                         }
                         // The handler is attached again after every pass through the import
@@ -344,7 +348,9 @@ namespace LANDANEX.FM.UI.Credense.BankRepImp.UIC
                 string subj = MFMBankRepImpForm.fpsLeafSubject.ActiveSheet.Cells[1, 2].Text;
                 for (int i = 0; i < iRowCount - 1; i++)
                 {
-                    sum += Convert.ToDouble(MFMBankRepImpForm.fpsLeafSubject.ActiveSheet.Cells[i, 2].Text);
+                    double cellValue;
+                    double.TryParse(MFMBankRepImpForm.fpsLeafSubject.ActiveSheet.Cells[i, 2].Text, out cellValue);
+                    sum += cellValue;
                 }
                 MFMBankRepImpForm.fpsLeafSubject.ActiveSheet.Cells[iRowCount - 1, 2].Text = Convert.ToString(sum);
             }
