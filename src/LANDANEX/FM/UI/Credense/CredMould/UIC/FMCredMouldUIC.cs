@@ -333,10 +333,17 @@ namespace LANDANEX.FM.UI.Credense.CredMould.UIC
         private void frmCredMouldItem_ItemAndParentAllSaved(int NewID)
         {
             // Called by the item form after it has saved both the template and its items. The new
-            // ID is written back to the active row so a later save updates that record and does
-            // not insert it again.
+            // ID is written back to the row holding the template's code so a later save updates
+            // that record and does not insert it again.
             this.fmCredMouldModel.CREDMOULDID = NewID;
-            this.fpsCredMould.Cells[fpsCredMould.ActiveRowIndex, 0].Text = NewID.ToString();
+            for (int i = 0; i < fpsCredMould.RowCount; i++)
+            {
+                if (fpsCredMould.Cells[i, 1].Text == this.fmCredMouldModel.CREDMOULDCODE)
+                {
+                    this.fpsCredMould.Cells[i, 0].Text = NewID.ToString();
+                    break;
+                }
+            }
             isNotSave = false;
         }
 
@@ -739,8 +746,8 @@ namespace LANDANEX.FM.UI.Credense.CredMould.UIC
                 //删除行
                 fpsCredMould.RemoveRows(fpsCredMould.ActiveRowIndex, 1);
 
-                // This clears the unsaved flag even when other rows still hold unsaved edits.
-                isNotSave = false ;
+                // The unsaved flag stays set while rows remain, since they may still hold unsaved edits.
+                isNotSave = isNotSave && fpsCredMould.RowCount > 0;
             }
             
 
