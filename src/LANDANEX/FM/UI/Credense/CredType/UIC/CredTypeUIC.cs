@@ -246,7 +246,7 @@ namespace LANDANEX.FM.UI.Credense.CredType.UIC
                         {
                             // modify blocks a save when nothing changed. In that case marker stays
                             // "Editor" and editing continues.
-                            if (modify())
+                            if (modify() && this.verify())
                             {
                                 this.UpData();
                                 this.ShowData();
@@ -671,17 +671,20 @@ namespace LANDANEX.FM.UI.Credense.CredType.UIC
 
         #region 判断输入
         /// <summary>
-        /// Checks a new category before it is saved. Name and prefix must not match any grid row,
-        /// and code, name and prefix must not be empty.
+        /// Checks a new or edited category before it is saved. Name and prefix must not match any
+        /// other grid row, and code, name and prefix must not be empty.
         /// </summary>
         private bool verify()
         {
             int row = MCREDTYPEFORM.grdCredType.ActiveSheet.RowCount;
             for (int i = 0; i < row; i++)
             {
-                // The new placeholder row is in the grid with an empty name and prefix, so an
-                // empty entry is caught here as a duplicate before the empty checks below are
-                // reached.
+                // The active row is the one being added or edited, so it is skipped. An empty
+                // entry is caught by the empty checks below.
+                if (i == MCREDTYPEFORM.grdCredType.ActiveSheet.ActiveRowIndex)
+                {
+                    continue;
+                }
                 if (MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[i, 1].Text == mCredTypeForm.txtCredTypeName.Text)
                 {
                     this.ShowWarningMsg("凭证类别名称不能重复！");
