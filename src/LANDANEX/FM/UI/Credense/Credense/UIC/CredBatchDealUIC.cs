@@ -22,6 +22,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
         int credEndState;
         int mAcctID;
         int mCredTypeID;
+        bool mFilterByType;
         string mAcctTerm;
 
         public FMCredBatchDeal FmCredBatchDeal
@@ -63,6 +64,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                 credEndState = endState;
                 mAcctID = acctID;
                 mCredTypeID = credTypeID;
+                mFilterByType = true;
                 mAcctTerm = acctTerm;
                 FmCredBatchDeal.ShowDialog();
             }
@@ -84,6 +86,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                 credStartState = startState;
                 credEndState = endState;
                 mAcctID = acctID;
+                mFilterByType = false;
                 mAcctTerm = acctTerm;
                 FmCredBatchDeal.ShowDialog();
             }
@@ -106,9 +109,12 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                         // columns 1 to 6 gets (700 - 100) / 6 = 100.
                         CredBatchDeal(credStartState, credEndState);
                         // After a batch run the grid is reloaded with vouchers still in the start
-                        // state, so moved vouchers drop out of view; this reload never filters by
-                        // voucher type, even when the dialog was opened with one.
-                        ShowCredData(CredenseService.FindCredList(mAcctID, mAcctTerm,credStartState));
+                        // state, so moved vouchers drop out of view; this reload filters by
+                        // voucher type only when the dialog was opened with one.
+                        if (mFilterByType)
+                            ShowCredData(CredenseService.FindCredList(mAcctID, mAcctTerm, mCredTypeID, credStartState));
+                        else
+                            ShowCredData(CredenseService.FindCredList(mAcctID, mAcctTerm,credStartState));
                         break;
                     case "全选":
                         SelectOrUndoSelect(true);
