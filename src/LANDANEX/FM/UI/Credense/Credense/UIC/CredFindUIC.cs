@@ -327,8 +327,10 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                                     // are queried per voucher, so the number of database round
                                     // trips grows with the list. An argument {0} is passed but
                                     // never used in the format.
-                                    decimal funds = Convert.ToDecimal(CredenseService.FindDataBySQL(string.Format("select  sum(t.funds) from t_fmcreditem t    where    t.credid='{1}' and t.dc='借' ", BusinessParameters.AcctID, credId)).Rows[0][0].ToString());
-                                    string absname = CredenseService.FindDataBySQL(string.Format("select  t.abstname from t_fmcreditem t    where  t.credid='{1}' and t.recono=(select min(i.recono) from t_fmcreditem i where i.credid='{1}' ) ", BusinessParameters.AcctID, credId)).Rows[0][0].ToString();
+                                    string fundsText = CredenseService.FindDataBySQL(string.Format("select  sum(t.funds) from t_fmcreditem t    where    t.credid='{1}' and t.dc='借' ", BusinessParameters.AcctID, credId)).Rows[0][0].ToString();
+                                    decimal funds = fundsText == "" ? 0 : Convert.ToDecimal(fundsText);
+                                    DataTable dtAbs = CredenseService.FindDataBySQL(string.Format("select  t.abstname from t_fmcreditem t    where  t.credid='{1}' and t.recono=(select min(i.recono) from t_fmcreditem i where i.credid='{1}' ) ", BusinessParameters.AcctID, credId));
+                                    string absname = dtAbs.Rows.Count > 0 ? dtAbs.Rows[0][0].ToString() : "";
 
                                     dr["acctterm"] = lsCred[i].ACCTTERM;
                                     dr["credtypeid"] = lsCredType[ictt].CREDTYPENAME;
