@@ -97,7 +97,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                 m_cm.MAKER = ApplicationContext.BusinessParameters.UserID;
                 m_cm.AUDITOR = 0;
                 m_cm.CHARPER = 0;
-                m_cm.MAKETIME = this.CredenseService.GetServerData().ToString("hh:mm:ss");
+                m_cm.MAKETIME = this.CredenseService.GetServerData().ToString("HH:mm:ss");
                 // The new ID must be assigned before GetCredNo and before the items are relinked
                 // below.
                 m_cm.CREDID = this.CredenseService.GetSno();
