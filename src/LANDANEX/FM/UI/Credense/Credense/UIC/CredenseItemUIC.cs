@@ -568,7 +568,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                     // ShowOneCredData parses it back by fixed positions 0-4, 5-2 and 8-2.
                     fmCredenseModel.MAKEDATE = MFMCREDENSEFORM.dtDate.Value.Year + "-" + MFMCREDENSEFORM.dtDate.Value.Month.ToString("00")
                                                 + "-" + MFMCREDENSEFORM.dtDate.Value.Day.ToString("00");
-                    fmCredenseModel.MAKETIME = ((IFMManageService)this.CredenseService).GetServerData().ToString("hh:mm:ss");
+                    fmCredenseModel.MAKETIME = ((IFMManageService)this.CredenseService).GetServerData().ToString("HH:mm:ss");
                     fmCredenseModel.APPNUM = System.Convert.ToInt32(MFMCREDENSEFORM.udAcc.Value);
                     fmCredenseModel.MAKER = LANDANEX.Framework.ApplicationContext.BusinessParameters.UserID;
                     FmCredenseModel.ACCTID = LANDANEX.Framework.ApplicationContext.BusinessParameters.AcctID;
@@ -584,7 +584,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                     fmCredenseModel.CREDTYPEID = this.fmCredTypeModel.CREDTYPEID;
                     fmCredenseModel.MAKEDATE = MFMCREDENSEFORM.dtDate.Value.Year + "-" + MFMCREDENSEFORM.dtDate.Value.Month.ToString("00")
                                                 + "-" + MFMCREDENSEFORM.dtDate.Value.Day.ToString("00");
-                    fmCredenseModel.MAKETIME = ((IFMManageService)this.CredenseService).GetServerData().ToString("hh:mm:ss");
+                    fmCredenseModel.MAKETIME = ((IFMManageService)this.CredenseService).GetServerData().ToString("HH:mm:ss");
                     fmCredenseModel.APPNUM = System.Convert.ToInt32(MFMCREDENSEFORM.udAcc.Value);
                 }
 
