@@ -997,7 +997,7 @@ namespace LANDANEX.FM.UI.Credense.PayImp.UIC
                         {
                              amtc = Convert.ToDecimal(dataTable.Rows[i]["funds"].ToString());
                         }
-                        if (amtp != amtc)
+                        if ((pamt == "-1" ? amtd : amtp) != amtc)
                         {
                             
                             dataTable.Rows[i]["rs"] = "原始单据金额和凭证金额不一致！";
