@@ -103,11 +103,12 @@ namespace LANDANEX.FM.UI.Credense.PayImplRule.UIC
 
         /// <summary>
         /// Only a level-2 node, a voucher definition leaf, closes the dialog with OK. With no node
-        /// selected this reads Level from null.
+        /// selected the double-click is ignored.
         /// </summary>
         private void FMVoucherSelForm_DoubleClick(object sender, EventArgs e)
         {
-            if (this.mFMVoucherSelForm.tvVmVoucher.SelectedNode.Level == 2)
+            if (this.mFMVoucherSelForm.tvVmVoucher.SelectedNode != null &&
+                this.mFMVoucherSelForm.tvVmVoucher.SelectedNode.Level == 2)
             {
                 this.FMVoucherSelForm.DialogResult = DialogResult.OK;
             }
