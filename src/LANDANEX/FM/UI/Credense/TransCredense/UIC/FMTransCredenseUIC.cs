@@ -566,7 +566,7 @@ namespace LANDANEX.FM.UI.Credense.TransCredense.UIC
                 credModel.CREDID = CredenseService.GetSno();
                 credModel.CREDTYPEID = Convert.ToInt32(fmTransCredenseForm.cmbCredType.SelectedValue);
                 credModel.MAKEDATE = ApplicationContext.BusinessParameters.UserLoginTime.ToString("yyyy-MM-dd");
-                credModel.MAKETIME = CredenseService.GetServerData().ToString("hh:mm:ss");
+                credModel.MAKETIME = CredenseService.GetServerData().ToString("HH:mm:ss");
                 credModel.APPNUM = 0;
                 credModel.MAKER = ApplicationContext.BusinessParameters.UserID;
                 credModel.ACCTID = ApplicationContext.BusinessParameters.AcctID;
