@@ -482,7 +482,7 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
         /// </summary>
         private string GetOffSetXx(decimal amt, int p)
         {
-            int intAmt = (int)(amt / p);
+            long intAmt = (long)(amt / p);
 
             if (intAmt > 0)
             {
