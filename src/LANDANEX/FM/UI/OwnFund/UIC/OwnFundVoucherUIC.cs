@@ -631,6 +631,7 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
                 EditState = EditStates.Modify;
                 if (MFMOwnFundVoucherForm.grdCred.ActiveSheet.RowCount == 0)
                 {
+                    mFMDefaultModel = GetDefaultModel(MFMownFundType);
                     return;
                 }
                 for (int i = 0; i < MFMOwnFundVoucherForm.grdCred.ActiveSheet.RowCount; i++)
@@ -696,9 +697,9 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
         {
             try
             {
-                // Only the grid rows are cleared here; MFMSourceSheet keeps its rows until the
-                // next display or add resets it.
+                // Both sheets are cleared together so they stay aligned.
                 MFMOwnFundVoucherForm.grdCred.ActiveSheet.RowCount = 0;
+                MFMSourceSheet.RowCount = 0;
                 MFMownFundType = fm;
                 // Column 9 (paying unit) shows only for the statusno DC type and column 18 (settle
                 // type) only for outstatus.
