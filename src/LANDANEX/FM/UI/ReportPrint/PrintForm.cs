@@ -197,7 +197,7 @@ namespace LANDANEX.FM.UI.ReportPrint
                     report1.RegisterData(ds);
 
                     //进入frx设计时，可以看到：在reportSummaryBand1上红叉处点开，右键增加数据左节点Table1，点进去可以修改数据源。
-                    report1.GetDataSource(ds.Tables[0].TableName).Enabled = true;
+                    report1.GetDataSource(dt.TableName).Enabled = true;
 
                     //将数据送到报表节处理,data1为一个节名ID
                     DataBand data1 = (DataBand)report1.FindObject("data1");
@@ -205,7 +205,7 @@ namespace LANDANEX.FM.UI.ReportPrint
                     // but is not bound to a band here.
                     if (data1 != null)
                     {
-                        data1.DataSource = report1.GetDataSource(ds.Tables[0].TableName);
+                        data1.DataSource = report1.GetDataSource(dt.TableName);
                     }
                 }
 
@@ -276,13 +276,13 @@ namespace LANDANEX.FM.UI.ReportPrint
 
 
                 //进入frx设计时，可以看到：在reportSummaryBand1上红叉处点开，右键增加数据左节点Table1，点进去可以修改数据源。
-                report1.GetDataSource(ds.Tables[0].TableName).Enabled = true;
+                report1.GetDataSource(dt.TableName).Enabled = true;
 
                 //将数据送到报表节处理,data1为一个节名ID
                 DataBand data1 = (DataBand)report1.FindObject("data1");
                 if (data1 != null)
                 {
-                    data1.DataSource = report1.GetDataSource(ds.Tables[0].TableName);
+                    data1.DataSource = report1.GetDataSource(dt.TableName);
                 }
 
 
