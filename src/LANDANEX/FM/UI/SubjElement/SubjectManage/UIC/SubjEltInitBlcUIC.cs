@@ -341,8 +341,8 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
 
                             UltraTreeNode itemnode;
                             // Value node keys follow the pattern "elementKey_x". Here x is the
-                            // item ID for FIELDELTTYPE 1, the item name for type 3 or BDGYEAR, and
-                            // the item code otherwise. SetSubjeltBlcValue and GetSubjeltBlcModel
+                            // item ID for FIELDELTTYPE 1 and the item name for every other type.
+                            // SetSubjeltBlcValue and GetSubjeltBlcModel
                             // depend on the same choice per type.
                             if (element.ACCTELTCODE != null && element.ACCTELTCODE != "")
                             {
@@ -364,9 +364,9 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                                 }
                                 else
                                 {
-                                    item = FMPTElementService.GetSingleElementItemByEltCode(element.REFFIELDCODE, AcctID, item.ElementItemCode);
+                                    item = GetSingleElementItemByName(element.REFFIELDCODE, item.ElementItemCode);
                                     itemnode = new UltraTreeNode(item.ToString());
-                                    itemnode.Key = subjeltNode.Nodes[i].Key + "_" + item.ElementItemCode;
+                                    itemnode.Key = subjeltNode.Nodes[i].Key + "_" + item.ElemnetItemName;
                                     itemnode.Tag = item;
                                 }
                             }
