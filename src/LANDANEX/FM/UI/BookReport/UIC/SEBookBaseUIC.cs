@@ -148,11 +148,13 @@ namespace LANDANEX.FM.UI.BookReport.UIC
 
         private void a4ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            isA4 = false;
             PrintByA4OrB5();
         }
 
         private void b5ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            isA4 = true;
             PrintByA4OrB5();
         }
         /// <summary>
@@ -344,8 +346,8 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// </summary>
         private void PrintByA4OrB5()
         {
-            // Each click on either A4 or B5 toggles the paper size rather than selecting the
-            // clicked one, so clicking the already checked item switches to the other size.
+            // Each click on either A4 or B5 toggles the paper size, so each menu handler first
+            // sets isA4 to the opposite of the size clicked.
             if (isA4)
             {
                 isA4 = false;
