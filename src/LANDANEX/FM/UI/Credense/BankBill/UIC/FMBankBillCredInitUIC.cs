@@ -647,9 +647,10 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                         m.ACCTTERM = acctTerm;
                         m.CREDNAME = credName;
                         m.MAKETYPE = makeType;
-                        // A non-empty debit text wins. The entry is marked "借" with the debit
-                        // amount; otherwise it is "贷" with the credit amount.
-                        if (debitje!="")
+                        // A non-empty debit text wins unless it is 0 beside a non-zero credit. The
+                        // entry is marked "借" with the debit amount; otherwise it is "贷" with the
+                        // credit amount.
+                        if (debitje!="" && !(GetDecimal(debitje) == 0 && GetDecimal(creditje) != 0))
                         {
                             m.CREDDC = "借";
                             m.CREDFUNDS = Convert.ToDecimal(debitje);
