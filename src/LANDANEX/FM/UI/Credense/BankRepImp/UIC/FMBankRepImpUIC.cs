@@ -773,7 +773,7 @@ namespace LANDANEX.FM.UI.Credense.BankRepImp.UIC
                 // before anything is saved.
                 credense.CREDID = CredenseService.GetSno();
                 credense.MAKEDATE = MFMBankRepImpForm.dtpImportDate.Text;
-                credense.MAKETIME = CredenseService.GetServerData().ToString("hh:mm: ss");
+                credense.MAKETIME = CredenseService.GetServerData().ToString("HH:mm:ss");
                 credense.MAKER = ApplicationContext.BusinessParameters.UserID;
                 credense.ACCTID = ApplicationContext.BusinessParameters.AcctID;
                 credense.ACCTTERM = ApplicationContext.BusinessParameters.AcctTerm;
