@@ -697,7 +697,7 @@ namespace LANDANEX.FM.UI.Credense.PayImplRule.UIC
         {
             int nodeLevel = 2;
             TreeNode mTreeNode = fmVoucherSelForm.tvVmVoucher.SelectedNode;
-            if (mTreeNode.Level == nodeLevel)
+            if (mTreeNode != null && mTreeNode.Level == nodeLevel)
             {
                 VmVoucherDefine voucherDefine = (VmVoucherDefine)mTreeNode.Tag;
                 //选择的单据与当前单据相同时不做处理
