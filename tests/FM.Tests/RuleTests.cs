@@ -127,7 +127,7 @@ namespace FM.Tests
             Diagram car = ed.Car();
             car.GetNode("Radio").AiItems.GetAi("Phase").SetAi("late");
             // "Roof" stands for a feature removed after its constraint was added
-            foreach (string c in new[] { "Engine", "-Engine", "Radio", "Roof" })
+            foreach (string c in new[] { "Engine", "-Engine", "Radio", "Radio <=> Engine", "Engine &&", "Roof" })
                 car.Constraints.AddConstraint(c);
             ed.Select("Car");
             ed.MakeInstance("early", "MyCar");
@@ -135,7 +135,8 @@ namespace FM.Tests
             ed.Click("validateInstanceToolStripMenuItem");
             Form form = Open<ConstraintsValidateForm>();
             Assert.Equal(new[] { "Engine   :   satisfied", "-Engine   :   violated",
-                "Radio   :   undecided (binding time not reached yet)", "Roof   :   3 Error: Invalid Feature name" },
+                "Radio   :   undecided (binding time not reached yet)", "Radio <=> Engine   :   undecided (binding time not reached yet)",
+                "Engine &&   :   3 Error: Invalid AND operators", "Roof   :   3 Error: Invalid Feature name" },
                 Control<ListBox>(form, "results").Items.Cast<string>());
             Assert.Equal("All constraints: error in the constraints", Control<Label>(form, "overall").Text);
         });

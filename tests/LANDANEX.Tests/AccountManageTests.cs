@@ -124,9 +124,11 @@ namespace LANDANEX.Tests
             {
                 Clean();
                 Host.Scalar("insert into t_causer (userid, usercode, username) values (902, '902', '他人') on conflict do nothing;"
-                    + "insert into t_fmsysacct (acctid, acctcode, acctname, acctprop, creater, acctstatus) values (902, 'T902', '他人账套', 1, '902', 1)");
+                    + "insert into t_fmsysacct (acctid, acctcode, acctname, acctprop, creater, acctstatus) values (902, 'T902', '他人账套', 1, '902', 1), (903, 'T903', '无创建者', 1, '', 1)");
                 var f = Open(h);
                 var sheet = f.grdAccountInfo.ActiveSheet;
+                // A set with an empty creator is listed with that empty creator.
+                Assert.Equal("", sheet.Cells[Enumerable.Range(0, sheet.RowCount).First(r => sheet.Cells[r, 0].Text == "T903"), 7].Text);
                 sheet.ActiveRowIndex = Enumerable.Range(0, sheet.RowCount).First(r => sheet.Cells[r, 0].Text == "T902");
                 rows = sheet.RowCount;
                 h.Then(m => { refused = Host.Message(m); Host.Press(m, "OK"); });

@@ -389,6 +389,7 @@ namespace LANDANEX.Tests
                 Host.Tool(f, "保存");
                 sheet.ActiveRowIndex = 2;
                 Host.Tool(f, "修改");
+                CredenseTests.Type(f.grdStateMent, 2, 6, "0");
                 CredenseTests.Typing(f.grdStateMent, 2, 7, "25");
                 h.Then(ok);
                 Host.Tool(f, "保存");

@@ -211,7 +211,7 @@ namespace LANDANEX.Tests
             }
         }
 
-        /// <summary>科目总账: 纸张 B5 checks B5 alone; 账簿 科目明细账 shows the detail pane.</summary>
+        /// <summary>科目总账: 纸张 B5 checks B5 alone, and B5 again keeps it; 账簿 科目明细账 shows the detail pane.</summary>
         [Fact]
         public void PaperAndBookDropDowns()
         {
@@ -222,6 +222,7 @@ namespace LANDANEX.Tests
                     var f = Open(h, 70);
                     Func<string, string, ToolStripItem> item = (menu, text) => ((ToolStripDropDownButton)f.tsToolStrip.Items.Cast<ToolStripItem>().First(i => i.Text == menu))
                         .DropDownItems.Cast<ToolStripItem>().First(i => i.Text == text);
+                    item("纸张", "B5").PerformClick();
                     item("纸张", "B5").PerformClick();
                     Assert.Equal(new[] { false, true }, new[] { f.a4ToolStripMenuItem.Checked, f.b5ToolStripMenuItem.Checked });
                     item("账簿", "科目明细账").PerformClick();

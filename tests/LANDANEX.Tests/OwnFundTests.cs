@@ -278,7 +278,7 @@ namespace LANDANEX.Tests
             {
                 WithType(() =>
                 {
-                    var card = Card("9902", 100m, 50m);
+                    var card = Card("9902", 100m, 50m, 30000000m);
                     Host.Run(h =>
                     {
                         var f = h.Open<OwnFundVoucherForm>(61);
@@ -293,6 +293,7 @@ namespace LANDANEX.Tests
                     string day = DateTime.Now.ToString("yyyy年MM月dd日");
                     Assert.StartsWith("拨款凭证|", string.Join("|", shown));
                     Assert.Contains(shown, l => l.StartsWith(day + "|" + card.OwnFundItemList[1].FUNDITEMNO + "|") && l.Contains("|002|教育局|") && l.Contains("|伍拾元整|"));
+                    Assert.Contains(shown, l => l.StartsWith(day + "|" + card.OwnFundItemList[2].FUNDITEMNO + "|"));
                 });
             }
             finally { if (made) File.Delete(frx); }
