@@ -104,32 +104,32 @@ namespace LANDANEX.FM.UI.Credense.CredType.UIC
         private void btnDown_Click(object sender, EventArgs e)
         {
 
-            string ssss = "";
+            string swapText = "";
             int num = MCREDTYPEFORM.grdCredType.ActiveSheet.RowCount;
             int number = MCREDTYPEFORM.grdCredType.ActiveSheet.ActiveRowIndex;
             // On the last row, or when nothing is below, nothing happens.
             if (number < num - 1)
             {
                 // change row name
-                ssss = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 1].Text;
+                swapText = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 1].Text;
                 MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 1].Text = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number + 1, 1].Text;
-                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number + 1, 1].Text = ssss;
+                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number + 1, 1].Text = swapText;
                 // change row char
-                ssss = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 2].Text;
+                swapText = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 2].Text;
                 MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 2].Text = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number + 1, 2].Text;
-                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number + 1, 2].Text = ssss;
+                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number + 1, 2].Text = swapText;
                 // change row id
-                ssss = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 3].Text;
+                swapText = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 3].Text;
                 MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 3].Text = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number + 1, 3].Text;
-                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number + 1, 3].Text = ssss;
+                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number + 1, 3].Text = swapText;
                 // change row accid
-                ssss = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 4].Text;
+                swapText = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 4].Text;
                 MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 4].Text = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number + 1, 4].Text;
-                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number + 1, 4].Text = ssss;
+                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number + 1, 4].Text = swapText;
 
                 // Both rows are saved only after all four columns are swapped, because each row is
                 // rebuilt from the cells as they are now.
-                UpDataRow＿Down(number);
+                UpdateRowDown(number);
                 // Moves the selection along with the row that moved, so repeated clicks keep
                 // moving the same category.
                 MCREDTYPEFORM.grdCredType.ActiveSheet.ActiveRowIndex = number + 1;
@@ -146,28 +146,28 @@ namespace LANDANEX.FM.UI.Credense.CredType.UIC
         private void btnUP_Click(object sender, EventArgs e)
         {
 
-            string ssss = "";
+            string swapText = "";
             int number = MCREDTYPEFORM.grdCredType.ActiveSheet.ActiveRowIndex;
             // Row 0 has nothing above it, so the click does nothing there.
             if (number >= 1)
             {
                 // change row name
-                ssss = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 1].Text;
+                swapText = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 1].Text;
                 MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 1].Text = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number - 1, 1].Text;
-                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number - 1, 1].Text = ssss;
+                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number - 1, 1].Text = swapText;
                 // change row char
-                ssss = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 2].Text;
+                swapText = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 2].Text;
                 MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 2].Text = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number - 1, 2].Text;
-                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number - 1, 2].Text = ssss;
+                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number - 1, 2].Text = swapText;
                 // change row id
-                ssss = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 3].Text;
+                swapText = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 3].Text;
                 MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 3].Text = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number - 1, 3].Text;
-                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number - 1, 3].Text = ssss;
+                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number - 1, 3].Text = swapText;
                 // change row accid
-                ssss = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 4].Text;
+                swapText = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 4].Text;
                 MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number, 4].Text = MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number - 1, 4].Text;
-                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number - 1, 4].Text = ssss;
-                UpDataRow_up(number);
+                MCREDTYPEFORM.grdCredType.ActiveSheet.Cells[number - 1, 4].Text = swapText;
+                UpdateRowUp(number);
                 MCREDTYPEFORM.grdCredType.ActiveSheet.ActiveRowIndex = number - 1;
                 this.GetFocus();
             }
@@ -447,7 +447,7 @@ namespace LANDANEX.FM.UI.Credense.CredType.UIC
         /// the grid cells. If the first update succeeds and the second fails, the swap is only half
         /// saved and the grid no longer matches the data until the next ShowData.
         /// </summary>
-        private void UpDataRow_up(int row)
+        private void UpdateRowUp(int row)
         {
             try
             {
@@ -485,10 +485,10 @@ namespace LANDANEX.FM.UI.Credense.CredType.UIC
 
         #region 向下修改改数据
         /// <summary>
-        /// Counterpart of UpDataRow_up for row and row + 1. The same partial-save case applies when
+        /// Counterpart of UpdateRowUp for row and row + 1. The same partial-save case applies when
         /// only the first update succeeds.
         /// </summary>
-        private void UpDataRow＿Down(int row)
+        private void UpdateRowDown(int row)
         {
             try
             {
