@@ -555,7 +555,7 @@ namespace LANDANEX.FM.UI.Credense.BankRepImp.UIC
                 // Validation must run before any model is built. CreateFMBankRepImpItem looks up
                 // each subject and dereferences it, so an unknown code would fail there instead of
                 // being reported.
-                if (!IsValidExcle(ref errMsg))
+                if (!IsValidExcel(ref errMsg))
                 {
                     return;
                 }
@@ -625,7 +625,7 @@ namespace LANDANEX.FM.UI.Credense.BankRepImp.UIC
         /// Excel合法性验证
         /// </summary>
         /// <returns>验证结果</returns>
-        private bool IsValidExcle(ref string errMsg)
+        private bool IsValidExcel(ref string errMsg)
         {
             try
             {
@@ -683,11 +683,11 @@ namespace LANDANEX.FM.UI.Credense.BankRepImp.UIC
             try
             {
                 string subjectCode = MFMBankRepImpForm.fpsBankRepDetail.ActiveSheet.Cells[rowIndex, 0].Text;
-                // Unlike the validation, these conversions are not guarded. IsValidExcle must have
+                // Unlike the validation, these conversions are not guarded. IsValidExcel must have
                 // passed for the same rows first.
                 double subAmount = Convert.ToDouble(MFMBankRepImpForm.fpsBankRepDetail.ActiveSheet.Cells[rowIndex, 1].Text);
                 double cashAmount = Convert.ToDouble(MFMBankRepImpForm.fpsBankRepDetail.ActiveSheet.Cells[rowIndex, 2].Text);
-                // The lookup is not null-checked. The subject must exist, which IsValidExcle
+                // The lookup is not null-checked. The subject must exist, which IsValidExcel
                 // guarantees for rows it has checked.
                 FMSubjectModel subject = FMSubjectService.FindFMSubject(AcctID, subjectCode);
 

@@ -442,7 +442,7 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
         {
             try
             {
-                string ssdd;
+                string fieldCode;
                 Type t = null;
                 System.Reflection.PropertyInfo p = null;
                 UltraTree ultraOption = mFMSubjEltInitBlcForm.utSubject;
@@ -471,11 +471,11 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                     }
                     FMSubjeltModel eltmodel = (FMSubjeltModel)rootnode.Nodes[k].Tag;
                     FMElementModel elementmodel = FMElementService.FindFMElement(eltmodel.ACCTELTID);
-                    ssdd = elementmodel.REFFIELDCODE;
+                    fieldCode = elementmodel.REFFIELDCODE;
                     //获取移动模块类Module 可以动态获取类，不需要知道类名
                     t = m.GetType();
                     //根据类的类型可以动态获取的该类型下的所有属性，
-                    p = t.GetProperty(ssdd);
+                    p = t.GetProperty(fieldCode);
                     if (p != null)
                     {
                         //获取类型模块实例下的该属性的值
@@ -759,7 +759,7 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                 FMSubjeltInitBlcModel m = new FMSubjeltInitBlcModel();
                 Type t = null;                //定义要获取的类，
                 System.Reflection.PropertyInfo p = null;//定义要获取的型
-                string ssdd = "";
+                string fieldCode = "";
                 // The last two columns, direction and amount, are excluded here. Element columns
                 // are identified by the FMElementModel put in their Tag by InitFpTableHead.
                 for (int i = 0; i < (sheetview.ColumnCount - 2); i++)
@@ -769,11 +769,11 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                     {
                         FMElementModel elementmodel = (FMElementModel)x;
 
-                        ssdd = elementmodel.REFFIELDCODE;
+                        fieldCode = elementmodel.REFFIELDCODE;
                         //获取移动模块的类，
                         t = m.GetType();
                         //根据类的类型可以动态获取的该类的所有属性，
-                        p = t.GetProperty(ssdd);
+                        p = t.GetProperty(fieldCode);
                         if (p != null)
                         {
                             object k = sheetview.Cells[row, i].Tag;

@@ -516,8 +516,8 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                 // not referenced, so the warning shows one reason at most.
                 if (!flag)
                 {
-                    string wrrmsg = string.Format("提示：该科目已被{0}引用，不能更改科目编码和辅助核算项定义！", ErrInfo);
-                    mSubjectAddForm.lblWarning.Text = wrrmsg;
+                    string warnMsg = string.Format("提示：该科目已被{0}引用，不能更改科目编码和辅助核算项定义！", ErrInfo);
+                    mSubjectAddForm.lblWarning.Text = warnMsg;
                     // Making the grid read-only, together with EnableUpdate, keeps the element
                     // ticks from being changed or saved while the entry is locked.
                     mSubjectAddForm.fpSpreadDicElement.Sheets[0].OperationMode = FarPoint.Win.Spread.OperationMode.ReadOnly;
@@ -530,8 +530,8 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                     {
                         // The format has no placeholder, so the text returned in ErrInfo is not
                         // shown in this message.
-                        string wrrmsg = string.Format("提示：该科目或是下级科目已有余额信息，不能更改科目编码和辅助核算项定义！", ErrInfo);
-                        mSubjectAddForm.lblWarning.Text = wrrmsg;
+                        string warnMsg = string.Format("提示：该科目或是下级科目已有余额信息，不能更改科目编码和辅助核算项定义！", ErrInfo);
+                        mSubjectAddForm.lblWarning.Text = warnMsg;
                         mSubjectAddForm.fpSpreadDicElement.Sheets[0].OperationMode = FarPoint.Win.Spread.OperationMode.ReadOnly;
                         EnableUpdate = false;
                     }
