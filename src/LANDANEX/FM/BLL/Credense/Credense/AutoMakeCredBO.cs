@@ -164,8 +164,7 @@ namespace LANDANEX.FM.BLL.Credense.Credense
                 // "HH" is a 24-hour format, so 1 PM and 1 AM record different times.
                 credense.MAKETIME = iCredenseService.GetServerData().ToString("HH:mm:ss");
                 credense.LSPayImpRecoModel = fmmakecredModel.LSPayImpRecord;
-                int itemCount = 0;
-                itemCount = fmmakecredModel.LSFMBASEMODEL.Count;
+                int itemCount = fmmakecredModel.LSFMBASEMODEL.Count;
                 int i = 0;
 
                 // CREDSTYLE selects the layout: 0 posts one debit/credit pair per record, 1 merges

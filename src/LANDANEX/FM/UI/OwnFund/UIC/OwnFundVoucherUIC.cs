@@ -353,14 +353,14 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
                 // Moves the active cell right to the first visible column after the edited one.
                 // For example, after editing column 4 with 5 to 8 hidden, the cursor lands on 9.
                 // If no visible column follows, the cursor stays where it is.
-                int ColorLorInd = (int)mCell.Column.Index ;
-                // The bound is Count - 1, so ColorLorInd + 1 never passes the last column index.
-                for (int i = ColorLorInd; i < MFMOwnFundVoucherForm.grdCred.ActiveSheet.Columns.Count - 1; i++)
+                int nextColumn = mCell.Column.Index;
+                // The bound is Count - 1, so nextColumn + 1 never passes the last column index.
+                for (int i = nextColumn; i < MFMOwnFundVoucherForm.grdCred.ActiveSheet.Columns.Count - 1; i++)
                 {
-                    ColorLorInd = ColorLorInd + 1;
-                    if (MFMOwnFundVoucherForm.grdCred.ActiveSheet.Columns[ColorLorInd].Visible)
+                    nextColumn = nextColumn + 1;
+                    if (MFMOwnFundVoucherForm.grdCred.ActiveSheet.Columns[nextColumn].Visible)
                     {
-                        MFMOwnFundVoucherForm.grdCred.ActiveSheet.SetActiveCell(mCell.Row.Index, ColorLorInd);
+                        MFMOwnFundVoucherForm.grdCred.ActiveSheet.SetActiveCell(mCell.Row.Index, nextColumn);
                         break;
                     }
                     else

@@ -1120,13 +1120,11 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
         }
         private int CompareByDate(FMBANKBILLCREDENSEDTO x, FMBANKBILLCREDENSEDTO y)
         {
-            int value = x.MAKEDATE.CompareTo(y.MAKEDATE);
-            return value;
+            return x.MAKEDATE.CompareTo(y.MAKEDATE);
         }
         private int CompareByDate(FMBANKBILLSTATEMENTDTO x, FMBANKBILLSTATEMENTDTO y)
         {
-            int value = x.BANKMAKEDATE.CompareTo(y.BANKMAKEDATE);
-            return value;
+            return x.BANKMAKEDATE.CompareTo(y.BANKMAKEDATE);
         }
     }
 }

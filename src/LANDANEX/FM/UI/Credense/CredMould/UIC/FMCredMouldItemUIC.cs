@@ -511,7 +511,6 @@ namespace LANDANEX.FM.UI.Credense.CredMould.UIC
         private void Tidy()
         {
             int i = 0;
-            i = 0;
             for (; i < fpsCredMouldItem.RowCount; i++)
             {
                 if (fpsCredMouldItem.Cells[i, 0].Text == "")

@@ -1043,11 +1043,9 @@ namespace LANDANEX.FM.UI.Credense.PayImp.UIC
                     {
                         vm= string.Format("select {4}, (select '['||itemcode||']'||itemname from {0}t_dicbaseunit where itemid={4}) {4}_mc ,\r\n                                     sum(amt) amt  \r\n                               from {0}{1} {2}\r\n                               {3}\r\n                              group by {4}",UtilityApplicationContext.AppParameters.Schema, table.TableCode, TableAliase, construction.ToString(),elementfield);
                     }
-                    StringBuilder vmstr = new StringBuilder();
-                    vmstr.Append(vm);
                     GetCredFilterwhere();
                     string sqlcred = string.Format("select {5},(select '['||itemcode||']'||itemname from {0}t_dicbaseunit where itemid=cd.{5}) {5}_mc,\r\n                             '{3}' as dc, cd.funds,'' as rs\r\n                      from \r\n                      (select {5}, sum(case when c.dc='{3}' then c.funds else -c.funds end) funds\r\n                      from \r\n                              (select * from {0}v_fmcredense where acctid={1} {6}) c,                             \r\n                              (select subjcode from {0}t_fmsubject where acctid={1} and subjcode in ({2})) s\r\n                      where  c.subjcode like s.subjcode||'%' and (c.{5} is not null)\r\n                           group by  {5} ) cd  ", UtilityApplicationContext.AppParameters.Schema, AcctID,swhere,"借","",elementfield,credfiltersql);
-                    string sqlstr1 = string.Format("select * from \r\n                        ({0}) t_vm full join\r\n                    ({1}) t_cd on t_vm.{2}=t_cd.{2} ",vmstr.ToString(),sqlcred,elementfield);
+                    string sqlstr1 = string.Format("select * from \r\n                        ({0}) t_vm full join\r\n                    ({1}) t_cd on t_vm.{2}=t_cd.{2} ",vm,sqlcred,elementfield);
 
                      DataTable dataTable = ((IFMManageService)FMPayImpConfigService).FindDataBySQL(sqlstr1);
                     if (dataTable.Rows.Count == 0)
