@@ -904,9 +904,9 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                 // 对于最后的 是发生额的时候增加一行 但在EditModeStart中的时候增加一行
                 if (e.Row == MFMCREDENSEFORM.grdCred.ActiveSheet.RowCount - 2)
                 {
-                    if (e.Column == 2)
+                    if (e.Column == _COL_DR)
                     {
-                        if (MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[e.Row, 3].Text != "")
+                        if (MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[e.Row, _COL_CR].Text != "")
                         {
                             // 增加新行
                             MFMCREDENSEFORM.grdCred.ActiveSheet.Rows.Add(e.Row + 1, 1);
@@ -918,9 +918,9 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                             MFMCREDENSEFORM.grdCred.ActiveSheet.SetActiveCell(e.Row + 1, _COL_ABST);
                         }
                     }
-                    else if (e.Column == 3)
+                    else if (e.Column == _COL_CR)
                     {
-                        if (MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[e.Row, 2].Text != "")
+                        if (MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[e.Row, _COL_DR].Text != "")
                         {
                             // 增加新行
                             MFMCREDENSEFORM.grdCred.ActiveSheet.Rows.Add(e.Row + 1, 1);
@@ -996,16 +996,16 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                 // 借方为0进贷方自动清空借方 贷方为0进借方自动清空贷方
                 switch (e.Column)
                 {
-                    case 2:
-                        if (MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[e.Row, 3].Text != "")
+                    case _COL_DR:
+                        if (MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[e.Row, _COL_CR].Text != "")
                         {
-                            MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[e.Row, 3].Value = null;
+                            MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[e.Row, _COL_CR].Value = null;
                         }
                         break;
-                    case 3:
-                        if (MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[e.Row, 2].Text != "")
+                    case _COL_CR:
+                        if (MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[e.Row, _COL_DR].Text != "")
                         {
-                            MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[e.Row, 2].Value = null;
+                            MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[e.Row, _COL_DR].Value = null;
                         }
                         break;
                 }
@@ -1478,10 +1478,10 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                     // column. The cell is cleared in between, with its tag reset to 0 so the save
                     // check marks the row as invalid.
                     this.MFMCREDENSEFORM.grdCred.Focus();
-                    MFMCREDENSEFORM.grdCred.ActiveSheet.SetActiveCell(curRowIndex, 2);//移到下一列，即借方
+                    MFMCREDENSEFORM.grdCred.ActiveSheet.SetActiveCell(curRowIndex, _COL_DR);//移到下一列，即借方
                     this.MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[curRowIndex, _COL_SUBJ].Value = "";
                     this.MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[curRowIndex, _COL_SUBJ].Tag = 0;
-                    MFMCREDENSEFORM.grdCred.ActiveSheet.SetActiveCell(curRowIndex, 1);
+                    MFMCREDENSEFORM.grdCred.ActiveSheet.SetActiveCell(curRowIndex, _COL_SUBJ);
                     return false;
                 }
                 else
@@ -1489,7 +1489,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                     //得到以前的科目ID号
                     BackSubjID = System.Convert.ToInt32(fmCredenseModel.CREDITEM[curRowIndex].SUBJID);
                     //不管对不对都先填入格子中 再用辅助账判断处理
-                    MFMCREDENSEFORM.grdCred.ActiveSheet.SetActiveCell(curRowIndex, 2);//移到下一列，即借方
+                    MFMCREDENSEFORM.grdCred.ActiveSheet.SetActiveCell(curRowIndex, _COL_DR);//移到下一列，即借方
                     this.MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[curRowIndex, _COL_SUBJ].Value = GetSubjName(NewSubjCode1);
                     this.MFMCREDENSEFORM.grdCred.ActiveSheet.Cells[curRowIndex, _COL_SUBJ].Tag = SubjID;
                     // 放入凭证条目
@@ -1511,12 +1511,12 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                                 // editing cell is left before the auxiliary dialogs open.
                                 MFMCREDENSEFORM.btnSelect.Focus(); 
                             }
-                            MFMCREDENSEFORM.grdCred.ActiveSheet.SetActiveCell(curRowIndex, 1);
+                            MFMCREDENSEFORM.grdCred.ActiveSheet.SetActiveCell(curRowIndex, _COL_SUBJ);
                             // AddCredItemElement opens one dialog per auxiliary item. The active
                             // cell is set to the subject column around it and then to the debit
                             // column.
                             AddCredItemElement(SubjID, curRowIndex);
-                            MFMCREDENSEFORM.grdCred.ActiveSheet.SetActiveCell(curRowIndex, 2);
+                            MFMCREDENSEFORM.grdCred.ActiveSheet.SetActiveCell(curRowIndex, _COL_DR);
                         }
                     }
                     this.MFMCREDENSEFORM.grdCred.Focus();
@@ -1552,7 +1552,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                 // focus back to this column afterwards.
                 if (curColIndex == MFMCREDENSEFORM.grdAuxi.ActiveSheet.ColumnCount - 1)
                 {
-                    MFMCREDENSEFORM.grdCred.ActiveSheet.SetActiveCell(MFMCREDENSEFORM.grdCred.ActiveSheet.ActiveRowIndex, 2);
+                    MFMCREDENSEFORM.grdCred.ActiveSheet.SetActiveCell(MFMCREDENSEFORM.grdCred.ActiveSheet.ActiveRowIndex, _COL_DR);
                     MFMCREDENSEFORM.grdCred.Focus();
                 }
                 else
