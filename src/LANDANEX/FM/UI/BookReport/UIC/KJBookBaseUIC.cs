@@ -220,7 +220,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// </summary>
         private void a4ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            isA4 = false;
+            isA4 = true;
             PrintByA4OrB5();
         }
 
@@ -229,7 +229,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// </summary>
         private void b5ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            isA4 = true;
+            isA4 = false;
             PrintByA4OrB5();
         }
 
@@ -869,11 +869,8 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// </summary>
         private void PrintByA4OrB5()
         {
-            // Both the A4 and the B5 menu items call this after setting the opposite size, and
-            // each call flips the current size, so a click always ends on the size picked; the
-            // check marks then follow the new value.
-            if (isA4) isA4 = false;
-            else isA4 = true;
+            // Both the A4 and the B5 menu items set isA4 to the size clicked and call this; the
+            // check marks follow the flag.
             if (isA4)
             {
                 KJTempForm.b5ToolStripMenuItem.Checked = false;

@@ -153,7 +153,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// <param name="e">事件参数</param>
         private void a4ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            isA4 = false;
+            isA4 = true;
             PrintByA4OrB5();
         }
 
@@ -164,7 +164,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// <param name="e">事件参数</param>
         private void b5ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            isA4 = true;
+            isA4 = false;
             PrintByA4OrB5();
         }
 
@@ -468,16 +468,8 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// </summary>
         private void PrintByA4OrB5()
         {
-            // Each call flips the paper flag. The two menu checks are then set from the flag so
-            // that exactly one of them is ticked.
-            if (isA4 == true)
-            {
-                isA4 = false;
-            }
-            else
-            {
-                isA4 = true;
-            }
+            // Both the A4 and the B5 menu items set isA4 to the size clicked and call this; the
+            // check marks follow the flag.
             if (isA4)
             {
                 mKJTempDetailForm.b5ToolStripMenuItem.Checked = false;

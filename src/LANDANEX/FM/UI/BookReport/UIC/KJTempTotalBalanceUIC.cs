@@ -164,13 +164,13 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         #region A4、B5打印样式选择
         private void a4ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            isA4 = false;
+            isA4 = true;
             this.PrintByA4OrB5();
         }
 
         private void b5ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            isA4 = true;
+            isA4 = false;
             this.PrintByA4OrB5();
         }
 
@@ -242,17 +242,8 @@ namespace LANDANEX.FM.UI.BookReport.UIC
 
         private void PrintByA4OrB5()
         {
-            // Every click on either menu item flips the size, so each menu handler first sets
-            // isA4 to the opposite of the size clicked; the check marks follow the flag.
-            if (isA4)
-            {
-                isA4 = false;
-            }
-            else
-            {
-                isA4 = true;
-            }
-
+            // Both the A4 and the B5 menu items set isA4 to the size clicked and call this; the
+            // check marks follow the flag.
             if (isA4)
             {
                 KJTempTotalBalanceForm.b5ToolStripMenuItem.Checked = false;

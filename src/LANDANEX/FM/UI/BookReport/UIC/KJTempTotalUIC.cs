@@ -177,18 +177,8 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// </summary>
         private void PrintByA4OrB5()
         {
-            // Both the A4 and the B5 menu items call this, and it always flips the current size,
-            // so each menu handler first sets isA4 to the opposite of the size clicked. The check
-            // marks are then set to match the new value of isA4.
-            if (isA4 == true)
-            {
-                isA4 = false;
-            }
-            else
-            {
-                isA4 = true;
-            }
-
+            // Both the A4 and the B5 menu items set isA4 to the size clicked and call this; the
+            // check marks follow the flag.
             if (isA4 == true)
             {
                 this.KJTempTotalForm.b5ToolStripMenuItem.Checked = false;
@@ -209,7 +199,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// <param name="e">事件</param>
         private void a4ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            isA4 = false;
+            isA4 = true;
             PrintByA4OrB5();
         }
 
@@ -220,7 +210,7 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// <param name="e">事件</param>
         private void b5ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            isA4 = true;
+            isA4 = false;
             PrintByA4OrB5();
         }
 

@@ -148,13 +148,13 @@ namespace LANDANEX.FM.UI.BookReport.UIC
 
         private void a4ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            isA4 = false;
+            isA4 = true;
             PrintByA4OrB5();
         }
 
         private void b5ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            isA4 = true;
+            isA4 = false;
             PrintByA4OrB5();
         }
         /// <summary>
@@ -346,16 +346,8 @@ namespace LANDANEX.FM.UI.BookReport.UIC
         /// </summary>
         private void PrintByA4OrB5()
         {
-            // Each click on either A4 or B5 toggles the paper size, so each menu handler first
-            // sets isA4 to the opposite of the size clicked.
-            if (isA4)
-            {
-                isA4 = false;
-            }
-            else
-            {
-                isA4 = true;
-            }
+            // Both the A4 and the B5 menu items set isA4 to the size clicked and call this; the
+            // check marks follow the flag.
             if (isA4)
             {
                 mSEQueryForm.b5ToolStripMenuItem.Checked = false;
