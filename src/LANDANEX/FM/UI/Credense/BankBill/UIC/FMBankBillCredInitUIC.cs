@@ -798,8 +798,8 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                 sv.Cells[row, 3].Value = m.CREDNAME;
                 sv.Cells[row, 4].Value = m.ABSTNAME;
                 // Only one amount column holds a value, depending on the debit/credit flag; the
-                // other is cleared. The row's
-                // Tag is reset to this DTO so later edits and deletes use it.
+                // other is cleared. The row's Tag is reset to this DTO so later edits and
+                // deletes use it.
                 if (m.CREDDC=="借")
                 {
                     sv.Cells[row, 5].Value = m.CREDFUNDS;
