@@ -74,9 +74,13 @@ namespace FM
 		{
 			DefaultDependencyRules clone = (DefaultDependencyRules) this.MemberwiseClone();
             clone.diagram = diagram;
-			// The copy starts with no rules and is tied to the given diagram instead of this
-			// one's.
+			// The copy gets its own list of cloned rules and is tied to the given diagram instead
+			// of this one's.
 			clone.rules = new ArrayList();
+			foreach(Expression exp in this.rules)
+			{
+				clone.rules.Add(exp.Clone());
+			}
 			return clone;
 		}
 

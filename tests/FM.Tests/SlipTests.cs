@@ -196,5 +196,16 @@ namespace FM.Tests
             Assert.True(ed.Node("Car", "MyCar", "Engine", "G: [1..1]", "Diesel").Checked);
             Assert.Equal(new[] { "Petrol", "Diesel", "Diesel" }, Texts(ed.Node("Car", "MyCar", "Engine", "G: [1..1]")));
         });
+
+        [Fact]
+        public void CopyAndInstance_KeepTheDiagramsDependencyRules() => Run(ed =>
+        {
+            ed.Car().DefaultDependencyRules.GetAllRules().Add(new Expression(0, "Radio => Engine", "-", "&&", "||", "<=>", "=>"));
+            ed.Select("Car");
+            ed.ThenName("Van").Click("createCopyToolStripMenuItem");
+            Diagram mine = ed.MakeInstance("sourceTime", "MyCar");
+            foreach (Diagram d in new[] { (Diagram)ed.Node("Car", "Van").Tag, mine })
+                Assert.Equal(new[] { "Radio => Engine" }, d.DefaultDependencyRules.GetAllRules().Cast<Expression>().Select(x => x.exp));
+        });
     }
 }
