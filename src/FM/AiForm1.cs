@@ -134,6 +134,7 @@ namespace FM
             this.treeView1.Size = new System.Drawing.Size(337, 267);
             this.treeView1.TabIndex = 0;
             this.treeView1.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeView1_NodeMouseDoubleClick);
+            this.treeView1.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeView1_NodeMouseClick);
             this.treeView1.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);
             // 
             // contextMenuStrip2
@@ -210,7 +211,8 @@ namespace FM
         private void addNewSelectableAiItemToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The selected node is a root node here, because only the root nodes carry
-            // contextMenuStrip1; its Name ("Project", "Diagram", "Feature") picks the level.
+            // contextMenuStrip1 and a right click selects the node it is made on; its Name
+            // ("Project", "Diagram", "Feature") picks the level.
             String nameNode = treeView1.SelectedNode.Name;
 
             AiItems selectableAiItems=null;
@@ -333,6 +335,12 @@ namespace FM
            }
 
            else this.ContextMenuStrip = null;  
+        }
+
+        // select the right clicked node before its context menu acts on the selection
+        private void treeView1_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right) treeView1.SelectedNode = e.Node;
         }
 
         /// <summary>

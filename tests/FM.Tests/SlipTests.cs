@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using FM.forms;
 using Xunit;
@@ -206,6 +207,22 @@ namespace FM.Tests
             Diagram mine = ed.MakeInstance("sourceTime", "MyCar");
             foreach (Diagram d in new[] { (Diagram)ed.Node("Car", "Van").Tag, mine })
                 Assert.Equal(new[] { "Radio => Engine" }, d.DefaultDependencyRules.GetAllRules().Cast<Expression>().Select(x => x.exp));
+        });
+
+        [Fact]
+        public void AiTemplates_RightClickingALevelAddsTheItemThere() => Run(ed =>
+        {
+            ed.BindingTimes(new[] { "a" }, ai =>
+            {
+                TreeView tree = AiTree(ai);
+                tree.SelectedNode = tree.Nodes["Project"].Nodes[0];   // the item Phase
+                var click = new MouseEventArgs(MouseButtons.Right, 1, tree.Nodes["Diagram"].Bounds.X + 2, tree.Nodes["Diagram"].Bounds.Y + 2, 0);
+                foreach (string on in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { click });
+                ed.Then(f3 => { ((AiForm3)f3).textualAIName.Text = "Owner"; Press(f3, "Submit"); });
+                Menu(ai, "addNewTextualAiItemToolStripMenuItem");
+            });
+            Assert.NotNull(ed.Project.NodeAiTemplates.DiagramAiItems.GetAi("Owner"));
         });
     }
 }
