@@ -82,8 +82,8 @@ namespace FM
             ID = ID.Replace(' ', '_');
             ID = ID.Replace('.', '_');
 
-            // The check runs on this node's own children, not on its siblings under the parent.
-            if (IsIDUnique(ID))
+            // The check runs on the siblings under the parent; an ID the node already has is kept.
+            if (ID == id || Parent == null || ((AiItemHolder)Parent).IsIDUnique(ID))
             {
                 id = ID;
             }

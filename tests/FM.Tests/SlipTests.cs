@@ -224,5 +224,19 @@ namespace FM.Tests
             });
             Assert.NotNull(ed.Project.NodeAiTemplates.DiagramAiItems.GetAi("Owner"));
         });
+
+        [Fact]
+        public void AnIdIsCheckedAmongTheSiblings_NotTheChildren() => Run(ed =>
+        {
+            foreach (string name in new[] { "Car", "Car" })
+            {
+                ed.Select();
+                ed.ThenName(name).Click("addDiagram");
+            }
+            Assert.Equal(2, ed.Project.Children.Cast<Diagram>().Select(d => d.Id).Distinct().Count());
+            ed.Select();
+            ed.ThenName("Car").Click("changeNameToolStripMenuItem");   // a child's name, no sibling's
+            Assert.Equal("Car", ed.Project.Id);
+        });
     }
 }
