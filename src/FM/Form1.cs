@@ -561,6 +561,27 @@ namespace FM
             }            
         }
 
+        /// <summary>
+        /// Admits the types a saved project is made of: this program's own and the list, array and
+        /// string types of their fields; a file naming any other type is refused.
+        /// </summary>
+        private sealed class ProjectBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] frameworkTypes = { typeof(ArrayList), typeof(object[]), typeof(string) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type;
+                if (assemblyName == typeof(Project).Assembly.FullName)
+                    type = typeof(Project).Assembly.GetType(typeName);
+                else
+                    type = Array.Find(frameworkTypes, t => t.FullName == typeName && t.Assembly.FullName == assemblyName);
+                if (type == null)
+                    throw new System.Runtime.Serialization.SerializationException("The file holds a type that is not part of a project: " + typeName + ", " + assemblyName);
+                return type;
+            }
+        }
+
         private void loadToolStripMenuItem_Click(object sender, EventArgs e)
 
         {
@@ -576,6 +597,8 @@ namespace FM
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 SoapFormatter soapFormatter = new SoapFormatter();
+                // only the types a project is made of may be created from the file
+                soapFormatter.Binder = new ProjectBinder();
                 // load from file
 
                 using (Stream fileString = new FileStream(openFileDialog1.FileName, FileMode.Open))

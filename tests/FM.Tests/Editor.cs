@@ -63,6 +63,7 @@ namespace FM.Tests
             Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
             if (dialog == null) return;
             answered.Add(dialog);
+            dialog.VisibleChanged += (s, e) => answered.Remove(dialog);   // Mono shows a file dialog's form again
             Shown.Add(dialog.Text);
             Action<Form> answer = answers.Count > 0 ? answers.Dequeue() : f => { throw new Exception("unexpected dialog: " + f.Text); };
             dialog.BeginInvoke((Action)(() =>

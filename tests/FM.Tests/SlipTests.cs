@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using FM.forms;
 using Xunit;
@@ -237,6 +238,28 @@ namespace FM.Tests
             ed.Select();
             ed.ThenName("Car").Click("changeNameToolStripMenuItem");   // a child's name, no sibling's
             Assert.Equal("Car", ed.Project.Id);
+        });
+
+        [Fact]
+        public void Open_RefusesAFileWithATypeThatIsNotTheProjects() => Run(ed =>
+        {
+            ed.BindingTimes(new[] { "design" });
+            Diagram car = ed.Car();
+            car.Constraints.AddConstraint("Radio => Engine");
+            ed.Select("Car");
+            ed.MakeInstance("design", "MyCar");
+            string good = ed.TempFile(), bad = ed.TempFile();
+            Write(ed.Project, good);
+            car.Constraints.GetAllConstraints().Add(new System.Uri("http://example.org/"));
+            Write(ed.Project, bad);
+            ed.Click("newToolStripMenuItem");
+            Project blank = ed.Project;
+            ed.SaveDialog.FileName = bad;
+            Assert.Throws<SerializationException>(() => ed.ThenClick("Open").Click("loadToolStripMenuItem"));
+            Assert.Same(blank, ed.Project);
+            ed.SaveDialog.FileName = good;
+            ed.ThenClick("Open").Click("loadToolStripMenuItem");
+            Assert.Equal(new[] { "Engine", "Radio", "MyCar" }, Texts(ed.Node("Car")));
         });
     }
 }
