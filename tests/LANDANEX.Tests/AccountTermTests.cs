@@ -176,6 +176,7 @@ namespace LANDANEX.Tests
             Assert.Equal("活动2026-01结账,2026-02活动", reopened);
             Assert.Equal("输入的口令不正确。", wrong);
             Assert.Equal("反建账成功！0", cancelled);
+            Assert.NotEqual("123456", Host.Scalar("select password from t_causer where userid=1"));
         }
     }
 }

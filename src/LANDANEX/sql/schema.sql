@@ -149,6 +149,9 @@ create table if not exists t_fmsubjeltinitblc (
 
 -- 账套管理、会计期间、建账与月结 (account area)
 alter table t_causer add column if not exists password varchar(60) default '';
+-- 口令只存 bcrypt 摘要（pgcrypto 的 crypt）；旧库里的明文口令换成摘要
+create extension if not exists pgcrypto;
+update t_causer set password = crypt(password, gen_salt('bf')) where password not like '$2_$%';
 alter table t_fmsysacct add column if not exists acctprop int default 1;
 alter table t_fmsysacct add column if not exists xzqhbm varchar(8);
 alter table t_fmsysacct add column if not exists creater varchar(30);

@@ -1,5 +1,5 @@
 -- A first user, account set and the system elements.
-insert into t_causer (userid, usercode, username, password) values (1, '001', '系统管理员', '123456') on conflict do nothing;
+insert into t_causer (userid, usercode, username, password) values (1, '001', '系统管理员', crypt('123456', gen_salt('bf'))) on conflict do nothing;
 insert into t_fmsysacct (acctid, acctcode, acctname, unitcode, unitname, begindate, moneyunit)
     values (1, '001', '示例账套', '001', '示例单位', '2026-01-01', 1) on conflict do nothing;
 insert into t_fmsyselement (eltfieldcode, eltfieldname, sourceelement, sourcetable, eltcodetype, eltlevel) values

@@ -111,7 +111,7 @@ namespace LANDANEX.FM.UI.Account.UIC.CreateAndCloseAccount
                 }
 
                 CAUserModel userModel = this.CAService.FindUser(ApplicationContext.BusinessParameters.UserID);
-                if (userModel == null || userModel.Password != this.CancelCreatedAccountForm.txtPWD.Text)
+                if (userModel == null || !this.CAService.CheckPassword(userModel.UserID, this.CancelCreatedAccountForm.txtPWD.Text))
                 {
                     this.ShowInformationMsg("输入的口令不正确。");
                     return;
