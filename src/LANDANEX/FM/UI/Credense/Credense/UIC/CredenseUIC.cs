@@ -1547,14 +1547,8 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
         /// </summary>
         private void First()
         {
-            if (this.EditState == EditStates.Add)
-            {
-                this.EditState = EditStates.View;
-                this.mCredenseItemUIC.EditState = EditStates.View;
-                this.SetButtonState();
-            }
-            // Navigation leaves Add state first, so a half-made new voucher is dropped in favour
-            // of an existing one. The discard prompt still guards any unsaved edits.
+            // Navigation leaves Add state only once it goes ahead, so a half-made new voucher is
+            // dropped in favour of an existing one; the discard prompt still guards unsaved edits.
             if (this.lsCredense != null)
             {
                 if (CurCredNum == 0)
@@ -1569,6 +1563,12 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                     {
                         return;
                     }
+                }
+                if (this.EditState == EditStates.Add)
+                {
+                    this.EditState = EditStates.View;
+                    this.mCredenseItemUIC.EditState = EditStates.View;
+                    this.SetButtonState();
                 }
                 CurCredNum = 0;
                 this.ShowOneCredData(this.lsCredense[CurCredNum]);
@@ -1580,12 +1580,6 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
         /// </summary>
         private void Previous()
         {
-            if (this.EditState == EditStates.Add)
-            {
-                this.EditState = EditStates.View;
-                this.mCredenseItemUIC.EditState = EditStates.View;
-                this.SetButtonState();
-            }
             if (this.lsCredense != null)
             {
                 if (CurCredNum == 0)
@@ -1601,6 +1595,12 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                         return;
                     }
                 }
+                if (this.EditState == EditStates.Add)
+                {
+                    this.EditState = EditStates.View;
+                    this.mCredenseItemUIC.EditState = EditStates.View;
+                    this.SetButtonState();
+                }
                 CurCredNum -= 1;
                 this.ShowOneCredData(this.lsCredense[CurCredNum]);
             }
@@ -1611,12 +1611,6 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
         /// </summary>
         private void Next()
         {
-            if (this.EditState == EditStates.Add)
-            {
-                this.EditState = EditStates.View;
-                this.mCredenseItemUIC.EditState = EditStates.View;
-                this.SetButtonState();
-            }
             if (this.lsCredense != null)
             {
                 if (CurCredNum == this.lsCredense.Count - 1)
@@ -1631,6 +1625,12 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                     {
                         return;
                     }
+                }
+                if (this.EditState == EditStates.Add)
+                {
+                    this.EditState = EditStates.View;
+                    this.mCredenseItemUIC.EditState = EditStates.View;
+                    this.SetButtonState();
                 }
                 CurCredNum += 1;
                 this.ShowOneCredData(this.lsCredense[CurCredNum]);
@@ -1642,12 +1642,6 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
         /// </summary>
         private void Last()
         {
-            if (this.EditState == EditStates.Add)
-            {
-                this.EditState = EditStates.View;
-                this.mCredenseItemUIC.EditState = EditStates.View;
-                this.SetButtonState();
-            }
             if (this.lsCredense != null)
             {
                 if (CurCredNum == this.lsCredense.Count - 1)
@@ -1662,6 +1656,12 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
                     {
                         return;
                     }
+                }
+                if (this.EditState == EditStates.Add)
+                {
+                    this.EditState = EditStates.View;
+                    this.mCredenseItemUIC.EditState = EditStates.View;
+                    this.SetButtonState();
                 }
                 this.CurCredNum = this.lsCredense.Count - 1;
                 this.ShowOneCredData(this.lsCredense[CurCredNum]);
