@@ -172,7 +172,7 @@ namespace LANDANEX.Tests
             Assert.Equal("9901贷10.00,9902借10.00", lines);
         }
 
-        /// <summary>首张/后张/末张/前张 step through the period's vouchers, 查找 shows the one asked for, 预览 prints its lines
+        /// <summary>首张/后张/末张/前张 step through the period's vouchers, 查找 shows the one asked for (a double-click on its row finds it once), 后张 cancelled at the discard prompt keeps a new voucher in entry, 预览 prints its lines
         /// on the chosen voucher form, 删除 removes it and the later ones move up.</summary>
         [Fact]
         public void BrowseFindPreviewAndDelete()
@@ -196,6 +196,23 @@ namespace LANDANEX.Tests
                         h.Then(d => d.BeginInvoke((Action)(() => { ((FMCredFindForm)d).txtCredNO.Text = "1"; Host.Press(d, "确定"); })));
                         Host.Tool(f, "查找");
                         seen.Add(f.lblCredNo.Text.Trim());
+                        h.Then(d => d.BeginInvoke((Action)(() =>
+                        {
+                            var find = (FMCredFindForm)d;
+                            find.CredenseFindStart += (t, n) => seen.Add("found " + n);
+                            find.txtCredNO.Text = "2";
+                            var at = find.grdCred.GetCellRectangle(0, 0, find.grdCred.ActiveSheet.ActiveRowIndex, 3);
+                            typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(find.grdCred, new object[] { EventArgs.Empty });
+                            typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                                .Invoke(find.grdCred, new object[] { new MouseEventArgs(MouseButtons.Left, 2, at.X + 2, at.Y + 2, 0) });
+                        })));
+                        Host.Tool(f, "查找");
+                        Host.Tool(f, "新建");
+                        Type(f.grdCred, 0, 1, "9901");
+                        h.ThenClick("Cancel").ThenClick("OK");
+                        Host.Tool(f, "后张");
+                        Assert.Equal(FM.UI.BasicUIC.EditStates.Add, f.FMRootUIC.EditState);
+                        Host.Tool(f, "取消");
                         h.Then(d => d.BeginInvoke((Action)(() => { Host.All<RadioButton>(d).First().Checked = true; Host.Press(d, "确定(O)"); })))
                             .Then(p => { preview = PrintTests.Preview(p).ToArray(); p.Close(); });
                         Host.Tool(f, "预览");
@@ -207,7 +224,7 @@ namespace LANDANEX.Tests
                 });
             }
             finally { made.ForEach(System.IO.File.Delete); }
-            Assert.Equal(new[] { "1", "2", "3", "2", "1" }, seen);
+            Assert.Equal(new[] { "1", "2", "3", "2", "1", "found 2" }, seen);
             Assert.Contains(preview, l => l.Contains("10.00"));
         }
 

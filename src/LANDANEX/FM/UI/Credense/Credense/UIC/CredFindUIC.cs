@@ -23,6 +23,8 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
 
         private List<FMCredTypeModel> fmCredTypelist;
 
+        private bool finded;
+
         public CredFindUIC(FMCredFindForm credFindForm)
             : base(credFindForm)
         {
@@ -196,6 +198,12 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
 
         void btnOK_Click(object sender, EventArgs e)
         {
+            // A double-click on a cell raises both DoubleClick and CellDoubleClick; once the first
+            // has found the voucher and closed the dialog, the second does nothing.
+            if (finded)
+            {
+                return;
+            }
 
             // Only all-digit numbers pass. This rejects the empty text left by a cleared selection
             // before Convert.ToInt32 is reached.
@@ -209,6 +217,7 @@ namespace LANDANEX.FM.UI.Credense.Credense.UIC
             int credTypeid = ((FMCredTypeModel)frmCredFind.cmbCredType.SelectedItem).CREDTYPEID;
             int credNo =Convert.ToInt32( frmCredFind.txtCredNO.Text);
 
+            finded = true;
             frmCredFind.OnFinded(credTypeid, credNo);
             frmCredFind.Close();
         }
