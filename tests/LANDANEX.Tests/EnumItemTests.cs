@@ -96,6 +96,7 @@ namespace LANDANEX.Tests
             }
         }
 
+        /// <summary>Also: closing while adding, OK to save an item with no code, keeps the form open.</summary>
         [Fact]
         public void DuplicateCodesUsedItemsAndSystemRenamesAreRefused()
         {
@@ -121,6 +122,13 @@ namespace LANDANEX.Tests
                     Pick(f.fpSpreadDicElement, Row(f, "BDGAGENCY"));
                     h.Then(m => { rename = Host.Message(m); Host.Press(m, "OK"); });
                     Host.Tool(f, "更名");
+
+                    Pick(f.fpSpreadDicElement, Row(f, "FM_E01"));
+                    Host.Tool(f, "添加");
+                    h.ThenClick("OK").ThenClick("OK");
+                    Host.Tool(f, "关闭");
+                    Assert.False(f.IsDisposed);
+                    Host.Tool(f, "取消");
                 });
                 Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from t_fmenumitem where elementcode='FM_E01'")));
             }

@@ -203,8 +203,8 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
 
         private void FMElementForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // A prompt only appears in Add or Modify state. Any answer but Cancel saves. e.Cancel
-            // is never set, so the form closes even when the save fails.
+            // A prompt (OK/Cancel) only appears in Add or Modify state. OK saves, and a failed save
+            // keeps the form open; Cancel closes without saving.
             if (this.EditState != EditStates.View)
             {
                 string msg = "当前数据尚未保存，是否要进行保存？";
@@ -214,7 +214,7 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                 }
                 else
                 {
-                    SaveEnumItems();
+                    e.Cancel = !SaveEnumItems();
                 }
             }
         }
