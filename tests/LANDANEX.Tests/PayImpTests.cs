@@ -151,7 +151,8 @@ namespace LANDANEX.Tests
         }
 
         /// <summary>
-        /// 修改 with 启用细单规则: two detail rows are added (subjects picked by double-click) and the second deleted; 保存 stores
+        /// 修改 with 启用细单规则: two detail rows are added (subjects picked by double-click), a third without subjects keeps the
+        /// selection until deleted, and the second deleted; 保存 stores
         /// detail rule 01, and 制证 takes its subjects (9902 借, 9901 贷) for every detail line.
         /// </summary>
         [Fact]
@@ -177,6 +178,13 @@ namespace LANDANEX.Tests
                         Mouse(rules.fpItemRule, row, col, "OnMouseDoubleClick");
                     }
                 }
+                rules.btAdd.PerformClick();
+                string refused = null;
+                h.Then(m => { refused = Host.Message(m); Host.Press(m, "OK"); });
+                Mouse(rules.fpItemRule, 0, 1);
+                Assert.Equal("第3行的细单规则设置不完整，请录入借方科目！", refused);
+                Assert.Equal(2, rules.fpItemRule.ActiveSheet.ActiveRowIndex);
+                rules.btDelete.PerformClick();
                 Assert.Equal("02", rules.fpItemRule.ActiveSheet.Cells[1, 1].Text);
                 rules.btDelete.PerformClick();
                 h.ThenClick("OK");

@@ -300,13 +300,18 @@ namespace LANDANEX.FM.UI.Credense.PayImplRule.UIC
             {
                 int activeRowIndex = mFMPayImpRuleManagerForm.fpItemRule.ActiveSheet.ActiveRowIndex;
                 // RuleDetailCurrentRowIndex still points to the previous row here. Its editor
-                // contents are written back into that row's Tag before the new row is shown, so
-                // nothing is lost when switching rows.
+                // contents are written back into that row's Tag before the new row is shown; when
+                // they fail validation, the error is shown and the previous row stays current.
                 if (activeRowIndex != RuleDetailCurrentRowIndex)
                 {
                     string errStr = "";
                     //先保存上一行的细单规则，再显示当前行
-                    putRuleDetailEltToTag(ref errStr, RuleDetailCurrentRowIndex);
+                    if (!putRuleDetailEltToTag(ref errStr, RuleDetailCurrentRowIndex) && errStr != "")
+                    {
+                        ShowErrorMsg(errStr);
+                        mFMPayImpRuleManagerForm.fpItemRule.ActiveSheet.ActiveRowIndex = RuleDetailCurrentRowIndex;
+                        return;
+                    }
                     showDetailRuleElt(activeRowIndex);
                     RuleDetailCurrentRowIndex = activeRowIndex;
                 }
