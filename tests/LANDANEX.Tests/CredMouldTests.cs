@@ -135,7 +135,7 @@ namespace LANDANEX.Tests
             Assert.StartsWith("[9901]", subject);
         }
 
-        /// <summary>In the lines: the select button on 摘要, in edit mode, picks from the summary list and 保存 keeps it; 清除 deletes the stored lines at once and blanks them on screen.</summary>
+        /// <summary>In the lines: the select button on 摘要, in edit mode, picks from the summary list and 保存 keeps it; 清除 deletes the stored lines at once and blanks them on screen; 清除 cancelled keeps the unsaved edits asked about on close.</summary>
         [Fact]
         public void PickASummaryThenClearTheLines()
         {
@@ -170,6 +170,10 @@ namespace LANDANEX.Tests
                             Host.Tool(g, "清除");
                             seen.Add(Host.Scalar("select count(*) from t_fmcredmoulditem"));
                             seen.Add(sheet.RowCount + sheet.Cells[1, 0].Text + sheet.Cells[1, 3].Text);
+                            h.ThenClick("OK");
+                            Host.Tool(g, "删除行");
+                            h.ThenClick("Cancel").Then(p => { seen.Add(Host.Message(p)); Host.Press(p, "OK"); });
+                            Host.Tool(g, "清除");
                             Host.Tool(g, "关闭");
                         })));
                         Host.Tool(f, "明细");
@@ -178,7 +182,7 @@ namespace LANDANEX.Tests
                 });
             }
             finally { Host.Scalar("delete from t_fmacctabst where abstid=@p0", abst); }
-            Assert.Equal(new object[] { "提现提现", 0L, "20" }, seen);
+            Assert.Equal(new object[] { "提现提现", 0L, "20", "确定放弃当前尚未保存的数据吗?" }, seen);
         }
 
         /// <summary>Typing a summary prefix switches the template's automatic summary on; 保存 stores both.</summary>

@@ -427,7 +427,7 @@ namespace LANDANEX.FM.UI.Credense.CredMould.UIC
         /// <summary>
         /// After confirmation, every stored item of the template is deleted right away, not on the
         /// next save. Each row is then reset to a new row holding the template ID and a sequence
-        /// starting at 1. The unsaved flag is cleared whether or not the user confirmed.
+        /// starting at 1, and the unsaved flag is cleared; without confirmation nothing changes.
         /// </summary>
         private void Clear()
         {
@@ -442,8 +442,8 @@ namespace LANDANEX.FM.UI.Credense.CredMould.UIC
                         fpsCredMouldItem.Cells[i, 1].Text = this.fmCredMouldModel.CREDMOULDID.ToString();
                         fpsCredMouldItem.Cells[i, 2].Text = (i + 1).ToString();//序号
                     }
+                    isNotSave = false;
                 }
-                isNotSave = false;
             }
         }
 
