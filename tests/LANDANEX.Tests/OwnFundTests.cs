@@ -96,12 +96,16 @@ namespace LANDANEX.Tests
                     f.txtTitleName.Text = "拨款单";
                     f.comDcType.SelectedIndex = 1;
                     f.comSubject.SelectedIndex = 3;
+                    f.comDcContral.SelectedIndex = 1;
                     h.Then(ok);
                     Host.Tool(f, "保存");
+                    Assert.Equal(1, Convert.ToInt32(Col("select dccontral from t_fmownfundtype where acctid=1")));
                     Host.Tool(f, "修改");
                     f.txtOwnTypeName.Text = "上级补助";
+                    f.comDcContral.SelectedIndex = 0;
                     h.Then(ok);
                     Host.Tool(f, "保存");
+                    Assert.Equal(0, Convert.ToInt32(Col("select dccontral from t_fmownfundtype where acctid=1")));
                     Assert.Equal("付款", f.fpBankSubject.ActiveSheet.Cells[0, 4].Text);
                     h.ThenClick("Yes").Then(ok);
                     Host.Tool(f, "删除");

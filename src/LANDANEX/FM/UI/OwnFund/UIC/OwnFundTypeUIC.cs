@@ -575,7 +575,7 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
 
                 FMOwnFundTypeModel m = new FMOwnFundTypeModel();
                 // These defaults apply only when adding. In Modify the stored model replaces m, so
-                // any field not set below, such as DCCONTRAL, keeps its stored value.
+                // any field not set below keeps its stored value.
                 m.DCCONTRAL=0;
                 m.OWNFUNDTYPEID=1;
                 if(EditState==EditStates.Modify)
@@ -593,6 +593,7 @@ namespace LANDANEX.FM.UI.OwnFund.UIC
                 m.OWNFUNDTYPENAME = MFMOwnFundTypeForm.txtOwnTypeName.Text;
                 m.TITLENAME = MFMOwnFundTypeForm.txtTitleName.Text;
                 m.DCTYPE=MFMOwnFundTypeForm.comDcType.SelectedIndex;
+                m.DCCONTRAL = MFMOwnFundTypeForm.comDcContral.SelectedIndex;
                 // Must come after DCTYPE is set, because the print type is picked from DCTYPE.
                 m.PRINTTYPEID = GetPrintTypeID(m);
                 // A null Tag means no subject was chosen or the picker was cleared, and it is
