@@ -285,7 +285,7 @@ namespace LANDANEX.Tests
             });
         }
 
-        /// <summary>The picker chooses the accounting subject, the number box enters the opening balance; 修改 then 保存 updates, 删除 an unused subject.</summary>
+        /// <summary>The picker chooses the accounting subject, the number box enters the opening balance; 修改 then 保存 updates, 删除 an unused subject; 新建 keeps no earlier subject.</summary>
         [Fact]
         public void PickModifyAndDeleteABankSubject()
         {
@@ -311,9 +311,14 @@ namespace LANDANEX.Tests
                 h.ThenClick("Yes").Then(ok);
                 Host.Tool(f, "删除");
                 Assert.Equal(0, f.fpBankSubject.ActiveSheet.RowCount);
+                Host.Tool(f, "新建");
+                f.txtBillSubjCode.Text = "9911"; f.txtBillSubjName.Text = "手工"; f.txtBankMc.Text = "工行"; f.txtBankAccount.Text = "623";
+                h.Then(ok);
+                Host.Tool(f, "保存");
+                Assert.NotEqual(subj, Convert.ToInt32(Host.Scalar("select subjid from t_fmbankbillsubject where acctid=1 and banksubjcode='9911'")));
                 Host.Tool(f, "关闭");
             }));
-            Assert.Equal(new[] { "数据保存成功！", "数据保存成功！", "数据删除成功！" }, messages);
+            Assert.Equal(new[] { "数据保存成功！", "数据保存成功！", "数据删除成功！", "数据保存成功！" }, messages);
         }
 
         /// <summary>银行日记账: 删除 one 未达 row, 导出 the rest; another status locks 删除; 全删 removes what 未达 shows.</summary>

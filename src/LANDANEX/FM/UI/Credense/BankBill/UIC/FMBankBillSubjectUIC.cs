@@ -581,6 +581,7 @@ namespace LANDANEX.FM.UI.Credense.BankBill.UIC
                     this.mFMBankBillSubjectForm.txtBankJie.Text = "";
                     this.mFMBankBillSubjectForm.txtStatus.Text = "";
                     this.mFMBankBillSubjectForm.txtDSubject.Text = "";
+                    this.mFMBankBillSubjectForm.txtDSubject.Tag = null;
                     this.mFMBankBillSubjectForm.txtBillSubjId.ReadOnly = true;
                     this.mFMBankBillSubjectForm.txtBillSubjCode.ReadOnly = false;
                     this.mFMBankBillSubjectForm.txtBillSubjName.ReadOnly = false;
