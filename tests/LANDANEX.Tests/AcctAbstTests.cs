@@ -137,7 +137,7 @@ namespace LANDANEX.Tests
             });
         }
 
-        /// <summary>否 clears and locks the formula fields; the flags are saved; a row picked in the grid is shown.</summary>
+        /// <summary>新建 starts with no tail or flags; 否 clears and locks the formula fields; the flags are saved; a row picked in the grid is shown.</summary>
         [Fact]
         public void UseFlagLocksTheFormulaAndAPickedRowIsShown()
         {
@@ -147,6 +147,7 @@ namespace LANDANEX.Tests
                 foreach (string c in new[] { "A", "B" })
                 {
                     Host.Tool(f, "新建");
+                    Assert.True(f.txtABSTTAIL.Text == "" && !f.chkABSTINMONTH.Checked, "新建 keeps the shown row's tail or flag");
                     f.txtABSTCODE.Text = Code + c;
                     f.txtABSTNAME.Text = c;
                     f.txtABSTTAIL.Text = "尾";

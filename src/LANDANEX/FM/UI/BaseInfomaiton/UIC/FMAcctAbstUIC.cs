@@ -662,6 +662,9 @@ namespace LANDANEX.FM.UI.BaseInfomaiton.UIC
                     // be edited.
                     mFMAcctAbstForm.txtELEMENTCODE.Text = "ACCTABST";
                     mFMAcctAbstForm.txtABSTVALUE.Text = "";
+                    mFMAcctAbstForm.txtABSTTAIL.Text = "";
+                    mFMAcctAbstForm.chkABSTINMONTH.Checked = false;
+                    mFMAcctAbstForm.chkABSTINDAY.Checked = false;
                     mFMAcctAbstForm.comISUSEABST.SelectedIndex = 0;
                     this.mFMAcctAbstForm.txtABSTID.ReadOnly = true;
                     this.mFMAcctAbstForm.txtACCTID.ReadOnly = true;
