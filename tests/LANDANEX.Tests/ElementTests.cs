@@ -52,6 +52,9 @@ namespace LANDANEX.Tests
                     f.fpSpreadDicElement.ActiveSheet.SetActiveCell(r, 1);
                     h.Then(d => { subjects = Host.All<ListView>(d).Single().Items.Cast<ListViewItem>().Select(i => i.Text + i.SubItems[1].Text).ToArray(); d.Close(); });
                     Host.Tool(f, "科目");
+                    f.fpSpreadDicElement.ActiveSheet.SetActiveCell(r, 3);
+                    h.Then(d => { subjects = subjects.Concat(Host.All<ListView>(d).Single().Items.Cast<ListViewItem>().Select(i => i.Text + i.SubItems[1].Text)).ToArray(); d.Close(); });
+                    Host.Tool(f, "科目");
                     Host.Tool(f, "关闭");
                 });
             }
@@ -59,7 +62,7 @@ namespace LANDANEX.Tests
             {
                 Clean();
             }
-            Assert.Equal(new[] { "9901测试科目" }, subjects);
+            Assert.Equal(new[] { "9901测试科目", "9901测试科目" }, subjects);
         }
 
         [Fact]

@@ -117,7 +117,7 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
                 return;
             }
             // The active cell's Tag is the ACCTELTID that DisplySelected writes only into columns
-            // 1 and 2 of selected rows.
+            // 1 to 3 of selected rows.
             FMSubjInfoForm m_Form = new FMSubjInfoForm((Int32)this.FMElementForm.fpSpreadDicElement.ActiveSheet.ActiveCell.Tag);
             m_Form.ShowDialog(this.mFMElementForm);
         }
@@ -301,6 +301,7 @@ namespace LANDANEX.FM.UI.SubjElement.SubjectManage.UIC
 
                             mFMElementForm.fpSpreadDicElement.Sheets[0].Cells[j, 1].Tag = info.ACCTELTID;
                             mFMElementForm.fpSpreadDicElement.Sheets[0].Cells[j, 2].Tag = info.ACCTELTID;
+                            mFMElementForm.fpSpreadDicElement.Sheets[0].Cells[j, 3].Tag = info.ACCTELTID;
                             mFMElementForm.fpSpreadDicElement.Sheets[0].Cells[j, 4].Value = info.ISUSED;
                             //判断是否被使用，使用不能操作
                             if (info.ISUSED > 0)
